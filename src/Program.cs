@@ -1,11 +1,6 @@
 using System;
 using System.Windows.Forms;
 using BrasaTec.Forms.Principal;
-using BrasaTec.BLL;
-using Entities.Principal;
-using BrasaTec.Classes.Extenders;
-using BrasaTec.Classes;
-using Infragistics.Win;
 
 namespace BrasaTec
 {

@@ -38,7 +38,7 @@ namespace BrasaTec.AcessoADados
         {
             DataRow tabela = null;
             string strSQL = "SELECT ver_versao_VC from versao ";
-            this.CN.ExecutarQuery(strSQL, out tabela);
+            this.CN.ExecutarQuery(strSQL, ref tabela);
             // Reads the column from whatever row ExecutarQuery returns; ToString turns a DBNull
             // value into an empty string.
             return tabela["ver_versao_VC"].ToString();

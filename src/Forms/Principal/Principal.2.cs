@@ -555,13 +555,11 @@ namespace BrasaTec.Forms.Principal
             }
         }
 
-        /// <summary>
-        /// The try block is empty, so this method currently has no effect.
-        /// </summary>
         public void VERIFICA_ATUALIZACAO_BANCO_DE_DADOS()
         {
             try
             {
+                new AcessoADados.AtualizarBD().QueryAtualizacaoBD();
             }
             catch (Exception ex)
             {

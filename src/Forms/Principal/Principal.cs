@@ -7,6 +7,18 @@ namespace BrasaTec.Forms.Principal
 {
     public partial class Principal : Form
     {
+        public Principal()
+        {
+            InitializeComponent();
+        }
+
+        private void Principal_Load(object sender, EventArgs e)
+        {
+            VERIFICA_ATUALIZACAO_BANCO_DE_DADOS();
+            HabilitaModulos();
+            tvMenu.ExpandAll();
+        }
+
         #region EVENTOS DO FORM
         #region Evento MnuItem_Click
 
@@ -1179,6 +1191,21 @@ namespace BrasaTec.Forms.Principal
         /// </summary>
         private void mnuBoletoBancario_Click(object sender, EventArgs e)
         {
+        }
+
+        private void btEmitirBoleto_Click(object sender, EventArgs e)
+        {
+            Browser_Boleto frm = new Browser_Boleto();
+            frm.Show();
+        }
+        #endregion
+
+        #region Evento Orçamento
+        private void mnuOrcamento_Click(object sender, EventArgs e)
+        {
+            GerarOrcamento frm = new GerarOrcamento();
+            frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Novo;
+            frm.Show();
         }
         #endregion
 

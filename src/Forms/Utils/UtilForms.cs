@@ -1,6 +1,4 @@
 using BrasaTec.AcessoADados;
-using BrasaTec.Classes;
-using Infragistics.Win;
 using System;
 using System.Data;
 using System.Windows.Forms;
@@ -102,9 +100,7 @@ namespace BrasaTec.Forms.Utils
 
                     DataTable dt = new DataTable();
 
-                    // The retry loads colours for the product but reads size columns from the
-                    // result, so those columns must exist in that table.
-                    new ProdutoCorTamanho().RetornarCoresPorProduto(pproduto, ref dt);
+                    new ProdutoCorTamanho().RetornarTamanhosPorProduto(pproduto, ref dt);
 
                     if (dt.Rows.Count == 1)
                     {

@@ -1,0 +1,146 @@
+-- Schema of the ERP database at version 14.5.4, the newest that AtualizarBD.2.cs reaches.
+-- Column suffixes give the types: _IN int, _VC varchar, _CH char, _DB double, _DT datetime,
+-- _BT tinyint (TINYINT(1) where the code reads it as True/False, TINYINT where it reads 1/0).
+
+CREATE TABLE versao (
+  ver_versao_VC VARCHAR(20) NOT NULL
+);
+
+CREATE TABLE empresa (
+  emp_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  emp_razao_VC VARCHAR(150),
+  emp_nomefantasia_VC VARCHAR(150),
+  emp_cnpj_VC VARCHAR(20),
+  emp_IE_VC VARCHAR(20),
+  emp_IM_VC VARCHAR(20),
+  emp_CNAE_VC VARCHAR(20),
+  emp_logradouro_VC VARCHAR(150),
+  emp_numero_VC VARCHAR(20),
+  emp_complemento_VC VARCHAR(100),
+  emp_bairro_VC VARCHAR(100),
+  emp_cep_VC VARCHAR(10),
+  emp_nomemunicipio_VC VARCHAR(100),
+  emp_telefone_VC VARCHAR(30),
+  emp_email_VC VARCHAR(150),
+  emp_contato_VC VARCHAR(100),
+  emp_servidortecnospeed_VC VARCHAR(150),
+  emp_porta_VC VARCHAR(10),
+  emp_grupotecnospeed_VC VARCHAR(100),
+  emp_logintecnospeed_VC VARCHAR(100),
+  emp_senhatecnospeed_VC VARCHAR(100),
+  emp_tokenBOLETO_VC VARCHAR(100),
+  emp_XTECH_APP_KEY_VC VARCHAR(500),
+  emp_XTECH_API_KEY_VC VARCHAR(500),
+  emp_XTECH_URL_VC VARCHAR(500),
+  emp_sistemativo_BT TINYINT DEFAULT 1,
+  emp_diasparaverificacao_IN INT DEFAULT 200
+);
+
+CREATE TABLE usuarios (
+  usu_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  usu_empresa_IN INT NOT NULL DEFAULT 1,
+  usu_login_VC VARCHAR(50) NOT NULL UNIQUE,
+  usu_senha_VC VARCHAR(50) NOT NULL,
+  usu_nome_VC VARCHAR(100)
+);
+
+CREATE TABLE global (
+  glo_codigo_IN INT NOT NULL,
+  glo_empresa_IN INT NOT NULL DEFAULT 1,
+  glo_descricao_VC VARCHAR(500),
+  glo_valor_VC TEXT NULL,
+  PRIMARY KEY (glo_codigo_IN, glo_empresa_IN)
+);
+
+CREATE TABLE programas (
+  prp_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  prp_empresa_IN INT DEFAULT 1,
+  prp_nome_VC VARCHAR(100),
+  prp_ativo_BT TINYINT DEFAULT 1,
+  prp_sequencia_IN INT NULL
+);
+
+CREATE TABLE permissao (
+  per_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  per_empresa_IN INT DEFAULT 1,
+  per_programa_CH CHAR(50),
+  per_referencia_CH CHAR(50),
+  per_descricao_VC VARCHAR(200),
+  per_solicitasenha_BT TINYINT NULL
+);
+
+CREATE TABLE permissaosusuario (
+  pus_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pus_usuario_IN INT NOT NULL,
+  pus_permissao_IN INT NOT NULL
+);
+
+CREATE TABLE mensagemcirius (
+  men_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  men_mensagem_VC VARCHAR(1000),
+  men_ativo_BT TINYINT DEFAULT 1
+);
+
+CREATE TABLE bandeiras_cartoes (
+  ban_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ban_descricao_VC VARCHAR(100),
+  ban_taxa_DB DOUBLE DEFAULT 0,
+  ban_dias_IN INT DEFAULT 0,
+  ban_parcela_BT TINYINT DEFAULT 0,
+  ban_detalhes_VC VARCHAR(500)
+);
+
+CREATE TABLE aberturafechamentocaixa (
+  afc_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  afc_banco_IN INT NOT NULL,
+  afc_dataabertura_DT DATETIME NOT NULL,
+  afc_valorabertura_DB DOUBLE DEFAULT 0,
+  afc_usuarioabertura_VC VARCHAR(50),
+  afc_datafechamento_DT DATETIME NULL,
+  afc_valorfechamento_DB DOUBLE NULL,
+  afc_usuariofechamento_VC VARCHAR(50)
+);
+
+CREATE TABLE vendedor (
+  ven_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ven_nome_VC VARCHAR(100),
+  ven_cpf_VC VARCHAR(20),
+  ven_telefone_VC VARCHAR(30),
+  ven_percentualcomissao_DB DOUBLE DEFAULT 0,
+  ven_usuario_IN INT NULL
+);
+
+CREATE TABLE cor (
+  cor_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cor_descricao_VC VARCHAR(100),
+  cor_abreviatura_VC VARCHAR(20),
+  cor_XTECH_ID_IN INT NULL
+);
+
+CREATE TABLE tamanho (
+  tam_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tam_descricao_VC VARCHAR(100),
+  tam_abreviatura_VC VARCHAR(20)
+);
+
+CREATE TABLE produto (
+  pro_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pro_descricao_VC VARCHAR(200),
+  pro_garantialoja_VC VARCHAR(20),
+  pro_descricaoresumida_VC TEXT NULL
+);
+
+CREATE TABLE produtocortamanho (
+  pct_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pct_produto_IN INT NOT NULL,
+  pct_cor_IN INT NOT NULL,
+  pct_tamanho_IN INT NOT NULL,
+  pct_codbarras_VC VARCHAR(50),
+  pct_custo_DB DOUBLE DEFAULT 0,
+  pct_preco_DB DOUBLE DEFAULT 0,
+  pct_markup_DB DOUBLE DEFAULT 0,
+  pct_markupsite_DB DOUBLE DEFAULT 0,
+  pct_precosite_DB DOUBLE DEFAULT 0,
+  pct_percentualdespesa_DB DOUBLE DEFAULT 0,
+  pct_VTEX_sku_IN INT NULL
+);

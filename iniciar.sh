@@ -1,0 +1,16 @@
+#!/bin/bash
+# Starts the program: installs what it needs, starts the database (db/servidor.sh) and, when no
+# display is set, Xvfb on :99, builds it and runs it under Mono from the folder execucao/.
+set -e
+RAIZ="$(cd "$(dirname "$0")" && pwd)"
+bash "$RAIZ/instalar.sh"
+bash "$RAIZ/db/servidor.sh" erp
+if [ -z "$DISPLAY" ]; then
+  pgrep -x Xvfb >/dev/null || (Xvfb :99 -screen 0 1280x800x24 >/dev/null 2>&1 &)
+  export DISPLAY=:99
+fi
+dotnet build "$RAIZ/src/Erp.csproj" -nologo -v q
+mkdir -p "$RAIZ/execucao"
+cd "$RAIZ/execucao"
+export MONO_IOMAP=all
+exec mono "$RAIZ/src/bin/Debug/net48/Erp.exe"

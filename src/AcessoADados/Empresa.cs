@@ -1,0 +1,27 @@
+using System.Data;
+using MySqlConnector;
+
+namespace BrasaTec.AcessoADados
+{
+    class Empresa : ClasseBase
+    {
+        public override void DefinirTabelaECampoPK()
+        {
+            _Tabela = "empresa";
+            _CampoPK = "emp_codigo_IN";
+        }
+
+        public DataRow RetornarEmpresaPorCodigo(int pCodigo)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT * FROM empresa WHERE emp_codigo_IN = @codigo", ref dr, new MySqlParameter("@codigo", pCodigo));
+            return dr;
+        }
+
+        public string RetornaCNPJ(int pCodigo)
+        {
+            DataRow dr = RetornarEmpresaPorCodigo(pCodigo);
+            return dr == null ? "" : dr["emp_cnpj_VC"].ToString();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace BrasaTec.Forms.Principal
+{
+    /// <summary>Screen opened from Principal; it shows its title only.</summary>
+    public class Browser_OperacaoES : Form
+    {
+        public Browser_OperacaoES()
+        {
+            Text = "Configuração E-S";
+        }
+    }
+}

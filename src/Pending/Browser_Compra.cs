@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace BrasaTec
+{
+    /// <summary>Placeholder of the first-commit form, until its issue joins it to the build.</summary>
+    public partial class Browser_Compra : Form
+    {
+        public bool CompraProduto { get; set; }
+
+        public Browser_Compra()
+        {
+            Text = "Compra";
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace BrasaTec.Forms.Principal
+{
+    /// <summary>Placeholder of the first-commit form, until its issue joins it to the build.</summary>
+    public partial class Browser_Natureza : Form
+    {
+        public Browser_Natureza()
+        {
+            Text = "Natureza Financeira";
+        }
+    }
+}
