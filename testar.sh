@@ -1,0 +1,20 @@
+#!/bin/bash
+# Builds and runs the tests: installs what they need, starts the database (db/servidor.sh), an
+# FTP server on loopback for the FTP test and, when no display is set, Xvfb on :99.
+set -e
+RAIZ="$(cd "$(dirname "$0")" && pwd)"
+bash "$RAIZ/instalar.sh"
+bash "$RAIZ/db/servidor.sh" erp
+bash "$RAIZ/tests/ftp.sh"
+if [ -z "$DISPLAY" ]; then
+  pgrep -x Xvfb >/dev/null || (Xvfb :99 -screen 0 1280x800x24 >/dev/null 2>&1 &)
+  export DISPLAY=:99
+  sleep 1
+fi
+export MONO_IOMAP=all
+cd "$RAIZ/tests/Erp.Tests"
+dotnet test -nologo 2>&1 | tee "$RAIZ/.dados/testes.log"
+STATUS=${PIPESTATUS[0]}
+LINHA=$(grep -E "Failed: +[0-9]+, Passed: +[0-9]+" "$RAIZ/.dados/testes.log" | tail -1)
+echo "$(echo "$LINHA" | sed -E 's/.*Passed: +([0-9]+).*/\1/') passed, $(echo "$LINHA" | sed -E 's/.*Failed: +([0-9]+).*/\1/') failed"
+exit $STATUS
