@@ -12,12 +12,13 @@ using Xunit;
 namespace Erp.Tests
 {
     /// <summary>
-    /// The test database erp_teste on the project's server (db/servidor.sh), made anew from
+    /// The test database (erp_teste, or the one ERP_TESTE_BANCO names) on the project's server (db/servidor.sh), made anew from
     /// db/schema.sql and db/seed.sql, and the session of a logged-in user.
     /// </summary>
     public static class BancoDeTeste
     {
-        public const string Conexao = "Server=127.0.0.1;Port=3307;Database=erp_teste;User ID=root;Password=;SslMode=None;AllowUserVariables=true;CharSet=utf8mb4";
+        public static readonly string Banco = Environment.GetEnvironmentVariable("ERP_TESTE_BANCO") ?? "erp_teste";
+        public static readonly string Conexao = "Server=127.0.0.1;Port=3307;Database=" + Banco + ";User ID=root;Password=;SslMode=None;AllowUserVariables=true;CharSet=utf8mb4";
 
         public static string Raiz
         {
@@ -32,10 +33,10 @@ namespace Erp.Tests
         public static void Recriar(int pUsuario = 1)
         {
             Environment.SetEnvironmentVariable("ERP_CONEXAO", Conexao);
-            using (MySqlConnection cn = new MySqlConnection(Conexao.Replace("Database=erp_teste;", "")))
+            using (MySqlConnection cn = new MySqlConnection(Conexao.Replace("Database=" + Banco + ";", "")))
             {
                 cn.Open();
-                string sql = "DROP DATABASE IF EXISTS erp_teste; CREATE DATABASE erp_teste; USE erp_teste;\n" +
+                string sql = "DROP DATABASE IF EXISTS " + Banco + "; CREATE DATABASE " + Banco + "; USE " + Banco + ";\n" +
                     File.ReadAllText(Path.Combine(Raiz, "db", "schema.sql")) + "\n" + File.ReadAllText(Path.Combine(Raiz, "db", "seed.sql"));
                 new MySqlCommand(sql, cn).ExecuteNonQuery();
             }
