@@ -122,9 +122,12 @@ namespace Erp.Tests
                     else if (f.Modal)
                     {
                         vistos.Add(f);
-                        timer.Stop();
-                        try { if (pAoAbrir != null) pAoAbrir(f); } finally { timer.Start(); }
-                        if (!f.IsDisposed) f.Close();
+                        Form janela = f;
+                        janela.BeginInvoke(new Action(() =>
+                        {
+                            if (pAoAbrir != null) pAoAbrir(janela);
+                            if (!janela.IsDisposed) janela.Close();
+                        }));
                     }
                 }
             };
