@@ -144,3 +144,71 @@ CREATE TABLE produtocortamanho (
   pct_percentualdespesa_DB DOUBLE DEFAULT 0,
   pct_VTEX_sku_IN INT NULL
 );
+
+-- Issue 3
+ALTER TABLE empresa ADD emp_uf_IN INT NULL;
+
+CREATE TABLE marca (
+  mar_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mar_descricao_VC VARCHAR(100),
+  mar_title_VC VARCHAR(100) NULL,
+  mar_ativa_BT TINYINT DEFAULT 1,
+  mar_detalhes_VC TEXT NULL,
+  mar_adwords_VC TEXT NULL,
+  mar_ativo_BT TINYINT NULL,
+  mar_XTECH_ID_IN INT NULL,
+  mar_pai_IN INT NULL
+);
+
+CREATE TABLE natureza (
+  nat_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  nat_nome_VC VARCHAR(150),
+  nat_pai_IN INT NOT NULL DEFAULT 0,
+  nat_caminhopai_VC VARCHAR(500),
+  nat_despesa_BT TINYINT DEFAULT 1,
+  nat_ativa_BT TINYINT DEFAULT 1
+);
+
+CREATE TABLE uf (
+  uf_codigo_IN INT NOT NULL PRIMARY KEY,
+  uf_abreviatura_CH CHAR(2),
+  uf_descricao_VC VARCHAR(50),
+  uf_codigoIBGE_VC VARCHAR(2)
+);
+
+CREATE TABLE icms_uf_origemdestino (
+  iod_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  iod_uforigem_CH VARCHAR(30),
+  iod_ufdestino_CH VARCHAR(30),
+  iod_icms_DB DOUBLE
+);
+
+CREATE TABLE ncm (
+  ncm_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ncm_NCM_VC VARCHAR(8),
+  ncm_descricao_VC VARCHAR(250),
+  ncm_ativo_BT TINYINT DEFAULT 1,
+  ncm_IPI_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE ncm_mva_icms (
+  enc_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  enc_ncm_IN INT,
+  enc_uf_IN INT,
+  enc_icms1_DB DOUBLE DEFAULT 0,
+  enc_icms2_DB DOUBLE DEFAULT 0,
+  enc_icms_Importado1_DB DOUBLE DEFAULT 0,
+  enc_icms_Importado2_DB DOUBLE DEFAULT 0,
+  enc_FCP_DB DOUBLE DEFAULT 0,
+  enc_ST_icms_Interno_DB DOUBLE DEFAULT 0,
+  enc_ST_icms_Interestadual_DB DOUBLE DEFAULT 0,
+  enc_calcula_ST TINYINT DEFAULT 1,
+  CONSTRAINT FK_ncm_mva_icms_ncm FOREIGN KEY (enc_ncm_IN) REFERENCES ncm (ncm_codigo_IN) ON DELETE RESTRICT
+);
+
+CREATE TABLE ncm_cest (
+  ces_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ces_ncm_IN INT,
+  ces_cest_VC VARCHAR(10),
+  ces_mva_DB DOUBLE DEFAULT 0
+);

@@ -245,3 +245,37 @@ INSERT INTO bandeiras_cartoes (ban_descricao_VC, ban_taxa_DB, ban_dias_IN, ban_p
 INSERT INTO cor (cor_descricao_VC, cor_abreviatura_VC) VALUES ('PRETO', 'PT'), ('BRANCO', 'BR');
 
 INSERT INTO tamanho (tam_descricao_VC, tam_abreviatura_VC) VALUES ('PEQUENO', 'P'), ('MEDIO', 'M'), ('GRANDE', 'G');
+
+-- Issue 3
+INSERT INTO uf (uf_codigo_IN, uf_abreviatura_CH, uf_descricao_VC, uf_codigoIBGE_VC) VALUES
+  (11, 'RO', 'RONDONIA', '11'), (12, 'AC', 'ACRE', '12'), (13, 'AM', 'AMAZONAS', '13'),
+  (14, 'RR', 'RORAIMA', '14'), (15, 'PA', 'PARA', '15'), (16, 'AP', 'AMAPA', '16'),
+  (17, 'TO', 'TOCANTINS', '17'), (21, 'MA', 'MARANHAO', '21'), (22, 'PI', 'PIAUI', '22'),
+  (23, 'CE', 'CEARA', '23'), (24, 'RN', 'RIO GRANDE DO NORTE', '24'), (25, 'PB', 'PARAIBA', '25'),
+  (26, 'PE', 'PERNAMBUCO', '26'), (27, 'AL', 'ALAGOAS', '27'), (28, 'SE', 'SERGIPE', '28'),
+  (29, 'BA', 'BAHIA', '29'), (31, 'MG', 'MINAS GERAIS', '31'), (32, 'ES', 'ESPIRITO SANTO', '32'),
+  (33, 'RJ', 'RIO DE JANEIRO', '33'), (35, 'SP', 'SAO PAULO', '35'), (41, 'PR', 'PARANA', '41'),
+  (42, 'SC', 'SANTA CATARINA', '42'), (43, 'RS', 'RIO GRANDE DO SUL', '43'),
+  (50, 'MS', 'MATO GROSSO DO SUL', '50'), (51, 'MT', 'MATO GROSSO', '51'), (52, 'GO', 'GOIAS', '52'),
+  (53, 'DF', 'DISTRITO FEDERAL', '53');
+
+UPDATE empresa SET emp_uf_IN = 35 WHERE emp_codigo_IN = 1;
+
+INSERT INTO icms_uf_origemdestino (iod_uforigem_CH, iod_ufdestino_CH, iod_icms_DB) VALUES
+  ('SP', 'SP', 18), ('SP', 'RJ', 12), ('SP', 'MG', 12), ('SP', 'BA', 7);
+
+INSERT INTO marca (mar_descricao_VC, mar_ativa_BT) VALUES ('TORVELIA', 1), ('GENERICA', 1);
+
+INSERT INTO natureza (nat_codigo_IN, nat_nome_VC, nat_pai_IN, nat_caminhopai_VC, nat_despesa_BT, nat_ativa_BT) VALUES
+  (1, 'DESPESAS FIXAS', 0, '', 1, 1),
+  (2, 'ALUGUEL', 1, 'DESPESAS FIXAS/', 1, 1),
+  (3, 'RECEITAS DE VENDAS', 0, '', 0, 1),
+  (4, 'VENDAS BALCAO', 3, 'RECEITAS DE VENDAS/', 0, 1);
+
+INSERT INTO ncm (ncm_NCM_VC, ncm_descricao_VC, ncm_ativo_BT, ncm_IPI_DB) VALUES
+  ('61091000', 'CAMISETAS DE ALGODAO', 1, 0),
+  ('62034200', 'CALCAS DE ALGODAO', 1, 0);
+
+INSERT INTO ncm_mva_icms (enc_ncm_IN, enc_uf_IN, enc_icms1_DB, enc_icms2_DB, enc_ST_icms_Interno_DB, enc_ST_icms_Interestadual_DB, enc_calcula_ST)
+  SELECT ncm_codigo_IN, uf_codigo_IN, iod_icms_DB, iod_icms_DB, IF(uf_abreviatura_CH = 'SP', iod_icms_DB, 0), iod_icms_DB, 0
+  FROM ncm, icms_uf_origemdestino INNER JOIN uf ON uf_abreviatura_CH = iod_ufdestino_CH WHERE iod_uforigem_CH = 'SP';

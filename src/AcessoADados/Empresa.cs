@@ -23,5 +23,14 @@ namespace BrasaTec.AcessoADados
             DataRow dr = RetornarEmpresaPorCodigo(pCodigo);
             return dr == null ? "" : dr["emp_cnpj_VC"].ToString();
         }
+
+        /// <summary>The abbreviation of the company's UF (e.g. "SP"), or "" when it has none.</summary>
+        public string RetornaUFSigraEmpresa(int pCodigo)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT uf_abreviatura_CH FROM empresa INNER JOIN uf ON uf_codigo_IN = emp_uf_IN WHERE emp_codigo_IN = @codigo",
+                ref dr, new MySqlParameter("@codigo", pCodigo));
+            return dr == null ? "" : dr["uf_abreviatura_CH"].ToString();
+        }
     }
 }

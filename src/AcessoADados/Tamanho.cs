@@ -1,4 +1,5 @@
 using System.Data;
+using MySqlConnector;
 
 namespace BrasaTec.AcessoADados
 {
@@ -13,6 +14,28 @@ namespace BrasaTec.AcessoADados
         public void RetornarTodasOsTamanhos(ref DataTable pDT)
         {
             CN.ExecutarQuery("SELECT * FROM tamanho ORDER BY tam_codigo_IN", ref pDT);
+        }
+
+        public void RetornarTamanhoPorCodigo(int pCodigo, ref DataRow pDR)
+        {
+            CN.ExecutarQuery("SELECT * FROM tamanho WHERE tam_codigo_IN = @codigo", ref pDR, new MySqlParameter("@codigo", pCodigo));
+        }
+
+        public void Incluir(string pDescricao, string pAbreviatura)
+        {
+            CN.ExecutarQuery("INSERT INTO tamanho (tam_descricao_VC, tam_abreviatura_VC) VALUES (@descricao, @abreviatura)",
+                new MySqlParameter("@descricao", pDescricao), new MySqlParameter("@abreviatura", pAbreviatura));
+        }
+
+        public void Alterar(int pCodigo, string pDescricao, string pAbreviatura)
+        {
+            CN.ExecutarQuery("UPDATE tamanho SET tam_descricao_VC = @descricao, tam_abreviatura_VC = @abreviatura WHERE tam_codigo_IN = @codigo",
+                new MySqlParameter("@descricao", pDescricao), new MySqlParameter("@abreviatura", pAbreviatura), new MySqlParameter("@codigo", pCodigo));
+        }
+
+        public void Excluir(int pCodigo)
+        {
+            CN.ExecutarQuery("DELETE FROM tamanho WHERE tam_codigo_IN = @codigo", new MySqlParameter("@codigo", pCodigo));
         }
     }
 }

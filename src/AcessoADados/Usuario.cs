@@ -42,6 +42,11 @@ namespace BrasaTec.AcessoADados
             return dr == null ? 0 : int.Parse(dr["ven_codigo_IN"].ToString());
         }
 
+        public void RetornarTodosUsuarios(ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT * FROM usuarios ORDER BY usu_login_VC", ref pDT);
+        }
+
         /// <summary>The active user with this login and password, or null.</summary>
         public DataRow RetornarUsuarioPorLoginESenha(string pLogin, string pSenha)
         {

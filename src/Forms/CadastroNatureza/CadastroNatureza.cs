@@ -76,9 +76,9 @@ namespace BrasaTec.Forms.CadastroNatureza
                     // Only the text "1" counts as set; any other value reads as false.
                     optDespesa.Checked = (row["nat_despesa_BT"].ToString() == "1" ? true : false);
                     chkAtiva.Checked = (row["nat_ativa_BT"].ToString() == "1" ? true : false);
-                    // An empty pai_IN makes int.Parse throw. The catch below shows the message and
-                    // the parent path stays blank.
-                    _NaturezaPai = int.Parse(row["pai_IN"].ToString());
+                    // An empty nat_pai_IN makes int.Parse throw. The catch below shows the message
+                    // and the parent path stays blank.
+                    _NaturezaPai = int.Parse(row["nat_pai_IN"].ToString());
 
                     Retorna_Monta_NaturezaProdutoPorNatureza(_NaturezaPai);
                     
@@ -190,7 +190,7 @@ namespace BrasaTec.Forms.CadastroNatureza
             
             if (_EntrouNoActivated == false)
             {
-                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
+                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo)
                 {
                     this.Text = "Incluir Natureza";
                 }

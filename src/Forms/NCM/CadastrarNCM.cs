@@ -183,7 +183,7 @@ namespace BrasaTec.Forms.NCM
                     objUF.RetornarTodosUF(ref dtCHICMS);
                     foreach (DataRow dr in dtCHICMS.Rows)
                     {
-                        Grid.Rows.Add(0, dr["uf_abreviatura_CH"].ToString(), 0, 0, 0, 0, 0, 0, 0, 0, Double.Parse(dr["uf_codigo_IN"].ToString()));
+                        Grid.Rows.Add(0, dr["uf_abreviatura_CH"].ToString(), false, 0, 0, 0, 0, 0, 0, 0, Double.Parse(dr["uf_codigo_IN"].ToString()));
                     }
                 }
                 else
@@ -191,11 +191,11 @@ namespace BrasaTec.Forms.NCM
                     foreach (DataRow dr in dtCHICMS.Rows)
                     {
                         // One origin/destination rate fills ICMS 1, ICMS 2 and ST Interestadual.
-                        // ST Intraestadual gets the rate only for SP. Importado, FCP and ST? start
-                        // at 0. For example, a rate of 12 gives RJ the values 12, 12, 0, 0, 0, 12,
-                        // 0, and SP also gets 12 in ST Intraestadual.
+                        // ST Intraestadual gets the rate only for SP. Importado and FCP start at 0,
+                        // ST? unticked. For example, a rate of 12 gives RJ the values 12, 12, 0, 0, 0,
+                        // 12, 0, and SP also gets 12 in ST Intraestadual.
                         Grid.Rows.Add(0, dr["uf_abreviatura_CH"].ToString()
-                                                      , 0
+                                                      , false
                                                       , double.Parse(dr["iod_icms_DB"].ToString())
                                                       , double.Parse(dr["iod_icms_DB"].ToString())
                                                       , 0
