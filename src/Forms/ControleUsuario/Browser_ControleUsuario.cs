@@ -31,6 +31,7 @@ namespace BrasaTec.Forms.ControleUsuario
             Grid = MontarTela.Grade(this, 95);
             Grid.ReadOnly = false;
             Grid.CurrentCellDirtyStateChanged += (s, e) => Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            Grid.CellContentClick += (s, e) => Grid.EndEdit();
             Grid.CellValueChanged += Grid_CellValueChanged;
             cmbUsuario.SelectedIndexChanged += (s, e) => Carregar();
             txtFiltro.TextChanged += (s, e) => Carregar();
