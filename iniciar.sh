@@ -1,6 +1,7 @@
 #!/bin/bash
 # Starts the program: installs what it needs, starts the database (db/servidor.sh) and, when no
-# display is set, Xvfb on :99, builds it and runs it under Mono from the folder execucao/.
+# display is set, Xvfb on :99 with the openbox window manager, builds it and runs it under Mono
+# from the folder execucao/.
 set -e
 RAIZ="$(cd "$(dirname "$0")" && pwd)"
 bash "$RAIZ/instalar.sh"
@@ -8,9 +9,11 @@ bash "$RAIZ/db/servidor.sh" erp
 if [ -z "$DISPLAY" ]; then
   pgrep -x Xvfb >/dev/null || (Xvfb :99 -screen 0 1280x800x24 >/dev/null 2>&1 &)
   export DISPLAY=:99
+  sleep 1
+  pgrep -x openbox >/dev/null || (openbox >/dev/null 2>&1 &)
 fi
 dotnet build "$RAIZ/src/Erp.csproj" -nologo -v q
 mkdir -p "$RAIZ/execucao"
 cd "$RAIZ/execucao"
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=pt_BR.UTF-8
 exec mono "$RAIZ/src/bin/Debug/net48/Erp.exe"

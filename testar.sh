@@ -1,6 +1,6 @@
 #!/bin/bash
 # Builds and runs the tests: installs what they need, starts the database (db/servidor.sh), an
-# FTP server on loopback for the FTP test and, when no display is set, Xvfb on :99.
+# FTP server on loopback for the FTP test and, when no display is set, Xvfb on :99 with the openbox window manager.
 set -e
 RAIZ="$(cd "$(dirname "$0")" && pwd)"
 bash "$RAIZ/instalar.sh"
@@ -10,8 +10,9 @@ if [ -z "$DISPLAY" ]; then
   pgrep -x Xvfb >/dev/null || (Xvfb :99 -screen 0 1280x800x24 >/dev/null 2>&1 &)
   export DISPLAY=:99
   sleep 1
+  pgrep -x openbox >/dev/null || (openbox >/dev/null 2>&1 &)
 fi
-export MONO_IOMAP=all
+export MONO_IOMAP=all LANG=pt_BR.UTF-8 DOTNET_CLI_UI_LANGUAGE=en
 cd "$RAIZ/tests/Erp.Tests"
 dotnet test -nologo 2>&1 | tee "$RAIZ/.dados/testes.log"
 STATUS=${PIPESTATUS[0]}

@@ -33,7 +33,8 @@ CREATE TABLE empresa (
   emp_XTECH_API_KEY_VC VARCHAR(500),
   emp_XTECH_URL_VC VARCHAR(500),
   emp_sistemativo_BT TINYINT DEFAULT 1,
-  emp_diasparaverificacao_IN INT DEFAULT 200
+  emp_diasparaverificacao_IN INT DEFAULT 200,
+  emp_uf_IN INT NULL
 );
 
 CREATE TABLE usuarios (
@@ -146,8 +147,6 @@ CREATE TABLE produtocortamanho (
 );
 
 -- Issue 3
-ALTER TABLE empresa ADD emp_uf_IN INT NULL;
-
 CREATE TABLE marca (
   mar_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   mar_descricao_VC VARCHAR(100),
@@ -167,6 +166,20 @@ CREATE TABLE natureza (
   nat_caminhopai_VC VARCHAR(500),
   nat_despesa_BT TINYINT DEFAULT 1,
   nat_ativa_BT TINYINT DEFAULT 1
+);
+
+CREATE TABLE movimentacaofinanceira (
+  mof_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mof_titulo_VC VARCHAR(50),
+  mof_natureza_IN INT NULL,
+  mof_banco_IN INT NULL,
+  mof_pedido_IN INT NULL,
+  mof_ordemdeservico_IN INT NULL,
+  mof_receber_BT TINYINT(1) DEFAULT 0,
+  mof_dataemissao_DT DATETIME,
+  mof_valor_DB DOUBLE DEFAULT 0,
+  mof_observacao_VC VARCHAR(500),
+  mof_usuarioinclusao_VC VARCHAR(50)
 );
 
 CREATE TABLE uf (

@@ -59,7 +59,8 @@ namespace BrasaTec.AcessoADados
         public bool PodeExcluir(int pCodigo)
         {
             DataRow dr = null;
-            CN.ExecutarQuery("SELECT nat_codigo_IN FROM natureza WHERE nat_pai_IN = @codigo LIMIT 1", ref dr, new MySqlParameter("@codigo", pCodigo));
+            CN.ExecutarQuery("SELECT nat_codigo_IN FROM natureza WHERE nat_pai_IN = @codigo " +
+                             "UNION SELECT mof_codigo_IN FROM movimentacaofinanceira WHERE mof_natureza_IN = @codigo LIMIT 1", ref dr, new MySqlParameter("@codigo", pCodigo));
             return dr == null;
         }
 

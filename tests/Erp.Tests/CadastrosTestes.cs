@@ -117,13 +117,16 @@ namespace Erp.Tests
         }
 
         [Fact]
-        public void NaturezaComFilhosNaoSeExclui()
+        public void NaturezaComFilhosOuTitulosNaoSeExclui()
         {
             var cad = new CadastroNatureza { Acao = Acao.Acao_Excluir, Codigo = 1 };
             cad.Show();
             var msgs = Tela.Mensagens(() => Tela.Clicar(cad, "btSalvar_Click"));
             Assert.Contains(msgs, m => m.StartsWith("Não é possível excluir"));
             Assert.Equal(1, Contar("SELECT COUNT(*) FROM natureza WHERE nat_codigo_IN = 1"));
+
+            BancoDeTeste.Executar("INSERT INTO movimentacaofinanceira (mof_titulo_VC, mof_natureza_IN) VALUES ('T1', 4)");
+            Assert.False(new Natureza().PodeExcluir(4));
         }
 
         [Fact]

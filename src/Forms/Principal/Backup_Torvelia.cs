@@ -44,6 +44,7 @@ namespace BrasaTec
                 psi.RedirectStandardError = true;
                 psi.CreateNoWindow = true;
 
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(arquivo)));
                 string temporario = arquivo + ".tmp";
                 File.Delete(temporario);
                 using (Process dump = Process.Start(psi))
