@@ -144,3 +144,203 @@ CREATE TABLE produtocortamanho (
   pct_percentualdespesa_DB DOUBLE DEFAULT 0,
   pct_VTEX_sku_IN INT NULL
 );
+
+-- Issue 4
+CREATE TABLE IF NOT EXISTS uf (
+  uf_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  uf_abreviatura_CH CHAR(2) NOT NULL,
+  uf_nome_VC VARCHAR(50),
+  uf_codigoIBGE_VC VARCHAR(2)
+);
+
+CREATE TABLE IF NOT EXISTS pais (
+  pai_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pai_nome_VC VARCHAR(60),
+  pai_codigoIBGE_CH CHAR(4)
+);
+
+CREATE TABLE IF NOT EXISTS cidade (
+  cid_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cid_nome_VC VARCHAR(100),
+  cid_descricao_VC VARCHAR(100),
+  cid_codigoIBGE_CH CHAR(7),
+  cid_uf_IN INT,
+  cid_pais_IN INT DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS praca (
+  pra_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pra_descricao_VC VARCHAR(100)
+);
+
+CREATE TABLE IF NOT EXISTS tabelapreco (
+  tpr_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tpr_descricao_VC VARCHAR(100)
+);
+
+CREATE TABLE IF NOT EXISTS formapagamento (
+  fop_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  fop_empresa_IN INT DEFAULT 1,
+  fop_descricao_VC VARCHAR(100),
+  fop_numeroparcelas_IN INT DEFAULT 1,
+  fop_usapdv_BT TINYINT(1) DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS natureza (
+  nat_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  nat_nome_VC VARCHAR(150),
+  nat_pai_IN INT DEFAULT 0,
+  nat_despesa_BT TINYINT(1) DEFAULT 0,
+  nat_ativa_BT TINYINT(1) DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS cliente (
+  cli_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cli_nome_VC VARCHAR(150),
+  cli_razao_VC VARCHAR(150),
+  cli_cnpj_VC VARCHAR(20),
+  cli_cpf_VC VARCHAR(20),
+  cli_ddd_IN INT DEFAULT 0,
+  cli_telefone_VC VARCHAR(30),
+  cli_celular_VC VARCHAR(30),
+  cli_IE_VC VARCHAR(20),
+  cli_suframa_VC VARCHAR(20),
+  cli_rg_VC VARCHAR(20),
+  cli_CRO_VC VARCHAR(15) NULL,
+  cli_inscricaomunicipal_VC VARCHAR(20),
+  cli_fax_VC VARCHAR(30),
+  cli_endlogradouro_VC VARCHAR(150),
+  cli_endnumero__VC VARCHAR(20),
+  cli_endcomplemento_VC VARCHAR(100),
+  cli_endbairro_VC VARCHAR(100),
+  cli_endcep_VC VARCHAR(10),
+  cli_endcidade_VC VARCHAR(100),
+  cli_enduf_IN INT DEFAULT 0,
+  cli_endpais_VC VARCHAR(60),
+  cli_tipopessoa_IN INT DEFAULT 1,
+  cli_percentualdesconto_DB DOUBLE DEFAULT 0,
+  cli_representante_BT TINYINT(1) DEFAULT 0,
+  cli_email_VC VARCHAR(150),
+  cli_site_VC VARCHAR(150),
+  cli_limitecredito_DB DOUBLE DEFAULT 0,
+  cli_credito_DB DOUBLE DEFAULT 0,
+  cli_praca_IN INT DEFAULT 0,
+  cli_dataaniversario_DT DATETIME NULL,
+  cli_trataraniversario_BT TINYINT(1) DEFAULT 0,
+  cli_ehvendabalcao_BT TINYINT(1) DEFAULT 0,
+  cli_tabelapreco_IN INT DEFAULT 0,
+  cli_vendedor_IN INT DEFAULT 0,
+  cli_bloqueado_BT TINYINT(1) DEFAULT 0,
+  cli_observacao_VC TEXT,
+  cli_somentepagamentoavista_BT TINYINT(1) DEFAULT 0,
+  cli_senha_VC VARCHAR(50),
+  cli_ehfactoring_BT TINYINT(1) DEFAULT 0,
+  cli_referenciacomercial_VC VARCHAR(250),
+  cli_contato_VC VARCHAR(100),
+  cli_ehcontribuinteicms_BT TINYINT(1) DEFAULT 0,
+  cli_ehconsumidorfinal_BT TINYINT(1) DEFAULT 1,
+  cli_formapagamento_IN INT DEFAULT 0,
+  cli_ativo_BT TINYINT(1) DEFAULT 1,
+  cli_excluido_BT TINYINT(1) DEFAULT 0,
+  cli_natureza_IN INT,
+  cli_descricaonatureza_VC VARCHAR(150),
+  cli_datacadastro_DT DATETIME NULL
+);
+
+CREATE TABLE IF NOT EXISTS enderecoentrega (
+  end_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  end_cliente_IN INT NOT NULL,
+  end_cidade_IN INT,
+  end_uf_IN INT,
+  end_logradouro_VC VARCHAR(150),
+  end_numero_VC VARCHAR(20),
+  end_bairro_VC VARCHAR(100),
+  end_complemento_VC VARCHAR(100),
+  end_cep_VC VARCHAR(10),
+  end_cidade_VC VARCHAR(100),
+  end_nomerecebedor_VC VARCHAR(150),
+  end_pais_VC VARCHAR(60)
+);
+
+CREATE TABLE IF NOT EXISTS logcliente (
+  log_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  log_cliente_IN INT NOT NULL,
+  log_data_DT DATETIME,
+  log_usuario_VC VARCHAR(50),
+  log_descricao_VC VARCHAR(250)
+);
+
+CREATE TABLE IF NOT EXISTS fornecedor (
+  for_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  for_razaosocial_VC VARCHAR(150),
+  for_nomefantasia_VC VARCHAR(150),
+  for_cnpj_VC VARCHAR(20),
+  for_natureza_IN INT DEFAULT 0,
+  for_endlogradouro_VC VARCHAR(150),
+  for_endnumero_VC VARCHAR(20),
+  for_endcomplemento_VC VARCHAR(100),
+  for_endbairro_VC VARCHAR(100),
+  for_endcep_VC VARCHAR(10),
+  for_endnomemunicipio_VC VARCHAR(100),
+  for_telefone_VC VARCHAR(30),
+  for_email_VC VARCHAR(150)
+);
+
+CREATE TABLE IF NOT EXISTS pedido (
+  ped_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ped_empresa_IN INT DEFAULT 1,
+  ped_cliente_IN INT,
+  ped_vendedor_IN INT,
+  ped_endereco_IN INT,
+  ped_datainclusao_DT DATETIME,
+  ped_valor_DB DOUBLE DEFAULT 0,
+  ped_status_IN INT DEFAULT 0,
+  ped_excluido_BT TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS itempedido (
+  ite_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ite_pedido_IN INT NOT NULL,
+  ite_produto_IN INT NOT NULL,
+  ite_cor_IN INT,
+  ite_tamanho_IN INT,
+  ite_quantidade_DB DOUBLE DEFAULT 0,
+  ite_preco_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS vendabalcao (
+  ved_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ved_cliente_IN INT,
+  ved_datainclusao_DT DATETIME,
+  ved_valorprodutos_DB DOUBLE DEFAULT 0,
+  ved_excluido_BT TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS itemvendabalcao (
+  ive_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ive_venda_IN INT NOT NULL,
+  ive_produto_IN INT NOT NULL,
+  ive_cor_IN INT,
+  ive_tamanho_IN INT,
+  ive_quantidade_DB DOUBLE DEFAULT 0,
+  ive_preco_DB DOUBLE DEFAULT 0,
+  ive_totalitem_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS notafiscalsaida (
+  nfs_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  nfs_pedido_IN INT,
+  nfs_endereco_IN INT
+);
+
+CREATE TABLE IF NOT EXISTS financeiro (
+  fin_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  fin_cliente_IN INT,
+  fin_descricao_VC VARCHAR(150),
+  fin_valor_DB DOUBLE DEFAULT 0,
+  fin_datavencimento_DT DATETIME,
+  fin_datapagamento_DT DATETIME NULL
+);
+
+ALTER TABLE produto ADD COLUMN IF NOT EXISTS pro_referencia_CH CHAR(20);
+ALTER TABLE produto ADD COLUMN IF NOT EXISTS pro_fornecedor_IN INT DEFAULT 0;

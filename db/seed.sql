@@ -245,3 +245,43 @@ INSERT INTO bandeiras_cartoes (ban_descricao_VC, ban_taxa_DB, ban_dias_IN, ban_p
 INSERT INTO cor (cor_descricao_VC, cor_abreviatura_VC) VALUES ('PRETO', 'PT'), ('BRANCO', 'BR');
 
 INSERT INTO tamanho (tam_descricao_VC, tam_abreviatura_VC) VALUES ('PEQUENO', 'P'), ('MEDIO', 'M'), ('GRANDE', 'G');
+
+-- Issue 4
+INSERT INTO uf (uf_codigo_IN, uf_abreviatura_CH, uf_nome_VC, uf_codigoIBGE_VC) VALUES
+  (1, 'SP', 'São Paulo', '35'), (2, 'RJ', 'Rio de Janeiro', '33'), (3, 'MG', 'Minas Gerais', '31'), (4, 'PR', 'Paraná', '41');
+
+INSERT INTO pais (pai_codigo_IN, pai_nome_VC, pai_codigoIBGE_CH) VALUES (1, 'Brasil', '1058');
+
+INSERT INTO cidade (cid_nome_VC, cid_descricao_VC, cid_codigoIBGE_CH, cid_uf_IN, cid_pais_IN) VALUES
+  ('São Paulo', 'São Paulo', '3550308', 1, 1), ('Campinas', 'Campinas', '3509502', 1, 1), ('Rio de Janeiro', 'Rio de Janeiro', '3304557', 2, 1);
+
+INSERT INTO praca (pra_descricao_VC) VALUES ('CAPITAL'), ('INTERIOR');
+INSERT INTO tabelapreco (tpr_codigo_IN, tpr_descricao_VC) VALUES (1, 'VAREJO'), (2, 'ATACADO');
+INSERT INTO formapagamento (fop_descricao_VC) VALUES ('DINHEIRO'), ('CARTÃO DE CRÉDITO');
+INSERT INTO natureza (nat_codigo_IN, nat_nome_VC, nat_pai_IN) VALUES (1, 'Vendas', 0), (2, 'Balcão', 1);
+
+INSERT INTO vendedor (ven_nome_VC, ven_cpf_VC, ven_telefone_VC, ven_percentualcomissao_DB, ven_usuario_IN) VALUES
+  ('JOÃO VENDEDOR', '111.444.777-35', '11 3333-4444', 5, 1);
+
+INSERT INTO fornecedor (for_razaosocial_VC, for_nomefantasia_VC, for_cnpj_VC, for_natureza_IN, for_endlogradouro_VC, for_endnumero_VC,
+  for_endbairro_VC, for_endcep_VC, for_endnomemunicipio_VC, for_telefone_VC, for_email_VC) VALUES
+  ('TECIDOS PAULISTA LTDA', 'TECIDOS PAULISTA', '11.222.333/0001-81', 1, 'RUA DO COMÉRCIO', '100', 'BRÁS', '03001000', 'São Paulo', '11 2222-3333', 'vendas@tecidospaulista.com.br');
+
+INSERT INTO produto (pro_codigo_IN, pro_descricao_VC, pro_referencia_CH) VALUES (101, 'CAMISETA BÁSICA', 'CAM001'), (102, 'CALÇA JEANS', 'CAL002');
+
+INSERT INTO cliente (cli_codigo_IN, cli_nome_VC, cli_razao_VC, cli_cpf_VC, cli_cnpj_VC, cli_tipopessoa_IN, cli_ddd_IN, cli_telefone_VC, cli_email_VC,
+  cli_tabelapreco_IN, cli_ativo_BT, cli_ehconsumidorfinal_BT, cli_datacadastro_DT) VALUES
+  (1, 'MARIA DA SILVA', 'MARIA DA SILVA', '529.982.247-25', '', 1, 11, '99999-0000', 'maria@exemplo.com.br', 1, 1, 1, NOW()),
+  (2, 'LOJA DEVEDORA LTDA', 'LOJA DEVEDORA LTDA', '', '44.555.666/0001-31', 0, 11, '3333-0000', '', 1, 1, 0, NOW());
+
+INSERT INTO enderecoentrega (end_cliente_IN, end_cidade_IN, end_uf_IN, end_logradouro_VC, end_numero_VC, end_bairro_VC, end_complemento_VC,
+  end_cep_VC, end_cidade_VC, end_nomerecebedor_VC, end_pais_VC) VALUES
+  (1, 1, 1, 'Avenida Paulista', '1000', 'Bela Vista', '', '01310100', 'São Paulo', 'MARIA DA SILVA', 'Brasil'),
+  (2, 1, 1, 'Rua Augusta', '50', 'Consolação', '', '01305000', 'São Paulo', 'LOJA DEVEDORA LTDA', 'Brasil');
+
+INSERT INTO pedido (ped_codigo_IN, ped_cliente_IN, ped_vendedor_IN, ped_endereco_IN, ped_datainclusao_DT, ped_valor_DB) VALUES (1, 1, 1, 1, NOW() - INTERVAL 3 DAY, 89.8);
+INSERT INTO itempedido (ite_pedido_IN, ite_produto_IN, ite_quantidade_DB, ite_preco_DB) VALUES (1, 101, 2, 44.9);
+INSERT INTO vendabalcao (ved_codigo_IN, ved_cliente_IN, ved_datainclusao_DT, ved_valorprodutos_DB) VALUES (1, 1, NOW() - INTERVAL 1 DAY, 129.9);
+INSERT INTO itemvendabalcao (ive_venda_IN, ive_produto_IN, ive_quantidade_DB, ive_preco_DB, ive_totalitem_DB) VALUES (1, 102, 1, 129.9, 129.9);
+
+INSERT INTO financeiro (fin_cliente_IN, fin_descricao_VC, fin_valor_DB, fin_datavencimento_DT) VALUES (2, 'DUPLICATA 1/1', 150, NOW() + INTERVAL 10 DAY);

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win;
 using System.Data.SqlClient;
 using BrasaTec.AcessoADados;
 using BrasaTec.Util;
@@ -366,7 +365,7 @@ namespace BrasaTec
         public bool IsConnected()
         {
 
-            Uri Url = new Uri("http://www.google.com.br");
+            Uri Url = new Uri(UtilGeral.Configuracao("UrlTesteConexao"));
             System.Net.WebRequest WebRequest;
             WebRequest = System.Net.WebRequest.Create(Url);
             System.Net.WebResponse Response;
@@ -428,9 +427,7 @@ namespace BrasaTec
 
                     if (End.Localidade != null && End.Uf != null)
                     {
-                        // This UF code comes from the UF already on screen. cmbUF is overwritten
-                        // from the lookup only further down.
-                        intCodigoUF = new UF().RetornaCodigoUFPorReferencia(cmbUF.Text);
+                        intCodigoUF = new UF().RetornaCodigoUFPorReferencia(End.Uf);
 
                         // Makes sure the city exists under its IBGE code, inserting it if missing.
                         // It is then updated by name either way.
@@ -570,7 +567,6 @@ namespace BrasaTec
 
 
 
-                    txtCodigo.Text = rw_Prod["pro_codigo_IN"].ToString();
                     cmbBucarPor.Text = "Referência";
                     txtBuscarPor.Text = rw_Prod["pro_referencia_CH"].ToString();
                     txtBuscarPor.Tag = rw_Prod["pro_codigo_IN"].ToString();
@@ -593,7 +589,6 @@ namespace BrasaTec
 
 
 
-                    txtCodigo.Text = rw_Prod["pro_codigo_IN"].ToString();
                     if (cmbBucarPor.Text == "Referência") txtBuscarPor.Text = rw_Prod["pro_referencia_CH"].ToString();
                     txtBuscarPor.Tag = rw_Prod["pro_codigo_IN"].ToString();
                     cmbProduto.Text = rw_Prod["pro_descricao_VC"].ToString();

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BrasaTec.Forms.Utils;
 using BrasaTec.Util;
-using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 
 namespace BrasaTec
@@ -244,7 +243,7 @@ namespace BrasaTec
                 if (txtNomeDoCliente.Text == "")
                 {
                     MessageBox.Show("Informe o Nome do cliente.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    txtRazaoSocialCliente.Focus();
+                    txtNomeDoCliente.Focus();
                     return;
                 }
                 if (txtCNPJ_CPF.Text != "")

@@ -9,5 +9,19 @@ namespace BrasaTec.Forms.Principal
         {
             Text = "Natureza Financeira";
         }
+
+        public bool BuscaDespesa { get; set; }
+
+        public bool BuscarNatureza { get; set; }
+
+        public bool Confirmou { get; set; }
+
+        public int Nivel { get; set; }
+
+        public int Nivel1 { get; set; }
+
+        public int Nivel2 { get; set; }
+
+        public int Nivel3 { get; set; }
     }
 }

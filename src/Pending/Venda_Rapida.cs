@@ -9,5 +9,7 @@ namespace BrasaTec.Forms.VendaRapida
         {
             Text = "Venda Balcão";
         }
+
+        public int CodigoVenda { get; set; }
     }
 }

@@ -1,0 +1,120 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using BrasaTec.AcessoADados;
+using ClosedXML.Excel;
+using Infragistics.Win.UltraWinGrid;
+
+namespace BrasaTec.Forms.Utils
+{
+    partial class UtilForms
+    {
+        private static DataTable Consultar(string pSQL)
+        {
+            DataTable dt = new DataTable();
+            new ConexaoDB.Conexao().ExecutarQuery(pSQL, ref dt);
+            return dt;
+        }
+
+        private static void Vincular(ComboBox pCombo, DataTable pDT, string pValor, string pTexto, bool pAdicionarSelecione)
+        {
+            if (pAdicionarSelecione)
+            {
+                DataRow row = pDT.NewRow();
+                row[pValor] = 0;
+                row[pTexto] = "";
+                pDT.Rows.InsertAt(row, 0);
+            }
+            pCombo.ValueMember = pValor;
+            pCombo.DisplayMember = pTexto;
+            if (pCombo is UltraCombo) ((UltraCombo)pCombo).DataSource = pDT;
+            else pCombo.DataSource = pDT;
+            pCombo.SelectedIndex = -1;
+        }
+
+        /// <summary>The cities of a UF (every city for 0).</summary>
+        public void PreencherComboCidade(ref UltraCombo pCombo, int pUF)
+        {
+            DataTable dt = new DataTable();
+            new Cidade().RetornarCidadesPorUF(pUF, ref dt);
+            Vincular(pCombo, dt, "cid_codigo_IN", "cid_nome_VC", false);
+        }
+
+        public void PreencherComboNativoPais(ref ComboBox pCombo, bool pAdicionarSelecione)
+        {
+            Vincular(pCombo, Consultar("SELECT pai_codigo_IN, pai_nome_VC FROM pais ORDER BY pai_nome_VC"), "pai_codigo_IN", "pai_nome_VC", pAdicionarSelecione);
+        }
+
+        public void PreencherComboUF(ref ComboBox pCombo, bool pAdicionarSelecione)
+        {
+            DataTable dt = new DataTable();
+            new UF().RetornarTodasUF(ref dt);
+            Vincular(pCombo, dt, "uf_codigo_IN", "uf_abreviatura_CH", pAdicionarSelecione);
+        }
+
+        /// <summary>Every product; with pExibirReferencia the text is the reference and description.</summary>
+        public void PreencherComboProduto(ref UltraCombo pCombo, bool pExibirReferencia)
+        {
+            DataTable dt = new DataTable();
+            new Produto().RetornarTodosProdutos(ref dt);
+            dt.Columns.Add("texto", typeof(string));
+            foreach (DataRow r in dt.Rows)
+                r["texto"] = pExibirReferencia ? r["pro_referencia_CH"] + " - " + r["pro_descricao_VC"] : r["pro_descricao_VC"].ToString();
+            Vincular(pCombo, dt, "pro_codigo_IN", "texto", false);
+        }
+
+        public void PreencherComboVendedor(ref UltraCombo pCombo)
+        {
+            DataTable dt = new DataTable();
+            new Vendedor().RetornarTodosVendedores(ref dt);
+            Vincular(pCombo, dt, "ven_codigo_IN", "ven_nome_VC", false);
+        }
+
+        public void PreencherComboPraca(ref UltraCombo pCombo)
+        {
+            Vincular(pCombo, Consultar("SELECT pra_codigo_IN, pra_descricao_VC FROM praca ORDER BY pra_descricao_VC"), "pra_codigo_IN", "pra_descricao_VC", false);
+        }
+
+        public void PreencherComboTabelaPreco(ref ComboBox pCombo)
+        {
+            Vincular(pCombo, Consultar("SELECT tpr_codigo_IN, tpr_descricao_VC FROM tabelapreco ORDER BY tpr_codigo_IN"), "tpr_codigo_IN", "tpr_descricao_VC", false);
+        }
+
+        public void PreencherComboFormaPagamento(ref UltraCombo pCombo)
+        {
+            Vincular(pCombo, Consultar("SELECT fop_codigo_IN, fop_descricao_VC FROM formapagamento ORDER BY fop_descricao_VC"), "fop_codigo_IN", "fop_descricao_VC", false);
+        }
+
+        /// <summary>
+        /// Writes the grid's visible columns (only its selected rows with pSomenteSelecionadas) into
+        /// a spreadsheet under the temporary folder's erp-planilhas/ and opens it.
+        /// </summary>
+        public string DataGridViewerParaExcel(DataGridView pGrid, bool pSomenteSelecionadas)
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "erp-planilhas");
+            Directory.CreateDirectory(pasta);
+            string arquivo = Path.Combine(pasta, "Planilha_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".xlsx");
+            using (XLWorkbook livro = new XLWorkbook())
+            {
+                IXLWorksheet folha = livro.Worksheets.Add("Planilha");
+                int coluna = 1;
+                foreach (DataGridViewColumn c in pGrid.Columns)
+                    if (c.Visible) folha.Cell(1, coluna++).Value = c.HeaderText;
+                int linha = 2;
+                foreach (DataGridViewRow r in pGrid.Rows)
+                {
+                    if (r.IsNewRow || (pSomenteSelecionadas && !r.Selected)) continue;
+                    coluna = 1;
+                    foreach (DataGridViewColumn c in pGrid.Columns)
+                        if (c.Visible) folha.Cell(linha, coluna++).Value = r.Cells[c.Index].Value == null ? "" : r.Cells[c.Index].Value.ToString();
+                    linha++;
+                }
+                livro.SaveAs(arquivo);
+            }
+            Process.Start(arquivo);
+            return arquivo;
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Configuration;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Newtonsoft.Json;
+
+namespace BrasaTec.Util
+{
+    public static class UtilGeral
+    {
+        /// <summary>An address as the CEP service answers it.</summary>
+        public class EnderecoCompleto
+        {
+            public string Cep { get; set; }
+            public string Logradouro { get; set; }
+            public string Complemento { get; set; }
+            public string Bairro { get; set; }
+            public string Localidade { get; set; }
+            public string Uf { get; set; }
+            public string Ibge { get; set; }
+        }
+
+        /// <summary>
+        /// A setting of appSettings; the environment variable ERP_SERVICOS, when set, takes the
+        /// place of the local service's address (http://127.0.0.1:8094) in it.
+        /// </summary>
+        public static string Configuracao(string pChave)
+        {
+            string valor = ConfigurationManager.AppSettings[pChave] ?? "http://127.0.0.1:8094/";
+            string servicos = Environment.GetEnvironmentVariable("ERP_SERVICOS");
+            return string.IsNullOrEmpty(servicos) ? valor : valor.Replace("http://127.0.0.1:8094", servicos.TrimEnd('/'));
+        }
+
+        public static bool ValidarEMail(string pEmail)
+        {
+            return Regex.IsMatch(pEmail ?? "", @"^[\w.+-]+@[\w-]+(\.[\w-]+)+$");
+        }
+
+        /// <summary>A date as MySQL reads it ("yyyy-MM-dd").</summary>
+        public static string FormatarData(DateTime pData)
+        {
+            return pData.ToString("yyyy-MM-dd");
+        }
+
+        /// <summary>
+        /// Fills pEndereco from the CEP service (setting UrlConsultaCEP); an unknown CEP leaves it
+        /// empty.
+        /// </summary>
+        public static void EnderecoPorCEP(string pCEP, ref EnderecoCompleto pEndereco)
+        {
+            string cep = Regex.Replace(pCEP ?? "", "[^0-9]", "");
+            using (WebClient web = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                string json = web.DownloadString(string.Format(Configuracao("UrlConsultaCEP"), cep));
+                if (json.Contains("\"erro\"")) return;
+                pEndereco = JsonConvert.DeserializeObject<EnderecoCompleto>(json);
+            }
+        }
+    }
+}

@@ -1,0 +1,86 @@
+// Stand-in for Infragistics.Win.UltraWinGrid.UltraCombo (a drop-down grid combo), built on a
+// Windows Forms ComboBox: Value/Text/DataSource/ValueMember/DisplayMember and the events the
+// program handles (RowSelected, AfterDropDown).
+using System;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public class RowSelectedEventArgs : EventArgs
+    {
+    }
+
+    public delegate void RowSelectedEventHandler(object sender, RowSelectedEventArgs e);
+
+    public class UltraCombo : ComboBox
+    {
+        public event RowSelectedEventHandler RowSelected;
+        public event EventHandler AfterDropDown;
+
+        private bool _Vinculando;
+
+        /// <summary>Binding a list selects no row and raises no RowSelected, as the Infragistics combo.</summary>
+        public new object DataSource
+        {
+            get { return base.DataSource; }
+            set
+            {
+                _Vinculando = true;
+                try { base.DataSource = value; SelectedIndex = -1; }
+                finally { _Vinculando = false; }
+            }
+        }
+
+        /// <summary>
+        /// The value of the chosen row (its ValueMember column, or the item itself); when the text
+        /// matches no row, the text itself, as the Infragistics combo does; null when empty.
+        /// </summary>
+        public object Value
+        {
+            get
+            {
+                if (SelectedIndex >= 0)
+                {
+                    if (!string.IsNullOrEmpty(ValueMember) && SelectedValue != null) return SelectedValue;
+                    return Items[SelectedIndex] is System.Data.DataRowView ? GetItemText(Items[SelectedIndex]) : Items[SelectedIndex];
+                }
+                return Text == "" ? null : Text;
+            }
+            set
+            {
+                if (value == null) { SelectedIndex = -1; base.Text = ""; return; }
+                for (int i = 0; i < Items.Count; i++)
+                {
+                    object v = string.IsNullOrEmpty(ValueMember) ? Items[i] : FilterItemOnProperty(Items[i], ValueMember);
+                    if (v != null && v.ToString() == value.ToString()) { SelectedIndex = i; return; }
+                }
+                SelectedIndex = -1;
+                base.Text = value.ToString();
+            }
+        }
+
+        /// <summary>Setting the text picks the row shown with that text, if any.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                int i = value == null || value == "" ? -1 : FindStringExact(value);
+                if (i >= 0) { if (SelectedIndex != i) SelectedIndex = i; }
+                else { if (SelectedIndex != -1) SelectedIndex = -1; base.Text = value; }
+            }
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (SelectedIndex >= 0 && !_Vinculando) RowSelected?.Invoke(this, new RowSelectedEventArgs());
+        }
+
+        protected override void OnDropDown(EventArgs e)
+        {
+            base.OnDropDown(e);
+            AfterDropDown?.Invoke(this, e);
+        }
+    }
+}
