@@ -1,10 +1,13 @@
 #!/bin/bash
-# Starts the program: installs what it needs, starts the database (db/servidor.sh) and, when no
-# display is set, Xvfb on :99, builds it and runs it under Mono from the folder execucao/.
+# Starts the program: installs what it needs, starts the database (db/servidor.sh), the look-up
+# services' stand-in (stubs/servicos) and, when no display is set, Xvfb on :99, builds it and runs
+# it under Mono from the folder execucao/.
 set -e
 RAIZ="$(cd "$(dirname "$0")" && pwd)"
 bash "$RAIZ/instalar.sh"
 bash "$RAIZ/db/servidor.sh" erp
+# The CEP/CNPJ look-up services' stand-in on the port the App.config settings name.
+bash "$RAIZ/stubs/servicos/iniciar.sh" 8094
 if [ -z "$DISPLAY" ]; then
   pgrep -x Xvfb >/dev/null || (Xvfb :99 -screen 0 1280x800x24 >/dev/null 2>&1 &)
   export DISPLAY=:99

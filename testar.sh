@@ -1,11 +1,14 @@
 #!/bin/bash
 # Builds and runs the tests: installs what they need, starts the database (db/servidor.sh), an
-# FTP server on loopback for the FTP test and, when no display is set, Xvfb on :99.
+# FTP server on loopback for the FTP test, the look-up services' stand-in (stubs/servicos) and,
+# when no display is set, Xvfb on :99.
 set -e
 RAIZ="$(cd "$(dirname "$0")" && pwd)"
 bash "$RAIZ/instalar.sh"
 bash "$RAIZ/db/servidor.sh" erp
 bash "$RAIZ/tests/ftp.sh"
+# The look-up services' stand-in on the port the tests use (ClienteTestes sets ERP_SERVICOS to it).
+bash "$RAIZ/stubs/servicos/iniciar.sh" 8095
 if [ -z "$DISPLAY" ]; then
   pgrep -x Xvfb >/dev/null || (Xvfb :99 -screen 0 1280x800x24 >/dev/null 2>&1 &)
   export DISPLAY=:99

@@ -64,7 +64,7 @@ namespace BrasaTec
             btSalvar.Enabled = Acao != Util_Ambiente.Enu_AcaoForm.Acao_Visualizar;
         }
 
-        private void btSalvar_Click(object sender, EventArgs e)
+        protected void btSalvar_Click(object sender, EventArgs e)
         {
             if (Acao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
             {

@@ -60,9 +60,12 @@ namespace BrasaTec.Forms.CaputarImagem
                 MessageBox.Show("Selecione a imagem.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            string pasta = @"C:\Torvelia\Banco de Imagens\" + "Clientes";
-            Directory.CreateDirectory(pasta);
-            pctImagem.Image.Save(pasta + @"\" + Identificado + ".png", ImageFormat.Png);
+            // Written through a FileStream, as CarregarFotoCliente reads it, so both name the same file
+            // wherever the path's separators are mapped.
+            string arquivo = @"C:\Torvelia\Banco de Imagens\" + "Clientes" + @"\" + Identificado + ".png";
+            Directory.CreateDirectory(Path.GetDirectoryName(arquivo.Replace('\\', Path.DirectorySeparatorChar)));
+            using (FileStream fs = new FileStream(arquivo, FileMode.Create))
+                pctImagem.Image.Save(fs, ImageFormat.Png);
             Confirmou = true;
             Close();
         }

@@ -99,10 +99,10 @@ namespace BrasaTec.Forms.Principal
 
         protected virtual void btNovo_Click(object sender, EventArgs e) { Abrir(Util_Ambiente.Enu_AcaoForm.Acao_Novo, 0); }
         protected virtual void btAlterar_Click(object sender, EventArgs e) { AbrirSelecionado(Util_Ambiente.Enu_AcaoForm.Acao_Alterar); }
-        private void btExcluir_Click(object sender, EventArgs e) { AbrirSelecionado(Util_Ambiente.Enu_AcaoForm.Acao_Excluir); }
-        private void btVisualizar_Click(object sender, EventArgs e) { AbrirSelecionado(Util_Ambiente.Enu_AcaoForm.Acao_Visualizar); }
-        private void btAtualizar_Click(object sender, EventArgs e) { Atualizar(); }
-        private void btSair_Click(object sender, EventArgs e) { Close(); }
+        protected void btExcluir_Click(object sender, EventArgs e) { AbrirSelecionado(Util_Ambiente.Enu_AcaoForm.Acao_Excluir); }
+        protected void btVisualizar_Click(object sender, EventArgs e) { AbrirSelecionado(Util_Ambiente.Enu_AcaoForm.Acao_Visualizar); }
+        protected void btAtualizar_Click(object sender, EventArgs e) { Atualizar(); }
+        protected void btSair_Click(object sender, EventArgs e) { Close(); }
         protected virtual void Grid_DoubleClick(object sender, EventArgs e) { btAlterar_Click(sender, e); }
     }
 }
