@@ -128,7 +128,9 @@ CREATE TABLE produto (
   pro_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   pro_descricao_VC VARCHAR(200),
   pro_garantialoja_VC VARCHAR(20),
-  pro_descricaoresumida_VC TEXT NULL
+  pro_descricaoresumida_VC TEXT NULL,
+  pro_referencia_CH CHAR(20),
+  pro_fornecedor_IN INT DEFAULT 0
 );
 
 CREATE TABLE produtocortamanho (
@@ -171,6 +173,7 @@ CREATE TABLE natureza (
 CREATE TABLE movimentacaofinanceira (
   mof_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   mof_titulo_VC VARCHAR(50),
+  mof_cliente_IN INT NULL,
   mof_natureza_IN INT NULL,
   mof_banco_IN INT NULL,
   mof_pedido_IN INT NULL,
@@ -180,6 +183,17 @@ CREATE TABLE movimentacaofinanceira (
   mof_valor_DB DOUBLE DEFAULT 0,
   mof_observacao_VC VARCHAR(500),
   mof_usuarioinclusao_VC VARCHAR(50)
+);
+
+CREATE TABLE parcelamovfinanceira (
+  par_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  par_movimentacaofinanceira_IN INT NOT NULL,
+  par_parcela_IN INT DEFAULT 1,
+  par_vencimento_DT DATETIME,
+  par_valor_DB DOUBLE DEFAULT 0,
+  par_baixado_BT TINYINT(1) DEFAULT 0,
+  par_databaixa_DT DATETIME NULL,
+  par_ativo_BT TINYINT(1) DEFAULT 1
 );
 
 CREATE TABLE uf (
@@ -224,4 +238,177 @@ CREATE TABLE ncm_cest (
   ces_ncm_IN INT,
   ces_cest_VC VARCHAR(10),
   ces_mva_DB DOUBLE DEFAULT 0
+);
+
+-- Issue 4
+CREATE TABLE pais (
+  pai_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pai_nome_VC VARCHAR(60),
+  pai_codigoIBGE_CH CHAR(4)
+);
+
+CREATE TABLE cidade (
+  cid_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cid_nome_VC VARCHAR(100),
+  cid_descricao_VC VARCHAR(100),
+  cid_codigoIBGE_CH CHAR(7),
+  cid_uf_IN INT,
+  cid_pais_IN INT DEFAULT 1
+);
+
+CREATE TABLE praca (
+  pra_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pra_descricao_VC VARCHAR(100)
+);
+
+CREATE TABLE tabelapreco (
+  tpr_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tpr_descricao_VC VARCHAR(100)
+);
+
+CREATE TABLE formapagamento (
+  fop_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  fop_empresa_IN INT DEFAULT 1,
+  fop_descricao_VC VARCHAR(100),
+  fop_numeroparcelas_IN INT DEFAULT 1,
+  fop_usapdv_BT TINYINT(1) DEFAULT 1
+);
+
+CREATE TABLE cliente (
+  cli_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cli_nome_VC VARCHAR(150),
+  cli_razao_VC VARCHAR(150),
+  cli_cnpj_VC VARCHAR(20),
+  cli_cpf_VC VARCHAR(20),
+  cli_ddd_IN INT DEFAULT 0,
+  cli_telefone_VC VARCHAR(30),
+  cli_celular_VC VARCHAR(30),
+  cli_IE_VC VARCHAR(20),
+  cli_suframa_VC VARCHAR(20),
+  cli_rg_VC VARCHAR(20),
+  cli_CRO_VC VARCHAR(15) NULL,
+  cli_inscricaomunicipal_VC VARCHAR(20),
+  cli_fax_VC VARCHAR(30),
+  cli_endlogradouro_VC VARCHAR(150),
+  cli_endnumero__VC VARCHAR(20),
+  cli_endcomplemento_VC VARCHAR(100),
+  cli_endbairro_VC VARCHAR(100),
+  cli_endcep_VC VARCHAR(10),
+  cli_endcidade_VC VARCHAR(100),
+  cli_enduf_IN INT DEFAULT 0,
+  cli_endpais_VC VARCHAR(60),
+  cli_tipopessoa_IN INT DEFAULT 1,
+  cli_percentualdesconto_DB DOUBLE DEFAULT 0,
+  cli_representante_BT TINYINT(1) DEFAULT 0,
+  cli_email_VC VARCHAR(150),
+  cli_site_VC VARCHAR(150),
+  cli_limitecredito_DB DOUBLE DEFAULT 0,
+  cli_credito_DB DOUBLE DEFAULT 0,
+  cli_praca_IN INT DEFAULT 0,
+  cli_dataaniversario_DT DATETIME NULL,
+  cli_trataraniversario_BT TINYINT(1) DEFAULT 0,
+  cli_ehvendabalcao_BT TINYINT(1) DEFAULT 0,
+  cli_tabelapreco_IN INT DEFAULT 0,
+  cli_vendedor_IN INT DEFAULT 0,
+  cli_bloqueado_BT TINYINT(1) DEFAULT 0,
+  cli_observacao_VC TEXT,
+  cli_somentepagamentoavista_BT TINYINT(1) DEFAULT 0,
+  cli_senha_VC VARCHAR(50),
+  cli_ehfactoring_BT TINYINT(1) DEFAULT 0,
+  cli_referenciacomercial_VC VARCHAR(250),
+  cli_contato_VC VARCHAR(100),
+  cli_ehcontribuinteicms_BT TINYINT(1) DEFAULT 0,
+  cli_ehconsumidorfinal_BT TINYINT(1) DEFAULT 1,
+  cli_formapagamento_IN INT DEFAULT 0,
+  cli_ativo_BT TINYINT(1) DEFAULT 1,
+  cli_excluido_BT TINYINT(1) DEFAULT 0,
+  cli_natureza_IN INT,
+  cli_descricaonatureza_VC VARCHAR(150),
+  cli_datacadastro_DT DATETIME NULL
+);
+
+CREATE TABLE enderecoentrega (
+  end_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  end_cliente_IN INT NOT NULL,
+  end_cidade_IN INT,
+  end_uf_IN INT,
+  end_logradouro_VC VARCHAR(150),
+  end_numero_VC VARCHAR(20),
+  end_bairro_VC VARCHAR(100),
+  end_complemento_VC VARCHAR(100),
+  end_cep_VC VARCHAR(10),
+  end_cidade_VC VARCHAR(100),
+  end_nomerecebedor_VC VARCHAR(150),
+  end_pais_VC VARCHAR(60)
+);
+
+CREATE TABLE logcliente (
+  log_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  log_cliente_IN INT NOT NULL,
+  log_data_DT DATETIME,
+  log_usuario_VC VARCHAR(50),
+  log_descricao_VC VARCHAR(250)
+);
+
+CREATE TABLE fornecedor (
+  for_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  for_razaosocial_VC VARCHAR(150),
+  for_nomefantasia_VC VARCHAR(150),
+  for_cnpj_VC VARCHAR(20),
+  for_natureza_IN INT DEFAULT 0,
+  for_endlogradouro_VC VARCHAR(150),
+  for_endnumero_VC VARCHAR(20),
+  for_endcomplemento_VC VARCHAR(100),
+  for_endbairro_VC VARCHAR(100),
+  for_endcep_VC VARCHAR(10),
+  for_endnomemunicipio_VC VARCHAR(100),
+  for_telefone_VC VARCHAR(30),
+  for_email_VC VARCHAR(150)
+);
+
+CREATE TABLE pedido (
+  ped_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ped_empresa_IN INT DEFAULT 1,
+  ped_cliente_IN INT,
+  ped_vendedor_IN INT,
+  ped_endereco_IN INT,
+  ped_datainclusao_DT DATETIME,
+  ped_valor_DB DOUBLE DEFAULT 0,
+  ped_status_IN INT DEFAULT 0,
+  ped_excluido_BT TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE itempedido (
+  ite_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ite_pedido_IN INT NOT NULL,
+  ite_produto_IN INT NOT NULL,
+  ite_cor_IN INT,
+  ite_tamanho_IN INT,
+  ite_quantidade_DB DOUBLE DEFAULT 0,
+  ite_preco_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE vendabalcao (
+  ved_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ved_cliente_IN INT,
+  ved_datainclusao_DT DATETIME,
+  ved_valorprodutos_DB DOUBLE DEFAULT 0,
+  ved_excluido_BT TINYINT(1) DEFAULT 0
+);
+
+CREATE TABLE itemvendabalcao (
+  ive_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ive_venda_IN INT NOT NULL,
+  ive_produto_IN INT NOT NULL,
+  ive_cor_IN INT,
+  ive_tamanho_IN INT,
+  ive_quantidade_DB DOUBLE DEFAULT 0,
+  ive_preco_DB DOUBLE DEFAULT 0,
+  ive_totalitem_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE notafiscalsaida (
+  nfs_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  nfs_pedido_IN INT,
+  nfs_endereco_IN INT
 );

@@ -138,12 +138,18 @@ namespace Erp.Tests
             Assert.DoesNotContain("sucesso", msgs[0]);
         }
 
+        /// <summary>Points parameter 1025 at a new, empty folder.</summary>
+        private static string PastaDeBackupNova()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "erp_backup_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            BancoDeTeste.Executar("UPDATE global SET glo_valor_VC = '" + pasta + "' WHERE glo_codigo_IN = 1025");
+            return pasta;
+        }
+
         [Fact]
         public void BackupGravaOZipDoDiaUmaVez()
         {
-            string pasta = Path.Combine(Path.GetTempPath(), "erp_backup_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(pasta);
-            BancoDeTeste.Executar("UPDATE global SET glo_valor_VC = '" + pasta.Replace("\\", "\\\\") + "' WHERE glo_codigo_IN = 1025");
+            string pasta = PastaDeBackupNova();
             Principal p = Abrir();
 
             List<string> msgs = Tela.Mensagens(() => Tela.Clicar(p, "btBackup_Click"));
@@ -161,6 +167,7 @@ namespace Erp.Tests
         [Fact]
         public void CadaEntradaAbreSuaTela()
         {
+            PastaDeBackupNova();
             Principal p = Abrir();
             // Entries that the tree shows but that no handler of the double-click serves.
             string[] semTela = { "Análise de Recompra", "Recompra de Clientes", "Demonstração do Resultado do Exercício - DRE", "Produtos Mais Vendidos - Sem Estoque" };
