@@ -209,7 +209,7 @@ namespace Erp.Tests
         }
 
         [Fact]
-        public void FotoDoClientePelaImagemEscolhida()
+        public void CategoriaFinanceiraEFotoDoCliente()
         {
             string imagem = Path.Combine(Path.GetTempPath(), "foto_teste4.png");
             using (Bitmap b = new Bitmap(20, 20)) b.Save(imagem, System.Drawing.Imaging.ImageFormat.Png);
@@ -220,6 +220,14 @@ namespace Erp.Tests
                 Tela.Clicar(f, "btConfirmar_Click");
             });
             Assert.NotNull(C<PictureBox>(frm, "pctImagemCliente").Image);
+
+            Tela.Mensagens(() => Tela.Clicar(frm, "btBuscarNatureza_Click"), f =>
+            {
+                TreeView arvore = Tela.Campo<TreeView>(f, "treeViewNatureza");
+                arvore.SelectedNode = arvore.Nodes[0].Nodes[0];
+                Tela.Clicar(f, "btConfirmar_Click");
+            });
+            Assert.Equal("RECEITAS DE VENDAS/VENDAS BALCAO/", C<TextBox>(frm, "txtDescricaoCategoria").Text);
         }
 
         [Fact]
