@@ -29,7 +29,8 @@ namespace BrasaTec.AcessoADados
             "cli_celular_VC=@celular, cli_formapagamento_IN=@formapag, cli_ativo_BT=@ativo, cli_rg_VC=@rg, cli_CRO_VC=@cro, cli_natureza_IN=@natureza, " +
             "cli_descricaonatureza_VC=@descnatureza";
 
-        private static MySqlParameter[] Parametros(string pNome, string pRazao, string pCNPJ, string pCPF, int pDDD, string pTelefone, string pIE,
+        /// <summary>The values of CamposGravados, with pProprio, the one value that only the caller's SQL names.</summary>
+        private static MySqlParameter[] Parametros(MySqlParameter pProprio, string pNome, string pRazao, string pCNPJ, string pCPF, int pDDD, string pTelefone, string pIE,
             string pSuframa, string pEndLogradouro, string pEndNumero, string pEndComplemento, string pEndBairro, string pEndCEP, string pEndCidade,
             int pEndUF, string pInscricaoMunicipal, string pFax, string pEndPais, int pTipoPessoa, double pPercentualDesconto, bool pRepresentante,
             string pEmail, string pSite, double pLimiteCredito, int pPraca, DateTime pDataAniversario, bool pTratarAniversario, bool pVendaBalcao,
@@ -37,7 +38,7 @@ namespace BrasaTec.AcessoADados
             string pReferenciaComercial, string pContato, bool pContribuinteICMS, bool pConsumidorFinal, string pCelular, int pFormaPagamento,
             bool pAtivo, string pRG, string pCRO, int pNatureza, string pDescricaoNatureza)
         {
-            return new[] { P("@nome", pNome), P("@razao", pRazao), P("@cnpj", pCNPJ), P("@cpf", pCPF), P("@ddd", pDDD), P("@telefone", pTelefone),
+            return new[] { pProprio, P("@nome", pNome), P("@razao", pRazao), P("@cnpj", pCNPJ), P("@cpf", pCPF), P("@ddd", pDDD), P("@telefone", pTelefone),
                 P("@ie", pIE), P("@suframa", pSuframa), P("@endlog", pEndLogradouro), P("@endnum", pEndNumero), P("@endcomp", pEndComplemento),
                 P("@endbairro", pEndBairro), P("@endcep", pEndCEP), P("@endcidade", pEndCidade), P("@enduf", pEndUF), P("@im", pInscricaoMunicipal),
                 P("@fax", pFax), P("@endpais", pEndPais), P("@tipo", pTipoPessoa), P("@desconto", pPercentualDesconto), P("@representante", pRepresentante),
@@ -60,15 +61,12 @@ namespace BrasaTec.AcessoADados
         {
             int ddd;
             int.TryParse(pDDD, out ddd);
-            MySqlParameter[] p = Parametros(pNome, pRazao, pCNPJ, pCPF, ddd, pTelefone, pIE, pSuframa, pEndLogradouro, pEndNumero, pEndComplemento,
+            MySqlParameter[] p = Parametros(P("@credito", pCredito), pNome, pRazao, pCNPJ, pCPF, ddd, pTelefone, pIE, pSuframa, pEndLogradouro, pEndNumero, pEndComplemento,
                 pEndBairro, pEndCEP, pEndCidade, pEndUF, pInscricaoMunicipal, pFax, pEndPais, pTipoPessoa, pPercentualDesconto, pRepresentante, pEmail,
                 pSite, pLimiteCredito, pPraca, pDataAniversario, pTratarAniversario, pVendaBalcao, pTabelaPreco, pVendedor, pBloqueado, pObservacao,
                 pSomentePagamentoAVista, pSenha, pFactoring, pReferenciaComercial, pContato, pContribuinteICMS, pConsumidorFinal, pCelular,
                 pFormaPagamento, pAtivo, pRG, pCRO, pNatureza, pDescricaoNatureza);
-            MySqlParameter[] todos = new MySqlParameter[p.Length + 1];
-            p.CopyTo(todos, 0);
-            todos[p.Length] = P("@credito", pCredito);
-            CN.ExecutarQuery("INSERT INTO cliente SET " + CamposGravados + ", cli_credito_DB=@credito, cli_datacadastro_DT=NOW(), cli_excluido_BT=0", todos);
+            CN.ExecutarQuery("INSERT INTO cliente SET " + CamposGravados + ", cli_credito_DB=@credito, cli_datacadastro_DT=NOW(), cli_excluido_BT=0", p);
         }
 
         /// <summary>Updates a client; the arguments follow CadastroCliente's call, 49 of them.</summary>
@@ -80,15 +78,12 @@ namespace BrasaTec.AcessoADados
             bool pSomentePagamentoAVista, string pSenha, bool pFactoring, string pReferenciaComercial, string pContato, bool pContribuinteICMS,
             bool pConsumidorFinal, string pCelular, int pFormaPagamento, bool pAtivo, string pRG, string pCRO, int pNatureza, string pDescricaoNatureza)
         {
-            MySqlParameter[] p = Parametros(pNome, pRazao, pCNPJ, pCPF, pDDD, pTelefone, pIE, pSuframa, pEndLogradouro, pEndNumero, pEndComplemento,
+            MySqlParameter[] p = Parametros(P("@codigo", pCodigo), pNome, pRazao, pCNPJ, pCPF, pDDD, pTelefone, pIE, pSuframa, pEndLogradouro, pEndNumero, pEndComplemento,
                 pEndBairro, pEndCEP, pEndCidade, pEndUF, pInscricaoMunicipal, pFax, pEndPais, pTipoPessoa, pPercentualDesconto, pRepresentante, pEmail,
                 pSite, pLimiteCredito, pPraca, pDataAniversario, pTratarAniversario, pVendaBalcao, pTabelaPreco, pVendedor, pBloqueado, pObservacao,
                 pSomentePagamentoAVista, pSenha, pFactoring, pReferenciaComercial, pContato, pContribuinteICMS, pConsumidorFinal, pCelular,
                 pFormaPagamento, pAtivo, pRG, pCRO, pNatureza, pDescricaoNatureza);
-            MySqlParameter[] todos = new MySqlParameter[p.Length + 1];
-            p.CopyTo(todos, 0);
-            todos[p.Length] = P("@codigo", pCodigo);
-            CN.ExecutarQuery("UPDATE cliente SET " + CamposGravados + " WHERE cli_codigo_IN = @codigo", todos);
+            CN.ExecutarQuery("UPDATE cliente SET " + CamposGravados + " WHERE cli_codigo_IN = @codigo", p);
         }
 
         /// <summary>The code of the newest client (read right after Incluir).</summary>
