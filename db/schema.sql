@@ -130,7 +130,49 @@ CREATE TABLE produto (
   pro_garantialoja_VC VARCHAR(20),
   pro_descricaoresumida_VC TEXT NULL,
   pro_referencia_CH CHAR(20),
-  pro_fornecedor_IN INT DEFAULT 0
+  pro_fornecedor_IN INT DEFAULT 0,
+  pro_empresa_IN INT DEFAULT 1,
+  pro_detalhes_VC TEXT NULL,
+  pro_armazem_IN INT DEFAULT 1,
+  pro_unidadecompra_IN INT DEFAULT 0,
+  pro_unidadevenda_IN INT DEFAULT 0,
+  pro_categoria_IN INT DEFAULT 0,
+  pro_usuario_VC VARCHAR(50),
+  pro_datacadastro_DT DATETIME,
+  pro_ncm_VC VARCHAR(8),
+  pro_referenciafornecedor_VC VARCHAR(300),
+  pro_fabricadonaempresa_BT TINYINT(1) DEFAULT 0,
+  pro_vendaonline_BT TINYINT(1) DEFAULT 0,
+  pro_ativo_BT TINYINT(1) DEFAULT 1,
+  pro_endereco_VC VARCHAR(100),
+  pro_marca_IN INT DEFAULT 0,
+  pro_medidas_VC TEXT NULL,
+  pro_insumo_BT TINYINT(1) DEFAULT 0,
+  pro_VTEX_metatag_VC TEXT NULL,
+  pro_VTEX_textlink_VC VARCHAR(300),
+  pro_VTEX_titulopagina_VC VARCHAR(300),
+  pro_VTEX_palavrassubstitutas_VC TEXT NULL,
+  pro_VTEX_datapublicacao_DT DATETIME NULL,
+  pro_VTEX_exibirnosite_BT TINYINT(1) DEFAULT 0,
+  pro_VTEX_ativo_BT TINYINT(1) DEFAULT 0,
+  pro_VTEX_exibirsemestoque_BT TINYINT(1) DEFAULT 0,
+  pro_categoriadescricao_VC VARCHAR(300),
+  pro_categoriacaminho_VC VARCHAR(100),
+  pro_origem_IN INT DEFAULT 0,
+  pro_CSOSN_IN INT DEFAULT 102,
+  pro_CSOSNPJ_IN INT DEFAULT 201,
+  pro_possuivalidade_BT TINYINT(1) DEFAULT 0,
+  pro_CEST_VC VARCHAR(10),
+  pro_possuiST_BT TINYINT(1) DEFAULT 0,
+  pro_calculacomissao_BT TINYINT(1) DEFAULT 0,
+  pro_markup_DB DOUBLE DEFAULT 0,
+  pro_controlanumeroregistro_BT TINYINT(1) DEFAULT 0,
+  pro_MVA_DB DOUBLE DEFAULT 0,
+  pro_IPI_DB DOUBLE DEFAULT 0,
+  pro_foto_VC VARCHAR(500),
+  pro_custo_DB DOUBLE DEFAULT 0,
+  pro_precovenda_DB DOUBLE DEFAULT 0,
+  pro_XTECH_ID_IN INT DEFAULT 0
 );
 
 CREATE TABLE produtocortamanho (
@@ -145,7 +187,25 @@ CREATE TABLE produtocortamanho (
   pct_markupsite_DB DOUBLE DEFAULT 0,
   pct_precosite_DB DOUBLE DEFAULT 0,
   pct_percentualdespesa_DB DOUBLE DEFAULT 0,
-  pct_VTEX_sku_IN INT NULL
+  pct_VTEX_sku_IN INT NULL,
+  pct_ativo_BT TINYINT(1) DEFAULT 1,
+  pct_estoqueminimo_IN INT DEFAULT 0,
+  pct_precode_DB DOUBLE DEFAULT 0,
+  pct_agrupartamanho_BT TINYINT(1) DEFAULT 0,
+  pct_altura_DB DOUBLE DEFAULT 0,
+  pct_largura_DB DOUBLE DEFAULT 0,
+  pct_comprimento_DB DOUBLE DEFAULT 0,
+  pct_peso_DB DOUBLE DEFAULT 0,
+  pct_alturareal_DB DOUBLE DEFAULT 0,
+  pct_largurareal_DB DOUBLE DEFAULT 0,
+  pct_comprimentoreal_DB DOUBLE DEFAULT 0,
+  pct_pesoreal_DB DOUBLE DEFAULT 0,
+  pct_referenciasku_VC VARCHAR(100),
+  pct_descricaosku_VC VARCHAR(300),
+  pct_kit_BT TINYINT(1) DEFAULT 0,
+  pct_vendakitseparado_BT TINYINT(1) DEFAULT 0,
+  pct_usuario_VC VARCHAR(50),
+  pct_VTEX_sincronizado_BT TINYINT DEFAULT 0
 );
 
 -- Issue 3
@@ -411,4 +471,161 @@ CREATE TABLE notafiscalsaida (
   nfs_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   nfs_pedido_IN INT,
   nfs_endereco_IN INT
+);
+
+-- Issue 7: products, categories, stock
+CREATE TABLE categoria (
+  cat_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cat_descricao_VC VARCHAR(150),
+  cat_pai_IN INT NOT NULL DEFAULT 0,
+  cat_ativa_BT TINYINT(1) DEFAULT 1,
+  cat_margemdelucro_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE categoriasimilar (
+  cas_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cas_produto_IN INT NOT NULL,
+  cas_categoria_IN INT NOT NULL
+);
+
+CREATE TABLE armazem (
+  arm_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  arm_descricao_VC VARCHAR(100),
+  arm_somarestoqueonline_BT TINYINT DEFAULT 0
+);
+
+CREATE TABLE unidade (
+  uni_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  uni_referencia_CH CHAR(6),
+  uni_descricao_VC VARCHAR(100)
+);
+
+CREATE TABLE produtofornecedor_cadastro (
+  pfc_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pfc_fornecedor_IN INT,
+  pfc_produto_IN INT,
+  pfc_referencia_CH VARCHAR(300),
+  pfc_valorcompra_DB DOUBLE DEFAULT 0,
+  pfc_valorcompraunidade_DB DOUBLE DEFAULT 0,
+  pfc_fatorconversao_DB DOUBLE DEFAULT 1,
+  pfc_principal_BT TINYINT DEFAULT 0,
+  pfc_unidade_IN INT,
+  pfc_empresa_IN INT
+);
+
+CREATE TABLE vtex_store (
+  vst_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  vst_nome_VC VARCHAR(100),
+  vst_acrescimo_DB DOUBLE DEFAULT 0,
+  vst_valoracrescimo_DB DOUBLE DEFAULT 0,
+  vst_valordesconto_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE vtex_produto_store (
+  vpl_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  vpl_store_IN INT NOT NULL,
+  vpl_produto_IN INT NOT NULL,
+  vpl_acrescimo_DB DOUBLE DEFAULT 0,
+  vpl_valoracrescimo_DB DOUBLE DEFAULT 0,
+  vpl_valordesconto_DB DOUBLE DEFAULT 0,
+  vpl_desconto_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE imagemprodutocortamanho (
+  fpc_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  fpc_produtocortamanho_IN INT,
+  fpc_produto_IN INT,
+  fpc_cor_IN INT,
+  fpc_tamanho_IN INT,
+  fpc_imagem_VC VARCHAR(500),
+  fpc_nome_VC VARCHAR(200),
+  fpc_label_VC VARCHAR(200),
+  fpc_nomearquivo_VC VARCHAR(300),
+  fpc_ativo_CH CHAR(3) DEFAULT 'SIM',
+  fpc_url_VC VARCHAR(500) DEFAULT '',
+  fpc_VTEX_sincronizado_BT TINYINT DEFAULT 0,
+  fpc_urlajustada_BT TINYINT DEFAULT 0
+);
+
+CREATE TABLE produtos_relacionados (
+  prr_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  prr_produto_IN INT NOT NULL,
+  prr_relacionado_IN INT NOT NULL,
+  prr_similar_BT TINYINT DEFAULT 0,
+  prr_sugestao_BT TINYINT DEFAULT 0,
+  prr_mostrarjunto_BT TINYINT DEFAULT 0,
+  prr_acessorios_BT TINYINT DEFAULT 0
+);
+
+CREATE TABLE produto_registro (
+  rep_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  rep_produto_IN INT NOT NULL,
+  rep_IMEI_REGISTRO_VC VARCHAR(100)
+);
+
+CREATE TABLE vtex_campo (
+  cam_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cam_nome_VC VARCHAR(150),
+  cam_categoria_IN INT DEFAULT 0,
+  cam_possuivalores_BT TINYINT(1) DEFAULT 0,
+  cam_XTECH_ID_IN INT NULL,
+  cam_XTECH_PAI_IN INT NULL,
+  cam_VTEX_sincronizado_BT TINYINT DEFAULT 0
+);
+
+CREATE TABLE vtex_campovalor (
+  cav_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cav_campo_IN INT NOT NULL,
+  cav_valor_VC VARCHAR(300)
+);
+
+CREATE TABLE vtex_valorcampoproduto (
+  vcp_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  vcp_produto_IN INT NOT NULL,
+  vcp_campo_IN INT,
+  vcp_campo_VC VARCHAR(150),
+  vcp_valor_VC TEXT NULL
+);
+
+CREATE TABLE formadepagamentoproduto (
+  fpp_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  fpp_formapagamento_IN INT,
+  fpp_produto_IN INT,
+  fpp_preco_DB DOUBLE,
+  fpp_empresa_IN INT
+);
+
+CREATE TABLE movimentacaoestoque (
+  mov_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mov_empresa_IN INT DEFAULT 1,
+  mov_produto_IN INT NOT NULL,
+  mov_sku_IN INT NOT NULL,
+  mov_armazem_IN INT NOT NULL,
+  mov_tipo_CH CHAR(1),
+  mov_quantidade_DB DOUBLE DEFAULT 0,
+  mov_data_DT DATETIME,
+  mov_usuario_VC VARCHAR(50),
+  mov_observacao_VC VARCHAR(300),
+  mov_numeroregistro_VC VARCHAR(200) NULL
+);
+
+CREATE TABLE pedidocompra (
+  pco_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pco_empresa_IN INT DEFAULT 1,
+  pco_fornecedor_IN INT,
+  pco_datainclusao_DT DATETIME,
+  pco_dataentrega_DT DATETIME NULL,
+  pco_previsao_DT DATETIME NULL,
+  pco_situacao_VC VARCHAR(50)
+);
+
+CREATE TABLE itenspedidocompra (
+  ipc_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ipc_pedidocompra_IN INT NOT NULL,
+  ipc_produto_IN INT NOT NULL,
+  ipc_sku_IN INT,
+  ipc_quantidade_DB DOUBLE DEFAULT 0,
+  ipc_custo_DB DOUBLE DEFAULT 0,
+  ipc_custototal_DB DOUBLE DEFAULT 0,
+  ipc_fatorconversao_DB DOUBLE DEFAULT 1
 );

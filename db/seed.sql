@@ -317,3 +317,9 @@ INSERT INTO itemvendabalcao (ive_venda_IN, ive_produto_IN, ive_quantidade_DB, iv
 INSERT INTO movimentacaofinanceira (mof_codigo_IN, mof_titulo_VC, mof_cliente_IN, mof_natureza_IN, mof_receber_BT, mof_dataemissao_DT, mof_valor_DB) VALUES
   (1, 'DUPLICATA 1', 2, 4, 1, NOW(), 150);
 INSERT INTO parcelamovfinanceira (par_movimentacaofinanceira_IN, par_parcela_IN, par_vencimento_DT, par_valor_DB) VALUES (1, 1, NOW() + INTERVAL 10 DAY, 150);
+
+INSERT INTO armazem (arm_descricao_VC) VALUES ('Loja'), ('Depósito');
+INSERT INTO unidade (uni_referencia_CH, uni_descricao_VC) VALUES ('UN', 'Unidade'), ('CX', 'Caixa'), ('PC', 'Peça');
+INSERT INTO vtex_store (vst_nome_VC) VALUES ('Loja Virtual');
+INSERT INTO cor (cor_descricao_VC, cor_abreviatura_VC) VALUES ('*UN', '*UN');
+INSERT INTO tamanho (tam_descricao_VC, tam_abreviatura_VC) VALUES ('*UN', '*UN');

@@ -19,7 +19,7 @@ namespace BrasaTec
     /// <summary>
     /// Cadastro Dos Produtos Utilizados Pela A Loja. Digo loja, pois o sistema é um PDV.
     /// </summary>
-    public class CadastroDeProduto : Form
+    public partial class CadastroDeProduto : Form
     {
         /// <summary>
         /// This method validates in order. Each failing check shows a message, switches to the
@@ -584,9 +584,10 @@ namespace BrasaTec
                 else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
                 {
                     DialogResult result = MessageBox.Show("Deseja excluir o produto?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-                    if (result == DialogResult.Yes)
+                    if (result == DialogResult.No)
                     {
-                        _Produto.Excluir(_intCodigo);
+                        _Produto.CancelarTransacao();
+                        return;
                     }
                 }
 
@@ -826,6 +827,9 @@ namespace BrasaTec
                 // SKUs are synchronised last, after every SKU, image and store row is written, and
                 // just before the commit.
                 produtoCorTamanho.SincronizarSkusPorProduto(int.Parse(txtCodigo.Text));
+                // A confirmed delete runs last, so it also removes the rows written above for the code.
+                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
+                    _Produto.Excluir(_intCodigo);
                 _Produto.ConfirmarTransacao();
                 // The stock prompt appears only for new products not opened from an NF-e. It runs
                 // after the commit, so the stock form sees the stored product.
@@ -860,12 +864,12 @@ namespace BrasaTec
                             }
                         }
                     }
-                }
-                else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
-                    MessageBox.Show("Alteração Realizado Com Sucesso.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
+                        MessageBox.Show("Alteração Realizado Com Sucesso.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-                else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
-                    MessageBox.Show("Excluisão Realizada.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
+                        MessageBox.Show("Excluisão Realizada.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
                 _PerguntaSeQuerSair = false;
                 this.Close();
             }

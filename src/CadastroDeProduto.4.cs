@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
-using BrasaTec.LivroFiscal;
 
 namespace BrasaTec
 {
@@ -201,10 +200,10 @@ namespace BrasaTec
                 else
                     strDescricao = strCor + (strTamanho == "UN" ? "" : " " + strTamanho);
 
-                // An empty result leaves txtDescricaoSku unchanged. Every "UN" and "un" is removed
-                // wherever it appears, and mixed case such as "Un" is kept.
+                // An empty result leaves txtDescricaoSku unchanged. The words "UN" and "un" are
+                // removed, and mixed case such as "Un" is kept.
                 if (strDescricao != "")
-                    txtDescricaoSku.Text = strDescricao.Replace("UN", "").Replace("un", "");
+                    txtDescricaoSku.Text = System.Text.RegularExpressions.Regex.Replace(strDescricao, @"\b(UN|un)\b", "").Trim();
             }
             catch (Exception ex)
             {
@@ -305,9 +304,8 @@ namespace BrasaTec
                                 return;
                             }
                         }
-                        // Product code 0 is passed to the EAN lookup, while the colour and size
-                        // lookup below passes _intCodigo.
-                        int intCodigoProduto = 0;
+                        // The product's own code is passed, so its stored EAN is not another product's.
+                        int intCodigoProduto = _intCodigo;
                         if (new ProdutoCorTamanho().VerificaSeExixteEanJaExiste(txtEan.Text, intCodigoProduto))
                         {
                             MessageBox.Show("Ean já castrado em outro produto.", "Cadastro de Produto",
@@ -584,7 +582,7 @@ namespace BrasaTec
                                     return;
                                 }
                             }
-                            int intCodigoProduto = 0;
+                            int intCodigoProduto = _intCodigo;
                             if (new ProdutoCorTamanho().VerificaSeExixteEanJaExiste(GridCorTamanhoProduto.CurrentRow.Cells["Ean"].Value.ToString(), intCodigoProduto))
                             {
                                 GridCorTamanhoProduto.CurrentRow.Cells["Ean"].Value = "";

@@ -5,14 +5,11 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using BrasaTec.Forms.Consultas;
 using System.Drawing.Imaging;
 using Infragistics.Win.UltraWinGrid;
 using BrasaTec.Forms.Utils;
 using System.Security.Cryptography;
-using BrasaTec.Forms.ImportacaoExcel;
 using System.Web;
-using RestSharp;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
 
@@ -93,6 +90,7 @@ namespace BrasaTec
             {
                 double dCustoSKU = 0;
                 double dPrecoVendaSKU = 0;
+                bool blnSemCusto = false;
 
                 //SE NÃO TIVER NA ABA NEGOCIAÇÃO O PERCENTUAL DEFINIDO,
                 //O SISTEMA NÃO GERARÁ O VALOR DE VENDA DO PREÇO.
@@ -118,11 +116,12 @@ namespace BrasaTec
                         dPrecoVendaSKU += dCustoSKU;
                         dr.Cells["R$ Venda"].Value = Math.Round(dPrecoVendaSKU, 2).ToString("C");
                     }
+                    else
+                        blnSemCusto = true;
                 }
 
-                // dCustoSKU holds the cost read from the last row in the grid when the loop ends,
-                // so this check looks at that row only.
-                if (dCustoSKU == 0)
+                // Any SKU without a cost is reported.
+                if (blnSemCusto)
                 {
                     MessageBox.Show("Custo Não Definido.", "Produto", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;

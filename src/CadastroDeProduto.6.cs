@@ -841,68 +841,62 @@ namespace BrasaTec
         }
 
         /// <summary>
-        /// Same duplicate-checked add for field 5. An empty combo adds nothing.
+        /// Same as btNovo4 for field 5.
         /// </summary>
         private void btNovo5_Click(object sender, EventArgs e)
         {
-            bool passar = false;
-            foreach (DataGridViewRow r in GridEspecificacoesComValores.Rows)
+            try
             {
-                if (r.Cells["Campo"].Value.ToString() == label_5.Text &
-                    r.Cells["Conteúdo"].Value.ToString() == cmb_5.Text)
-                {
-                    passar = true;
-                }
-            }
+                BrasaTec.Forms.Produto.AdicionarValorCampo frm = new Forms.Produto.AdicionarValorCampo();
+                frm.StrCampo = label_5.Text;
+                frm.intCampo = Convert.ToInt32(label_5.Tag.ToString());
+                frm.ShowDialog();
 
-            if (passar == false)
+                CarregarComboValoresEspecificacoes();
+            }
+            catch (Exception ex)
             {
-                if (cmb_5.Text != "")
-                    GridEspecificacoesComValores.Rows.Add(label_5.Text, cmb_5.Text, 0,Convert.ToInt32(0));                
+                MessageBox.Show(ex.Message);
             }
         }
 
         /// <summary>
-        /// Same duplicate-checked add for field 6.
+        /// Same as btNovo4 for field 6.
         /// </summary>
         private void btNovo6_Click(object sender, EventArgs e)
         {
-            bool passar = false;
-            foreach (DataGridViewRow r in GridEspecificacoesComValores.Rows)
+            try
             {
-                if (r.Cells["Campo"].Value.ToString() == label_6.Text &
-                    r.Cells["Conteúdo"].Value.ToString() == cmb_6.Text)
-                {
-                    passar = true;
-                }
-            }
+                BrasaTec.Forms.Produto.AdicionarValorCampo frm = new Forms.Produto.AdicionarValorCampo();
+                frm.StrCampo = label_6.Text;
+                frm.intCampo = Convert.ToInt32(label_6.Tag.ToString());
+                frm.ShowDialog();
 
-            if (passar == false)
+                CarregarComboValoresEspecificacoes();
+            }
+            catch (Exception ex)
             {
-                if (cmb_6.Text != "")
-                    GridEspecificacoesComValores.Rows.Add(label_6.Text, cmb_6.Text, 0, Convert.ToInt32(0));
+                MessageBox.Show(ex.Message);
             }
         }
 
         /// <summary>
-        /// Same duplicate-checked add for field 7.
+        /// Same as btNovo4 for field 7.
         /// </summary>
         private void btNovo7_Click(object sender, EventArgs e)
         {
-            bool passar = false;
-            foreach (DataGridViewRow r in GridEspecificacoesComValores.Rows)
+            try
             {
-                if (r.Cells["Campo"].Value.ToString() == label_7.Text &
-                    r.Cells["Conteúdo"].Value.ToString() == cmb_7.Text)
-                {
-                    passar = true;
-                }
-            }
+                BrasaTec.Forms.Produto.AdicionarValorCampo frm = new Forms.Produto.AdicionarValorCampo();
+                frm.StrCampo = label_7.Text;
+                frm.intCampo = Convert.ToInt32(label_7.Tag.ToString());
+                frm.ShowDialog();
 
-            if (passar == false)
+                CarregarComboValoresEspecificacoes();
+            }
+            catch (Exception ex)
             {
-                if (cmb_7.Text != "")
-                    GridEspecificacoesComValores.Rows.Add(label_7.Text, cmb_7.Text, 0, Convert.ToInt32(0));                 
+                MessageBox.Show(ex.Message);
             }
         }
 

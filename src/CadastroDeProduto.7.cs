@@ -12,12 +12,7 @@ using System.Net.Http.Headers;
 using System.Windows.Forms;
 using ConexaoDB;
 using System.Data.SqlClient;
-using SAT;
 using System.Data.Sql;
-using Sintegra;
-using EspacoEntityFrameWork;
-using CPUniversalEcf.SAT.ENTITY;
-using PMLibrary;
 
 using System.Reflection.Emit;
 using System.Xml.Serialization;
@@ -26,16 +21,7 @@ using System.Xml.Schema;
 using System.Net.Mail;
 
 
-using ORM.Repositorio;
-using ORM.ClassesORM;
-using PMLibrary.Class;
-using BrasaTec.FornecedorAPI;
-using Infragistics.Win.UltraWinDataSource;
-using Infragistics.Win.UltraWinGrid.ExcelExport;
-using Microsoft.Office.Interop.Excel;
-using Infragistics.Excel;
 using System.Web.Script.Serialization;
-using BrasaTec.FornecedorAPI.Model;
 
 
 namespace BrasaTec

@@ -1,4 +1,6 @@
+using System.Data;
 using ConexaoDB;
+using MySqlConnector;
 
 namespace BrasaTec.AcessoADados
 {
@@ -33,6 +35,20 @@ namespace BrasaTec.AcessoADados
         public void CancelarTransacao()
         {
             CN.CancelarTransacao();
+        }
+
+        /// <summary>A query parameter; null goes as an empty text.</summary>
+        protected static MySqlParameter P(string pNome, object pValor)
+        {
+            return new MySqlParameter(pNome, pValor ?? "");
+        }
+
+        /// <summary>The query returns a row.</summary>
+        protected bool Existe(string pSQL, params MySqlParameter[] pParametros)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery(pSQL, ref dr, pParametros);
+            return dr != null;
         }
     }
 }

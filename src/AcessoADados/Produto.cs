@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using MySqlConnector;
 
@@ -34,5 +35,289 @@ namespace BrasaTec.AcessoADados
         {
             CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto ORDER BY pro_descricao_VC", ref pDT);
         }
+
+        #region Cadastro de produto (issue 7)
+        /// <summary>Another product (not pCodigo) holds this reference.</summary>
+        public bool ExisteReferenciaProduto(int pCodigo, string pReferencia)
+        {
+            return Existe("SELECT pro_codigo_IN FROM produto WHERE pro_referencia_CH = @referencia AND pro_codigo_IN <> @codigo", P("@referencia", pReferencia), P("@codigo", pCodigo));
+        }
+
+        /// <summary>Another product (not pCodigo) holds this name.</summary>
+        public bool ExisteNomeProduto(int pCodigo, string pNome)
+        {
+            return Existe("SELECT pro_codigo_IN FROM produto WHERE pro_descricao_VC = @nome AND pro_codigo_IN <> @codigo", P("@nome", pNome), P("@codigo", pCodigo));
+        }
+
+        private const string CamposCadastro = "pro_descricao_VC = @descricao, pro_referencia_CH = @referencia, pro_detalhes_VC = @detalhes, pro_armazem_IN = @armazem, " +
+            "pro_unidadecompra_IN = @unidadecompra, pro_unidadevenda_IN = @unidadevenda, pro_categoria_IN = @categoria, pro_usuario_VC = @usuario, pro_fornecedor_IN = @fornecedor, " +
+            "pro_ncm_VC = @ncm, pro_referenciafornecedor_VC = @referenciafornecedor, pro_fabricadonaempresa_BT = @fabricado, pro_vendaonline_BT = @vendaonline, " +
+            "pro_endereco_VC = @endereco, pro_marca_IN = @marca, pro_medidas_VC = @medidas, pro_insumo_BT = @insumo, pro_VTEX_metatag_VC = @metatag, pro_VTEX_textlink_VC = @textlink, " +
+            "pro_categoriadescricao_VC = @categoriadescricao, pro_categoriacaminho_VC = @categoriacaminho, pro_origem_IN = @origem, pro_CSOSN_IN = @csosn, " +
+            "pro_possuivalidade_BT = @validade, pro_CEST_VC = @cest, pro_possuiST_BT = @st, pro_calculacomissao_BT = @comissao, pro_markup_DB = @markup, " +
+            "pro_controlanumeroregistro_BT = @registro, pro_garantialoja_VC = @garantia, pro_MVA_DB = @mva, pro_IPI_DB = @ipi, pro_CSOSNPJ_IN = @csosnpj, pro_descricaoresumida_VC = @resumida";
+
+        private static MySqlParameter[] ParametrosCadastro(string pDescricao, string pReferencia, string pDetalhes, int pArmazem, int pUnidadeCompra, int pUnidadeVenda,
+            int pCategoria, string pUsuario, int pFornecedor, string pNCM, string pReferenciaFornecedor, bool pFabricado, bool pVendaOnline, string pEndereco,
+            string pMarca, string pMedidas, bool pInsumo, string pMetaTag, string pTextLink, string pCategoriaDescricao, string pCategoriaCaminho, int pOrigem,
+            int pCSOSN, bool pValidade, string pCEST, bool pST, bool pComissao, double pMarkup, bool pRegistro, string pGarantia, double pMVA, double pIPI,
+            int pCSOSNPJ, string pResumida)
+        {
+            return new MySqlParameter[] { P("@descricao", pDescricao), P("@referencia", pReferencia), P("@detalhes", pDetalhes), P("@armazem", pArmazem),
+                P("@unidadecompra", pUnidadeCompra), P("@unidadevenda", pUnidadeVenda), P("@categoria", pCategoria), P("@usuario", pUsuario), P("@fornecedor", pFornecedor),
+                P("@ncm", pNCM), P("@referenciafornecedor", pReferenciaFornecedor), P("@fabricado", pFabricado), P("@vendaonline", pVendaOnline), P("@endereco", pEndereco),
+                P("@marca", int.Parse(pMarca)), P("@medidas", pMedidas), P("@insumo", pInsumo), P("@metatag", pMetaTag), P("@textlink", pTextLink),
+                P("@categoriadescricao", pCategoriaDescricao), P("@categoriacaminho", pCategoriaCaminho), P("@origem", pOrigem), P("@csosn", pCSOSN), P("@validade", pValidade),
+                P("@cest", pCEST), P("@st", pST), P("@comissao", pComissao), P("@markup", pMarkup), P("@registro", pRegistro), P("@garantia", pGarantia),
+                P("@mva", pMVA), P("@ipi", pIPI), P("@csosnpj", pCSOSNPJ), P("@resumida", pResumida) };
+        }
+
+        /// <summary>
+        /// Saves a new product and returns its code in pCodigo; the answer is "" when it was saved.
+        /// The zero and empty arguments the form passes are kept in the call and not stored.
+        /// </summary>
+        public string Incluir(string pDescricao, string pReferencia, double p3, double p4, double p5, string pDetalhes, int pArmazem, int pUnidadeCompra,
+            int pUnidadeVenda, int pCategoria, int p11, int p12, string p13, int p14, string pUsuario, ref int pCodigo, string p17, int p18, int pFornecedor,
+            int p20, string pNCM, int p22, int p23, string pReferenciaFornecedor, bool pFabricado, bool pVendaOnline, bool p27, string pEndereco, string pMarca,
+            string pMedidas, bool pInsumo, string pMetaTag, string pTextLink, string pCategoriaDescricao, string pCategoriaCaminho, int pOrigem, int pCSOSN,
+            bool pValidade, string pCEST, bool pST, bool pComissao, double pMarkup, bool pRegistro, string pGarantia, double pMVA, double pIPI, int pCSOSNPJ,
+            string pResumida)
+        {
+            CN.ExecutarQuery("INSERT INTO produto SET pro_ativo_BT = 1, pro_datacadastro_DT = NOW(), pro_empresa_IN = @empresa, " + CamposCadastro,
+                AddEmpresa(ParametrosCadastro(pDescricao, pReferencia, pDetalhes, pArmazem, pUnidadeCompra, pUnidadeVenda, pCategoria, pUsuario, pFornecedor, pNCM,
+                    pReferenciaFornecedor, pFabricado, pVendaOnline, pEndereco, pMarca, pMedidas, pInsumo, pMetaTag, pTextLink, pCategoriaDescricao, pCategoriaCaminho,
+                    pOrigem, pCSOSN, pValidade, pCEST, pST, pComissao, pMarkup, pRegistro, pGarantia, pMVA, pIPI, pCSOSNPJ, pResumida)));
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS codigo", ref dr);
+            pCodigo = int.Parse(dr["codigo"].ToString());
+            return pCodigo > 0 ? "" : "Não foi possível incluir o produto.";
+        }
+
+        private static MySqlParameter[] AddEmpresa(MySqlParameter[] pParametros)
+        {
+            MySqlParameter[] lista = new MySqlParameter[pParametros.Length + 1];
+            pParametros.CopyTo(lista, 0);
+            lista[pParametros.Length] = P("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa);
+            return lista;
+        }
+
+        /// <summary>Rewrites product pCodigo; the zero and empty arguments the form passes are not stored.</summary>
+        public void Alterar(string pDescricao, string pReferencia, double p3, double p4, double p5, string pDetalhes, int pArmazem, int pUnidadeCompra,
+            int pUnidadeVenda, int pCategoria, int p11, int pCodigo, int p13, string p14, int p15, string pUsuario, string p17, int p18, int pFornecedor, int p20,
+            string pNCM, int p22, string pReferenciaFornecedor, bool pFabricado, bool pAtivo, bool pVendaOnline, string pEndereco, string pMarca, string pMedidas,
+            bool pInsumo, string pMetaTag, string pTextLink, string pUsuarioAlteracao, string pCategoriaDescricao, string pCategoriaCaminho, int pOrigem,
+            int pCSOSN, bool pValidade, string pCEST, bool pST, bool pComissao, double pMarkup, bool pRegistro, string pGarantia, double pMVA, double pIPI,
+            int pCSOSNPJ, string pResumida)
+        {
+            MySqlParameter[] lista = ParametrosCadastro(pDescricao, pReferencia, pDetalhes, pArmazem, pUnidadeCompra, pUnidadeVenda, pCategoria, pUsuarioAlteracao,
+                pFornecedor, pNCM, pReferenciaFornecedor, pFabricado, pVendaOnline, pEndereco, pMarca, pMedidas, pInsumo, pMetaTag, pTextLink, pCategoriaDescricao,
+                pCategoriaCaminho, pOrigem, pCSOSN, pValidade, pCEST, pST, pComissao, pMarkup, pRegistro, pGarantia, pMVA, pIPI, pCSOSNPJ, pResumida);
+            MySqlParameter[] todos = new MySqlParameter[lista.Length + 2];
+            lista.CopyTo(todos, 0);
+            todos[lista.Length] = P("@ativo", pAtivo);
+            todos[lista.Length + 1] = P("@codigo", pCodigo);
+            CN.ExecutarQuery("UPDATE produto SET pro_ativo_BT = @ativo, " + CamposCadastro + " WHERE pro_codigo_IN = @codigo", todos);
+        }
+
+        /// <summary>The whole product row, with its category's margin, for the product form.</summary>
+        public void RetornarProdutoPorCodigo(int pCodigo, ref DataRow pDR)
+        {
+            CN.ExecutarQuery("SELECT produto.*, IFNULL(cat_margemdelucro_DB, 0) AS cat_margemdelucro_DB, " +
+                "(SELECT IFNULL(SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)), 0) FROM movimentacaoestoque WHERE mov_produto_IN = pro_codigo_IN) AS Estoque " +
+                "FROM produto LEFT JOIN categoria ON cat_codigo_IN = pro_categoria_IN WHERE pro_codigo_IN = @codigo", ref pDR, P("@codigo", pCodigo));
+        }
+
+        /// <summary>Removes the product with its SKUs, photos, suppliers, stores, relations and registration numbers.</summary>
+        public void Excluir(int pCodigo)
+        {
+            foreach (string tabela in new[] { "imagemprodutocortamanho WHERE fpc_produto_IN", "produtocortamanho WHERE pct_produto_IN", "produtofornecedor_cadastro WHERE pfc_produto_IN",
+                "vtex_produto_store WHERE vpl_produto_IN", "produtos_relacionados WHERE prr_produto_IN", "categoriasimilar WHERE cas_produto_IN", "produto_registro WHERE rep_produto_IN",
+                "vtex_valorcampoproduto WHERE vcp_produto_IN", "formadepagamentoproduto WHERE fpp_produto_IN", "produto WHERE pro_codigo_IN" })
+                CN.ExecutarQuery("DELETE FROM " + tabela + " = @codigo", P("@codigo", pCodigo));
+        }
+
+        public void Inserir_AlterarFotoProduto(int pCodigo, string pCaminho)
+        {
+            CN.ExecutarQuery("UPDATE produto SET pro_foto_VC = @foto WHERE pro_codigo_IN = @codigo", P("@foto", pCaminho), P("@codigo", pCodigo));
+        }
+
+        /// <summary>The product's cost and price become the lowest of its active SKUs; the zero arguments are not used.</summary>
+        public void AtualizaCusto(int pCodigo, double p2, double p3)
+        {
+            CN.ExecutarQuery("UPDATE produto SET pro_custo_DB = IFNULL((SELECT MIN(pct_custo_DB) FROM produtocortamanho WHERE pct_produto_IN = @codigo AND pct_ativo_BT = 1), 0) WHERE pro_codigo_IN = @codigo",
+                P("@codigo", pCodigo));
+        }
+
+        public void preenchecampospreco(int pCodigo)
+        {
+            CN.ExecutarQuery("UPDATE produto SET pro_precovenda_DB = IFNULL((SELECT MIN(pct_preco_DB) FROM produtocortamanho WHERE pct_produto_IN = @codigo AND pct_ativo_BT = 1), 0), " +
+                "pro_custo_DB = IFNULL((SELECT MIN(pct_custo_DB) FROM produtocortamanho WHERE pct_produto_IN = @codigo AND pct_ativo_BT = 1), 0) WHERE pro_codigo_IN = @codigo", P("@codigo", pCodigo));
+        }
+
+        /// <summary>SKUs whose EAN is null get an empty one.</summary>
+        public void AtualizaEANCoresTamanhosVazios()
+        {
+            CN.ExecutarQuery("UPDATE produtocortamanho SET pct_codbarras_VC = '' WHERE pct_codbarras_VC IS NULL");
+        }
+
+        /// <summary>SKUs with no bar code get their own SKU code as internal bar code.</summary>
+        public void AtualizaSkusSemCodigoDeBarras()
+        {
+            CN.ExecutarQuery("UPDATE produtocortamanho SET pct_codbarras_VC = CAST(pct_codigo_IN AS CHAR) WHERE IFNULL(pct_codbarras_VC, '') = ''");
+        }
+        #endregion
+
+        #region Fornecedores do produto
+        public void ExcluirProdutoFornecedor(int pProduto)
+        {
+            CN.ExecutarQuery("DELETE FROM produtofornecedor_cadastro WHERE pfc_produto_IN = @produto", P("@produto", pProduto));
+        }
+
+        public void IncluirProdutoFornecedor(int pPrincipal, int pFornecedor, int pProduto, double pValorCompra, int pEmpresa, string pReferencia, double pFatorConversao,
+            double pValorCompraUnidade, int pUnidade)
+        {
+            CN.ExecutarQuery("INSERT INTO produtofornecedor_cadastro (pfc_principal_BT, pfc_fornecedor_IN, pfc_produto_IN, pfc_valorcompra_DB, pfc_empresa_IN, pfc_referencia_CH, " +
+                "pfc_fatorconversao_DB, pfc_valorcompraunidade_DB, pfc_unidade_IN) VALUES (@principal, @fornecedor, @produto, @valor, @empresa, @referencia, @fator, @valorunidade, @unidade)",
+                P("@principal", pPrincipal), P("@fornecedor", pFornecedor), P("@produto", pProduto), P("@valor", pValorCompra), P("@empresa", pEmpresa),
+                P("@referencia", pReferencia), P("@fator", pFatorConversao), P("@valorunidade", pValorCompraUnidade), P("@unidade", pUnidade));
+        }
+
+        public void RetornarFornecedoreProdutos(ref DataTable pDT, int pProduto)
+        {
+            CN.ExecutarQuery("SELECT pfc_codigo_IN, pfc_principal_BT, for_codigo_IN, for_nomefantasia_VC, pfc_referencia_CH, IFNULL(pfc_valorcompra_DB, 0) AS pfc_valorcompra_DB, " +
+                "IFNULL(uni_referencia_CH, '') AS uni_referencia_CH, pfc_fatorconversao_DB, IFNULL(pfc_valorcompraunidade_DB, 0) AS pfc_valorcompraunidade_DB, for_telefone_VC, for_email_VC, " +
+                "IFNULL(uni_codigo_IN, 0) AS uni_codigo_IN FROM produtofornecedor_cadastro INNER JOIN fornecedor ON for_codigo_IN = pfc_fornecedor_IN " +
+                "LEFT JOIN unidade ON uni_codigo_IN = pfc_unidade_IN WHERE pfc_produto_IN = @produto ORDER BY pfc_principal_BT DESC, for_nomefantasia_VC", ref pDT, P("@produto", pProduto));
+        }
+        #endregion
+
+        #region Lojas do produto
+        public void DeletaLojasProduto(int pProduto)
+        {
+            CN.ExecutarQuery("DELETE FROM vtex_produto_store WHERE vpl_produto_IN = @produto", P("@produto", pProduto));
+        }
+
+        public void IncluirLojasProduto(int pLoja, double pAcrescimo, double pValorAcrescimo, double pValorDesconto, int pProduto)
+        {
+            CN.ExecutarQuery("INSERT INTO vtex_produto_store (vpl_store_IN, vpl_acrescimo_DB, vpl_valoracrescimo_DB, vpl_valordesconto_DB, vpl_produto_IN) VALUES (@loja, @acrescimo, @valoracrescimo, @valordesconto, @produto)",
+                P("@loja", pLoja), P("@acrescimo", pAcrescimo), P("@valoracrescimo", pValorAcrescimo), P("@valordesconto", pValorDesconto), P("@produto", pProduto));
+        }
+
+        /// <summary>Every store; LojaProduto is 1 where the product is sold in it, with the values saved for it.</summary>
+        public void RetornarLojasProdutos(ref DataTable pDT, int pProduto)
+        {
+            CN.ExecutarQuery("SELECT vst_codigo_IN, vst_nome_VC, vst_acrescimo_DB, vst_valoracrescimo_DB, vst_valordesconto_DB, IF(vpl_codigo_IN IS NULL, 0, 1) AS LojaProduto, " +
+                "IFNULL(vpl_acrescimo_DB, 0) AS acrescimo_DB, IFNULL(vpl_valoracrescimo_DB, 0) AS valoracrescimo_DB, IFNULL(vpl_valordesconto_DB, 0) AS valordesconto_DB " +
+                "FROM vtex_store LEFT JOIN vtex_produto_store ON vpl_store_IN = vst_codigo_IN AND vpl_produto_IN = @produto ORDER BY vst_codigo_IN", ref pDT, P("@produto", pProduto));
+        }
+        #endregion
+
+        #region E-commerce, especificações e categorias similares
+        public void AtualizarProdutoVTEX_2(int pCodigo, string pTituloPagina, string pPalavrasSubstitutas, string p4, string p5, DateTime pDataPublicacao,
+            bool pExibirNoSite, bool pAtivo, string p9, bool pExibirSemEstoque)
+        {
+            CN.ExecutarQuery("UPDATE produto SET pro_VTEX_titulopagina_VC = @titulo, pro_VTEX_palavrassubstitutas_VC = @palavras, pro_VTEX_datapublicacao_DT = @data, " +
+                "pro_VTEX_exibirnosite_BT = @exibir, pro_VTEX_ativo_BT = @ativo, pro_VTEX_exibirsemestoque_BT = @semestoque WHERE pro_codigo_IN = @codigo",
+                P("@titulo", pTituloPagina), P("@palavras", pPalavrasSubstitutas), P("@data", pDataPublicacao), P("@exibir", pExibirNoSite), P("@ativo", pAtivo),
+                P("@semestoque", pExibirSemEstoque), P("@codigo", pCodigo));
+        }
+
+        public void ExcluirValorCampoProduto(int pProduto)
+        {
+            CN.ExecutarQuery("DELETE FROM vtex_valorcampoproduto WHERE vcp_produto_IN = @produto", P("@produto", pProduto));
+        }
+
+        public void IncluirEspeficicacoesProduto(int pCodigo, string pValor, int pCampo, int pProduto, string pNomeCampo)
+        {
+            CN.ExecutarQuery("INSERT INTO vtex_valorcampoproduto (vcp_produto_IN, vcp_campo_IN, vcp_campo_VC, vcp_valor_VC) VALUES (@produto, @campo, @nome, @valor)",
+                P("@produto", pProduto), P("@campo", pCampo), P("@nome", pNomeCampo), P("@valor", pValor));
+        }
+
+        /// <summary>The code of the specification field with this name (pCategoria 0: of any category).</summary>
+        public int RetornaCodigoCampoPorCampoCategoria(string pCampo, int pCategoria)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT cam_codigo_IN FROM vtex_campo WHERE cam_nome_VC = @campo AND (@categoria = 0 OR cam_categoria_IN = @categoria) LIMIT 1", ref dr,
+                P("@campo", pCampo), P("@categoria", pCategoria));
+            return dr == null ? 0 : int.Parse(dr["cam_codigo_IN"].ToString());
+        }
+
+        /// <summary>The specification fields of the category (and those of every category, 0), with this product's values.</summary>
+        public void RetornarEspecificacoesProduto(int pProduto, int pCategoria, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT cam_codigo_IN, cam_nome_VC, cam_possuivalores_BT, vcp_valor_VC FROM vtex_campo LEFT JOIN vtex_valorcampoproduto ON vcp_campo_IN = cam_codigo_IN AND vcp_produto_IN = @produto " +
+                "WHERE cam_categoria_IN IN (0, @categoria) ORDER BY cam_possuivalores_BT, cam_codigo_IN", ref pDT, P("@produto", pProduto), P("@categoria", pCategoria));
+        }
+
+        public void RetornarValoresCampo(int pCampo, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT cav_valor_VC FROM vtex_campovalor WHERE cav_campo_IN = @campo ORDER BY cav_valor_VC", ref pDT, P("@campo", pCampo));
+        }
+
+        public void IncluirValorCampo(int pCampo, string pValor)
+        {
+            CN.ExecutarQuery("INSERT INTO vtex_campovalor (cav_campo_IN, cav_valor_VC) VALUES (@campo, @valor)", P("@campo", pCampo), P("@valor", pValor));
+        }
+
+        public void ExcluirCategoriaSimilar(int pProduto)
+        {
+            CN.ExecutarQuery("DELETE FROM categoriasimilar WHERE cas_produto_IN = @produto", P("@produto", pProduto));
+        }
+
+        public void IncluirCategoriaSimilar(int pProduto, int pCategoria)
+        {
+            CN.ExecutarQuery("INSERT INTO categoriasimilar (cas_produto_IN, cas_categoria_IN) VALUES (@produto, @categoria)", P("@produto", pProduto), P("@categoria", pCategoria));
+        }
+
+        public void RetornarCategoriasSimilaresPorProduto(ref DataTable pDT, int pProduto)
+        {
+            CN.ExecutarQuery("SELECT cat_codigo_IN, cat_descricao_VC FROM categoriasimilar INNER JOIN categoria ON cat_codigo_IN = cas_categoria_IN WHERE cas_produto_IN = @produto",
+                ref pDT, P("@produto", pProduto));
+        }
+
+        /// <summary>The product's e-commerce ID, which is its own code.</summary>
+        public int RetornaIDEcommercePorProCodigo(int pCodigo)
+        {
+            return pCodigo;
+        }
+
+        /// <summary>The SKU flagged as kit of the product, or 0.</summary>
+        public int RetornaCodigoSkuKit(int pProduto)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT pct_codigo_IN FROM produtocortamanho WHERE pct_produto_IN = @produto AND pct_kit_BT = 1 LIMIT 1", ref dr, P("@produto", pProduto));
+            return dr == null ? 0 : int.Parse(dr["pct_codigo_IN"].ToString());
+        }
+        #endregion
+
+        #region Histórico
+        /// <summary>The orders (Tipo 0) and counter sales (Tipo 1) that hold the product, with their clients.</summary>
+        public void RetornarClientesQueCompraramOProduto(int pProduto, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT 'Pedido' AS Origem, cli_nome_VC, ped_datainclusao_DT AS Data, ped_codigo_IN AS Codigo, ite_quantidade_DB AS Qtd, ite_preco_DB AS Preco, " +
+                "cli_email_VC, cli_codigo_IN, 0 AS Tipo FROM itempedido INNER JOIN pedido ON ped_codigo_IN = ite_pedido_IN LEFT JOIN cliente ON cli_codigo_IN = ped_cliente_IN " +
+                "WHERE ite_produto_IN = @produto AND IFNULL(ped_excluido_BT, 0) = 0 UNION ALL " +
+                "SELECT 'Venda', cli_nome_VC, ved_datainclusao_DT, ved_codigo_IN, ive_quantidade_DB, ive_preco_DB, cli_email_VC, cli_codigo_IN, 1 FROM itemvendabalcao " +
+                "INNER JOIN vendabalcao ON ved_codigo_IN = ive_venda_IN LEFT JOIN cliente ON cli_codigo_IN = ved_cliente_IN WHERE ive_produto_IN = @produto AND IFNULL(ved_excluido_BT, 0) = 0 " +
+                "ORDER BY Data DESC", ref pDT, P("@produto", pProduto));
+        }
+
+        /// <summary>The purchase orders (Tipo 1) that hold the product, with their suppliers.</summary>
+        public void RetornarHistoricoDeComprasDoProduto(int pProduto, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT 'Compra' AS Origem, pco_codigo_IN, for_codigo_IN, for_nomefantasia_VC, pco_dataentrega_DT, pco_previsao_DT, ipc_quantidade_DB, ipc_custo_DB, " +
+                "IFNULL(ipc_custototal_DB, ipc_custo_DB) AS ipc_custototal_DB, pro_referencia_CH, pco_situacao_VC, 1 AS Tipo FROM itenspedidocompra " +
+                "INNER JOIN pedidocompra ON pco_codigo_IN = ipc_pedidocompra_IN INNER JOIN produto ON pro_codigo_IN = ipc_produto_IN LEFT JOIN fornecedor ON for_codigo_IN = pco_fornecedor_IN " +
+                "WHERE ipc_produto_IN = @produto ORDER BY pco_codigo_IN DESC", ref pDT, P("@produto", pProduto));
+        }
+
+        /// <summary>The products whose name, reference or code holds pFiltro, for the product list.</summary>
+        public void RetornarProdutosPorFiltro(string pFiltro, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC, IFNULL(cat_descricao_VC, '') AS cat_descricao_VC, pro_precovenda_DB, pro_ativo_BT " +
+                "FROM produto LEFT JOIN categoria ON cat_codigo_IN = pro_categoria_IN WHERE pro_descricao_VC LIKE @filtro OR pro_referencia_CH LIKE @filtro OR pro_codigo_IN = @codigo " +
+                "ORDER BY pro_descricao_VC", ref pDT, P("@filtro", "%" + pFiltro + "%"), P("@codigo", pFiltro));
+        }
+        #endregion
     }
 }

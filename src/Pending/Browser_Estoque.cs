@@ -6,6 +6,10 @@ namespace BrasaTec.Forms.Principal
     public partial class Browser_Estoque : Form
     {
         public bool MovimentarProdutos { get; set; }
+        public bool VisualizaTodasMovimentacoes { get; set; }
+        public string Referencia { get; set; }
+        public string NumeroSerie { get; set; }
+        public int CodigoProduto { get; set; }
 
         public Browser_Estoque()
         {

@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.Win.UltraWinGrid.UltraCombo (a drop-down grid combo), built on a
 // Windows Forms ComboBox: Value/Text/DataSource/ValueMember/DisplayMember and the events the
-// program handles (RowSelected, AfterDropDown).
+// program handles (RowSelected, AfterDropDown), with the layout object its designers set.
 using System;
 using System.Windows.Forms;
 
@@ -12,12 +12,28 @@ namespace Infragistics.Win.UltraWinGrid
 
     public delegate void RowSelectedEventHandler(object sender, RowSelectedEventArgs e);
 
-    public class UltraCombo : ComboBox
+    public class UltraCombo : ComboBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public event RowSelectedEventHandler RowSelected;
         public event EventHandler AfterDropDown;
 
         private bool _Vinculando;
+
+        public UltraGridLayout DisplayLayout { get; } = new UltraGridLayout();
+
+        /// <summary>Suggest/append completion over the rows shown.</summary>
+        public new Infragistics.Win.AutoCompleteMode AutoCompleteMode
+        {
+            get { return base.AutoCompleteMode == System.Windows.Forms.AutoCompleteMode.None ? Infragistics.Win.AutoCompleteMode.None : Infragistics.Win.AutoCompleteMode.SuggestAppend; }
+            set
+            {
+                base.AutoCompleteSource = AutoCompleteSource.ListItems;
+                base.AutoCompleteMode = value == Infragistics.Win.AutoCompleteMode.None || value == Infragistics.Win.AutoCompleteMode.Default ? System.Windows.Forms.AutoCompleteMode.None : System.Windows.Forms.AutoCompleteMode.SuggestAppend;
+            }
+        }
 
         /// <summary>Binding a list selects no row and raises no RowSelected, as the Infragistics combo.</summary>
         public new object DataSource

@@ -100,8 +100,11 @@ namespace Erp.Tests
             Invocar(pForm, pMetodo, null, EventArgs.Empty);
         }
 
-        /// <summary>Runs the action; returns the texts of the message boxes it showed.</summary>
-        public static List<string> Mensagens(Action pAcao, Action<Form> pAoAbrir = null)
+        /// <summary>
+        /// Runs the action; returns the texts of the message boxes it showed, answered with
+        /// pResposta of their text when given.
+        /// </summary>
+        public static List<string> Mensagens(Action pAcao, Action<Form> pAoAbrir = null, Func<string, DialogResult> pResposta = null)
         {
             List<string> textos = new List<string>();
             HashSet<Form> vistos = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -114,9 +117,10 @@ namespace Erp.Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        textos.Add(texto == null ? f.Text : (string)texto.GetValue(f));
+                        string t = texto == null ? f.Text : (string)texto.GetValue(f);
+                        textos.Add(t);
                         vistos.Add(f);
-                        f.DialogResult = DialogResult.OK;
+                        f.DialogResult = pResposta == null ? DialogResult.OK : pResposta(t);
                         f.Close();
                     }
                     else if (f.Modal)

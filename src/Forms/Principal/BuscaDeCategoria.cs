@@ -74,6 +74,8 @@ namespace BrasaTec.Forms.Principal
             // Confirmou is false and the result fields are cleared, so a caller can tell that no
             // category was chosen.
             _Descricao = "";
+            _Nivel = 0;
+            _Nivel3 = 0;
             _Nivel2 = 0;
             _Nivel1 = 0;
             _intCategoria = 0;
@@ -207,8 +209,8 @@ namespace BrasaTec.Forms.Principal
 
             Forms.Categorias.CadastroCategorias frm = new Forms.Categorias.CadastroCategorias();
             
-            // The code is read from the three-character prefix written by MontarListView.
-            int intCodigoSelecionado = int.Parse(treeViewCategoria.SelectedNode.Text.Substring(0, 3));
+            // The code is read from the text before the first '-' written by MontarListView.
+            int intCodigoSelecionado = int.Parse(treeViewCategoria.SelectedNode.Text.Split('-')[0]);
             frm.Codigo = intCodigoSelecionado;
             frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Alterar;
             frm.Show();
@@ -222,7 +224,7 @@ namespace BrasaTec.Forms.Principal
         {
             Forms.Categorias.CadastroCategorias frm = new Forms.Categorias.CadastroCategorias();
             
-            int intCodigoSelecionado = int.Parse(treeViewCategoria.SelectedNode.Text.Substring(0, 3));
+            int intCodigoSelecionado = int.Parse(treeViewCategoria.SelectedNode.Text.Split('-')[0]);
             frm.Codigo = intCodigoSelecionado;
             frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Visualizar;
             frm.Show();

@@ -58,7 +58,7 @@ namespace BrasaTec.Forms.Utils
         public void PreencherComboProduto(ref UltraCombo pCombo, bool pExibirReferencia)
         {
             DataTable dt = new DataTable();
-            new Produto().RetornarTodosProdutos(ref dt);
+            new AcessoADados.Produto().RetornarTodosProdutos(ref dt);
             dt.Columns.Add("texto", typeof(string));
             foreach (DataRow r in dt.Rows)
                 r["texto"] = pExibirReferencia ? r["pro_referencia_CH"] + " - " + r["pro_descricao_VC"] : r["pro_descricao_VC"].ToString();
@@ -116,5 +116,52 @@ namespace BrasaTec.Forms.Utils
             Process.Start(arquivo);
             return arquivo;
         }
+
+        #region Combos do cadastro de produto (issue 7)
+        /// <summary>The brands; with pAdicionarSelecione a first empty row of code 0.</summary>
+        public void PreencherComboMarca(ref ComboBox pCombo, bool pAdicionarSelecione)
+        {
+            Vincular(pCombo, Consultar("SELECT mar_codigo_IN, mar_descricao_VC FROM marca ORDER BY mar_descricao_VC"), "mar_codigo_IN", "mar_descricao_VC", pAdicionarSelecione);
+            if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
+        }
+
+        public void PreencherComboCorNovo(ref UltraCombo pCombo)
+        {
+            DataTable dt = new DataTable();
+            new Cor().RetornarTodasAsCores(ref dt);
+            Vincular(pCombo, dt, "cor_codigo_IN", "cor_descricao_VC", false);
+        }
+
+        public void PreencherComboTamanhoNovo(ref UltraCombo pCombo)
+        {
+            DataTable dt = new DataTable();
+            new Tamanho().RetornarTodasOsTamanhos(ref dt);
+            Vincular(pCombo, dt, "tam_codigo_IN", "tam_descricao_VC", false);
+        }
+
+        /// <summary>The suppliers by trade name; with pAdicionarSelecione a first empty row, and pFornecedor (not 0) chosen.</summary>
+        public void PreencherComboFornecedor(ref UltraCombo pCombo, bool pAdicionarSelecione, int pFornecedor)
+        {
+            Vincular(pCombo, Consultar("SELECT for_codigo_IN, for_nomefantasia_VC FROM fornecedor ORDER BY for_nomefantasia_VC"), "for_codigo_IN", "for_nomefantasia_VC", pAdicionarSelecione);
+            if (pFornecedor != 0) pCombo.Value = pFornecedor;
+        }
+
+        /// <summary>The units by their reference (UN, CX ...); with pAdicionarSelecione a first empty row of code 0, chosen.</summary>
+        public void PreencherComboUnidadeCompra(ref ComboBox pCombo, bool pAdicionarSelecione)
+        {
+            DataTable dt = new DataTable();
+            new Unidade().RetornarTodasUnidades(ref dt);
+            Vincular(pCombo, dt, "uni_codigo_IN", "uni_referencia_CH", pAdicionarSelecione);
+            if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
+        }
+
+        public void PreencherComboArmazem(ref ComboBox pCombo, bool pAdicionarSelecione)
+        {
+            DataTable dt = new DataTable();
+            new Armazem().RetornarTodosArmazens(ref dt);
+            Vincular(pCombo, dt, "arm_codigo_IN", "arm_descricao_VC", pAdicionarSelecione);
+            if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
+        }
+        #endregion
     }
 }

@@ -1,0 +1,24 @@
+using MySqlConnector;
+
+namespace BrasaTec.AcessoADados
+{
+    /// <summary>Payment forms and the product prices set per payment form.</summary>
+    class FormaDePagamento : ClasseBase
+    {
+        public override void DefinirTabelaECampoPK()
+        {
+            _Tabela = "formapagamento";
+            _CampoPK = "fop_codigo_IN";
+        }
+
+        /// <summary>Every payment form of the company gets the product's sale price.</summary>
+        public void Incluir_Atualizar_Preco_FormadePagamento_Por_Produto(int pProduto)
+        {
+            MySqlParameter[] lista = { new MySqlParameter("@produto", pProduto), new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa) };
+            CN.ExecutarQuery("DELETE FROM formadepagamentoproduto WHERE fpp_produto_IN = @produto AND fpp_empresa_IN = @empresa", lista);
+            CN.ExecutarQuery("INSERT INTO formadepagamentoproduto (fpp_formapagamento_IN, fpp_produto_IN, fpp_preco_DB, fpp_empresa_IN) SELECT fop_codigo_IN, @produto, " +
+                "IFNULL((SELECT MIN(pct_preco_DB) FROM produtocortamanho WHERE pct_produto_IN = @produto AND pct_ativo_BT = 1), 0), @empresa FROM formapagamento WHERE fop_empresa_IN = @empresa",
+                new MySqlParameter("@produto", pProduto), new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa));
+        }
+    }
+}

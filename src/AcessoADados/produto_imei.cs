@@ -1,0 +1,42 @@
+using System.Data;
+using MySqlConnector;
+
+namespace BrasaTec.AcessoADados
+{
+    /// <summary>The IMEI or registration numbers of the products that control them.</summary>
+    class produto_imei : ClasseBase
+    {
+        public override void DefinirTabelaECampoPK()
+        {
+            _Tabela = "produto_registro";
+            _CampoPK = "rep_codigo_IN";
+        }
+
+        public void Excluir(int pProduto)
+        {
+            CN.ExecutarQuery("DELETE FROM produto_registro WHERE rep_produto_IN = @produto", new MySqlParameter("@produto", pProduto));
+        }
+
+        public void Incluir(string pNumero, int pProduto)
+        {
+            CN.ExecutarQuery("INSERT INTO produto_registro (rep_IMEI_REGISTRO_VC, rep_produto_IN) VALUES (@numero, @produto)",
+                new MySqlParameter("@numero", pNumero), new MySqlParameter("@produto", pProduto));
+        }
+
+        /// <summary>The product's numbers, each with its stock balance from the movements that name it.</summary>
+        public void RetornarTodosRegistrosPorProduto(ref DataTable pDT, int pProduto)
+        {
+            CN.ExecutarQuery("SELECT rep_codigo_IN, rep_IMEI_REGISTRO_VC, CAST(IFNULL((SELECT SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)) FROM movimentacaoestoque " +
+                "WHERE mov_produto_IN = rep_produto_IN AND mov_numeroregistro_VC = rep_IMEI_REGISTRO_VC), 0) AS SIGNED) AS Saldo FROM produto_registro WHERE rep_produto_IN = @produto ORDER BY rep_codigo_IN",
+                ref pDT, new MySqlParameter("@produto", pProduto));
+        }
+
+        /// <summary>The number is registered on a product other than pProduto (0: on any); pDR gets that product.</summary>
+        public bool Existe_NumeroRegistro(string pNumero, ref DataRow pDR, int pProduto)
+        {
+            CN.ExecutarQuery("SELECT rep_codigo_IN, pro_codigo_IN, pro_descricao_VC FROM produto_registro INNER JOIN produto ON pro_codigo_IN = rep_produto_IN " +
+                "WHERE rep_IMEI_REGISTRO_VC = @numero AND rep_produto_IN <> @produto LIMIT 1", ref pDR, new MySqlParameter("@numero", pNumero), new MySqlParameter("@produto", pProduto));
+            return pDR != null;
+        }
+    }
+}
