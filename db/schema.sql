@@ -182,7 +182,16 @@ CREATE TABLE movimentacaofinanceira (
   mof_dataemissao_DT DATETIME,
   mof_valor_DB DOUBLE DEFAULT 0,
   mof_observacao_VC VARCHAR(500),
-  mof_usuarioinclusao_VC VARCHAR(50)
+  mof_usuarioinclusao_VC VARCHAR(50),
+  mof_formapagamento_IN INT DEFAULT 0,
+  mof_condicaopagamento_IN INT DEFAULT 0,
+  mof_fornecedor_IN INT DEFAULT 0,
+  mof_faccao_IN INT DEFAULT 0,
+  mof_vendedor_IN INT DEFAULT 0,
+  mof_vendabalcao_IN INT DEFAULT 0,
+  mof_pedidofaccao_IN INT DEFAULT 0,
+  mof_empresa_IN INT DEFAULT 1,
+  mof_tipogeracao_VC VARCHAR(20)
 );
 
 CREATE TABLE parcelamovfinanceira (
@@ -193,7 +202,54 @@ CREATE TABLE parcelamovfinanceira (
   par_valor_DB DOUBLE DEFAULT 0,
   par_baixado_BT TINYINT(1) DEFAULT 0,
   par_databaixa_DT DATETIME NULL,
-  par_ativo_BT TINYINT(1) DEFAULT 1
+  par_ativo_BT TINYINT(1) DEFAULT 1,
+  par_valorliquido_DB DOUBLE DEFAULT 0,
+  par_acrescimo_DB DOUBLE DEFAULT 0,
+  par_desconto_DB DOUBLE DEFAULT 0,
+  par_taxa_DB DOUBLE DEFAULT 0,
+  par_valortaxa_DB DOUBLE DEFAULT 0,
+  par_totalbaixa_DB DOUBLE DEFAULT 0,
+  par_formapagamento_IN INT DEFAULT 0,
+  par_condicaopagamento_IN INT DEFAULT 0,
+  par_banco_IN INT DEFAULT 0,
+  par_cheque_BT TINYINT(1) DEFAULT 0,
+  par_numerocheque_VC VARCHAR(50),
+  par_boletobancario_IN INT,
+  par_numeroboleto_VC VARCHAR(50),
+  par_datageracaoboleto_DT DATETIME NULL,
+  par_usuariobaixa_VC VARCHAR(50),
+  par_usuarioexclusao_VC VARCHAR(50),
+  par_baixalote_BT TINYINT(1) DEFAULT 0,
+  par_trocado_BT TINYINT(1) DEFAULT 0,
+  par_bordero_IN INT DEFAULT 0,
+  par_agrupadonotitulo_IN INT DEFAULT 0
+);
+
+CREATE TABLE banco (
+  ban_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ban_nome_VC VARCHAR(100),
+  ban_saldodefinido_BT TINYINT DEFAULT 0,
+  ban_empresa_IN INT DEFAULT 1
+);
+
+CREATE TABLE condicaopagamento (
+  con_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  con_descricao_VC VARCHAR(100),
+  con_dias_VC VARCHAR(250),
+  con_empresa_IN INT DEFAULT 1
+);
+
+CREATE TABLE fluxocaixaparcelas (
+  flp_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  flp_banco_IN INT,
+  flp_descricao_VC VARCHAR(250),
+  flp_entrada_DB DOUBLE DEFAULT 0,
+  flp_saida_DB DOUBLE DEFAULT 0,
+  flp_saldo_DB DOUBLE DEFAULT 0,
+  flp_data_DT DATETIME,
+  flp_usuario_VC VARCHAR(50),
+  flp_parcela_IN INT,
+  flp_empresa_IN INT
 );
 
 CREATE TABLE uf (

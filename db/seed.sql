@@ -317,3 +317,9 @@ INSERT INTO itemvendabalcao (ive_venda_IN, ive_produto_IN, ive_quantidade_DB, iv
 INSERT INTO movimentacaofinanceira (mof_codigo_IN, mof_titulo_VC, mof_cliente_IN, mof_natureza_IN, mof_receber_BT, mof_dataemissao_DT, mof_valor_DB) VALUES
   (1, 'DUPLICATA 1', 2, 4, 1, NOW(), 150);
 INSERT INTO parcelamovfinanceira (par_movimentacaofinanceira_IN, par_parcela_IN, par_vencimento_DT, par_valor_DB) VALUES (1, 1, NOW() + INTERVAL 10 DAY, 150);
+
+-- Issue 8: one bank (the till) and two payment conditions (day offsets separated by ';').
+INSERT INTO banco (ban_nome_VC) VALUES ('CAIXA');
+INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC) VALUES ('À VISTA', '0'), ('30/60 DIAS', '30;60');
+UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
+UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';

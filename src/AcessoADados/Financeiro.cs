@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using MySqlConnector;
+
+namespace BrasaTec.AcessoADados
+{
+    /// <summary>
+    /// Finance titles (movimentacaofinanceira) and their instalments (parcelamovfinanceira). The
+    /// party of a title is a client, a seller, a supplier or a "facção" (a supplier that works
+    /// for the company), each in its own column.
+    /// </summary>
+    class Financeiro : ClasseBase
+    {
+        public override void DefinirTabelaECampoPK()
+        {
+            _Tabela = "movimentacaofinanceira";
+            _CampoPK = "mof_codigo_IN";
+        }
+
+        /// <summary>The party of a title: type, code and name.</summary>
+        private const string _Parte =
+            "CASE WHEN mof_cliente_IN > 0 THEN 'Cliente' WHEN mof_vendedor_IN > 0 THEN 'Vendedor' " +
+            "WHEN mof_fornecedor_IN > 0 THEN 'Fornecedor' WHEN mof_faccao_IN > 0 THEN 'Facção' ELSE '' END AS TipoPessoa, " +
+            "CASE WHEN mof_cliente_IN > 0 THEN mof_cliente_IN WHEN mof_vendedor_IN > 0 THEN mof_vendedor_IN " +
+            "WHEN mof_fornecedor_IN > 0 THEN mof_fornecedor_IN ELSE IFNULL(mof_faccao_IN, 0) END AS codigo_IN, " +
+            "IFNULL(CASE WHEN mof_cliente_IN > 0 THEN cli_nome_VC WHEN mof_vendedor_IN > 0 THEN ven_nome_VC " +
+            "WHEN mof_fornecedor_IN > 0 THEN fornec.for_razaosocial_VC ELSE faccao.for_razaosocial_VC END, '') AS nome_VC ";
+
+        private const string _JuncaoParte =
+            "LEFT JOIN cliente ON cli_codigo_IN = mof_cliente_IN LEFT JOIN vendedor ON ven_codigo_IN = mof_vendedor_IN " +
+            "LEFT JOIN fornecedor fornec ON fornec.for_codigo_IN = mof_fornecedor_IN LEFT JOIN fornecedor faccao ON faccao.for_codigo_IN = mof_faccao_IN ";
+
+        /// <summary>The column of the party of each type, as the browser's "Tipo" combo names them.</summary>
+        public static string ColunaDaParte(string pTipo)
+        {
+            switch (pTipo)
+            {
+                case "Vendedor": return "mof_vendedor_IN";
+                case "Fornecedor": return "mof_fornecedor_IN";
+                case "Facção": return "mof_faccao_IN";
+                default: return "mof_cliente_IN";
+            }
+        }
+
+        /// <summary>
+        /// The instalments with their titles, filtered as the finance browser asks: receivables
+        /// and/or payables, the party (of the type pTipo) when pFiltrarParte, the three date
+        /// ranges when their flag is set, open and/or settled, banks ("1,2"), inactive and
+        /// exchanged instalments, bank slips only, payment form, category, and the search text
+        /// (comma separated) in the field pBuscarTituloPor names. Ordered by party or payment form.
+        /// </summary>
+        public void RetornarTodasMovimentacoesFinanceira(ref DataTable pDT, bool pSomenteReceber, bool pSomentePagar, int pCodigoParte,
+            bool pFiltrarEmissao, DateTime pDaEmissao, DateTime pAteEmissao, bool pFiltrarVencimento, DateTime pDoVencimento, DateTime pAteVencimento,
+            bool pFiltrarBaixa, DateTime pDaBaixa, DateTime pAteBaixa, string pTipo, bool pAberto, bool pBaixado, bool pFiltrarParte,
+            string pBancos, string pBuscaPorEntreAspas, string pCodigosPedido, string pNumeroDocumento, bool pExibirInativos, string pPedido,
+            bool pSomenteBoletos, int pFormaPagamento, string pOrdenarPor, bool pExibirTrocados, bool pBuscarPorEndereco, string pEndereco,
+            int pNatureza, string pBuscarTituloPor, string pTextoBusca)
+        {
+            List<MySqlParameter> p = new List<MySqlParameter>();
+            string filtro = "";
+            if (pSomenteReceber != pSomentePagar) filtro += " AND mof_receber_BT = " + (pSomenteReceber ? "1" : "0");
+            if (pFiltrarParte && pTipo != "")
+                filtro += " AND " + ColunaDaParte(pTipo) + (pCodigoParte > 0 ? " = @parte" : " > 0");
+            p.Add(new MySqlParameter("@parte", pCodigoParte));
+            if (pFiltrarEmissao) filtro += " AND DATE(mof_dataemissao_DT) BETWEEN DATE(@daEmissao) AND DATE(@ateEmissao)";
+            if (pFiltrarVencimento) filtro += " AND DATE(par_vencimento_DT) BETWEEN DATE(@doVencimento) AND DATE(@ateVencimento)";
+            if (pFiltrarBaixa) filtro += " AND DATE(par_databaixa_DT) BETWEEN DATE(@daBaixa) AND DATE(@ateBaixa)";
+            p.Add(new MySqlParameter("@daEmissao", pDaEmissao)); p.Add(new MySqlParameter("@ateEmissao", pAteEmissao));
+            p.Add(new MySqlParameter("@doVencimento", pDoVencimento)); p.Add(new MySqlParameter("@ateVencimento", pAteVencimento));
+            p.Add(new MySqlParameter("@daBaixa", pDaBaixa)); p.Add(new MySqlParameter("@ateBaixa", pAteBaixa));
+            if (pAberto != pBaixado) filtro += " AND par_baixado_BT = " + (pBaixado ? "1" : "0");
+            if (!pExibirInativos) filtro += " AND par_ativo_BT = 1";
+            if (!pExibirTrocados) filtro += " AND IFNULL(par_trocado_BT, 0) = 0";
+            if (pSomenteBoletos) filtro += " AND IFNULL(par_boletobancario_IN, 0) > 0";
+            if (pFormaPagamento > 0) { filtro += " AND par_formapagamento_IN = @forma"; p.Add(new MySqlParameter("@forma", pFormaPagamento)); }
+            if (pNatureza > 0) { filtro += " AND mof_natureza_IN = @natureza"; p.Add(new MySqlParameter("@natureza", pNatureza)); }
+            filtro += Lista("par_banco_IN", pBancos, p, "@banco");
+            if (pTextoBusca != "")
+            {
+                if (pBuscarTituloPor == "Pedido Venda") filtro += Lista("mof_pedido_IN", pTextoBusca, p, "@busca");
+                else if (pBuscarTituloPor == "Pedido Facção") filtro += Lista("mof_pedidofaccao_IN", pTextoBusca, p, "@busca");
+                else filtro += Lista("mof_titulo_VC", pTextoBusca, p, "@busca");
+            }
+
+            CN.ExecutarQuery("SELECT mof_codigo_IN, mof_receber_BT, mof_titulo_VC AS Titulo_VC, mof_dataemissao_DT, mof_valor_DB, mof_usuarioinclusao_VC, " +
+                "par_codigo_IN, par_parcela_IN, par_vencimento_DT, par_baixado_BT, par_databaixa_DT, IFNULL(par_databaixa_DT, '') AS databaixa_DT, " +
+                "IFNULL(par_datageracaoboleto_DT, '0') AS datageracaoboleto_DT, par_valor_DB, par_acrescimo_DB, par_desconto_DB, par_valorliquido_DB, par_totalbaixa_DB, " +
+                "IFNULL(par_usuariobaixa_VC, '') AS par_usuariobaixa_VC, IFNULL(par_usuarioexclusao_VC, '') AS par_usuarioexclusao_VC, par_baixalote_BT, " +
+                "par_ativo_BT + 0 AS par_ativo_BT, IFNULL(par_trocado_BT, 0) + 0 AS trocado, IFNULL(par_bordero_IN, 0) AS bordero_IN, " +
+                "IF(IFNULL(par_boletobancario_IN, 0) > 0, 'Sim', 'Não') AS PossuiBoleto, " +
+                "CONCAT(par_parcela_IN, '/', (SELECT COUNT(*) FROM parcelamovfinanceira todas WHERE todas.par_movimentacaofinanceira_IN = mof_codigo_IN)) AS Parcela_Formatada, " +
+                "IF(par_baixado_BT = 0 AND DATE(par_vencimento_DT) < CURDATE(), DATEDIFF(CURDATE(), par_vencimento_DT), 0) AS DiasAtraso, " +
+                "'' AS NumeroSaidaNFe, '' AS DataSaidaNFe, '' AS NumeroEntradaNFe, '' AS DataEntradaNFe, " +
+                "IFNULL(ban_nome_VC, '') AS ban_nome_VC, IFNULL(fop_codigo_IN, '') AS fop_codigo_IN, IFNULL(fop_descricao_VC, '') AS fop_descricao_VC, " +
+                "IFNULL(con_codigo_IN, '') AS con_codigo_IN, IFNULL(con_descricao_VC, '') AS con_descricao_VC, " +
+                "(SELECT COUNT(*) FROM parcelamovfinanceira agrupadas WHERE agrupadas.par_agrupadonotitulo_IN = mof_codigo_IN) AS QtdRegistrosAgrupados, " +
+                "mof_natureza_IN, mof_formapagamento_IN, " + _Parte +
+                "FROM movimentacaofinanceira INNER JOIN parcelamovfinanceira ON par_movimentacaofinanceira_IN = mof_codigo_IN " + _JuncaoParte +
+                "LEFT JOIN banco ON ban_codigo_IN = par_banco_IN LEFT JOIN formapagamento ON fop_codigo_IN = par_formapagamento_IN " +
+                "LEFT JOIN condicaopagamento ON con_codigo_IN = mof_condicaopagamento_IN " +
+                "WHERE 1 = 1" + filtro + " ORDER BY " + (pOrdenarPor == "FormaPagamento" ? "fop_descricao_VC" : "nome_VC") + ", par_vencimento_DT, mof_codigo_IN, par_parcela_IN",
+                ref pDT, p.ToArray());
+        }
+
+        /// <summary>" AND column IN (@p0, @p1 ...)" for a comma-separated list; nothing when it is empty.</summary>
+        private static string Lista(string pColuna, string pValores, List<MySqlParameter> pParametros, string pNome)
+        {
+            List<string> nomes = new List<string>();
+            foreach (string valor in (pValores ?? "").Split(','))
+            {
+                if (valor.Trim() == "") continue;
+                nomes.Add(pNome + nomes.Count);
+                pParametros.Add(new MySqlParameter(nomes[nomes.Count - 1], valor.Trim()));
+            }
+            return nomes.Count == 0 ? "" : " AND " + pColuna + " IN (" + string.Join(", ", nomes) + ")";
+        }
+
+        /// <summary>
+        /// Records a title; pCodigo receives its code. pCliente, pFornecedor, pFaccao and pVendedor
+        /// name its party (one of them above zero).
+        /// </summary>
+        public void Incluir(string pTitulo, double pValor, int pBanco, int pFormaPagamento, int pCondicaoPagamento, int pCliente,
+            string pObservacao, bool pReceber, int pFornecedor, int pFaccao, string pUsuario, DateTime pDataEmissao, int pVendedor,
+            string pNumeroDocumento, string pDataHora, ref int pCodigo, int pNotaFiscalEntrada, int pNotaFiscalSaida, int pVendaBalcao,
+            int pPedidoFaccao, int pEmpresa, int pPedido, int pOrigemMovimentacao, int pParcelaOrigem, int pOrdemDeServico, int pCompra,
+            int pDevolucao, int pNatureza, int pVendedorComissao, string pTipoGeracao, int pTituloAgrupado)
+        {
+            CN.ExecutarQuery("INSERT INTO movimentacaofinanceira (mof_titulo_VC, mof_valor_DB, mof_banco_IN, mof_formapagamento_IN, mof_condicaopagamento_IN, " +
+                "mof_cliente_IN, mof_observacao_VC, mof_receber_BT, mof_fornecedor_IN, mof_faccao_IN, mof_usuarioinclusao_VC, mof_dataemissao_DT, " +
+                "mof_vendedor_IN, mof_vendabalcao_IN, mof_pedidofaccao_IN, mof_empresa_IN, mof_pedido_IN, mof_ordemdeservico_IN, mof_natureza_IN, mof_tipogeracao_VC) " +
+                "VALUES (@titulo, @valor, @banco, @forma, @condicao, @cliente, @obs, @receber, @fornecedor, @faccao, @usuario, @emissao, @vendedor, " +
+                "@venda, @pedidofaccao, @empresa, @pedido, @os, @natureza, @tipogeracao)",
+                new MySqlParameter("@titulo", pTitulo), new MySqlParameter("@valor", pValor), new MySqlParameter("@banco", pBanco),
+                new MySqlParameter("@forma", pFormaPagamento), new MySqlParameter("@condicao", pCondicaoPagamento), new MySqlParameter("@cliente", pCliente),
+                new MySqlParameter("@obs", pObservacao), new MySqlParameter("@receber", pReceber), new MySqlParameter("@fornecedor", pFornecedor),
+                new MySqlParameter("@faccao", pFaccao), new MySqlParameter("@usuario", pUsuario), new MySqlParameter("@emissao", pDataEmissao),
+                new MySqlParameter("@vendedor", pVendedor), new MySqlParameter("@venda", pVendaBalcao), new MySqlParameter("@pedidofaccao", pPedidoFaccao),
+                new MySqlParameter("@empresa", pEmpresa), new MySqlParameter("@pedido", pPedido), new MySqlParameter("@os", pOrdemDeServico),
+                new MySqlParameter("@natureza", pNatureza), new MySqlParameter("@tipogeracao", pTipoGeracao));
+            pCodigo = UltimoCodigo();
+        }
+
+        /// <summary>
+        /// Records an instalment of a title; pCodigo receives its code. pValorLiquido is what is
+        /// due; pValor the gross value, with the fee, surcharge and discount beside it. With no
+        /// bank of its own (0) the instalment takes the title's.
+        /// </summary>
+        public void IncluirParcela(int pTitulo, double pValorLiquido, DateTime pVencimento, int pParcela, double pTaxa, int pFormaPagamento,
+            ref int pCodigo, bool pCheque, string pNumeroCheque, int pCondicaoPagamento, double pValor, double pValorTaxa, double pAcrescimo,
+            double pDesconto, int pBanco, int pBordero)
+        {
+            CN.ExecutarQuery("INSERT INTO parcelamovfinanceira (par_movimentacaofinanceira_IN, par_valorliquido_DB, par_vencimento_DT, par_parcela_IN, " +
+                "par_taxa_DB, par_formapagamento_IN, par_cheque_BT, par_numerocheque_VC, par_condicaopagamento_IN, par_valor_DB, par_valortaxa_DB, " +
+                "par_acrescimo_DB, par_desconto_DB, par_banco_IN, par_bordero_IN) " +
+                "SELECT @titulo, @liquido, @vencimento, @parcela, @taxa, @forma, @cheque, @numerocheque, @condicao, @valor, @valortaxa, @acrescimo, " +
+                "@desconto, IF(@banco > 0, @banco, IFNULL(mof_banco_IN, 0)), @bordero FROM movimentacaofinanceira WHERE mof_codigo_IN = @titulo",
+                new MySqlParameter("@titulo", pTitulo), new MySqlParameter("@liquido", pValorLiquido), new MySqlParameter("@vencimento", pVencimento),
+                new MySqlParameter("@parcela", pParcela), new MySqlParameter("@taxa", pTaxa), new MySqlParameter("@forma", pFormaPagamento),
+                new MySqlParameter("@cheque", pCheque), new MySqlParameter("@numerocheque", pNumeroCheque), new MySqlParameter("@condicao", pCondicaoPagamento),
+                new MySqlParameter("@valor", pValor), new MySqlParameter("@valortaxa", pValorTaxa), new MySqlParameter("@acrescimo", pAcrescimo),
+                new MySqlParameter("@desconto", pDesconto), new MySqlParameter("@banco", pBanco), new MySqlParameter("@bordero", pBordero));
+            pCodigo = UltimoCodigo();
+        }
+
+        private int UltimoCodigo()
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS codigo", ref dr);
+            return Convert.ToInt32(dr["codigo"]);
+        }
+    }
+}
