@@ -8,6 +8,8 @@ bash "$RAIZ/instalar.sh"
 bash "$RAIZ/db/servidor.sh" erp
 # The CEP/CNPJ look-up services' stand-in on the port the App.config settings name.
 bash "$RAIZ/stubs/servicos/iniciar.sh" 8094
+# The file viewer and print command stand-ins (stubs/visualizador, stubs/impressora) come first on PATH.
+export PATH="$RAIZ/stubs/visualizador:$RAIZ/stubs/impressora:$PATH"
 if [ -z "$DISPLAY" ]; then
   pgrep -x Xvfb >/dev/null || (Xvfb :99 -screen 0 1280x800x24 >/dev/null 2>&1 &)
   export DISPLAY=:99

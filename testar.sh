@@ -9,6 +9,8 @@ bash "$RAIZ/db/servidor.sh" erp
 bash "$RAIZ/tests/ftp.sh"
 # The look-up services' stand-in on the port the tests use (ClienteTestes sets ERP_SERVICOS to it).
 bash "$RAIZ/stubs/servicos/iniciar.sh" 8095
+# The file viewer and print command stand-ins (stubs/visualizador, stubs/impressora) come first on PATH.
+export PATH="$RAIZ/stubs/visualizador:$RAIZ/stubs/impressora:$PATH"
 if [ -z "$DISPLAY" ]; then
   pgrep -x Xvfb >/dev/null || (Xvfb :99 -screen 0 1280x800x24 >/dev/null 2>&1 &)
   export DISPLAY=:99

@@ -468,3 +468,116 @@ CREATE TABLE notafiscalsaida (
   nfs_pedido_IN INT,
   nfs_endereco_IN INT
 );
+
+-- Issue 8 (reports): what the order, counter-sale and purchase reports read
+ALTER TABLE pedido
+  ADD COLUMN IF NOT EXISTS ped_operacao_IN INT DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS ped_ativo_BT TINYINT(1) DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS ped_pedidosite_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_pago_BT INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_protocolocancelamento_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_VTEX_NumeroPedido_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_previsaoentrega_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS ped_datafinalizacao_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS ped_observacao_VC VARCHAR(500),
+  ADD COLUMN IF NOT EXISTS ped_volume_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_tipodefrete_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_valorfrete_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_valorst_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_valoripi_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_valordesconto_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_percentualdesconto_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_creditousado_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_valoroutrasdespesas_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_pesobruto_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_pesoliquido_DB DOUBLE DEFAULT 0;
+
+ALTER TABLE itempedido
+  ADD COLUMN IF NOT EXISTS ite_conferido_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_VTEX_SKU_IN INT DEFAULT 0;
+
+ALTER TABLE vendabalcao
+  ADD COLUMN IF NOT EXISTS ved_vendedor_IN INT NULL,
+  ADD COLUMN IF NOT EXISTS ved_prevenda_BT TINYINT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_guiche_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ved_valordesconto_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_valoracrescimo_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_valorliquido_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_valorpago_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_valortroco_DB DOUBLE DEFAULT 0;
+
+ALTER TABLE produto ADD COLUMN IF NOT EXISTS pro_unidadevenda_IN INT DEFAULT 0;
+ALTER TABLE fornecedor ADD COLUMN IF NOT EXISTS for_enduf_IN INT DEFAULT 0;
+ALTER TABLE notafiscalsaida ADD COLUMN IF NOT EXISTS nfs_numero_IN INT;
+
+CREATE TABLE IF NOT EXISTS unidade (
+  uni_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  uni_descricao_VC VARCHAR(50),
+  uni_referencia_CH CHAR(6)
+);
+
+CREATE TABLE IF NOT EXISTS itempedidocomponente (
+  ico_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ico_pedido_IN INT,
+  ico_sku_IN INT,
+  ico_produto_IN INT,
+  ico_namesku_VC VARCHAR(200),
+  ico_quantidade_DB DOUBLE DEFAULT 0,
+  ico_preco_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS servicoprodutoitem (
+  spi_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  spi_pedido_IN INT,
+  spi_sku_IN INT,
+  spi_serviconome_VC VARCHAR(100),
+  spi_servicotexto_VC VARCHAR(500)
+);
+
+CREATE TABLE IF NOT EXISTS pedidocompra (
+  pcp_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pcp_empresa_IN INT DEFAULT 1,
+  pcp_fornecedor_IN INT,
+  pcp_dataemissao_DT DATETIME,
+  pcp_dataentrega_DT DATETIME NULL,
+  pcp_notafiscalcompra_IN INT NULL
+);
+
+CREATE TABLE IF NOT EXISTS itenspedidocompra (
+  ipc_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ipc_pedidocompra_IN INT NOT NULL,
+  ipc_produto_IN INT NULL,
+  ipc_materiaprima_IN INT NULL,
+  ipc_cor_IN INT,
+  ipc_tamanho_IN INT,
+  ipc_quantidade_DB DOUBLE DEFAULT 0,
+  ipc_quantidadeentregue_DB DOUBLE DEFAULT 0,
+  ipc_custo_DB DOUBLE DEFAULT 0,
+  ipc_fatorconversao_DB DOUBLE DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS materiaprima (
+  mat_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mat_referencia_CH CHAR(20),
+  mat_descricao_VC VARCHAR(200)
+);
+
+CREATE TABLE IF NOT EXISTS pedidocompra_registro (
+  nrc_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  nrc_compra_IN INT,
+  nrc_produto_IN INT,
+  nrc_sku_IN INT,
+  nrc_controleinventario_IN INT,
+  nrc_numeroregistro_VC VARCHAR(200)
+);
+
+CREATE TABLE IF NOT EXISTS pedidovenda_registro (
+  nrv_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  nrv_pedidodevenda_IN INT,
+  nrv_sku_IN INT,
+  nrv_produto_IN INT,
+  nrv_item_IN INT,
+  nrv_numeroregistro_VC VARCHAR(200)
+);
+
+ALTER TABLE movimentacaofinanceira ADD COLUMN IF NOT EXISTS mof_pedidocompra_IN INT DEFAULT 0;

@@ -246,5 +246,21 @@ namespace BrasaTec.AcessoADados
                 "INNER JOIN produto ON pro_codigo_IN = ive_produto_IN WHERE ved_cliente_IN = @cliente AND IFNULL(ved_excluido_BT,0) = 0" + filtroVed +
                 ") compras ORDER BY Data DESC", ref pDT, P("@cliente", pCliente), P("@produto", pProduto), P("@de", pDe), P("@ate", pAte));
         }
+
+        // Issue 8 (reports)
+
+        /// <summary>
+        /// The delivery address of the client's order (end_* with the city as cid_nome_VC and
+        /// end_cidade_VC, uf_abreviatura_CH, cli_telefone_VC); null when the order has none.
+        /// </summary>
+        public void RetornarEnderecoEntregaPorClienteEPedido(int pCliente, int pPedido, ref DataRow pDR)
+        {
+            pDR = null;
+            CN.ExecutarQuery("SELECT end_codigo_IN, end_logradouro_VC, end_numero_VC, end_bairro_VC, end_complemento_VC, end_cep_VC, " +
+                "IFNULL(cid_nome_VC, end_cidade_VC) AS cid_nome_VC, IFNULL(cid_nome_VC, end_cidade_VC) AS end_cidade_VC, " +
+                "uf_abreviatura_CH, cli_telefone_VC FROM pedido INNER JOIN enderecoentrega ON end_codigo_IN = ped_endereco_IN " +
+                "INNER JOIN cliente ON cli_codigo_IN = ped_cliente_IN LEFT JOIN cidade ON cid_codigo_IN = end_cidade_IN LEFT JOIN uf ON uf_codigo_IN = end_uf_IN " +
+                "WHERE ped_codigo_IN = @pedido AND ped_cliente_IN = @cliente", ref pDR, P("@pedido", pPedido), P("@cliente", pCliente));
+        }
     }
 }

@@ -32,5 +32,15 @@ namespace BrasaTec.AcessoADados
                 ref dr, new MySqlParameter("@codigo", pCodigo));
             return dr == null ? "" : dr["uf_abreviatura_CH"].ToString();
         }
+
+        // Issue 8 (reports)
+
+        /// <summary>The company's row with its UF abbreviation; null when there is none.</summary>
+        public void RetornaEmpresaPorCodigo(int pCodigo, ref DataRow pDR)
+        {
+            pDR = null;
+            CN.ExecutarQuery("SELECT empresa.*, IFNULL(uf_abreviatura_CH, '') AS uf_abreviatura_CH FROM empresa LEFT JOIN uf ON uf_codigo_IN = emp_uf_IN WHERE emp_codigo_IN = @codigo",
+                ref pDR, new MySqlParameter("@codigo", pCodigo));
+        }
     }
 }

@@ -2,29 +2,10 @@ using System;
 using System.Data;
 using System.Security.Cryptography;
 using ConsultarCNPJ;
-using dllPedido;
-using dllBoleto;
-using dllEndereco;
-using dllVendedor;
-using dllOperacao;
-using dllBrinde;
-using dllStatusSistema;
-using dllCliente;
-using dllCFOP;
-using dllLog;
-using dllPedidoModeloRelatorio;
-using dllCheckList;
-using dllNotaFiscal;
-using dllProdutoSimilar;
-using dll_ProdutoPromocao;
 using System.Net.Mail;
-using dllProdutos;
-using dllEntidades;
-using dllCondicaoExclusaoItensPedido;
-using dll_ParametrosContratoServico;
-using dll_FollowupCliente;
-using dll_FichaVisitaCliente;
 using System.Net.NetworkInformation;
+using System.Linq;
+using MySqlConnector;
 
 namespace BrasaTec.AcessoADados
 {
@@ -292,6 +273,64 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery(spSQL, ref pDR);
 
 
+        }
+
+        // Issue 8 (reports)
+
+        public override void DefinirTabelaECampoPK()
+        {
+            _Tabela = "pedido";
+            _CampoPK = "ped_codigo_IN";
+        }
+
+        /// <summary>
+        /// The delivery address of each order of the comma-separated codes, with "order - client"
+        /// as Pedido_Cliente.
+        /// </summary>
+        public void VTEX_RetornarDadosPedidosPorCodigos(string pCodigos, ref DataTable pDT)
+        {
+            string[] codigos = pCodigos.Split(',');
+            MySqlParameter[] parametros = new MySqlParameter[codigos.Length];
+            for (int i = 0; i < codigos.Length; i++)
+                parametros[i] = new MySqlParameter("@c" + i, codigos[i].Trim());
+            CN.ExecutarQuery("SELECT ped_codigo_IN, CONCAT(IF(IFNULL(ped_VTEX_NumeroPedido_VC, '') = '', ped_codigo_IN, ped_VTEX_NumeroPedido_VC), ' - ', cli_nome_VC) AS Pedido_Cliente, " +
+                "end_logradouro_VC, end_numero_VC, end_complemento_VC, end_bairro_VC, IFNULL(cid_nome_VC, end_cidade_VC) AS end_cidade_VC, uf_abreviatura_CH, end_cep_VC " +
+                "FROM pedido INNER JOIN cliente ON cli_codigo_IN = ped_cliente_IN LEFT JOIN enderecoentrega ON end_codigo_IN = ped_endereco_IN " +
+                "LEFT JOIN cidade ON cid_codigo_IN = end_cidade_IN LEFT JOIN uf ON uf_codigo_IN = end_uf_IN " +
+                "WHERE ped_codigo_IN IN (" + string.Join(", ", parametros.Select(p => p.ParameterName)) + ") ORDER BY ped_codigo_IN", ref pDT, parametros);
+        }
+
+        /// <summary>
+        /// One row per item of the order, each repeating the order's header, client, seller and
+        /// totals; with pConferido (an order past "open") the item totals use the checked quantity.
+        /// </summary>
+        public void RetornaPedidoEItensPorCodigo(int pCodigo, ref DataTable pDT, bool pConferido)
+        {
+            CN.ExecutarQuery("SELECT ped_codigo_IN, IFNULL((SELECT MAX(nfs_numero_IN) FROM notafiscalsaida WHERE nfs_pedido_IN = ped_codigo_IN), '') AS numeronotafiscal_IN, " +
+                "IFNULL(ven_nome_VC, '') AS ven_nome_VC, IFNULL(ven_telefone_VC, '') AS ven_telefone_VC, cli_nome_VC, cli_telefone_VC, " +
+                "IF(IFNULL(cli_cnpj_VC, '') <> '', cli_cnpj_VC, cli_cpf_VC) AS CNPJCPF, ped_pesobruto_DB AS pesobruto_DB, ped_pesoliquido_DB AS pesoliquido_DB, " +
+                "IFNULL(ped_observacao_VC, '') AS ped_observacao_VC, ped_volume_IN, " +
+                "CASE ped_tipodefrete_IN WHEN 0 THEN 'Emitente' WHEN 1 THEN 'Destinatário' WHEN 2 THEN 'Terceiros' ELSE 'Sem Frete' END AS TipoFrete, " +
+                "(SELECT COUNT(*) FROM itempedido WHERE ite_pedido_IN = ped_codigo_IN) AS QtdItens, ped_percentualdesconto_DB AS percentualdesconto, " +
+                "ped_valordesconto_DB AS valordesconto, ped_creditousado_DB AS creditousado_DB, ped_valorfrete_DB AS valorfrete_DB, " +
+                "(SELECT SUM(ite_quantidade_DB * ite_preco_DB) FROM itempedido WHERE ite_pedido_IN = ped_codigo_IN) AS valortotalprodutos_DB, " +
+                "ped_valoroutrasdespesas_DB AS valorOutrasDespesas, ped_valorst_DB AS valorST, ped_valoripi_DB AS valorIPI, " +
+                "ite_codigo_IN, IFNULL(ite_VTEX_SKU_IN, 0) AS ite_VTEX_SKU_IN, pro_codigo_IN, pro_referencia_CH, " +
+                "LEFT(CONCAT(pro_descricao_VC, IFNULL(CONCAT(' ', cor_descricao_VC), ''), IFNULL(CONCAT(' ', tam_descricao_VC), '')), 110) AS Produto_Cor_Tamanho_110, " +
+                "ite_quantidade_DB, ite_conferido_DB, ite_preco_DB, IF(@conferido, ite_conferido_DB, ite_quantidade_DB) * ite_preco_DB AS TotalItem " +
+                "FROM pedido INNER JOIN cliente ON cli_codigo_IN = ped_cliente_IN LEFT JOIN vendedor ON ven_codigo_IN = ped_vendedor_IN " +
+                "INNER JOIN itempedido ON ite_pedido_IN = ped_codigo_IN INNER JOIN produto ON pro_codigo_IN = ite_produto_IN " +
+                "LEFT JOIN cor ON cor_codigo_IN = ite_cor_IN LEFT JOIN tamanho ON tam_codigo_IN = ite_tamanho_IN " +
+                "WHERE ped_codigo_IN = @codigo ORDER BY ite_codigo_IN", ref pDT, new MySqlParameter("@codigo", pCodigo), new MySqlParameter("@conferido", pConferido));
+        }
+
+        /// <summary>The instalments of the order's receivable title, with their payment form.</summary>
+        public void RetornaPagamentoPorCodigo(int pCodigo, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT par_codigo_IN, par_parcela_IN, par_vencimento_DT, IFNULL(fop_descricao_VC, '') AS fop_descricao_VC, par_valor_DB " +
+                "FROM movimentacaofinanceira INNER JOIN parcelamovfinanceira ON par_movimentacaofinanceira_IN = mof_codigo_IN " +
+                "LEFT JOIN formapagamento ON fop_codigo_IN = par_formapagamento_IN " +
+                "WHERE mof_pedido_IN = @codigo AND mof_receber_BT = 1 AND par_ativo_BT = 1 ORDER BY par_vencimento_DT, par_parcela_IN", ref pDT, new MySqlParameter("@codigo", pCodigo));
         }
     }
 }

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace BrasaTec.PDF
 {
-    public class GerarEtiquetaCorreio
+    public partial class GerarEtiquetaCorreio
     {
         /// <summary>
         /// Builds the purchase-order PDF in the reports folder, stamps page numbers onto it and
@@ -484,7 +484,7 @@ namespace BrasaTec.PDF
                     Byte[] bytes = File.ReadAllBytes(PastaTemplate);
 
                     iTextSharp.text.Font blackFont = iTextSharp.text.FontFactory.GetFont("Arial", 12, iTextSharp.text.Font.NORMAL,
-                                                                 iTextSharp.text.BaseColor.BLACK);
+                                                                 iTextSharp.text.BaseColor.Black);
 
                     using (MemoryStream stream = new MemoryStream())
                     {

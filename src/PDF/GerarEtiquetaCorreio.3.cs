@@ -9,7 +9,7 @@ using System.Diagnostics;
 using BrasaTec.AcessoADados;
 namespace BrasaTec.PDF
 {
-    public class GerarEtiquetaCorreio
+    public partial class GerarEtiquetaCorreio
     {
         /// <summary>
         /// Builds the sales-order PDF for order pCodigo, stamps page numbers onto it and opens it.
@@ -140,7 +140,7 @@ namespace BrasaTec.PDF
             dtRowClienteEndereco = null;
            // Without an address row, every delivery-address field prints its label with an empty
            // value.
-           objCliente.RetornaEnderecoClientePorClienteEPedido(pCodigoCliente, pCodigo, ref dtRowClienteEndereco);
+           objCliente.RetornarEnderecoEntregaPorClienteEPedido(pCodigoCliente, pCodigo, ref dtRowClienteEndereco);
 
             if (dtRowClienteEndereco != null)
             {
@@ -606,7 +606,7 @@ namespace BrasaTec.PDF
                 // MemoryStream. The same path is then rewritten with the stamped bytes, so the
                 // file is never open for reading and writing at once.
                 byte[] bytes = File.ReadAllBytes(arquivo);
-                iTextSharp.text.Font frRodape = FontFactory.GetFont("Arial", 12, iTextSharp.text.Font.NORMAL, BaseColor.BLACK);
+                iTextSharp.text.Font frRodape = FontFactory.GetFont("Arial", 12, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 
                 using (MemoryStream ms = new MemoryStream())
                 {

@@ -6,14 +6,13 @@ using System.Runtime.Serialization.Json;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Infragistics.Win.UltraWinGrid;
-using BrasaTec.XML;
 using Newtonsoft.Json.Linq;
 using System.Diagnostics;
 using iTextSharp.text.pdf.codec;
 
 namespace BrasaTec.PDF
 {
-    public class GerarEtiquetaCorreio
+    public partial class GerarEtiquetaCorreio
     {
 
         public string _strCodigoTipoEnvio { get; set; }
@@ -100,7 +99,7 @@ namespace BrasaTec.PDF
                             code128.CodeType = Barcode.EAN13;
                             code128.Extended = true;
                             //Inclusão da imagem com o código de barras.
-                            iTextSharp.text.Image Image_barcode = code128.CreateImageWithBarcode(cb, BaseColor.BLACK, BaseColor.BLACK);
+                            iTextSharp.text.Image Image_barcode = code128.CreateImageWithBarcode(cb, BaseColor.Black, BaseColor.Black);
                             // Fixed 250 x 100 points regardless of code length, so a long code is
                             // squeezed horizontally and a short one stretched; the 400 x 220 page
                             // has 30 points of left margin only.

@@ -1,5 +1,7 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -55,6 +57,30 @@ namespace BrasaTec.Util
                 string json = web.DownloadString(string.Format(Configuracao("UrlConsultaCEP"), cep));
                 if (json.Contains("\"erro\"")) return;
                 pEndereco = JsonConvert.DeserializeObject<EnderecoCompleto>(json);
+            }
+        }
+
+        /// <summary>
+        /// Sends a PDF to the named printer (the system's default when empty) through the system's
+        /// print command (lp), run from pPasta when that folder exists; false when it could not.
+        /// </summary>
+        public static bool ImprimirPDF(string pArquivo, string pImpressora, string pPasta)
+        {
+            try
+            {
+                ProcessStartInfo info = new ProcessStartInfo("lp", (string.IsNullOrEmpty(pImpressora) ? "" : "-d \"" + pImpressora + "\" ") + "\"" + pArquivo + "\"");
+                info.UseShellExecute = false;
+                if (!string.IsNullOrEmpty(pPasta) && Directory.Exists(pPasta))
+                    info.WorkingDirectory = pPasta;
+                using (Process lp = Process.Start(info))
+                {
+                    lp.WaitForExit();
+                    return lp.ExitCode == 0;
+                }
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
     }
