@@ -14,7 +14,8 @@ namespace BrasaTec.AcessoADados
         public void RetornaroFornecedorPorCodigo(int pCodigo, ref DataRow pDR)
         {
             pDR = null;
-            CN.ExecutarQuery("SELECT * FROM fornecedor WHERE for_codigo_IN = @codigo", ref pDR, new MySqlParameter("@codigo", pCodigo));
+            CN.ExecutarQuery("SELECT fornecedor.*, IFNULL(uf_abreviatura_CH, '') AS uf_abreviatura_CH FROM fornecedor LEFT JOIN uf ON uf_codigo_IN = for_enduf_IN WHERE for_codigo_IN = @codigo",
+                ref pDR, new MySqlParameter("@codigo", pCodigo));
         }
 
         public void RetornarTodosFornecedores(ref DataTable pDT)

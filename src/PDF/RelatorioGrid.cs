@@ -19,7 +19,7 @@ namespace BrasaTec.PDF
     {
         Rel_Pagina_A4_Retrato,
         Rel_Pagina_A4_Paisagem,
-        // An 80 mm receipt roll, as long as its lines need.
+        // A receipt roll: 64 columns of the report's font wide, as long as its lines need.
         Rel_Pagina_Nao_Fiscal
     }
 
@@ -64,6 +64,8 @@ namespace BrasaTec.PDF
         protected List<ColunaGridRelatorio> _Colunas;
         protected DataTable _DT;
         protected bool _NumerarPaginas = true;
+        // Lines wider than their column are cut instead of wrapped.
+        protected bool _SemQuebra = false;
         protected Font _Fonte;
         protected Font _FonteNegrito;
 
@@ -95,7 +97,7 @@ namespace BrasaTec.PDF
             if (_Pagina == Relatorio_Pagina.Rel_Pagina_A4_Paisagem)
                 tamanho = PageSize.A4.Rotate();
             else if (_Pagina == Relatorio_Pagina.Rel_Pagina_Nao_Fiscal)
-                tamanho = new Rectangle(226f, 80f + (_DT.Rows.Count + _SubTitulos.Count + _Rodape.Count + 3) * (_Fonte.Size + 4f));
+                tamanho = new Rectangle(64 * 0.6f * _Fonte.Size + 16f, 80f + (_DT.Rows.Count + _SubTitulos.Count + _Rodape.Count + 3) * (_Fonte.Size + 4f));
 
             using (FileStream fs = new FileStream(Arquivo, FileMode.Create, FileAccess.Write))
             using (Document doc = _Pagina == Relatorio_Pagina.Rel_Pagina_Nao_Fiscal ? new Document(tamanho, 8f, 8f, 10f, 10f) : new Document(tamanho, 25f, 25f, 25f, 35f))
@@ -160,6 +162,7 @@ namespace BrasaTec.PDF
                 object valor = _DT.Columns.Contains(coluna.Campo) ? pLinha[coluna.Campo] : "";
                 PdfPCell celula = new PdfPCell(new Phrase(coluna.Formatar(valor), _Fonte));
                 celula.Border = pBorda;
+                celula.NoWrap = _SemQuebra;
                 if (coluna.Tipo == Relatorio_Tipo_Coluna.TipoColuna_Moeda)
                     celula.HorizontalAlignment = Element.ALIGN_RIGHT;
                 pTabela.AddCell(celula);
@@ -195,8 +198,9 @@ namespace BrasaTec.PDF
     }
 
     /// <summary>
-    /// The rows one under the other with no cell borders, in a fixed-width font (the receipt's lines
-    /// come aligned with spaces); pRodape1 and pRodape2 are closing lines.
+    /// The rows one under the other with no cell borders, in a fixed-width font and cut at the
+    /// page's edge (the receipt's lines come aligned with spaces); pRodape1 and pRodape2 are
+    /// closing lines.
     /// </summary>
     public class RelatorioGridSemLinhas : RelatorioGrid
     {
@@ -210,6 +214,7 @@ namespace BrasaTec.PDF
             Adicionar(_Rodape, pRodape1, pRodape2);
             _OcultarTitulosColunas = pOcultarTitulosColunas;
             _NumerarPaginas = pNumerarPaginas;
+            _SemQuebra = true;
         }
 
         protected override void Corpo(Document pDoc)
