@@ -236,6 +236,7 @@ CREATE TABLE condicaopagamento (
   con_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   con_descricao_VC VARCHAR(100),
   con_dias_VC VARCHAR(250),
+  con_parcelas_IN INT DEFAULT 1,
   con_empresa_IN INT DEFAULT 1
 );
 
@@ -467,4 +468,12 @@ CREATE TABLE notafiscalsaida (
   nfs_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   nfs_pedido_IN INT,
   nfs_endereco_IN INT
+);
+
+CREATE TABLE logfinanceiro (
+  lof_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  lof_titulo_IN INT NOT NULL,
+  lof_descricao_VC VARCHAR(500),
+  lof_data_DT DATETIME,
+  lof_usuario_VC VARCHAR(50)
 );

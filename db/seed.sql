@@ -320,6 +320,6 @@ INSERT INTO parcelamovfinanceira (par_movimentacaofinanceira_IN, par_parcela_IN,
 
 -- Issue 8: one bank (the till) and two payment conditions (day offsets separated by ';').
 INSERT INTO banco (ban_nome_VC) VALUES ('CAIXA');
-INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC) VALUES ('À VISTA', '0'), ('30/60 DIAS', '30;60');
+INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) VALUES ('À VISTA', '0', 1), ('30/60 DIAS', '30;60', 2);
 UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
 UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';

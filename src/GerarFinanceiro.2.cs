@@ -4,15 +4,11 @@ using System.Data;
 using BrasaTec.AcessoADados;
 using System.Collections.Generic;
 using BrasaTec.Forms.Principal;
-using BrasaTec.Forms.Consultas;
 using System.Drawing;
 using System.Linq;
-using BrasaTec.Relatorios;
 using BrasaTec.Forms.Utils;
-using BrasaTec.Outros;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win;
 
 namespace BrasaTec
@@ -442,7 +438,8 @@ namespace BrasaTec
 
         private void GerarFinanceiro_Load(object sender, EventArgs e)
         {
-            dtVencimento.Text = DateTime.Now.ToString();
+            // Mono's DateTimePicker takes Text only in its own short format: the value is set instead.
+            dtVencimento.Value = DateTime.Now;
 
             tooUsuario.Text = dllConexao.Ambiente.ObterInstancia().LoginUsuario.ToString();
             tooVersao.Text = dllConexao.Ambiente.ObterInstancia().VersaoAtual;

@@ -1,17 +1,9 @@
 using BrasaTec.Util;
-using BrasaTec.Entity;
-using BrasaTec.Componentes;
 using BrasaTec.AcessoADados;
 using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using System.ServiceModel;
-using System.ServiceModel.Description;
-using System.ServiceModel.Channels;
-using BarcodeLib;
-using iTextSharp.text;
-using iTextSharp.text.pdf;
 
 namespace BrasaTec
 {
@@ -211,9 +203,7 @@ namespace BrasaTec
                 double dblTotal = 0;
 
                 // When editing, the title must not be rebuilt if any installment is already
-                // settled (cell 0 equal to 1) or already has a boleto. Both loops read
-                // Grid.CurrentRow and not the loop item, so only the current row is tested, once
-                // per row.
+                // settled (cell 0 equal to 1) or already has a boleto.
                 if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
                 {
                     bool boValorRecebido = false;
@@ -221,7 +211,7 @@ namespace BrasaTec
 
                     foreach (DataGridViewRow item in Grid.Rows)
                     {
-                        if(int.Parse(Grid.CurrentRow.Cells[0].Value.ToString()) == 1)
+                        if(int.Parse(item.Cells[0].Value.ToString()) == 1)
                         {
                             boValorRecebido = true;
                             break;
@@ -236,7 +226,7 @@ namespace BrasaTec
 
                     foreach (DataGridViewRow item in Grid.Rows)
                     {
-                        if (Grid.CurrentRow.Cells["Possui Boleto?"].Value.ToString() == "SIM")
+                        if (item.Cells["Possui Boleto?"].Value.ToString() == "SIM")
                         {
                             boBoletoEmitido = true;
                             break;
@@ -379,7 +369,7 @@ namespace BrasaTec
 
                         foreach (DataGridViewRow item in Grid.Rows)
                         {
-                            if (int.Parse(Grid.CurrentRow.Cells[0].Value.ToString()) == 1)
+                            if (int.Parse(item.Cells[0].Value.ToString()) == 1)
                             {
                                 boValorRecebido = true;
                                 break;
@@ -394,7 +384,7 @@ namespace BrasaTec
 
                         foreach (DataGridViewRow item in Grid.Rows)
                         {
-                            if (Grid.CurrentRow.Cells["Possui Boleto?"].Value.ToString() == "SIM")
+                            if (item.Cells["Possui Boleto?"].Value.ToString() == "SIM")
                             {
                                 boBoletoEmitido = true;
                                 break;
@@ -556,16 +546,16 @@ namespace BrasaTec
                 // was given, this writes the same amount back in currency format.
                 if (dblPercAcre > 0)
                 {
-                    txtValorAcrescimo.Text = ((dblPercAcre / 100) * dblValorTitulo).ToString("c");
+                    dblValorAcre = (dblPercAcre / 100) * dblValorTitulo;
+                    txtValorAcrescimo.Text = dblValorAcre.ToString("c");
                 }
                 if (dblPercDesco > 0)
                 {
-                    txtValorDesconto.Text = ((dblPercDesco / 100) * dblValorTitulo).ToString("c");
+                    dblValorDesco = (dblPercDesco / 100) * dblValorTitulo;
+                    txtValorDesconto.Text = dblValorDesco.ToString("c");
                 }
 
-                // The net value uses only the amounts. A percent typed with no amount changes the
-                // amount box above but not this net value, because dblValorAcre and dblValorDesco
-                // still hold the old amounts.
+                // The net value uses the amounts, worked out above when only a percent was given.
                 dbLiquido = (dblValorTitulo) + dblValorAcre - dblValorDesco;
 
                 txtValorLiquido.Text = dbLiquido.ToString("C");

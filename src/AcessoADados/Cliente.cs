@@ -199,7 +199,7 @@ namespace BrasaTec.AcessoADados
 
         public void RetornaroClientePorCodigo(int pCliente, ref DataRow pDR)
         {
-            CN.ExecutarQuery("SELECT * FROM cliente WHERE cli_codigo_IN = @cliente", ref pDR, P("@cliente", pCliente));
+            CN.ExecutarQuery("SELECT *, IF(cli_tipopessoa_IN = 1, cli_cpf_VC, cli_cnpj_VC) AS cli_cnpj_cpf_VC FROM cliente WHERE cli_codigo_IN = @cliente", ref pDR, P("@cliente", pCliente));
         }
 
         /// <summary>The client's delivery addresses with the UF abbreviation.</summary>

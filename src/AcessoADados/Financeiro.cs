@@ -84,7 +84,7 @@ namespace BrasaTec.AcessoADados
             }
 
             CN.ExecutarQuery("SELECT mof_codigo_IN, mof_receber_BT, mof_titulo_VC AS Titulo_VC, mof_dataemissao_DT, mof_valor_DB, mof_usuarioinclusao_VC, " +
-                "par_codigo_IN, par_parcela_IN, par_vencimento_DT, par_baixado_BT, par_databaixa_DT, IFNULL(par_databaixa_DT, '') AS databaixa_DT, " +
+                "par_codigo_IN, par_parcela_IN, par_vencimento_DT, par_baixado_BT, par_databaixa_DT, " +
                 "IFNULL(par_datageracaoboleto_DT, '0') AS datageracaoboleto_DT, par_valor_DB, par_acrescimo_DB, par_desconto_DB, par_valorliquido_DB, par_totalbaixa_DB, " +
                 "IFNULL(par_usuariobaixa_VC, '') AS par_usuariobaixa_VC, IFNULL(par_usuarioexclusao_VC, '') AS par_usuarioexclusao_VC, par_baixalote_BT, " +
                 "par_ativo_BT + 0 AS par_ativo_BT, IFNULL(par_trocado_BT, 0) + 0 AS trocado, IFNULL(par_bordero_IN, 0) AS bordero_IN, " +
@@ -118,7 +118,7 @@ namespace BrasaTec.AcessoADados
 
         /// <summary>
         /// Records a title; pCodigo receives its code. pCliente, pFornecedor, pFaccao and pVendedor
-        /// name its party (one of them above zero).
+        /// name its party (one of them above zero). A title given no name is named "FIN:code".
         /// </summary>
         public void Incluir(string pTitulo, double pValor, int pBanco, int pFormaPagamento, int pCondicaoPagamento, int pCliente,
             string pObservacao, bool pReceber, int pFornecedor, int pFaccao, string pUsuario, DateTime pDataEmissao, int pVendedor,
@@ -139,6 +139,9 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@empresa", pEmpresa), new MySqlParameter("@pedido", pPedido), new MySqlParameter("@os", pOrdemDeServico),
                 new MySqlParameter("@natureza", pNatureza), new MySqlParameter("@tipogeracao", pTipoGeracao));
             pCodigo = UltimoCodigo();
+            if (pTitulo == "")
+                CN.ExecutarQuery("UPDATE movimentacaofinanceira SET mof_titulo_VC = CONCAT('FIN:', mof_codigo_IN) WHERE mof_codigo_IN = @codigo",
+                    new MySqlParameter("@codigo", pCodigo));
         }
 
         /// <summary>
@@ -161,6 +164,127 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@valor", pValor), new MySqlParameter("@valortaxa", pValorTaxa), new MySqlParameter("@acrescimo", pAcrescimo),
                 new MySqlParameter("@desconto", pDesconto), new MySqlParameter("@banco", pBanco), new MySqlParameter("@bordero", pBordero));
             pCodigo = UltimoCodigo();
+        }
+
+        /// <summary>A title with its party (TipoPessoa, codigo_IN, nome_VC).</summary>
+        public void RetornarTituloPorCodigo(int pCodigo, ref DataRow pDR)
+        {
+            CN.ExecutarQuery("SELECT movimentacaofinanceira.*, " + _Parte + "FROM movimentacaofinanceira " + _JuncaoParte +
+                "WHERE mof_codigo_IN = @codigo", ref pDR, new MySqlParameter("@codigo", pCodigo));
+        }
+
+        /// <summary>The instalments of a title with their bank, payment form and condition.</summary>
+        public void RetornarParcelasPorTitulo(int pCodigo, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT parcelamovfinanceira.*, IFNULL(ban_nome_VC, '') AS ban_nome_VC, IFNULL(fop_descricao_VC, '') AS fop_descricao_VC, " +
+                "IFNULL(con_descricao_VC, '') AS con_descricao_VC FROM parcelamovfinanceira LEFT JOIN banco ON ban_codigo_IN = par_banco_IN " +
+                "LEFT JOIN formapagamento ON fop_codigo_IN = par_formapagamento_IN LEFT JOIN condicaopagamento ON con_codigo_IN = par_condicaopagamento_IN " +
+                "WHERE par_movimentacaofinanceira_IN = @codigo ORDER BY par_parcela_IN", ref pDT, new MySqlParameter("@codigo", pCodigo));
+        }
+
+        /// <summary>Changes the header of a title: party, category, bank, payment, issue date and value.</summary>
+        public void Alterar(int pCodigo, int pCliente, int pFornecedor, int pVendedor, int pNatureza, int pBanco, int pFormaPagamento,
+            int pCondicaoPagamento, DateTime pDataEmissao, double pValor)
+        {
+            CN.ExecutarQuery("UPDATE movimentacaofinanceira SET mof_cliente_IN = @cliente, mof_fornecedor_IN = @fornecedor, mof_vendedor_IN = @vendedor, " +
+                "mof_natureza_IN = @natureza, mof_banco_IN = @banco, mof_formapagamento_IN = @forma, mof_condicaopagamento_IN = @condicao, " +
+                "mof_dataemissao_DT = @emissao, mof_valor_DB = @valor WHERE mof_codigo_IN = @codigo",
+                new MySqlParameter("@cliente", pCliente), new MySqlParameter("@fornecedor", pFornecedor), new MySqlParameter("@vendedor", pVendedor),
+                new MySqlParameter("@natureza", pNatureza), new MySqlParameter("@banco", pBanco), new MySqlParameter("@forma", pFormaPagamento),
+                new MySqlParameter("@condicao", pCondicaoPagamento), new MySqlParameter("@emissao", pDataEmissao), new MySqlParameter("@valor", pValor),
+                new MySqlParameter("@codigo", pCodigo));
+        }
+
+        /// <summary>Changes an open instalment.</summary>
+        public void AlterarParcela(int pCodigo, int pParcela, DateTime pVencimento, double pValor, double pAcrescimo, double pDesconto,
+            double pValorLiquido, int pBanco, int pFormaPagamento, int pCondicaoPagamento)
+        {
+            CN.ExecutarQuery("UPDATE parcelamovfinanceira SET par_parcela_IN = @parcela, par_vencimento_DT = @vencimento, par_valor_DB = @valor, " +
+                "par_acrescimo_DB = @acrescimo, par_desconto_DB = @desconto, par_valorliquido_DB = @liquido, par_banco_IN = @banco, " +
+                "par_formapagamento_IN = @forma, par_condicaopagamento_IN = @condicao WHERE par_codigo_IN = @codigo AND par_baixado_BT = 0",
+                new MySqlParameter("@parcela", pParcela), new MySqlParameter("@vencimento", pVencimento), new MySqlParameter("@valor", pValor),
+                new MySqlParameter("@acrescimo", pAcrescimo), new MySqlParameter("@desconto", pDesconto), new MySqlParameter("@liquido", pValorLiquido),
+                new MySqlParameter("@banco", pBanco), new MySqlParameter("@forma", pFormaPagamento), new MySqlParameter("@condicao", pCondicaoPagamento),
+                new MySqlParameter("@codigo", pCodigo));
+        }
+
+        /// <summary>Deletes the open instalments of a title that are not among the codes kept.</summary>
+        public void ExcluirParcelasForaDe(int pTitulo, List<int> pMantidas)
+        {
+            List<MySqlParameter> p = new List<MySqlParameter> { new MySqlParameter("@titulo", pTitulo) };
+            string mantidas = Lista("par_codigo_IN", string.Join(",", pMantidas), p, "@mantida").Replace(" IN (", " NOT IN (");
+            CN.ExecutarQuery("DELETE FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = @titulo AND par_baixado_BT = 0" + mantidas, p.ToArray());
+        }
+
+        /// <summary>
+        /// The grouped instalments are settled into the new title that groups them: they leave
+        /// the open list and point at it.
+        /// </summary>
+        public void AgruparTitulos(int pNovoTitulo, DataTable pParcelas, string pUsuario)
+        {
+            foreach (DataRow r in pParcelas.Rows)
+                CN.ExecutarQuery("UPDATE parcelamovfinanceira SET par_agrupadonotitulo_IN = @novo, par_baixado_BT = 1, par_databaixa_DT = NOW(), " +
+                    "par_totalbaixa_DB = par_valorliquido_DB, par_usuariobaixa_VC = @usuario WHERE par_codigo_IN = @parcela",
+                    new MySqlParameter("@novo", pNovoTitulo), new MySqlParameter("@usuario", pUsuario), new MySqlParameter("@parcela", r["Codigo"]));
+        }
+
+        /// <summary>Undoes a grouping: the grouped instalments open again and the grouping title is deleted.</summary>
+        public void EstornaTitulosAgrupados(int pTitulo)
+        {
+            MySqlParameter titulo = new MySqlParameter("@titulo", pTitulo);
+            CN.ExecutarQuery("UPDATE parcelamovfinanceira SET par_agrupadonotitulo_IN = 0, par_baixado_BT = 0, par_databaixa_DT = NULL, " +
+                "par_totalbaixa_DB = 0, par_usuariobaixa_VC = NULL WHERE par_agrupadonotitulo_IN = @titulo; " +
+                "DELETE FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = @titulo; " +
+                "DELETE FROM logfinanceiro WHERE lof_titulo_IN = @titulo; DELETE FROM movimentacaofinanceira WHERE mof_codigo_IN = @titulo", titulo);
+        }
+
+        /// <summary>Inactivates (pAtivo false) or reactivates an instalment of a title.</summary>
+        public void InativarAtivarParcela(int pTitulo, int pParcela, bool pAtivo)
+        {
+            CN.ExecutarQuery("UPDATE parcelamovfinanceira SET par_ativo_BT = @ativo, par_usuarioexclusao_VC = IF(@ativo, NULL, @usuario) " +
+                "WHERE par_movimentacaofinanceira_IN = @titulo AND par_parcela_IN = @parcela",
+                new MySqlParameter("@ativo", pAtivo), new MySqlParameter("@usuario", dllConexao.Ambiente.ObterInstancia().LoginUsuario),
+                new MySqlParameter("@titulo", pTitulo), new MySqlParameter("@parcela", pParcela));
+        }
+
+        /// <summary>
+        /// The open commission titles of sellers on orders take the order's value times the
+        /// seller's percent, spread over their open instalments.
+        /// </summary>
+        public void RecalcularComissao()
+        {
+            RecalcularComissaoPor("pedido", "ped_codigo_IN = mof_pedido_IN", "ped_valor_DB");
+        }
+
+        /// <summary>The same for the commission titles of counter sales.</summary>
+        public void RecalcularComissaoDeVendasPDV()
+        {
+            RecalcularComissaoPor("vendabalcao", "ved_codigo_IN = mof_vendabalcao_IN", "ved_valorprodutos_DB");
+        }
+
+        private void RecalcularComissaoPor(string pTabela, string pJuncao, string pValor)
+        {
+            string comissao = "ROUND(" + pValor + " * ven_percentualcomissao_DB / 100, 2)";
+            CN.ExecutarQuery("UPDATE parcelamovfinanceira INNER JOIN movimentacaofinanceira ON mof_codigo_IN = par_movimentacaofinanceira_IN " +
+                "INNER JOIN " + pTabela + " ON " + pJuncao + " INNER JOIN vendedor ON ven_codigo_IN = mof_vendedor_IN " +
+                "INNER JOIN (SELECT par_movimentacaofinanceira_IN AS titulo, COUNT(*) AS parcelas FROM parcelamovfinanceira GROUP BY par_movimentacaofinanceira_IN) q " +
+                "ON q.titulo = mof_codigo_IN SET par_valor_DB = ROUND(" + comissao + " / q.parcelas, 2), " +
+                "par_valorliquido_DB = ROUND(" + comissao + " / q.parcelas, 2) + par_acrescimo_DB - par_desconto_DB, mof_valor_DB = " + comissao +
+                " WHERE mof_vendedor_IN > 0 AND par_baixado_BT = 0");
+        }
+
+        /// <summary>The history of a title.</summary>
+        public void RetornarLog(int pTitulo, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT * FROM logfinanceiro WHERE lof_titulo_IN = @titulo ORDER BY lof_data_DT, lof_codigo_IN", ref pDT,
+                new MySqlParameter("@titulo", pTitulo));
+        }
+
+        public void IncluirLog(int pTitulo, string pDescricao)
+        {
+            CN.ExecutarQuery("INSERT INTO logfinanceiro (lof_titulo_IN, lof_descricao_VC, lof_data_DT, lof_usuario_VC) VALUES (@titulo, @descricao, NOW(), @usuario)",
+                new MySqlParameter("@titulo", pTitulo), new MySqlParameter("@descricao", pDescricao),
+                new MySqlParameter("@usuario", dllConexao.Ambiente.ObterInstancia().LoginUsuario));
         }
 
         private int UltimoCodigo()

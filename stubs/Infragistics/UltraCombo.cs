@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.Win.UltraWinGrid.UltraCombo (a drop-down grid combo), built on a
 // Windows Forms ComboBox: Value/Text/DataSource/ValueMember/DisplayMember and the events the
-// program handles (RowSelected, AfterDropDown).
+// program handles (RowSelected, AfterDropDown, AfterCloseUp).
 using System;
 using System.Windows.Forms;
 
@@ -16,6 +16,7 @@ namespace Infragistics.Win.UltraWinGrid
     {
         public event RowSelectedEventHandler RowSelected;
         public event EventHandler AfterDropDown;
+        public event EventHandler AfterCloseUp;
 
         private bool _Vinculando;
 
@@ -81,6 +82,12 @@ namespace Infragistics.Win.UltraWinGrid
         {
             base.OnDropDown(e);
             AfterDropDown?.Invoke(this, e);
+        }
+
+        protected override void OnDropDownClosed(EventArgs e)
+        {
+            base.OnDropDownClosed(e);
+            AfterCloseUp?.Invoke(this, e);
         }
     }
 }

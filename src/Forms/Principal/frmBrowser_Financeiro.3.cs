@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using Infragistics.Win.UltraWinGrid;
 
-using System.Web.Script.Serialization;
 
 using System.Drawing.Imaging;
 
-using RestSharp;
 using System.Data.SqlClient;
 
 
@@ -618,7 +616,7 @@ namespace BrasaTec.Forms.Principal {
                         baixar.AReceber = blnAReceber;
                         baixar.Show();
                     } else {
-                        BaixarFinanceiro baixar = new BaixarFinanceiro();
+                        BaixarFinanceiro_Novo baixar = new BaixarFinanceiro_Novo();
                         baixar.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Visualizar;
                         baixar.Codigo = int.Parse(GridReceita.CurrentRow.Cells["Codigo Título"].Value.ToString());
 
@@ -666,7 +664,7 @@ namespace BrasaTec.Forms.Principal {
                         baixar.AReceber = blnAReceber;
                         baixar.Show();
                     } else {
-                        BaixarFinanceiro baixar = new BaixarFinanceiro();
+                        BaixarFinanceiro_Novo baixar = new BaixarFinanceiro_Novo();
                         baixar.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Visualizar;
                         baixar.Codigo = int.Parse(GridDespesas.CurrentRow.Cells["Codigo Título"].Value.ToString());
 

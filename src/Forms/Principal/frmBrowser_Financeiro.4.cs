@@ -2,15 +2,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using DirectShowLib;
-using AjudanteControlePonto;
 using Infragistics.Win;
 using BrasaTec.AcessoADados;
 using BrasaTec.Forms.Utils;
-using Util_Ambiente;
+using static BrasaTec.Util_Ambiente;
 using Infragistics.Win.UltraWinGrid;
-using EspelhoPonto;
-using AxAcroPDFLib;
 using System.Web;
 #endregion
 
@@ -63,7 +59,7 @@ namespace BrasaTec.Forms.Principal
                         }
 
                         bool reg_TipoR;
-                        BaixarFinanceiro _baixarFinanceiro = new BaixarFinanceiro();
+                        BaixarFinanceiro_Novo _baixarFinanceiro = new BaixarFinanceiro_Novo();
 
                         // Determina do registro selecionado é de recebimento
                         if (this.GridReceita.CurrentRow.Cells[0].Value.ToString() == "0")
@@ -130,7 +126,7 @@ namespace BrasaTec.Forms.Principal
                             {
                                 if (linhas.Cells["trocado"].Value.ToString() == "1")
                                 {
-                                    MessageBox.Show("O titulo foi trocado, e encontra-se no controle de factoring Nº: " + GridReceita.CurrentRow.Cells["Factoring"].Value.ToString(), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show("O titulo foi trocado, e encontra-se no controle de factoring Nº: " + linhas.Cells["Factoring"].Value.ToString(), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
                                 }
                             }
@@ -205,7 +201,7 @@ namespace BrasaTec.Forms.Principal
                         }
 
                         bool reg_TipoR;
-                        BaixarFinanceiro _baixarFinanceiro = new BaixarFinanceiro();
+                        BaixarFinanceiro_Novo _baixarFinanceiro = new BaixarFinanceiro_Novo();
 
                         // Determina do registro selecionado é de recebimento
                         if (this.GridDespesas.CurrentRow.Cells[0].Value.ToString() == "0")
@@ -257,7 +253,7 @@ namespace BrasaTec.Forms.Principal
                             {
                                 if (linhas.Cells["trocado"].Value.ToString() == "1")
                                 {
-                                    MessageBox.Show("O titulo foi trocado, e encontra-se no controle de factoring Nº: " + GridDespesas.CurrentRow.Cells["Factoring"].Value.ToString(), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show("O titulo foi trocado, e encontra-se no controle de factoring Nº: " + linhas.Cells["Factoring"].Value.ToString(), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
                                 }
                             }
@@ -388,7 +384,7 @@ namespace BrasaTec.Forms.Principal
                             {
                                 if (linhas.Cells["trocado"].Value.ToString() == "1")
                                 {
-                                    MessageBox.Show("O titulo foi trocado, e encontra-se no controle de factoring Nº: " + GridReceita.CurrentRow.Cells["Factoring"].Value.ToString(), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show("O titulo foi trocado, e encontra-se no controle de factoring Nº: " + linhas.Cells["Factoring"].Value.ToString(), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
                                 }
                             }
@@ -504,7 +500,7 @@ namespace BrasaTec.Forms.Principal
                             {
                                 if (linhas.Cells["trocado"].Value.ToString() == "1")
                                 {
-                                    MessageBox.Show("O titulo foi trocado, e encontra-se no controle de factoring Nº: " + GridDespesas.CurrentRow.Cells["Factoring"].Value.ToString(), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    MessageBox.Show("O titulo foi trocado, e encontra-se no controle de factoring Nº: " + linhas.Cells["Factoring"].Value.ToString(), "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     return;
                                 }
                             }

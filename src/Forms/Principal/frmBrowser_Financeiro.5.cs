@@ -4,16 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using BrasaTec.AcessoADados;
 using BrasaTec.Forms.Utils;
-using BrasaTec.Forms.Cadastros;
-using BrasaTec.Forms.Relatorios;
 using System.Drawing.Printing;
-using BrasaTec.Forms.Cobranca;
-using BrasaTec.Forms.Fiscal;
-using BrasaTec.AcessoADados.TO;
 using System.Net.Mail;
-using BrasaTec.Forms.Util;
 using Infragistics.Win.UltraWinGrid;
-using BrasaTec.Forms.Relatorios.Impressao;
 
 namespace BrasaTec.Forms.Principal
 {
@@ -134,7 +127,7 @@ namespace BrasaTec.Forms.Principal
                         }
                         else
                         { 
-                            BaixarFinanceiro frm = new BaixarFinanceiro();
+                            BaixarFinanceiro_Novo frm = new BaixarFinanceiro_Novo();
                             frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Excluir;
                             frm.Codigo = int.Parse(GridReceita.CurrentRow.Cells["Codigo Título"].Value.ToString());
                             frm.Parcela = int.Parse(GridReceita.CurrentRow.Cells["SeqParcela"].Value.ToString());
@@ -225,7 +218,7 @@ namespace BrasaTec.Forms.Principal
 
                         else {
 
-                            BaixarFinanceiro frm = new BaixarFinanceiro();
+                            BaixarFinanceiro_Novo frm = new BaixarFinanceiro_Novo();
                             frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Excluir;
                             frm.Codigo = int.Parse(GridDespesas.CurrentRow.Cells["Codigo Título"].Value.ToString());
                             frm.Parcela = int.Parse(GridDespesas.CurrentRow.Cells["SeqParcela"].Value.ToString());
@@ -592,7 +585,7 @@ namespace BrasaTec.Forms.Principal
                         }
                         else
                         { 
-                            BaixarFinanceiro frm = new BaixarFinanceiro();
+                            BaixarFinanceiro_Novo frm = new BaixarFinanceiro_Novo();
                             frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Estornar;
                             frm.Codigo = int.Parse(GridReceita.CurrentRow.Cells["Codigo Título"].Value.ToString());
                             frm.Parcela = int.Parse(GridReceita.CurrentRow.Cells["SeqParcela"].Value.ToString());
@@ -671,7 +664,7 @@ namespace BrasaTec.Forms.Principal
                         }
                         else
                         { 
-                            BaixarFinanceiro frm = new BaixarFinanceiro();
+                            BaixarFinanceiro_Novo frm = new BaixarFinanceiro_Novo();
                             frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Estornar;
                             frm.Codigo = int.Parse(GridDespesas.CurrentRow.Cells["Codigo Título"].Value.ToString());
                             frm.Parcela = int.Parse(GridDespesas.CurrentRow.Cells["SeqParcela"].Value.ToString());
@@ -916,7 +909,7 @@ namespace BrasaTec.Forms.Principal
         private void btPagCheque_Click(object sender, EventArgs e)
         {
 
-            if (GridReceita.SelectedCells.Count == 0)
+            if (GridDespesas.SelectedCells.Count == 0)
             {
                 MessageBox.Show("Nenhum registro selecionado", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -934,7 +927,7 @@ namespace BrasaTec.Forms.Principal
                    // The grid object itself is handed over, not a copy of its rows. Because the
                    // form is shown modelessly, it works against whatever the grid holds while it
                    // stays open.
-                   f.TitulosAPagar = GridReceita;
+                   f.TitulosAPagar = GridDespesas;
                    f.Show();
                }
                else

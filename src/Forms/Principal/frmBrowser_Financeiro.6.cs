@@ -4,13 +4,8 @@ using System.Windows.Forms;
 using BrasaTec.Forms.Utils;
 using Infragistics.Win.UltraWinGrid;
 
-using BrasaTec.Classes;
-using BrasaTec.Forms.CadastroDiversos;
-using BrasaTec.Thread;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using iTextSharp.text.pdf;
-using iTextSharp.text;
 
 namespace BrasaTec.Forms.Principal
 {
@@ -92,7 +87,8 @@ namespace BrasaTec.Forms.Principal
                 _DTTitulosSelecionados.Columns.Add("NossoNumero", System.Type.GetType("System.String"));
 
 
-                foreach (DataGridViewRow rGrid in GridReceita.Rows)
+                // The grid of the tab the selection was confirmed from.
+                foreach (DataGridViewRow rGrid in (tabPrincipal.SelectedTab == tabDespesas ? GridDespesas : GridReceita).Rows)
                 {
                     // Column 3 is the checkbox column. Its value must parse as a bool, so a null
                     // or blank cell throws and ends the loop.
@@ -481,7 +477,7 @@ namespace BrasaTec.Forms.Principal
                                 int iCodigoTitulo = int.Parse(rGrid.Cells["Codigo Título"].Value.ToString());
                                 int iParcelaTitulo = int.Parse(rGrid.Cells["SeqParcela"].Value.ToString());
 
-                                new AcessoADados.Financeiro().InativarAtivarParcela(iCodigoTitulo, iParcelaTitulo, false);
+                                new AcessoADados.Financeiro().InativarAtivarParcela(iCodigoTitulo, iParcelaTitulo, !bInativo);
                             }
                         }
 
@@ -534,7 +530,7 @@ namespace BrasaTec.Forms.Principal
                                     int iCodigoTitulo = int.Parse(rGrid.Cells["Codigo Título"].Value.ToString());
                                     int iParcelaTitulo = int.Parse(rGrid.Cells["SeqParcela"].Value.ToString());
 
-                                    new AcessoADados.Financeiro().InativarAtivarParcela(iCodigoTitulo, iParcelaTitulo, false);
+                                    new AcessoADados.Financeiro().InativarAtivarParcela(iCodigoTitulo, iParcelaTitulo, !bInativo);
                                 }
                             }
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ConexaoDB;
 using System.Data;
 using System.Data.SqlClient;
-using BarcodeLib;
 using System.Drawing.Imaging;
 using System.Net.Mail;
 using Infragistics.Win.UltraWinGrid;
@@ -309,12 +308,12 @@ namespace BrasaTec.Forms.Principal
             }
         }
 
-        private void cmbFiltrarBancoFluxo_AfterDropDown(object sender, EventArgs e)
+        private void cmbFiltrarBancoFluxo_AfterCloseUp(object sender, EventArgs e)
         {
             try
             {
-                // Opening the bank list refreshes through btAtualizar_Click. Any exception from it
-                // is ignored.
+                // Closing the bank list on a bank refreshes through btAtualizar_Click. Any exception
+                // from it is ignored.
                 btAtualizar_Click(sender, e);
             }
             catch

@@ -1,9 +1,4 @@
 using BrasaTec.AcessoADados;
-using BrasaTec.Forms.Cadastro;
-using BrasaTec.Forms.Gerenciador;
-using BrasaTec.Forms.Paginas;
-using BrasaTec.Forms.Paginas.Urna;
-using BrasaTec.Global;
 using BrasaTec.Util;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
@@ -406,7 +401,7 @@ namespace BrasaTec.Forms.Principal
                 // parameters. All six dates are parsed and sent even when their checkbox is off.
                 // The three boolean flags tell the query which date ranges apply. dt is filled
                 // through ref.
-                new Financeiro().RetornarTodasMovimentacoesFinanceira(
+                new AcessoADados.Financeiro().RetornarTodasMovimentacoesFinanceira(
                     ref dt,
                     chkSomenteReceber.Checked,
                     chkSomentePagar.Checked,
@@ -499,7 +494,7 @@ namespace BrasaTec.Forms.Principal
                     string strdataBaixa;
                     // A value of "0" or an empty value leaves the settlement date cell blank. A
                     // date that fails to parse is shown blank as well.
-                    if (dr["databaixa_DT"].ToString() == "0"  || dr["databaixa_DT"].ToString() == "")
+                    if (dr["par_databaixa_DT"].ToString() == "0"  || dr["par_databaixa_DT"].ToString() == "")
                     {
                         strdataBaixa = "";
                     } 
@@ -788,10 +783,12 @@ namespace BrasaTec.Forms.Principal
                 System.Windows.Forms.Application.DoEvents();
                 // This runs before the grid is cleared, while the current rows still exist.
                 CapturaCheck();
-                if (tabPrincipal.SelectedTab == tabReceitas)
+                // CarregarFinanceiro fills both grids, so both are cleared.
+                if (tabPrincipal.SelectedTab == tabReceitas || tabPrincipal.SelectedTab == tabDespesas)
+                {
                     GridReceita.Rows.Clear();
-                else if (tabPrincipal.SelectedTab == tabDespesas)
                     GridDespesas.Rows.Clear();
+                }
 
                 if (tabPrincipal.SelectedTab == tabReceitas)
                 {
@@ -817,20 +814,12 @@ namespace BrasaTec.Forms.Principal
                 // Commissions are recalculated only when the list is filtered by seller.
                 if (cmbTipo.Text == "Vendedor")
                 {
-                    new Financeiro().RecalcularComissao();
-                    new Financeiro().RecalcularComissaoDeVendasPDV();
+                    new AcessoADados.Financeiro().RecalcularComissao();
+                    new AcessoADados.Financeiro().RecalcularComissaoDeVendasPDV();
                 }
                 System.Windows.Forms.Application.DoEvents();
                 this.Cursor = Cursors.Default;
-                // This reapplies the "mark all" state of the payables tab to the selection cell of
-                // every payable row. It replaces the value the row got when it was loaded.
-                // Receivable rows are left as loaded.
-                foreach (DataGridViewRow dr in GridDespesas.Rows)
-                {
-                    dr.Cells[3].Value = chkMarcarTodosDespesas.Checked;
-                }
-                // The selected totals are summed again because the selection marks were just
-                // overwritten.
+                // The selected totals are summed again for the marks just restored.
                 SomarTitulosSelecionados();
             }catch
             { }

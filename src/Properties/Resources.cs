@@ -1,0 +1,24 @@
+using System.Drawing;
+
+namespace BrasaTec.Properties
+{
+    /// <summary>
+    /// The program's images, not part of this source: blank 16 x 16 placeholders under the names
+    /// the code uses.
+    /// </summary>
+    internal static class Resources
+    {
+        private static Bitmap Vazia()
+        {
+            return new Bitmap(16, 16);
+        }
+
+        internal static Bitmap bolaazul { get { return Vazia(); } }
+        internal static Bitmap bolacinza { get { return Vazia(); } }
+        internal static Bitmap bolavermelha { get { return Vazia(); } }
+        internal static Bitmap tituloaberto { get { return Vazia(); } }
+        internal static Bitmap titulobaixado { get { return Vazia(); } }
+        internal static Bitmap trianguloverde { get { return Vazia(); } }
+        internal static Bitmap triangulovermelho { get { return Vazia(); } }
+    }
+}
