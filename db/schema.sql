@@ -172,7 +172,8 @@ CREATE TABLE produto (
   pro_foto_VC VARCHAR(500),
   pro_custo_DB DOUBLE DEFAULT 0,
   pro_precovenda_DB DOUBLE DEFAULT 0,
-  pro_XTECH_ID_IN INT DEFAULT 0
+  pro_XTECH_ID_IN INT DEFAULT 0,
+  pro_valorfidelidade_DB DOUBLE DEFAULT 0
 );
 
 CREATE TABLE produtocortamanho (
@@ -663,7 +664,9 @@ CREATE TABLE movimentacaoestoque (
   mov_data_DT DATETIME,
   mov_usuario_VC VARCHAR(50),
   mov_observacao_VC VARCHAR(300),
-  mov_numeroregistro_VC VARCHAR(200) NULL
+  mov_numeroregistro_VC VARCHAR(200) NULL,
+  mov_saldo_DB DOUBLE DEFAULT 0,
+  mov_materiaprima_BT TINYINT DEFAULT 0
 );
 
 CREATE TABLE pedidocompra (
@@ -804,4 +807,19 @@ CREATE TABLE logfinanceiro (
   lof_descricao_VC VARCHAR(500),
   lof_data_DT DATETIME,
   lof_usuario_VC VARCHAR(50)
+);
+
+-- Issue 10: the colours and sizes of raw materials, price tables per product
+CREATE TABLE materiaprimacortamanho (
+  mct_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mct_materiaprima_IN INT NOT NULL,
+  mct_cor_IN INT NOT NULL,
+  mct_tamanho_IN INT NOT NULL
+);
+
+CREATE TABLE tabelaprecoproduto (
+  tpp_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tpp_tabelapreco_IN INT NOT NULL,
+  tpp_produto_IN INT NOT NULL,
+  tpp_preco_DB DOUBLE DEFAULT 0
 );

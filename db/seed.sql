@@ -328,3 +328,8 @@ INSERT INTO banco (ban_nome_VC) VALUES ('CAIXA');
 INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) VALUES ('À VISTA', '0', 1), ('30/60 DIAS', '30;60', 2);
 UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
 UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';
+
+-- Issue 10
+INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
+  (8, 1, 'Trabalha com Tabela de Preço 1 = SIM | 2 = NÃO', '1'),
+  (1710, 1, 'Manutenção de Produtos: Exibir Detalhes de Variações e Imagem 1 = SIM | 2 = NÃO', '2');

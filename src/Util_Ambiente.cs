@@ -49,7 +49,8 @@ namespace BrasaTec
             CopiarOrcamento,
             Acao_FinalizarOrcamento,
             Acao_Conferencia,
-            Acao_CancelarConferencia
+            Acao_CancelarConferencia,
+            Acao_Inserir
         }
         
         /// <summary>

@@ -16,6 +16,14 @@ namespace BrasaTec.AcessoADados
         {
             CN.ExecutarQuery("SELECT arm_codigo_IN, arm_descricao_VC FROM armazem ORDER BY arm_codigo_IN", ref pDT);
         }
+
+        /// <summary>More than one warehouse is registered.</summary>
+        public bool PossuiVariosEstoques()
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT COUNT(*) AS armazens FROM armazem", ref dr);
+            return int.Parse(dr["armazens"].ToString()) > 1;
+        }
     }
 
     /// <summary>Units of purchase and sale.</summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using MySqlConnector;
 
@@ -18,14 +19,119 @@ namespace BrasaTec.AcessoADados
                 "VALUES (@empresa, @produto, @sku, @armazem, @tipo, @quantidade, NOW(), @usuario, @observacao)", new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa),
                 new MySqlParameter("@produto", pProduto), new MySqlParameter("@sku", pSku), new MySqlParameter("@armazem", pArmazem), new MySqlParameter("@tipo", pTipo),
                 new MySqlParameter("@quantidade", pQuantidade), new MySqlParameter("@usuario", pUsuario ?? ""), new MySqlParameter("@observacao", pObservacao ?? ""));
+            // The balance after the movement goes with it, as the stock browser shows it.
+            CN.ExecutarQuery("UPDATE movimentacaoestoque SET mov_saldo_DB = @saldo WHERE mov_codigo_IN = LAST_INSERT_ID()", P("@saldo", RetornarSaldo(pSku, pArmazem)));
         }
 
         public double RetornarSaldo(int pSku, int pArmazem)
         {
             DataRow dr = null;
-            CN.ExecutarQuery("SELECT IFNULL(SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)), 0) AS saldo FROM movimentacaoestoque WHERE mov_sku_IN = @sku AND mov_armazem_IN = @armazem",
+            CN.ExecutarQuery("SELECT IFNULL(SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)), 0) AS saldo FROM movimentacaoestoque WHERE mov_sku_IN = @sku AND mov_armazem_IN = @armazem AND mov_materiaprima_BT = 0",
                 ref dr, new MySqlParameter("@sku", pSku), new MySqlParameter("@armazem", pArmazem));
             return double.Parse(dr["saldo"].ToString());
         }
+
+        #region Movimentações, saldos e imagens (issue 10)
+        /// <summary>
+        /// The movements of products (mov_materiaprima_BT 0) and raw materials (1) with the
+        /// columns Browser_Estoque reads; "produto" tells the kind, "Produto_mat" the item's code.
+        /// A search text filters by its kind: reference, EAN, SKU reference, product or SKU code,
+        /// registration number.
+        /// </summary>
+        private void RetornarMovimentacoes(ref DataTable pDT, bool pProdutos, bool pMateriasPrimas, DateTime pDataInicio, DateTime pDataFim, int pCodigo,
+            int pCor, int pTamanho, bool pPorPeriodo, bool pSomenteEntradas, bool pSomenteSaidas, int pArmazem, bool pNaoExibirCancelamentos,
+            string pObservacao, string pTextoBusca, string pTipoBusca)
+        {
+            pDT = new DataTable();
+            CN.ExecutarQuery("SELECT IF(mov_tipo_CH = 'E', '1', '0') AS status, mov_data_DT AS mov_datamovimentacao_DT, mov_usuario_VC, arm_descricao_VC, " +
+                "mov_sku_IN AS mov_VTEX_sku_IN, mov_sku_IN AS mct_codigo_IN, IF(mov_materiaprima_BT = 1, mat_referencia_CH, pro_referencia_CH) AS referencia, " +
+                "IF(mov_materiaprima_BT = 1, mat_descricao_VC, pro_descricao_VC) AS descricao, cor_descricao_VC, tam_abreviatura_VC, uni_referencia_CH, " +
+                "IF(mov_tipo_CH = 'E', mov_quantidade_DB, 0) AS mov_entrada_NM, IF(mov_tipo_CH = 'S', mov_quantidade_DB, 0) AS mov_saida_NM, " +
+                "mov_saldo_DB AS mov_saldo_NM, IFNULL(mov_numeroregistro_VC, '') AS mov_numeroregistro_VC, mov_observacao_VC, mov_codigo_IN, " +
+                "mov_produto_IN AS Produto_mat, IF(mov_materiaprima_BT = 1, '0', '1') AS produto " +
+                "FROM movimentacaoestoque " +
+                "LEFT JOIN produto ON mov_materiaprima_BT = 0 AND pro_codigo_IN = mov_produto_IN " +
+                "LEFT JOIN produtocortamanho ON mov_materiaprima_BT = 0 AND pct_codigo_IN = mov_sku_IN " +
+                "LEFT JOIN materiaprima ON mov_materiaprima_BT = 1 AND mat_codigo_IN = mov_produto_IN " +
+                "LEFT JOIN materiaprimacortamanho ON mov_materiaprima_BT = 1 AND mct_codigo_IN = mov_sku_IN " +
+                "LEFT JOIN cor ON cor_codigo_IN = IFNULL(pct_cor_IN, mct_cor_IN) LEFT JOIN tamanho ON tam_codigo_IN = IFNULL(pct_tamanho_IN, mct_tamanho_IN) " +
+                "LEFT JOIN armazem ON arm_codigo_IN = mov_armazem_IN LEFT JOIN unidade ON uni_codigo_IN = pro_unidadevenda_IN " +
+                "WHERE ((@produtos AND mov_materiaprima_BT = 0) OR (@materias AND mov_materiaprima_BT = 1)) " +
+                "AND (NOT @periodo OR DATE(mov_data_DT) BETWEEN @inicio AND @fim) AND (@codigo = 0 OR mov_produto_IN = @codigo) " +
+                "AND (@cor = 0 OR cor_codigo_IN = @cor) AND (@tamanho = 0 OR tam_codigo_IN = @tamanho) " +
+                "AND (NOT @entradas OR mov_tipo_CH = 'E') AND (NOT @saidas OR mov_tipo_CH = 'S') AND (@armazem = 0 OR mov_armazem_IN = @armazem) " +
+                "AND (NOT @semcancelamentos OR IFNULL(mov_observacao_VC, '') NOT LIKE '%CANCELAMENTO%') " +
+                "AND (@observacao = '' OR mov_observacao_VC LIKE CONCAT('%', @observacao, '%')) " +
+                "AND (@texto = '' OR CASE @tipo WHEN 'Referência' THEN IF(mov_materiaprima_BT = 1, mat_referencia_CH, pro_referencia_CH) = @texto " +
+                "WHEN 'Ean' THEN pct_codbarras_VC = @texto WHEN 'Ref. Sku' THEN pct_referenciasku_VC = @texto " +
+                "WHEN 'Código Produto' THEN mov_produto_IN = @texto WHEN 'Código SKU' THEN mov_sku_IN = @texto " +
+                "WHEN 'Nº Registro' THEN mov_numeroregistro_VC = @texto ELSE TRUE END) " +
+                "ORDER BY mov_data_DT, mov_codigo_IN", ref pDT,
+                P("@produtos", pProdutos), P("@materias", pMateriasPrimas), P("@periodo", pPorPeriodo), P("@inicio", pDataInicio.Date), P("@fim", pDataFim.Date),
+                P("@codigo", pCodigo), P("@cor", pCor), P("@tamanho", pTamanho), P("@entradas", pSomenteEntradas), P("@saidas", pSomenteSaidas),
+                P("@armazem", pArmazem), P("@semcancelamentos", pNaoExibirCancelamentos), P("@observacao", pObservacao), P("@texto", pTextoBusca), P("@tipo", pTipoBusca));
+        }
+
+        /// <summary>The movements for the product screen (products, unless only raw materials are asked for).</summary>
+        public void RetornarTodasMovimentacoesEstoqueDeProduto(ref DataTable pDT, bool pSomenteMateriaPrima, bool pSomenteProduto, DateTime pDataInicio,
+            DateTime pDataFim, int pProduto, int pCor, int pTamanho, bool pPorPeriodo, bool pSomenteEntradas, bool pSomenteSaidas, int pArmazem,
+            bool pNaoExibirCancelamentos, string pObservacao, string pTextoBusca, string pTipoBusca)
+        {
+            RetornarMovimentacoes(ref pDT, pSomenteProduto || !pSomenteMateriaPrima, pSomenteMateriaPrima || !pSomenteProduto, pDataInicio, pDataFim, pProduto,
+                pCor, pTamanho, pPorPeriodo, pSomenteEntradas, pSomenteSaidas, pArmazem, pNaoExibirCancelamentos, pObservacao, pTextoBusca, pTipoBusca);
+        }
+
+        /// <summary>The movements for the raw-material screen, in every warehouse; note the search kind before its text.</summary>
+        public void RetornarTodasMovimentacoesEstoqueDeMateriaPrima(ref DataTable pDT, bool pSomenteMateriaPrima, bool pSomenteProduto, DateTime pDataInicio,
+            DateTime pDataFim, int pMateriaPrima, int pCor, int pTamanho, bool pPorPeriodo, bool pSomenteEntradas, bool pSomenteSaidas, string pObservacao,
+            string pTipoBusca, string pTextoBusca)
+        {
+            RetornarMovimentacoes(ref pDT, pSomenteProduto || !pSomenteMateriaPrima, pSomenteMateriaPrima || !pSomenteProduto, pDataInicio, pDataFim, pMateriaPrima,
+                pCor, pTamanho, pPorPeriodo, pSomenteEntradas, pSomenteSaidas, 0, false, pObservacao, pTextoBusca, pTipoBusca);
+        }
+
+        /// <summary>
+        /// Writes again the balance after each movement of the product, SKU by SKU and warehouse
+        /// by warehouse, in the order of the movements.
+        /// </summary>
+        public void RecalcularEstoquePorProduto(int pProduto)
+        {
+            CN.ExecutarQuery("UPDATE movimentacaoestoque m INNER JOIN (SELECT mov_codigo_IN, SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)) " +
+                "OVER (PARTITION BY mov_sku_IN, mov_armazem_IN ORDER BY mov_data_DT, mov_codigo_IN) AS saldo FROM movimentacaoestoque " +
+                "WHERE mov_produto_IN = @produto AND mov_materiaprima_BT = 0) s ON s.mov_codigo_IN = m.mov_codigo_IN SET m.mov_saldo_DB = s.saldo",
+                P("@produto", pProduto));
+        }
+
+        /// <summary>The balance of each SKU of the product in each warehouse it moved in (a SKU that never moved comes with no warehouse).</summary>
+        public void RetornarSaldosPorProduto(int pProduto, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT pct_codigo_IN, cor_descricao_VC, tam_abreviatura_VC, mov_armazem_IN AS arm_codigo_IN, " +
+                "IFNULL(SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)), 0) AS saldo FROM produtocortamanho " +
+                "LEFT JOIN cor ON cor_codigo_IN = pct_cor_IN LEFT JOIN tamanho ON tam_codigo_IN = pct_tamanho_IN " +
+                "LEFT JOIN movimentacaoestoque ON mov_sku_IN = pct_codigo_IN AND mov_materiaprima_BT = 0 " +
+                "WHERE pct_produto_IN = @produto GROUP BY pct_codigo_IN, cor_descricao_VC, tam_abreviatura_VC, mov_armazem_IN ORDER BY pct_codigo_IN",
+                ref pDT, P("@produto", pProduto));
+        }
+
+        private string PrimeiraImagem(int pProduto, string pCampo)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT " + pCampo + " AS imagem FROM imagemprodutocortamanho WHERE fpc_produto_IN = @produto AND IFNULL(" + pCampo + ", '') <> '' " +
+                "ORDER BY fpc_codigo_IN LIMIT 1", ref dr, P("@produto", pProduto));
+            return dr == null ? "" : dr["imagem"].ToString();
+        }
+
+        /// <summary>The file of the product's first SKU photo, "" when it has none.</summary>
+        public string RetornarImagemPorProduto(int pProduto)
+        {
+            return PrimeiraImagem(pProduto, "fpc_imagem_VC");
+        }
+
+        /// <summary>The address of the product's first photo published on the web, "" when none.</summary>
+        public string RetornarurlImagemPorProduto(int pProduto)
+        {
+            return PrimeiraImagem(pProduto, "fpc_url_VC");
+        }
+        #endregion
     }
 }

@@ -319,5 +319,108 @@ namespace BrasaTec.AcessoADados
                 "ORDER BY pro_descricao_VC", ref pDT, P("@filtro", "%" + pFiltro + "%"), P("@codigo", pFiltro));
         }
         #endregion
+
+        #region Busca, estoque e manutenção de produtos (issue 10)
+        /// <summary>The SQL condition of a product search by its kind (p: produto, s: produtocortamanho).</summary>
+        private const string CondicaoBusca = "CASE @tipo WHEN 'Referência' THEN p.pro_referencia_CH = @texto WHEN 'Ean' THEN s.pct_codbarras_VC = @texto " +
+            "WHEN 'Ref. Sku' THEN s.pct_referenciasku_VC = @texto WHEN 'Código Produto' THEN p.pro_codigo_IN = @texto WHEN 'Código SKU' THEN s.pct_codigo_IN = @texto " +
+            "WHEN 'Nº Registro' THEN EXISTS (SELECT 1 FROM movimentacaoestoque WHERE mov_produto_IN = p.pro_codigo_IN AND mov_materiaprima_BT = 0 AND mov_numeroregistro_VC = @texto) " +
+            "ELSE FALSE END";
+
+        /// <summary>The product found by a search of this kind (Referência, Ean, Ref. Sku, Código Produto, Código SKU, Nº Registro).</summary>
+        public void RetornaroProdutoPorBusca(string pTipoBusca, string pTexto, ref DataRow pDR)
+        {
+            pDR = null;
+            CN.ExecutarQuery("SELECT p.pro_codigo_IN, p.pro_referencia_CH, p.pro_descricao_VC FROM produto p LEFT JOIN produtocortamanho s ON s.pct_produto_IN = p.pro_codigo_IN " +
+                "WHERE " + CondicaoBusca + " ORDER BY p.pro_codigo_IN LIMIT 1", ref pDR, P("@tipo", pTipoBusca), P("@texto", pTexto));
+        }
+
+        /// <summary>
+        /// The product list of the maintenance screen, one row a product with the values of its
+        /// SKUs (they are changed together), its stock and the filters of the screen.
+        /// </summary>
+        public void RetornarTodosProdutos_VTEX(ref DataTable pDT, int pProduto, int pCategoria, int pSubCategoria, int pFornecedor, bool pFiltrarPreco,
+            double pDoPreco, double pAtePreco, bool pFiltrarCusto, double pDoCusto, double pAteCusto, string pSituacao, string pDescricaoCategoria,
+            string pNomeProduto, string pTipoBusca, string pTextoBusca, string pMarca, bool pOffLine, bool pOnLine, bool pSomenteKits,
+            string pLimiteRegistros, string pOrdenar)
+        {
+            string ordem = pOrdenar == "Nome Produto" ? "p.pro_descricao_VC" : pOrdenar == "Referência" ? "p.pro_referencia_CH"
+                : pOrdenar == "Categoria" ? "p.pro_categoriadescricao_VC" : "p.pro_codigo_IN";
+            int limite;
+            if (!int.TryParse(pLimiteRegistros, out limite) || limite <= 0) limite = 500;
+            pDT = new DataTable();
+            CN.ExecutarQuery("SELECT p.pro_codigo_IN, p.pro_referencia_CH, p.pro_descricao_VC, IFNULL(p.pro_ativo_BT, 1) AS ativo_BT, " +
+                "IF(p.pro_vendaonline_BT = 1, '1', '0') AS online, IF(MAX(s.pct_kit_BT) = 1, 'EH_KIT', IF(p.pro_possuivalidade_BT = 1, 'POSSUI_VALIDADE', 'NORMAL')) AS TIPO, " +
+                "IFNULL(MAX(s.pct_custo_DB), 0) AS Custo, IFNULL(MAX(s.pct_precode_DB), 0) AS DePreco, IFNULL(MAX(s.pct_preco_DB), 0) AS Preco, " +
+                "IFNULL(MAX(s.pct_estoqueminimo_IN), 0) AS Minimo, (SELECT IFNULL(SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)), 0) " +
+                "FROM movimentacaoestoque WHERE mov_produto_IN = p.pro_codigo_IN AND mov_materiaprima_BT = 0) AS TotalEstoque, " +
+                "IFNULL(p.pro_valorfidelidade_DB, 0) AS valorfidelidade_DB, IFNULL(p.pro_categoriadescricao_VC, '') AS pro_descricaocategoria_VC, " +
+                "IFNULL(m.mar_descricao_VC, '') AS mar_descricao_VC, IFNULL(MAX(s.pct_peso_DB), 0) AS Peso, IFNULL(MAX(s.pct_altura_DB), 0) AS Altura, " +
+                "IFNULL(MAX(s.pct_largura_DB), 0) AS Largura, IFNULL(MAX(s.pct_comprimento_DB), 0) AS Comprimento, IFNULL(f.for_nomefantasia_VC, '') AS Razao_Fantasia, " +
+                "p.pro_codigo_IN AS VTEX_ID_VC, COUNT(s.pct_codigo_IN) AS PossuiVariosSkus, IFNULL(MAX(s.pct_largurareal_DB), 0) AS LarguraReal, " +
+                "IFNULL(MAX(s.pct_alturareal_DB), 0) AS AlturaReal, IFNULL(MAX(s.pct_comprimentoreal_DB), 0) AS ComprimentoReal, " +
+                "IFNULL(MAX(s.pct_pesoreal_DB), 0) AS PesoReal, '' AS Imagem " +
+                "FROM produto p LEFT JOIN produtocortamanho s ON s.pct_produto_IN = p.pro_codigo_IN LEFT JOIN marca m ON m.mar_codigo_IN = p.pro_marca_IN " +
+                "LEFT JOIN fornecedor f ON f.for_codigo_IN = p.pro_fornecedor_IN " +
+                "WHERE (@produto = 0 OR p.pro_codigo_IN = @produto) AND (@categoria = 0 OR p.pro_categoria_IN = @categoria) " +
+                "AND (@subcategoria = 0 OR p.pro_categoria_IN = @subcategoria) " +
+                "AND (@categoria <> 0 OR @descricaocategoria = '' OR p.pro_categoriadescricao_VC LIKE CONCAT('%', @descricaocategoria, '%')) " +
+                "AND (@fornecedor = 0 OR p.pro_fornecedor_IN = @fornecedor) AND (@nome = '' OR p.pro_descricao_VC LIKE @nome) " +
+                "AND (@marca = '' OR m.mar_descricao_VC = @marca) AND ((@online AND p.pro_vendaonline_BT = 1) OR (@offline AND IFNULL(p.pro_vendaonline_BT, 0) = 0)) " +
+                "AND CASE @situacao WHEN 'Produtos Exibindo No Site' THEN p.pro_VTEX_exibirnosite_BT = 1 WHEN 'Produto Não Exibindo No Site' THEN IFNULL(p.pro_VTEX_exibirnosite_BT, 0) = 0 " +
+                "WHEN 'Produtos Ativos' THEN p.pro_ativo_BT = 1 WHEN 'Produtos Inativos' THEN p.pro_ativo_BT = 0 ELSE TRUE END " +
+                "AND (@texto = '' OR p.pro_codigo_IN IN (SELECT p.pro_codigo_IN FROM produto p LEFT JOIN produtocortamanho s ON s.pct_produto_IN = p.pro_codigo_IN WHERE " + CondicaoBusca + ")) " +
+                "GROUP BY p.pro_codigo_IN HAVING (NOT @filtrapreco OR Preco BETWEEN @dopreco AND @atepreco) AND (NOT @filtracusto OR Custo BETWEEN @docusto AND @atecusto) " +
+                "AND (NOT @somentekits OR TIPO = 'EH_KIT') ORDER BY " + ordem + " LIMIT " + limite, ref pDT,
+                P("@produto", pProduto), P("@categoria", pCategoria), P("@subcategoria", pSubCategoria), P("@descricaocategoria", pDescricaoCategoria),
+                P("@fornecedor", pFornecedor), P("@nome", pNomeProduto), P("@marca", pMarca), P("@online", pOnLine), P("@offline", pOffLine), P("@situacao", pSituacao),
+                P("@texto", pTextoBusca), P("@tipo", pTipoBusca), P("@filtrapreco", pFiltrarPreco), P("@dopreco", pDoPreco), P("@atepreco", pAtePreco),
+                P("@filtracusto", pFiltrarCusto), P("@docusto", pDoCusto), P("@atecusto", pAteCusto), P("@somentekits", pSomenteKits));
+        }
+
+        /// <summary>Writes the values changed on the maintenance screen into every SKU of the product, and its loyalty value.</summary>
+        public void AtualizarProdutoVTEX(int pProduto, double pPrecoDe, double pPreco, double pCusto, double pPeso, double pLargura, double pAltura,
+            double pComprimento, double pValorFidelidade, string pUsuario, double pAlturaReal, double pLarguraReal, double pComprimentoReal, double pPesoReal,
+            int pEstoqueMinimo)
+        {
+            CN.ExecutarQuery("UPDATE produtocortamanho SET pct_precode_DB = @precode, pct_preco_DB = @preco, pct_custo_DB = @custo, pct_peso_DB = @peso, " +
+                "pct_largura_DB = @largura, pct_altura_DB = @altura, pct_comprimento_DB = @comprimento, pct_alturareal_DB = @alturareal, pct_largurareal_DB = @largurareal, " +
+                "pct_comprimentoreal_DB = @comprimentoreal, pct_pesoreal_DB = @pesoreal, pct_estoqueminimo_IN = @minimo, pct_usuario_VC = @usuario WHERE pct_produto_IN = @produto",
+                P("@precode", pPrecoDe), P("@preco", pPreco), P("@custo", pCusto), P("@peso", pPeso), P("@largura", pLargura), P("@altura", pAltura),
+                P("@comprimento", pComprimento), P("@alturareal", pAlturaReal), P("@largurareal", pLarguraReal), P("@comprimentoreal", pComprimentoReal),
+                P("@pesoreal", pPesoReal), P("@minimo", pEstoqueMinimo), P("@usuario", pUsuario), P("@produto", pProduto));
+            CN.ExecutarQuery("UPDATE produto SET pro_valorfidelidade_DB = @fidelidade WHERE pro_codigo_IN = @produto", P("@fidelidade", pValorFidelidade), P("@produto", pProduto));
+        }
+
+        /// <summary>The prices of each SKU of the product, with its name.</summary>
+        public void RetornaPrecosPorProduto(int pProduto, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT pct_precode_DB AS precode, pct_preco_DB AS Preco, IF(IFNULL(pct_descricaosku_VC, '') = '', CONCAT(IFNULL(cor_descricao_VC, ''), ' ', " +
+                "IFNULL(tam_abreviatura_VC, '')), pct_descricaosku_VC) AS NomeSku FROM produtocortamanho LEFT JOIN cor ON cor_codigo_IN = pct_cor_IN " +
+                "LEFT JOIN tamanho ON tam_codigo_IN = pct_tamanho_IN WHERE pct_produto_IN = @produto ORDER BY pct_codigo_IN", ref pDT, P("@produto", pProduto));
+        }
+
+        /// <summary>How many SKUs the product has.</summary>
+        public int RetornaQtdPorProduto(int pProduto)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT COUNT(*) AS skus FROM produtocortamanho WHERE pct_produto_IN = @produto", ref dr, P("@produto", pProduto));
+            return int.Parse(dr["skus"].ToString());
+        }
+
+        /// <summary>The product's price in each price table (0 where none is set).</summary>
+        public void RetornaTabelasDePrecoPorProduto(int pProduto, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT tpr_codigo_IN, tpr_descricao_VC, IFNULL(tpp_preco_DB, 0) AS preco FROM tabelapreco " +
+                "LEFT JOIN tabelaprecoproduto ON tpp_tabelapreco_IN = tpr_codigo_IN AND tpp_produto_IN = @produto ORDER BY tpr_codigo_IN", ref pDT, P("@produto", pProduto));
+        }
+
+        public void AlterarPrecoTabelaDePreco(int pTabela, int pProduto, double pPreco)
+        {
+            CN.ExecutarQuery("DELETE FROM tabelaprecoproduto WHERE tpp_tabelapreco_IN = @tabela AND tpp_produto_IN = @produto", P("@tabela", pTabela), P("@produto", pProduto));
+            CN.ExecutarQuery("INSERT INTO tabelaprecoproduto (tpp_tabelapreco_IN, tpp_produto_IN, tpp_preco_DB) VALUES (@tabela, @produto, @preco)",
+                P("@tabela", pTabela), P("@produto", pProduto), P("@preco", pPreco));
+        }
+        #endregion
     }
 }

@@ -15,9 +15,15 @@ namespace BrasaTec.Properties
 
         internal static Bitmap bolaazul { get { return Vazia(); } }
         internal static Bitmap bolacinza { get { return Vazia(); } }
+        internal static Bitmap bolaverde { get { return Vazia(); } }
         internal static Bitmap bolavermelha { get { return Vazia(); } }
+        internal static Bitmap quadradoazul { get { return Vazia(); } }
+        internal static Bitmap quadradocinza { get { return Vazia(); } }
+        internal static Bitmap quadradovermelho { get { return Vazia(); } }
         internal static Bitmap tituloaberto { get { return Vazia(); } }
         internal static Bitmap titulobaixado { get { return Vazia(); } }
+        internal static Bitmap trianguloamarelo { get { return Vazia(); } }
+        internal static Bitmap trianguloazul { get { return Vazia(); } }
         internal static Bitmap trianguloverde { get { return Vazia(); } }
         internal static Bitmap triangulovermelho { get { return Vazia(); } }
     }

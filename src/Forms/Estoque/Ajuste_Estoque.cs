@@ -8,12 +8,15 @@ namespace BrasaTec
 {
     /// <summary>
     /// Records a stock entry, exit, definition (the balance becomes the quantity typed) or transfer
-    /// between warehouses for one SKU of product CodigoProduto, as Acao says.
+    /// between warehouses for one SKU of product CodigoProduto, as Acao says; opened with no
+    /// product (from the stock browser), the product is chosen in the form.
     /// </summary>
     public class Ajuste_Estoque : Form
     {
         AcessoADados.Estoque _Estoque = new AcessoADados.Estoque();
         ComboBox cmbSku, cmbArmazem, cmbArmazemDestino;
+        // The product, chosen here when the form is opened without one (from the stock browser).
+        Infragistics.Win.UltraWinGrid.UltraCombo cmbProduto = new Infragistics.Win.UltraWinGrid.UltraCombo { Location = new Point(260, 201), Width = 247 };
         TextBox txtQuantidade, txtObservacao;
         Label lblSaldo;
 
@@ -33,6 +36,8 @@ namespace BrasaTec
             txtObservacao = MontarTela.Campo(this, "Observação", 140, 135, 367);
             lblSaldo = new Label { Location = new Point(7, 185), AutoSize = true };
             Controls.Add(lblSaldo);
+            Controls.Add(new Label { Text = "Produto", Location = new Point(260, 185), AutoSize = true });
+            Controls.Add(cmbProduto);
             Load += Ajuste_Estoque_Load;
         }
 
@@ -53,12 +58,14 @@ namespace BrasaTec
                 case Util_Ambiente.Enu_AcaoForm.Acao_TransferenciaDeEstoque: Text = "Transferência de Estoque"; break;
                 default: Text = "Entrada de Estoque"; break;
             }
-            DataTable skus = new DataTable();
-            new AcessoADados.ProdutoCorTamanho().RetornarSkusPorProduto(CodigoProduto, ref skus);
-            skus.Columns.Add("Texto", typeof(string), "pct_descricaosku_VC + ' (' + cor_descricao_VC + ' ' + tam_descricao_VC + ')'");
-            cmbSku.ValueMember = "pct_codigo_IN";
-            cmbSku.DisplayMember = "Texto";
-            cmbSku.DataSource = skus;
+            CarregarSkus();
+            if (CodigoProduto == 0)
+            {
+                new UtilForms().PreencherComboProduto(ref cmbProduto, true);
+                cmbProduto.RowSelected += (s, a) => { CodigoProduto = Convert.ToInt32(cmbProduto.Value); CarregarSkus(); };
+            }
+            else
+                cmbProduto.Enabled = false;
             foreach (ComboBox cmb in new[] { cmbArmazem, cmbArmazemDestino })
             {
                 DataTable armazens = new DataTable();
@@ -72,6 +79,16 @@ namespace BrasaTec
             cmbSku.SelectedIndexChanged += (s, a) => MostrarSaldo();
             cmbArmazem.SelectedIndexChanged += (s, a) => MostrarSaldo();
             MostrarSaldo();
+        }
+
+        private void CarregarSkus()
+        {
+            DataTable skus = new DataTable();
+            new AcessoADados.ProdutoCorTamanho().RetornarSkusPorProduto(CodigoProduto, ref skus);
+            skus.Columns.Add("Texto", typeof(string), "pct_descricaosku_VC + ' (' + cor_descricao_VC + ' ' + tam_descricao_VC + ')'");
+            cmbSku.ValueMember = "pct_codigo_IN";
+            cmbSku.DisplayMember = "Texto";
+            cmbSku.DataSource = skus;
         }
 
         private void MostrarSaldo()

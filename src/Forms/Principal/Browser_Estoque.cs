@@ -38,7 +38,7 @@ namespace BrasaTec.Forms.Principal
             set { _NumeroSerie = value; }
         }
 
-        private Produto _Produto = new Produto();
+        private AcessoADados.Produto _Produto = new AcessoADados.Produto();
         /// <summary>
         /// A value of 0 means no product or raw material is selected, and it is passed to the query
         /// as such.
@@ -81,7 +81,7 @@ namespace BrasaTec.Forms.Principal
         {
             try
             {
-                Estoque clsEstoque = new Estoque();
+                AcessoADados.Estoque clsEstoque = new AcessoADados.Estoque();
                 double QtdEntrada = 0;
                 double QtdSaida = 0;
 
@@ -99,7 +99,7 @@ namespace BrasaTec.Forms.Principal
                     _pCodigoProduto = 0;
 
                 int _Armazen = 0;
-                if (cmbArmazem.Value != null || cmbArmazem.Text != "")
+                if (cmbArmazem.Value != null && cmbArmazem.Text != "")
                 {
                     _Armazen = Int32.Parse(cmbArmazem.Value.ToString());
                 }
@@ -913,7 +913,7 @@ namespace BrasaTec.Forms.Principal
                 // recalculated.
                 foreach (DataGridViewRow dr in GridMovimentacao.Rows)
                 {
-                    Estoque _Estoque = new Estoque();
+                    AcessoADados.Estoque _Estoque = new AcessoADados.Estoque();
                     _Estoque.RecalcularEstoquePorProduto(int.Parse(dr.Cells["Produto"].Value.ToString()));
                 }
 

@@ -373,7 +373,7 @@ namespace BrasaTec.Forms.Principal
         /// Enter clears the previous product choice first, so the lookup goes by the typed
         /// reference and not by the old code.
         /// </summary>
-        private void txtReferencia_KeyPress(object sender, KeyPressEventArgs e)
+        private void txtBuscarPor_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (e.KeyChar == 13)//Enter
             {
@@ -401,7 +401,7 @@ namespace BrasaTec.Forms.Principal
                 DataRow dr = null;
                 if (_CodigoProduto > 0)
                 {
-                    new Produto().RetornaroProdutoPorCodigo_Basico(_CodigoProduto, ref dr);
+                    new AcessoADados.Produto().RetornaroProdutoPorCodigo_Basico(_CodigoProduto, ref dr);
                     if (dr != null)
                     {
                         _CodigoProduto = int.Parse(dr["pro_codigo_IN"].ToString());
@@ -426,7 +426,7 @@ namespace BrasaTec.Forms.Principal
                     }
                     else
                     {
-                        new Produto().RetornaroProdutoPorReferencia(txtBuscarPor.Text, ref dr,"","",false, 0);
+                        new AcessoADados.Produto().RetornaroProdutoPorReferencia(txtBuscarPor.Text, ref dr,"","",false, 0);
                         if (dr != null)
                         {
                             _CodigoProduto = int.Parse(dr["pro_codigo_IN"].ToString());
@@ -480,7 +480,7 @@ namespace BrasaTec.Forms.Principal
                 }
                 else
                 {
-                    form.Codigo = int.Parse(Grid.CurrentRow.Cells[1].Value.ToString());
+                    form.Codigo = int.Parse(Grid.CurrentRow.Cells["Código"].Value.ToString());
                     form.Acao = Grid.CurrentRow.Cells[2].Value.ToString() == "NÃO" ? Util_Ambiente.Enu_AcaoForm.Acao_Inserir : Util_Ambiente.Enu_AcaoForm.Acao_Alterar;
                     form.ShowDialog();
                 }
@@ -517,10 +517,9 @@ namespace BrasaTec.Forms.Principal
         }
 
         /// <summary>
-        /// Fills the detail tabs for the current row. Pages that don't apply are removed, and
-        /// removing a page that is already gone does nothing. Nothing in this method adds a removed
-        /// page back. Any exception, such as a null or non-numeric cell, silently skips every step
-        /// after it.
+        /// Fills the detail tabs for the current row. Every page is put back first, and those
+        /// that don't apply to this product are removed. Any exception, such as a null or
+        /// non-numeric cell, silently skips every step after it.
         /// </summary>
         private void CarregaTabInfomacaoProduto()
         {
@@ -540,11 +539,16 @@ namespace BrasaTec.Forms.Principal
                     grpDetalhes.Visible = true;
                 }
 
+                TabPage aberta = tabInfoSkus.SelectedTab;
+                tabInfoSkus.TabPages.Clear();
+                tabInfoSkus.TabPages.AddRange(new TabPage[] { tabVariacoesPreco, tabEstoques, tabTabPreco, tabImagem });
+                if (aberta != null) tabInfoSkus.SelectedTab = aberta;
+
                 // The row flag is checked first, then the count is confirmed with the database
                 // before loading price variants.
                 if (int.Parse(Grid.CurrentRow.Cells["PossuiVariosSkus"].Value.ToString()) > 1)
                 {
-                    Produto dadosProd = new Produto();
+                    AcessoADados.Produto dadosProd = new AcessoADados.Produto();
                     if (dadosProd.RetornaQtdPorProduto(int.Parse(Grid.CurrentRow.Cells["Código"].Value.ToString())) > 1)
                     {
                         CarregarPrecosPorProduto(int.Parse(Grid.CurrentRow.Cells["Código"].Value.ToString()));
@@ -626,7 +630,7 @@ namespace BrasaTec.Forms.Principal
                 // Skipped while data is loading, so half-filled rows are not parsed.
                 if (_CarregandoDados) return;
 
-                foreach (DataGridViewRow r in GridPrecos.Rows)
+                foreach (DataGridViewRow r in Grid.Rows)
                 {
                     double vlrPrecoDe = double.Parse(r.Cells["Venda"].Value.ToString().Replace("R$", ""));
                     double vlrCusto = double.Parse(r.Cells["Custo"].Value.ToString().Replace("R$", ""));
@@ -729,7 +733,7 @@ namespace BrasaTec.Forms.Principal
                         // have no null guard. The real-dimension arguments go in the order the
                         // call expects (Altura, Largura, Comprim., Peso), not in grid column
                         // order. Hidden columns such as Custo are still read and sent.
-                        new Produto().AtualizarProdutoVTEX(int.Parse(l.Cells["Código"].Value.ToString()),
+                        new AcessoADados.Produto().AtualizarProdutoVTEX(int.Parse(l.Cells["Código"].Value.ToString()),
                                                            l.Cells["R$ De"].Value == null ? 0 : double.Parse(l.Cells["R$ De"].Value.ToString().Replace("R$", "")),
                                                            l.Cells["Venda"].Value == null ? 0 : double.Parse(l.Cells["Venda"].Value.ToString().Replace("R$", "")),
                                                            l.Cells["Custo"].Value == null ? 0 : double.Parse(l.Cells["Custo"].Value.ToString().Replace("R$", "")),
@@ -852,5 +856,312 @@ namespace BrasaTec.Forms.Principal
         private void txtDoPreco_KeyDown(object sender, KeyEventArgs e)
         {
         }
+
+        #region Detalhes do produto: estoque por armazém e tabela de preço
+
+        /// <summary>
+        /// One row a SKU (colour and size), one column a warehouse of _DTArmazem, and the total.
+        /// </summary>
+        private void CriarGridEstoque()
+        {
+            GridEstoque.Columns.Clear();
+            GridEstoque.AllowUserToAddRows = false;
+            GridEstoque.AllowUserToDeleteRows = false;
+            GridEstoque.ReadOnly = true;
+            GridEstoque.Columns.Add("Cor", "Cor");
+            GridEstoque.Columns.Add("Tamanho", "Tamanho");
+            foreach (DataRow armazem in _DTArmazem.Rows)
+                GridEstoque.Columns.Add(armazem["arm_codigo_IN"].ToString(), armazem["arm_descricao_VC"].ToString());
+            GridEstoque.Columns.Add("Total", "Total");
+            foreach (DataGridViewColumn c in GridEstoque.Columns)
+                if (c.Index > 1) c.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+        }
+
+        /// <summary>The stock balance of each SKU of the product in each warehouse.</summary>
+        private void CarregarEstoquesPorProduto(int pProduto)
+        {
+            GridEstoque.Rows.Clear();
+            DataTable dt = new DataTable();
+            new AcessoADados.Estoque().RetornarSaldosPorProduto(pProduto, ref dt);
+            foreach (DataRow sku in dt.DefaultView.ToTable(true, "pct_codigo_IN", "cor_descricao_VC", "tam_abreviatura_VC").Rows)
+            {
+                int linha = GridEstoque.Rows.Add();
+                GridEstoque.Rows[linha].Cells["Cor"].Value = sku["cor_descricao_VC"].ToString();
+                GridEstoque.Rows[linha].Cells["Tamanho"].Value = sku["tam_abreviatura_VC"].ToString();
+                double total = 0;
+                foreach (DataRow saldo in dt.Select("pct_codigo_IN = " + sku["pct_codigo_IN"]))
+                {
+                    double valor = double.Parse(saldo["saldo"].ToString());
+                    if (GridEstoque.Columns.Contains(saldo["arm_codigo_IN"].ToString()))
+                        GridEstoque.Rows[linha].Cells[saldo["arm_codigo_IN"].ToString()].Value = valor;
+                    total += valor;
+                }
+                GridEstoque.Rows[linha].Cells["Total"].Value = total;
+            }
+        }
+
+        /// <summary>
+        /// The product's price in each price table, beside its cost and margin; the price is
+        /// edited in the grid and saved as it changes.
+        /// </summary>
+        private void CarregaTabelaPrecoProduto(int pProduto, double pCusto)
+        {
+            _CarregandoDados = true;
+            GridTabPreco.Columns.Clear();
+            GridTabPreco.AllowUserToAddRows = false;
+            GridTabPreco.AllowUserToDeleteRows = false;
+            GridTabPreco.Columns.Add("Código", "Código");
+            GridTabPreco.Columns.Add("Tabela", "Tabela");
+            GridTabPreco.Columns.Add("Preço", "Preço");
+            GridTabPreco.Columns.Add("Custo", "Custo");
+            GridTabPreco.Columns.Add("Margem L.", "Margem L.");
+            GridTabPreco.Columns["Código"].Visible = false;
+            GridTabPreco.Columns["Preço"].DefaultCellStyle.Format = "c";
+            GridTabPreco.Columns["Preço"].DefaultCellStyle.BackColor = Color.Yellow;
+            GridTabPreco.Columns["Custo"].DefaultCellStyle.Format = "c";
+            GridTabPreco.Columns["Margem L."].DefaultCellStyle.Format = "p";
+            foreach (DataGridViewColumn c in GridTabPreco.Columns) c.ReadOnly = c.Name != "Preço";
+
+            DataTable dt = new DataTable();
+            new AcessoADados.Produto().RetornaTabelasDePrecoPorProduto(pProduto, ref dt);
+            foreach (DataRow r in dt.Rows)
+                GridTabPreco.Rows.Add(int.Parse(r["tpr_codigo_IN"].ToString()), r["tpr_descricao_VC"].ToString(), double.Parse(r["preco"].ToString()), pCusto, 0d);
+            _CarregandoDados = false;
+            CalcularPercentualGanhoTabPreco();
+        }
+
+        private void GridTabPreco_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (_CarregandoDados || e.RowIndex < 0 || GridTabPreco.Columns[e.ColumnIndex].Name != "Preço") return;
+            try
+            {
+                DataGridViewRow r = GridTabPreco.Rows[e.RowIndex];
+                new AcessoADados.Produto().AlterarPrecoTabelaDePreco(int.Parse(r.Cells["Código"].Value.ToString()), int.Parse(Grid.CurrentRow.Cells["Código"].Value.ToString()),
+                                                        double.Parse(r.Cells["Preço"].Value.ToString().Replace("R$", "")));
+                CalcularPercentualGanhoTabPreco();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private void GridPrecos_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        /// <summary>A tab shown for the current product loads what it holds.</summary>
+        private void tabInfoSkus_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (_CarregandoDados || Grid.CurrentRow == null) return;
+            if (tabInfoSkus.SelectedTab == tabImagem)
+                CarregaImagem();
+            else if (tabInfoSkus.SelectedTab == tabVariacoesPreco)
+                CarregarPrecosPorProduto(int.Parse(Grid.CurrentRow.Cells["Código"].Value.ToString()));
+            else if (tabInfoSkus.SelectedTab == tabTabPreco)
+                CalcularPercentualGanhoTabPreco();
+        }
+
+        private void btFechaFrame_Click(object sender, EventArgs e)
+        {
+            grpDetalhes.Visible = false;
+        }
+        #endregion
+
+        #region Alterações em lote nas linhas marcadas
+
+        /// <summary>The value goes as typed into the column of every marked row, as btAtualizarPeso does.</summary>
+        private void AtualizarMarcados(string pColuna, string pValor)
+        {
+            foreach (DataGridViewRow l in Grid.Rows)
+                if (bool.Parse(l.Cells[0].Value.ToString()))
+                    l.Cells[pColuna].Value = pValor;
+        }
+
+        private void btAltura_Click(object sender, EventArgs e)
+        {
+            AtualizarMarcados("Altura (cm)", txtAltura.Text);
+        }
+
+        private void btComprimento_Click(object sender, EventArgs e)
+        {
+            AtualizarMarcados("Comprim. (cm)", txtComprimento.Text);
+        }
+
+        /// <summary>The loyalty value of each marked row is this percentage of its sale price.</summary>
+        private void btValorFidelidade_Click(object sender, EventArgs e)
+        {
+            double percentual = double.Parse(txtPercentualValorFidelidade.Text);
+            foreach (DataGridViewRow l in Grid.Rows)
+                if (bool.Parse(l.Cells[0].Value.ToString()))
+                    l.Cells["Fidelidade"].Value = string.Format("{0:C}", Math.Round(double.Parse(l.Cells["Venda"].Value.ToString().Replace("R$", "")) * percentual / 100, 2));
+        }
+
+        /// <summary>Raises (Acréscimo) or lowers (Desconto) the sale price of each marked row by the percentage.</summary>
+        private void btAcrescimoPreco_Click(object sender, EventArgs e)
+        {
+            if (!optAcrescimo.Checked && !optDesconto.Checked) return;
+            double fator = 1 + (optAcrescimo.Checked ? 1 : -1) * double.Parse(txtPercentualAcrescimoPreco.Text) / 100;
+            foreach (DataGridViewRow l in Grid.Rows)
+                if (bool.Parse(l.Cells[0].Value.ToString()))
+                    l.Cells["Venda"].Value = Math.Round(double.Parse(l.Cells["Venda"].Value.ToString().Replace("R$", "")) * fator, 2);
+            CalcularPercentualGanho();
+        }
+
+        /// <summary>A changed sale price or cost recalculates the margins.</summary>
+        private void Grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (_CarregandoDados || e.RowIndex < 0) return;
+            if (Grid.Columns[e.ColumnIndex].Name == "Venda" || Grid.Columns[e.ColumnIndex].Name == "Custo")
+                CalcularPercentualGanho();
+        }
+
+        private void Grid_RowValidated(object sender, DataGridViewCellEventArgs e)
+        {
+        }
+
+        private void Grid_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void Grid_MouseUp(object sender, MouseEventArgs e)
+        {
+        }
+
+        private void btExportarGrid_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                Application.DoEvents();
+                new BrasaTec.Forms.Utils.UtilForms().DataGridViewerParaExcel(this.Grid, false);
+                this.Cursor = Cursors.Default;
+            }
+            catch
+            {
+                this.Cursor = Cursors.Default;
+            }
+        }
+
+        private void btConsultarPedidosReservados_Click(object sender, EventArgs e)
+        {
+        }
+        #endregion
+
+        #region Filtros
+
+        /// <summary>Digits, one decimal comma (a point becomes it), Enter and Backspace, as txtLimiteRegistros takes.</summary>
+        private void FiltrarTeclaNumerica(TextBox pCaixa, KeyPressEventArgs e)
+        {
+            if ((e.KeyChar < (char)48 || e.KeyChar > (char)57) && e.KeyChar != (char)44 && e.KeyChar != (char)46 && e.KeyChar != (char)13 && e.KeyChar != (char)8)
+                e.KeyChar = (char)0;
+            else if (e.KeyChar == (char)46 || e.KeyChar == (char)44)
+                e.KeyChar = pCaixa.Text.Contains(',') ? (char)0 : (char)44;
+        }
+
+        private void txtPeso_KeyPress(object sender, KeyPressEventArgs e) { FiltrarTeclaNumerica(txtPeso, e); }
+        private void txtLargura_KeyPress(object sender, KeyPressEventArgs e) { FiltrarTeclaNumerica(txtLargura, e); }
+        private void txtComprimento_KeyPress(object sender, KeyPressEventArgs e) { FiltrarTeclaNumerica(txtComprimento, e); }
+        private void txtPercentualValorFidelidade_KeyPress(object sender, KeyPressEventArgs e) { FiltrarTeclaNumerica(txtPercentualValorFidelidade, e); }
+        private void txtDoPreco_KeyPress(object sender, KeyPressEventArgs e) { FiltrarTeclaNumerica(txtDoPreco, e); }
+        private void txtAtePreco_KeyPress(object sender, KeyPressEventArgs e) { FiltrarTeclaNumerica(txtAtePreco, e); }
+        private void txtDoCusto_KeyPress(object sender, KeyPressEventArgs e) { FiltrarTeclaNumerica(txtDoCusto, e); }
+        private void txtAteCusto_KeyPress(object sender, KeyPressEventArgs e) { FiltrarTeclaNumerica(txtAteCusto, e); }
+
+        /// <summary>A money box shows its number alone while typed in, and the currency when left.</summary>
+        private void EntrarValor(TextBox pCaixa)
+        {
+            pCaixa.Text = pCaixa.Text.Replace("R$", "").Trim();
+            pCaixa.SelectAll();
+        }
+
+        private void SairValor(TextBox pCaixa)
+        {
+            double valor;
+            pCaixa.Text = string.Format("{0:C}", double.TryParse(pCaixa.Text.Replace("R$", ""), out valor) ? valor : 0);
+        }
+
+        private void txtDoPreco_Enter(object sender, EventArgs e) { EntrarValor(txtDoPreco); }
+        private void txtAtePreco_Enter(object sender, EventArgs e) { EntrarValor(txtAtePreco); }
+        private void txtDoCusto_Enter(object sender, EventArgs e) { EntrarValor(txtDoCusto); }
+        private void txtAteCusto_Enter(object sender, EventArgs e) { EntrarValor(txtAteCusto); }
+        private void txtDoPreco_Leave(object sender, EventArgs e) { SairValor(txtDoPreco); }
+        private void txtAtePreco_Leave(object sender, EventArgs e) { SairValor(txtAtePreco); }
+        private void txtDoCusto_Leave(object sender, EventArgs e) { SairValor(txtDoCusto); }
+        private void txtAteCusto_Leave(object sender, EventArgs e) { SairValor(txtAteCusto); }
+
+        private void chkPrecoVenda_CheckedChanged(object sender, EventArgs e)
+        {
+            txtDoPreco.Enabled = lblDoPreco.Enabled = txtAtePreco.Enabled = lblAtePreco.Enabled = chkPrecoVenda.Checked;
+        }
+
+        private void chkCusto_CheckedChanged(object sender, EventArgs e)
+        {
+            txtDoCusto.Enabled = lblDoCusto.Enabled = txtAteCusto.Enabled = lblAteCusto.Enabled = chkCusto.Checked;
+        }
+
+        /// <summary>The supplier's code typed and Enter choose it in the combo.</summary>
+        private void txtCodFornecedor_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)13)
+                cmbFornecedor.Value = txtCodFornecedor.Text == "" ? null : (object)int.Parse(txtCodFornecedor.Text);
+            else if (!char.IsDigit(e.KeyChar) && e.KeyChar != (char)8)
+                e.KeyChar = (char)0;
+        }
+
+        /// <summary>The supplier chosen in the combo is the one the list filters by.</summary>
+        private void cmbFornecedor_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
+        {
+            if (cmbFornecedor.Value != null) txtCodFornecedor.Text = cmbFornecedor.Value.ToString();
+        }
+
+        private void cmbFornecedor_AfterDropDown(object sender, EventArgs e)
+        {
+        }
+
+        private void cmbFornecedor_Click(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>A supplier combo emptied and left with Enter drops the supplier filter.</summary>
+        private void cmbFornecedor_KeyPress_1(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)13 && cmbFornecedor.Text == "") txtCodFornecedor.Text = "";
+        }
+
+        /// <summary>Enter in the product name (with % as wildcard) lists the products.</summary>
+        private void cmbProduto_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)13) CarregarProdutos();
+        }
+
+        /// <summary>The category is picked in the category tree.</summary>
+        private void btBuscarCategoria_Click(object sender, EventArgs e)
+        {
+            BuscaDeCategoria frm = new BuscaDeCategoria();
+            frm.ShowDialog();
+            if (frm.Confirmou)
+            {
+                _CodigoCategoria = frm.Categoria;
+                _CodigoSubCategoria = 0;
+                txtDescricaoCategoria.Text = frm.Descricao;
+            }
+        }
+
+        /// <summary>Enter on an emptied category box drops the category filter.</summary>
+        private void txtDescricaoCategoria_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)13 && txtDescricaoCategoria.Text == "")
+            {
+                _CodigoCategoria = 0;
+                _CodigoSubCategoria = 0;
+            }
+        }
+
+        private void cmbBucarPor_AfterCloseUp(object sender, EventArgs e)
+        {
+            lblBuscarPor.Text = cmbBucarPor.Text == "" ? "Buscar Por" : cmbBucarPor.Text;
+        }
+        #endregion
     }
 }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Infragistics.Win.UltraWinEditors;
-using AxAcroPDFLib;
 using System.Dynamic;
 using Infragistics.Win.UltraWinGrid;
 

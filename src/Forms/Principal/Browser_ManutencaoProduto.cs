@@ -5,13 +5,10 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BrasaTec.Forms.Paineis;
 using BrasaTec.Util;
 using Infragistics.Win.UltraWinGrid;
 using BrasaTec.Forms.Utils;
 using Newtonsoft.Json;
-using RestSharp;
-using BrasaTec.Forms.InformendoValoresPreco;
 using BrasaTec.AcessoADados;
 
 namespace BrasaTec.Forms.Principal
@@ -171,11 +168,9 @@ namespace BrasaTec.Forms.Principal
                     DataTable obj = new DataTable();
                     AcessoADados.Produto objProduto = new AcessoADados.Produto();
 
-                    // Reuses the form-level _DT, so after this call it holds the price rows
-                    // instead of the product list.
-                    objProduto.RetornaPrecosPorProduto(pProduto, ref _DT);
+                    objProduto.RetornaPrecosPorProduto(pProduto, ref obj);
 
-                    foreach (DataRow item in _DT.Rows)
+                    foreach (DataRow item in obj.Rows)
                     {
                         GridPrecos.Rows.Add(Double.Parse(item["precode"].ToString()), Double.Parse(item["Preco"].ToString()), item["NomeSku"].ToString());
                     }
@@ -491,7 +486,7 @@ namespace BrasaTec.Forms.Principal
         }
 
         /// <summary>
-        /// Matches on the text of the "Produto" cell. First throws when no row matches, and the
+        /// Matches on the text of the "Código" cell. First throws when no row matches, and the
         /// empty catch leaves the current cell where it was.
         /// </summary>
         private void LocalizaRegistro(int intProduto)
@@ -501,7 +496,7 @@ namespace BrasaTec.Forms.Principal
                 int intLinha = -1;
 
                 DataGridViewRow linhaEncontrada = Grid.Rows.Cast<DataGridViewRow>()
-                            .Where(r => r.Cells["Produto"].Value.ToString().Equals(intProduto.ToString()))
+                            .Where(r => r.Cells["Código"].Value.ToString().Equals(intProduto.ToString()))
                             .First();
 
                 intLinha = linhaEncontrada.Index;

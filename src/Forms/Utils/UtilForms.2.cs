@@ -163,5 +163,64 @@ namespace BrasaTec.Forms.Utils
             if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
         }
         #endregion
+
+        #region Combos do estoque e da manutenção de produtos (issue 10)
+        /// <summary>The product search kinds; with pNumeroRegistro also "Nº Registro", with pAdicionarSelecione a first empty item.</summary>
+        public void PreencherComboTipoDeBusca_Produto(ref UltraCombo pCombo, bool pNumeroRegistro, bool pAdicionarSelecione)
+        {
+            pCombo.DataSource = null;
+            pCombo.Items.Clear();
+            if (pAdicionarSelecione) pCombo.Items.Add("");
+            pCombo.Items.AddRange(new object[] { "Referência", "Ean", "Ref. Sku", "Código Produto", "Código SKU" });
+            if (pNumeroRegistro) pCombo.Items.Add("Nº Registro");
+        }
+
+        public void PreencherComboMarca(ref UltraCombo pCombo)
+        {
+            Vincular(pCombo, Consultar("SELECT mar_codigo_IN, mar_descricao_VC FROM marca ORDER BY mar_descricao_VC"), "mar_codigo_IN", "mar_descricao_VC", false);
+        }
+
+        /// <summary>The products by name, for the product maintenance list.</summary>
+        public void PreencherComboProduto_VTEX(ref UltraCombo pCombo)
+        {
+            PreencherComboProduto(ref pCombo, false);
+        }
+
+        public void PreencherComboMateriaPrima(ref UltraCombo pCombo)
+        {
+            DataTable dt = new DataTable();
+            new MatPrima().RetornarTodasMateriasPrimas(ref dt);
+            Vincular(pCombo, dt, "mat_codigo_IN", "mat_descricao_VC", false);
+        }
+
+        public void PreencherComboArmazemNovo(ref UltraCombo pCombo)
+        {
+            DataTable dt = new DataTable();
+            new Armazem().RetornarTodosArmazens(ref dt);
+            Vincular(pCombo, dt, "arm_codigo_IN", "arm_descricao_VC", false);
+        }
+
+        /// <summary>The colours of the product's SKUs; with pAdicionarSelecione a first empty row of code 0.</summary>
+        public void PreencherComboCorPorProduto(int pProduto, ref ComboBox pCombo, bool pAdicionarSelecione, bool pExibirReferencia)
+        {
+            DataTable dt = new DataTable();
+            new ProdutoCorTamanho().RetornarCoresPorProduto(pProduto, ref dt);
+            Vincular(pCombo, dt, "cor_codigo_IN", pExibirReferencia ? "cor_abreviatura_VC" : "cor_descricao_VC", pAdicionarSelecione);
+        }
+
+        public void PreencherComboCorPorMateriaPrima(int pMateriaPrima, ref ComboBox pCombo, bool pAdicionarSelecione)
+        {
+            DataTable dt = new DataTable();
+            new MatPrima().RetornarCoresPorMateriaPrima(pMateriaPrima, ref dt);
+            Vincular(pCombo, dt, "cor_codigo_IN", "cor_descricao_VC", pAdicionarSelecione);
+        }
+
+        public void PreencherComboTamanhoPorMateriaPrima(int pMateriaPrima, ref ComboBox pCombo, bool pAdicionarSelecione)
+        {
+            DataTable dt = new DataTable();
+            new MatPrima().RetornarTamanhosPorMateriaPrima(pMateriaPrima, ref dt);
+            Vincular(pCombo, dt, "tam_codigo_IN", "tam_abreviatura_VC", pAdicionarSelecione);
+        }
+        #endregion
     }
 }
