@@ -743,7 +743,7 @@ namespace BrasaTec
                         // strreferencia collects the folder and file being written. If a copy
                         // fails, the catch shows these paths after the error text.
                         strreferencia = "PastaDestino: " + dirDestino;
-                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino);
+                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino.Replace(@"\", Path.DirectorySeparatorChar.ToString()));
                         string stringArquivoDestino = dirDestino + intCodigSku + @"_" + row["Nome Arquivo"].ToString();
                         strreferencia += "Arquivo Destino: " + stringArquivoDestino;
                         // A NOVO image is copied and recorded only when the destination file does
@@ -759,7 +759,7 @@ namespace BrasaTec
                     {
                         string dirDestino = _strDireitorioImagem + @"PRO_" + _intCodigo + @"\";
                         strreferencia = "PastaDestino: " + dirDestino;
-                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino);
+                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino.Replace(@"\", Path.DirectorySeparatorChar.ToString()));
                         string stringArquivoDestino = dirDestino + intCodigSku + @"_" + row["Nome Arquivo"].ToString();
                         strreferencia += "Arquivo Destino: " + stringArquivoDestino;
                         // For ALTERADO the previous file is deleted before the new one is copied.

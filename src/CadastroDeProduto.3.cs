@@ -77,8 +77,11 @@ namespace BrasaTec
             this.GridEspecificacoes.SelectionMode = DataGridViewSelectionMode.CellSelect;
             this.GridEspecificacoesComValores.Columns.Clear();
             this.GridEspecificacoesComValores.AllowUserToAddRows = false;
-            // Only Campo gets a wrap mode and colour here, and no column is made read-only.
-            this.GridEspecificacoesComValores.Columns.AddRange(new DataGridViewColumn[] { new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn() });
+            // Only Campo gets a wrap mode and colour here, and no column is made read-only. The two
+            // hidden columns take the codes the add buttons pass after Campo and Conteúdo.
+            this.GridEspecificacoesComValores.Columns.AddRange(new DataGridViewColumn[] { new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn() });
+            this.GridEspecificacoesComValores.Columns[2].Visible = false;
+            this.GridEspecificacoesComValores.Columns[3].Visible = false;
             this.GridEspecificacoesComValores.Columns[0].Width = 300;
             this.GridEspecificacoesComValores.Columns[1].Width = 400;
             this.GridEspecificacoesComValores.Columns[0].Name = "Campo";
@@ -91,20 +94,23 @@ namespace BrasaTec
         }
 
         /// <summary>
-        /// The whole grid is read-only. Rows hold Código, "IMEI | Nº Registro" and Saldo in that
-        /// order, with Saldo centred.
+        /// The whole grid is read-only. Rows hold Código, "IMEI | Nº Registro", Saldo and the hidden
+        /// Status in that order, with Saldo centred.
         /// </summary>
         private void CriarGridRegistos_IMEI()
         {
             this.GridIMEI_Registros.Columns.Clear();
             this.GridIMEI_Registros.AllowUserToAddRows = false;
-            this.GridIMEI_Registros.Columns.AddRange(new DataGridViewColumn[] { new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn() });
+            this.GridIMEI_Registros.Columns.AddRange(new DataGridViewColumn[] { new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn() });
             this.GridIMEI_Registros.Columns[0].Width = 80;
             this.GridIMEI_Registros.Columns[1].Width = 180;
             this.GridIMEI_Registros.Columns[2].Width = 100;
             this.GridIMEI_Registros.Columns[0].Name = "Código";
             this.GridIMEI_Registros.Columns[1].Name = "IMEI | Nº Registro";
             this.GridIMEI_Registros.Columns[2].Name = "Saldo";
+            // The rows' status (NOVO, GRAVADO), kept hidden.
+            this.GridIMEI_Registros.Columns[3].Name = "Status";
+            this.GridIMEI_Registros.Columns[3].Visible = false;
             this.GridIMEI_Registros.ReadOnly = true;
             this.GridIMEI_Registros.AllowUserToAddRows = false;
             this.GridIMEI_Registros.AllowUserToDeleteRows = false;

@@ -246,5 +246,241 @@ namespace Erp.Tests
             Assert.Equal(0, N("SELECT COUNT(*) FROM produtocortamanho WHERE pct_produto_IN = " + codigo));
             Assert.Equal(0, N("SELECT COUNT(*) FROM produtofornecedor_cadastro WHERE pfc_produto_IN = " + codigo));
         }
+
+        private static string NovaImagem(string pNome, Color pCor)
+        {
+            string arquivo = Path.Combine(Path.GetTempPath(), pNome);
+            using (Bitmap b = new Bitmap(8, 8))
+            {
+                using (Graphics g = Graphics.FromImage(b)) g.Clear(pCor);
+                b.Save(arquivo, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return arquivo;
+        }
+
+        [Fact]
+        public void FotoDoSkuAnexadaTrocadaVistaEExcluida()
+        {
+            int codigo = CadastrarProduto("MOCHILA", "MOC01", "", NovaCategoria("BOLSAS", 0, "0"));
+            int sku = N("SELECT pct_codigo_IN FROM produtocortamanho WHERE pct_produto_IN = " + codigo);
+
+            CadastroDeProduto frm = Abrir(Acao.Acao_Alterar, codigo);
+            DataGridView skus = C<DataGridView>(frm, "GridCorTamanhoProduto");
+            skus.CurrentCell = skus.Rows[0].Cells["Cor"];
+            Tela.Invocar(frm, "IncluirFotosCoresTamanho", "frente.png", NovaImagem("frente.png", Color.Red), "Frente", "Mochila", codigo, 1, 2);
+            Responder(() => Tela.Clicar(frm, "btSalvar_Click"));
+            string gravada = (string)V("SELECT fpc_imagem_VC FROM imagemprodutocortamanho WHERE fpc_produtocortamanho_IN = " + sku);
+            Assert.EndsWith(sku + "_frente.png", gravada);
+            // Under Mono the copy maps the backslashes to folders (MONO_IOMAP) while File.Exists does not.
+            string local = gravada.Replace("|", "/");
+            Assert.True(File.Exists(local));
+
+            frm = Abrir(Acao.Acao_Alterar, codigo);
+            skus = C<DataGridView>(frm, "GridCorTamanhoProduto");
+            DataGridView fotos = C<DataGridView>(frm, "GridFotosProdutoCorTamanho");
+            skus.CurrentCell = skus.Rows[0].Cells["Cor"];
+            Tela.Clicar(frm, "GridCorTamanhoProduto_Click");
+            Assert.Equal(1, fotos.Rows.Count);
+            Tela.Invocar(frm, "CarregaImagemSKU", fotos.Rows[0].Cells["Imagem"].Value);
+            Assert.Equal(Color.Red.ToArgb(), ((Bitmap)C<PictureBox>(frm, "pctImagemSKU").Image).GetPixel(1, 1).ToArgb());
+
+            fotos.CurrentCell = fotos.Rows[0].Cells["Texto Imagem"];
+            Tela.Clicar(frm, "btAlterarFotoProduto_Click");
+            Tela.Invocar(frm, "IncluirFotosCoresTamanho", "costas.png", NovaImagem("costas.png", Color.Blue), "Costas", "Mochila", codigo, 1, 2);
+            Responder(() => Tela.Clicar(frm, "btSalvar_Click"));
+            Assert.Equal("costas.png|Costas", V("SELECT CONCAT(fpc_nomearquivo_VC, '|', fpc_label_VC) FROM imagemprodutocortamanho WHERE fpc_produtocortamanho_IN = " + sku));
+
+            frm = Abrir(Acao.Acao_Alterar, codigo);
+            fotos = C<DataGridView>(frm, "GridFotosProdutoCorTamanho");
+            C<DataGridView>(frm, "GridCorTamanhoProduto").CurrentCell = C<DataGridView>(frm, "GridCorTamanhoProduto").Rows[0].Cells["Cor"];
+            Tela.Clicar(frm, "GridCorTamanhoProduto_Click");
+            fotos.CurrentCell = fotos.Rows[0].Cells["Texto Imagem"];
+            Tela.Clicar(frm, "button4_Click");
+            Assert.Equal(0, fotos.Rows.Count);
+            Assert.Equal(0, N("SELECT COUNT(*) FROM imagemprodutocortamanho WHERE fpc_produto_IN = " + codigo));
+        }
+
+        [Fact]
+        public void EspecificacoesRelacionadosELojasGravadosEReabertos()
+        {
+            int categoria = NovaCategoria("CHAPÉUS", 0, "0");
+            int codigo = CadastrarProduto("CHAPÉU", "CHA01", "", categoria);
+            BancoDeTeste.Executar("UPDATE global SET glo_valor_VC = '1' WHERE glo_codigo_IN = 1018;" +
+                "INSERT INTO vtex_campo (cam_codigo_IN, cam_nome_VC, cam_categoria_IN, cam_possuivalores_BT) VALUES (1, 'Material', " + categoria + ", 0), (2, 'Aba', " + categoria + ", 1);" +
+                "INSERT INTO vtex_campovalor (cav_campo_IN, cav_valor_VC) VALUES (2, 'Curta'), (2, 'Longa');" +
+                "INSERT INTO produtos_relacionados (prr_produto_IN, prr_relacionado_IN, prr_sugestao_BT) VALUES (" + codigo + ", 101, 1);" +
+                "INSERT INTO categoriasimilar (cas_produto_IN, cas_categoria_IN) VALUES (" + codigo + ", " + categoria + ")");
+
+            CadastroDeProduto frm = Abrir(Acao.Acao_Alterar, codigo);
+            Assert.Equal(101, C<DataGridView>(frm, "GridSugestao").Rows[0].Cells["Código"].Value);
+            Assert.Equal(1, C<DataGridView>(frm, "GridCategoriaSimilar").Rows.Count);
+            SelecionarAba(frm, "tabEspecificacoes");
+            DataGridView texto = C<DataGridView>(frm, "GridEspecificacoes");
+            Assert.Equal("Material", texto.Rows[0].Cells["Campo"].Value);
+            texto.Rows[0].Cells["Conteúdo"].Value = "Palha";
+            Assert.Equal("Aba", C<Label>(frm, "label_3").Text);
+            Responder(() => Tela.Clicar(frm, "btNovo3_Click"), null, janela =>
+            {
+                C<TextBox>(janela, "txtValor").Text = "Média";
+                Tela.Clicar(janela, "btSalvar_Click");
+            });
+            UltraCombo valores = C<UltraCombo>(frm, "cmb_3");
+            Assert.Equal(3, valores.Items.Count);
+            valores.Text = "Média";
+            Tela.Clicar(frm, "btAdicionar3_Click");
+            Tela.Clicar(frm, "btAdicionar3_Click");
+            Assert.Equal(1, C<DataGridView>(frm, "GridEspecificacoesComValores").Rows.Count);
+
+            Responder(() => Tela.Clicar(frm, "btBuscarProdutoAcessorios_Click"), null, janela =>
+            {
+                DataGridView lista = janela.Controls.OfType<DataGridView>().Single();
+                lista.ClearSelection();
+                foreach (DataGridViewRow r in lista.Rows) r.Selected = (int)r.Cells["CODIGO"].Value == 102;
+                Tela.Clicar(janela, "btConfirmar_Click");
+            });
+            Assert.Equal(102, C<DataGridView>(frm, "GridAcessorios").Rows[0].Cells["Código"].Value);
+
+            DataGridView lojas = C<DataGridView>(frm, "GridLojas");
+            lojas.Rows[0].Cells["Vende"].Value = true;
+            lojas.Rows[0].Cells["% Acréscimo"].Value = "5";
+            C<ComboBox>(frm, "cmbMarca").SelectedValue = 1;
+            frm.Controls.Find("txtVtex_MegaTag", true)[0].Text = "Chapéu de palha";
+            Assert.Contains("Alteração Realizado Com Sucesso.", Responder(() => Tela.Clicar(frm, "btSalvar_Click")));
+
+            Assert.Equal("Material=Palha;Aba=Média", V("SELECT GROUP_CONCAT(CONCAT(vcp_campo_VC, '=', vcp_valor_VC) ORDER BY vcp_codigo_IN SEPARATOR ';') FROM vtex_valorcampoproduto WHERE vcp_produto_IN = " + codigo));
+            Assert.Equal("101:0100;102:0001", V("SELECT GROUP_CONCAT(CONCAT(prr_relacionado_IN, ':', prr_similar_BT, prr_sugestao_BT, prr_mostrarjunto_BT, prr_acessorios_BT) ORDER BY prr_relacionado_IN SEPARATOR ';') FROM produtos_relacionados WHERE prr_produto_IN = " + codigo));
+            Assert.Equal(5.0, Convert.ToDouble(V("SELECT vpl_acrescimo_DB FROM vtex_produto_store WHERE vpl_produto_IN = " + codigo)));
+            Assert.Equal(1, N("SELECT COUNT(*) FROM categoriasimilar WHERE cas_produto_IN = " + codigo));
+
+            frm = Abrir(Acao.Acao_Alterar, codigo);
+            Assert.Equal(true, C<DataGridView>(frm, "GridLojas").Rows[0].Cells["Vende"].Value);
+            SelecionarAba(frm, "tabEspecificacoes");
+            Assert.Equal("Palha", C<DataGridView>(frm, "GridEspecificacoes").Rows[0].Cells["Conteúdo"].Value);
+            Assert.Equal("Média", C<DataGridView>(frm, "GridEspecificacoesComValores").Rows[0].Cells["Conteúdo"].Value);
+        }
+
+        [Fact]
+        public void NumeroDeRegistroNovoEGravadoEUsadoEmOutroProdutoRecusado()
+        {
+            int categoria = NovaCategoria("CELULARES", 0, "0");
+            int primeiro = CadastrarProduto("CELULAR X", "CEL01", "", categoria);
+            int segundo = CadastrarProduto("CELULAR Y", "CEL02", "", categoria);
+
+            CadastroDeProduto frm = Abrir(Acao.Acao_Alterar, primeiro);
+            SelecionarAba(frm, "tabMEI_Registros");
+            C<TextBox>(frm, "txtNumero_IMEI_REGISTRO").Text = "356938035643809";
+            Assert.Empty(Responder(() => Tela.Clicar(frm, "btAdicionarIMEI_REGISTRO_Click")));
+            Responder(() => Tela.Clicar(frm, "btSalvar_Click"));
+            Assert.Equal(primeiro, N("SELECT rep_produto_IN FROM produto_registro WHERE rep_IMEI_REGISTRO_VC = '356938035643809'"));
+
+            frm = Abrir(Acao.Acao_Alterar, segundo);
+            SelecionarAba(frm, "tabMEI_Registros");
+            C<TextBox>(frm, "txtNumero_IMEI_REGISTRO").Text = "356938035643809";
+            Assert.Contains("356938035643809 Já existe cadastrado no produto:CELULAR X", Responder(() => Tela.Clicar(frm, "btAdicionarIMEI_REGISTRO_Click")));
+            Assert.Equal(0, C<DataGridView>(frm, "GridIMEI_Registros").Rows.Count);
+        }
+
+        [Fact]
+        public void VendasEComprasDoProdutoListadasEAbertas()
+        {
+            int codigo = CadastrarProduto("JAQUETA", "JAQ01", "", NovaCategoria("CASACOS", 0, "0"));
+            BancoDeTeste.Executar("INSERT INTO pedido (ped_codigo_IN, ped_cliente_IN, ped_datainclusao_DT) VALUES (50, 1, NOW());" +
+                "INSERT INTO itempedido (ite_pedido_IN, ite_produto_IN, ite_cor_IN, ite_tamanho_IN, ite_quantidade_DB, ite_preco_DB) VALUES (50, " + codigo + ", 1, 2, 2, 25);" +
+                "INSERT INTO vendabalcao (ved_codigo_IN, ved_cliente_IN, ved_datainclusao_DT) VALUES (60, 1, NOW());" +
+                "INSERT INTO itemvendabalcao (ive_venda_IN, ive_produto_IN, ive_cor_IN, ive_tamanho_IN, ive_quantidade_DB, ive_preco_DB) VALUES (60, " + codigo + ", 1, 2, 1, 25);" +
+                "INSERT INTO pedidocompra (pco_codigo_IN, pco_fornecedor_IN, pco_situacao_VC) VALUES (70, 1, 'ENTREGUE');" +
+                "INSERT INTO itenspedidocompra (ipc_pedidocompra_IN, ipc_produto_IN, ipc_quantidade_DB, ipc_custo_DB) VALUES (70, " + codigo + ", 10, 12)");
+
+            CadastroDeProduto frm = Abrir(Acao.Acao_Alterar, codigo);
+            SelecionarAba(frm, "tabCliente");
+            DataGridView vendas = C<DataGridView>(frm, "GridClientes_Que_Compram");
+            Assert.Equal(2, vendas.Rows.Count);
+            Assert.Equal("3", C<TextBox>(frm, "txtQtdVendida").Text);
+            foreach (DataGridViewRow r in vendas.Rows)
+            {
+                vendas.CurrentCell = r.Cells["Nome Cliente"];
+                Tela.Clicar(frm, "btPedidos_Click");
+            }
+            Assert.Equal(50, Application.OpenForms.OfType<GerarPedido>().Single().Codigo);
+            Assert.Equal(60, Application.OpenForms.OfType<BrasaTec.Forms.VendaRapida.Venda_Rapida>().Single().CodigoVenda);
+
+            SelecionarAba(frm, "tabHistoricoDeCompras");
+            DataGridView compras = C<DataGridView>(frm, "GridComprasFornecedro");
+            Assert.Equal("TECIDOS PAULISTA", compras.Rows[0].Cells["Fornecedor"].Value);
+            compras.CurrentCell = compras.Rows[0].Cells["Fornecedor"];
+            Tela.Clicar(frm, "btVisualizarCompra_Click");
+            Assert.Equal(70, Application.OpenForms.OfType<Gerar_Compra>().Single().Codigo);
+        }
+
+        [Fact]
+        public void ArvoreDeCategoriasFiltraAtivasEInativasEEscolheUmaDeCodigoAlto()
+        {
+            int roupas = NovaCategoria("ROUPAS", 0, "0");
+            NovaCategoria("CAMISETAS", roupas, "0");
+            BancoDeTeste.Executar("INSERT INTO categoria (cat_codigo_IN, cat_descricao_VC, cat_pai_IN, cat_ativa_BT) VALUES (1000, 'INFANTIL', " + roupas + ", 1), (1001, 'ANTIGA', 0, 0)");
+
+            BuscaDeCategoria busca = new BuscaDeCategoria();
+            busca.Show();
+            Tela.Clicar(busca, "BuscaDeCategoria_Activated");
+            TreeView arvore = C<TreeView>(busca, "treeViewCategoria");
+            Assert.Equal(new[] { "001-ROUPAS", "002-CAMISETAS", "1000-INFANTIL" }, Todos(arvore.Nodes).Select(n => n.Text).ToArray());
+            C<CheckBox>(busca, "chkExibirInativas").Checked = true;
+            Assert.Equal(new[] { "1001-ANTIGA" }, Todos(arvore.Nodes).Select(n => n.Text).ToArray());
+            C<CheckBox>(busca, "chkExbirAtivas").Checked = true;
+
+            arvore.SelectedNode = Todos(arvore.Nodes).Last();
+            Tela.Clicar(busca, "btAlterar_Click");
+            Assert.Equal(1000, Application.OpenForms.OfType<CadastroCategorias>().Single().Codigo);
+            Tela.Clicar(busca, "btConfirmar_Click");
+            Assert.True(busca.Confirmou);
+            Assert.Equal(new[] { 1000, roupas, 1000 }, new[] { busca.Categoria, busca.Nivel, busca.Nivel1 });
+
+            busca = new BuscaDeCategoria { Confirmou = true, Categoria = 1000, Nivel = roupas, Nivel1 = 1000, Nivel3 = 9 };
+            busca.Show();
+            Tela.Clicar(busca, "btSair_Click");
+            Assert.False(busca.Confirmou);
+            Assert.Equal(new[] { 0, 0, 0, 0 }, new[] { busca.Categoria, busca.Nivel, busca.Nivel1, busca.Nivel3 });
+        }
+
+        [Fact]
+        public void ArvoreProdutoListaAbreOCadastroEOEstoqueELancadoAposUmProdutoNovo()
+        {
+            Principal p = new Principal();
+            Tela.Invocar(p, "Principal_Load", null, EventArgs.Empty);
+            TreeView tv = C<TreeView>(p, "tvMenu");
+            tv.SelectedNode = Todos(tv.Nodes).First(n => n.Text == "Produto");
+            Tela.Invocar(p, "treeView1_DoubleClick", tv, EventArgs.Empty);
+            Browser_Produto lista = Application.OpenForms.OfType<Browser_Produto>().Single();
+            Application.DoEvents();
+            DataGridView grid = lista.Controls.OfType<DataGridView>().Single();
+            Assert.Equal(2, grid.Rows.Count);
+            C<TextBox>(lista, "txtFiltro").Text = "CAL002";
+            Tela.Invocar(lista, "Atualizar");
+            Assert.Equal("CALÇA JEANS", grid.Rows.Cast<DataGridViewRow>().Single().Cells["NOME"].Value);
+            Tela.Invocar(lista, "Abrir", Acao.Acao_Visualizar);
+            CadastroDeProduto cad = Application.OpenForms.OfType<CadastroDeProduto>().Single();
+            Assert.Equal(102, cad.Codigo);
+            Application.DoEvents();
+            Assert.Equal("CALÇA JEANS", C<TextBox>(cad, "txtDescricao").Text);
+            cad.Close();
+
+            int categoria = NovaCategoria("DIVERSOS", 0, "0");
+            CadastroDeProduto frm = Abrir(Acao.Acao_Novo);
+            C<TextBox>(frm, "txtDescricao").Text = "CINTO";
+            C<TextBox>(frm, "txtReferencia").Text = "CIN01";
+            C<ComboBox>(frm, "cmbUnidadeVenda").SelectedValue = 1;
+            C<ComboBox>(frm, "cmbUnidadeCompra").SelectedValue = 1;
+            C<ComboBox>(frm, "cmbArmazem").SelectedValue = 2;
+            C<TextBox>(frm, "txtNCM").Text = "42033000";
+            EscolherCategoria(frm, categoria);
+            AdicionarSku(frm, 1, 2, "10,00", "30,00", "");
+            Responder(() => Tela.Clicar(frm, "btSalvar_Click"), t => DialogResult.Yes);
+            Ajuste_Estoque ajuste = Application.OpenForms.OfType<Ajuste_Estoque>().Single();
+            Application.DoEvents();
+            Assert.Equal(2, C<ComboBox>(ajuste, "cmbArmazem").SelectedValue);
+            C<TextBox>(ajuste, "txtQuantidade").Text = "7";
+            Responder(() => Tela.Clicar(ajuste, "btSalvar_Click"));
+            Assert.Equal("E|7|2", V("SELECT CONCAT(mov_tipo_CH, '|', mov_quantidade_DB, '|', mov_armazem_IN) FROM movimentacaoestoque INNER JOIN produto ON pro_codigo_IN = mov_produto_IN WHERE pro_referencia_CH = 'CIN01'"));
+        }
     }
 }
