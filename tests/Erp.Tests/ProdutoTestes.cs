@@ -152,7 +152,13 @@ namespace Erp.Tests
             int categoria = NovaCategoria("CALÇADOS", 0, "0");
             CadastrarProduto("TENIS CORRIDA", "TEN01", "7890000000017", categoria);
 
+            BancoDeTeste.Executar("INSERT INTO cor (cor_codigo_IN, cor_descricao_VC) VALUES (9, 'AZUL MUNDIAL')");
             CadastroDeProduto frm = Abrir(Acao.Acao_Novo);
+            // The SKU description drops the word UN only, not the letters inside a word.
+            C<UltraCombo>(frm, "cmbCor").Value = 9;
+            C<UltraCombo>(frm, "cmbTamanho").Text = "UN";
+            Tela.Invocar(frm, "MontarDescricaoSKU");
+            Assert.Equal("AZUL MUNDIAL", C<TextBox>(frm, "txtDescricaoSku").Text);
             Func<List<string>> salvar = () => Responder(() => Tela.Clicar(frm, "btSalvar_Click"), t => DialogResult.No);
             Assert.Contains("Informe o nome do produto. (Aba Produto)", salvar());
             C<TextBox>(frm, "txtDescricao").Text = "TENIS CORRIDA";
@@ -210,7 +216,10 @@ namespace Erp.Tests
             Responder(() => Tela.Clicar(frm, "btExcluirCorTamanho_Click"), t => DialogResult.Yes);
             Assert.Equal(2, skus.Rows.Count);
             skus.Rows[1].Cells["R$ Custo"].Value = "R$ 4,00";
-            // Price from cost and the category's margin (100%): every SKU with a cost.
+            skus.Rows[0].Cells["R$ Custo"].Value = "R$ 0,00";
+            // Price from cost and the category's margin (100%); a SKU without cost is reported wherever it stands.
+            Assert.Contains("Custo Não Definido.", Responder(() => Tela.Clicar(frm, "btAtualizarPrecoVenda_Click")));
+            skus.Rows[0].Cells["R$ Custo"].Value = "R$ 10,00";
             Assert.Contains("Preço de Venda Atualizado Com Sucesso.", Responder(() => Tela.Clicar(frm, "btAtualizarPrecoVenda_Click")));
             Assert.Equal("R$ 20,00", skus.Rows[0].Cells["R$ Venda"].Value);
             Assert.Equal("R$ 8,00", skus.Rows[1].Cells["R$ Venda"].Value);
