@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 
@@ -17,14 +16,13 @@ namespace BrasaTec.PDF
         /// </summary>
         public void GerarRelatorioFinanceiro(int pCodigo)
         {
-            DataTable dt = null;
-            new AcessoADados.Financeiro().RetornarTodasMovimentacoesFinanceira(ref dt, false, false, 0, false, DateTime.Today, DateTime.Today, false,
-                DateTime.Today, DateTime.Today, false, DateTime.Today, DateTime.Today, "", false, false, false, "", "", "", "", true, "", false, 0, "Cliente",
-                true, false, "", 0, "", "");
-            DataRow[] parcelas = dt.Select("mof_codigo_IN = " + pCodigo, "par_parcela_IN");
-            if (parcelas.Length == 0)
+            DataRow titulo = null;
+            DataTable dtParcelas = null;
+            new AcessoADados.Financeiro().RetornarTituloPorCodigo(pCodigo, ref titulo);
+            if (titulo == null)
                 throw new ArgumentException("Título " + pCodigo + " não encontrado.");
-            DataRow titulo = parcelas[0];
+            new AcessoADados.Financeiro().RetornarParcelasPorTitulo(pCodigo, ref dtParcelas);
+            DataRow[] parcelas = dtParcelas.Select();
 
             DataRow empresa = null;
             new AcessoADados.Empresa().RetornaEmpresaPorCodigo(dllConexao.Ambiente.ObterInstancia().Empresa, ref empresa);
@@ -63,9 +61,9 @@ namespace BrasaTec.PDF
 
                 PdfPTable dados = new PdfPTable(4) { WidthPercentage = 100 };
                 foreach (string[] par in new[] {
-                    new[] { "Título:", titulo["Titulo_VC"].ToString() }, new[] { titulo["TipoPessoa"] + ":", titulo["codigo_IN"] + " - " + titulo["nome_VC"] },
+                    new[] { "Título:", titulo["mof_titulo_VC"].ToString() }, new[] { titulo["TipoPessoa"] + ":", titulo["codigo_IN"] + " - " + titulo["nome_VC"] },
                     new[] { "Emissão:", data(titulo["mof_dataemissao_DT"]) }, new[] { "Valor:", Convert.ToDouble(titulo["mof_valor_DB"]).ToString("C") },
-                    new[] { "Categoria:", natureza }, new[] { "Condição:", titulo["con_descricao_VC"].ToString() },
+                    new[] { "Categoria:", natureza }, new[] { "Condição:", parcelas.Length == 0 ? "" : parcelas[0]["con_descricao_VC"].ToString() },
                     new[] { "Incluído por:", titulo["mof_usuarioinclusao_VC"].ToString() }, new[] { "Parcelas:", parcelas.Length.ToString() } })
                 {
                     dados.AddCell(new PdfPCell(new Phrase(par[0], negrito)) { Border = Rectangle.NO_BORDER });
@@ -85,8 +83,9 @@ namespace BrasaTec.PDF
                     bool estaBaixada = Convert.ToBoolean(p["par_baixado_BT"]);
                     double liquido = Convert.ToDouble(p["par_valorliquido_DB"]);
                     if (estaBaixada) baixado += liquido; else aberto += liquido;
-                    string situacao = p["par_ativo_BT"].ToString() == "0" ? "Inativa" : (estaBaixada ? "Baixada" : (Convert.ToInt32(p["DiasAtraso"]) > 0 ? "Vencida" : "Aberta"));
-                    string[] valores = { p["Parcela_Formatada"].ToString(), data(p["par_vencimento_DT"]), p["fop_descricao_VC"].ToString(), p["ban_nome_VC"].ToString(),
+                    string situacao = !Convert.ToBoolean(p["par_ativo_BT"]) ? "Inativa" : (estaBaixada ? "Baixada" :
+                        (Convert.ToDateTime(p["par_vencimento_DT"]).Date < DateTime.Today ? "Vencida" : "Aberta"));
+                    string[] valores = { p["par_parcela_IN"] + "/" + parcelas.Length, data(p["par_vencimento_DT"]), p["fop_descricao_VC"].ToString(), p["ban_nome_VC"].ToString(),
                         Convert.ToDouble(p["par_valor_DB"]).ToString("C"), Convert.ToDouble(p["par_acrescimo_DB"]).ToString("C"),
                         Convert.ToDouble(p["par_desconto_DB"]).ToString("C"), liquido.ToString("C"), situacao, data(p["par_databaixa_DT"]),
                         estaBaixada ? Convert.ToDouble(p["par_totalbaixa_DB"]).ToString("C") : "" };
