@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using BrasaTec;
 using BrasaTec.Forms.Principal;
@@ -68,6 +69,14 @@ namespace Erp.Tests
 
         private static string Rotulo(Form pForm, string pNome) { return C<Label>(pForm, pNome).Text; }
 
+        /// <summary>The text of the one grid report written since pInicio.</summary>
+        private static string Relatorio(DateTime pInicio)
+        {
+            string arquivo = Directory.GetFiles(Path.Combine(Path.GetTempPath(), "erp-relatorios"), "REL_*.pdf").Single(f => File.GetLastWriteTime(f) >= pInicio);
+            iTextSharp.text.pdf.PdfReader leitor = new iTextSharp.text.pdf.PdfReader(arquivo);
+            return string.Concat(Enumerable.Range(1, leitor.NumberOfPages).Select(p => Encoding.GetEncoding(1252).GetString(leitor.GetPageContent(p))));
+        }
+
         [Fact]
         public void EntradaSaidaDefinicaoETransferenciaAparecemNaListaENoSaldo()
         {
@@ -104,6 +113,12 @@ namespace Erp.Tests
             DateTime inicio = DateTime.Now.AddSeconds(-1);
             Tela.Clicar(browser, "btExportarGrid_Click");
             Assert.Contains(Directory.GetFiles(pasta, "*.xlsx"), f => File.GetLastWriteTime(f) >= inicio);
+
+            Tela.Clicar(browser, "button1_Click");
+            string texto = Relatorio(inicio);
+            Assert.Contains("Controle de Estoque", texto);
+            Assert.Contains("CAMISETA BÁSICA", texto);
+            Assert.Contains("Total: 6", texto);
         }
 
         [Fact]
@@ -246,8 +261,11 @@ namespace Erp.Tests
             Assert.Equal(0.5, (double)tabela.Rows[1].Cells["Margem L."].Value, 6);
 
             // The list printed is still the product list, not the last product's prices.
-            Assert.Equal(2, Tela.Campo<DataTable>(frm, "_DT").Rows.Count);
-            Assert.True(Tela.Campo<DataTable>(frm, "_DT").Columns.Contains("pro_codigo_IN"));
+            DateTime inicio = DateTime.Now.AddSeconds(-1);
+            Tela.Clicar(frm, "btImprimir_Click");
+            string texto = Relatorio(inicio);
+            Assert.Contains("CAMISETA BÁSICA", texto);
+            Assert.Contains("CALÇA JEANS", texto);
         }
     }
 }
