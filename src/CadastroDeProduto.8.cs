@@ -38,6 +38,9 @@ namespace BrasaTec
             f.PreencherComboFornecedor(ref cmbFornecedor, false, 0);
             f.PreencherComboCorNovo(ref cmbCor);
             f.PreencherComboTamanhoNovo(ref cmbTamanho);
+            // The SKU description follows the colour and size chosen.
+            cmbCor.RowSelected += (s, a) => MontarDescricaoSKU();
+            cmbTamanho.RowSelected += (s, a) => MontarDescricaoSKU();
             PreencherComboCodigos(cmbOrigem, "0 - Nacional", "1 - Estrangeira, importação direta", "2 - Estrangeira, mercado interno",
                 "3 - Nacional, importação entre 40% e 70%", "4 - Nacional, processos produtivos básicos", "5 - Nacional, importação até 40%",
                 "6 - Estrangeira, importação direta sem similar", "7 - Estrangeira, mercado interno sem similar", "8 - Nacional, importação acima de 70%");

@@ -127,9 +127,16 @@ namespace BrasaTec.AcessoADados
                 "FROM produto LEFT JOIN categoria ON cat_codigo_IN = pro_categoria_IN WHERE pro_codigo_IN = @codigo", ref pDR, P("@codigo", pCodigo));
         }
 
-        /// <summary>Removes the product with its SKUs, photos, suppliers, stores, relations and registration numbers.</summary>
+        /// <summary>
+        /// Removes the product with its SKUs, photos, suppliers, stores, relations and registration
+        /// numbers; a product that orders, sales, purchases or stock movements use is not removed.
+        /// </summary>
         public void Excluir(int pCodigo)
         {
+            if (Existe("SELECT 1 FROM produto WHERE pro_codigo_IN = @codigo AND (EXISTS (SELECT 1 FROM itempedido WHERE ite_produto_IN = @codigo) OR " +
+                "EXISTS (SELECT 1 FROM itemvendabalcao WHERE ive_produto_IN = @codigo) OR EXISTS (SELECT 1 FROM itenspedidocompra WHERE ipc_produto_IN = @codigo) OR " +
+                "EXISTS (SELECT 1 FROM movimentacaoestoque WHERE mov_produto_IN = @codigo))", P("@codigo", pCodigo)))
+                throw new InvalidOperationException("O produto está sendo utilizado em outro módulo do sistema.");
             foreach (string tabela in new[] { "imagemprodutocortamanho WHERE fpc_produto_IN", "produtocortamanho WHERE pct_produto_IN", "produtofornecedor_cadastro WHERE pfc_produto_IN",
                 "vtex_produto_store WHERE vpl_produto_IN", "produtos_relacionados WHERE prr_produto_IN", "categoriasimilar WHERE cas_produto_IN", "produto_registro WHERE rep_produto_IN",
                 "vtex_valorcampoproduto WHERE vcp_produto_IN", "formadepagamentoproduto WHERE fpp_produto_IN", "produto WHERE pro_codigo_IN" })

@@ -248,6 +248,10 @@ namespace Erp.Tests
             Responder(() => Tela.Clicar(frm, "btSalvar_Click"), t => t == "Deseja excluir o produto?" ? DialogResult.No : DialogResult.OK);
             Assert.Equal(1, N("SELECT COUNT(*) FROM produtofornecedor_cadastro WHERE pfc_produto_IN = " + codigo));
             frm = Abrir(Acao.Acao_Excluir, codigo);
+            Assert.Contains("Não é possível excluir o produto, pois o mesmo esta sendo utilizado em outro módulo do sistema.",
+                Responder(() => Tela.Clicar(frm, "btSalvar_Click"), t => DialogResult.Yes));
+            Assert.Equal(1, N("SELECT COUNT(*) FROM produto WHERE pro_codigo_IN = " + codigo));
+            frm = Abrir(Acao.Acao_Excluir, codigo);
             BancoDeTeste.Executar("DELETE FROM movimentacaoestoque");
             msgs = Responder(() => Tela.Clicar(frm, "btSalvar_Click"), t => DialogResult.Yes);
             Assert.Contains("Excluisão Realizada.", msgs);

@@ -31,7 +31,7 @@ namespace BrasaTec.Forms.Categorias
             Controls.Add(new Label { Text = "Categoria Pai", Location = new Point(7, 90), AutoSize = true });
             cmbPai = new ComboBox { Location = new Point(7, 106), Width = 300, DropDownStyle = ComboBoxStyle.DropDownList };
             Controls.Add(cmbPai);
-            txtMargem = MontarTela.Campo(this, "% Margem de Lucro", 315, 90, 92);
+            txtMargem = MontarTela.Campo(this, "% Margem", 315, 90, 92);
             chkAtiva = new CheckBox { Text = "Ativa", Location = new Point(7, 145) };
             Controls.Add(chkAtiva);
             Load += CadastroCategorias_Load;
