@@ -332,9 +332,9 @@ namespace BrasaTec
                     txtIPI.Text = "0";
 
                 // The transaction starts here, and every write below belongs to it. Each path from
-                // here must end in ConfirmarTransacao or CancelarTransacao. The only early return
-                // is the Incluir error, which rolls back first. File copies and deletes below are
-                // not part of the transaction.
+                // here must end in ConfirmarTransacao or CancelarTransacao. The early returns (the
+                // Incluir error, a delete answered No) roll back first. File copies and deletes below
+                // are not part of the transaction.
                 _Produto.IniciarTransacao();
                 int intOrigem = 0, intCSOSN = 0, intCSOSNPJ = 0;
                 // If a combo value cannot be parsed, origin falls back to 0, the individual CSOSN

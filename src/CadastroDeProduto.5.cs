@@ -202,8 +202,8 @@ namespace BrasaTec
                         }
 
                         String[] fx1;
-                        fx1 = strNomeDir.Split('\\');
-                        // Keeps the last segment after splitting on backslashes, which is the file
+                        fx1 = strNomeDir.Split('\\', Path.DirectorySeparatorChar);
+                        // Keeps the last segment after splitting on the folder separators, which is the file
                         // name without its folder.
                         foreach (String s in fx1)
                         {
