@@ -13,7 +13,7 @@ namespace Erp.Tests
     public class RelatoriosTestes : IDisposable
     {
         private static readonly string Pasta = Path.Combine(Path.GetTempPath(), "erp-relatorios");
-        private readonly DateTime _Inicio = DateTime.Now.AddSeconds(-1);
+        private readonly string[] _Antes = Directory.Exists(Pasta) ? Directory.GetFiles(Pasta) : new string[0];
 
         public RelatoriosTestes()
         {
@@ -38,10 +38,10 @@ namespace Erp.Tests
             return codigo;
         }
 
-        /// <summary>The text of the report written since the test began whose name starts with pPrefixo, page by page.</summary>
+        /// <summary>The text of the report written by the test whose name starts with pPrefixo, page by page.</summary>
         private string Texto(string pPrefixo)
         {
-            string arquivo = Directory.GetFiles(Pasta, pPrefixo + "*.pdf").Single(f => File.GetLastWriteTime(f) >= _Inicio);
+            string arquivo = Directory.GetFiles(Pasta, pPrefixo + "*.pdf").Except(_Antes).Single();
             iTextSharp.text.pdf.PdfReader leitor = new iTextSharp.text.pdf.PdfReader(arquivo);
             return string.Concat(Enumerable.Range(1, leitor.NumberOfPages).Select(p => Encoding.GetEncoding(1252).GetString(leitor.GetPageContent(p))));
         }
@@ -99,6 +99,24 @@ namespace Erp.Tests
             Assert.Contains("(" + DateTime.Today.AddDays(59).ToString("dd/MM/yyyy") + ")", texto);
             Assert.Contains("Em aberto: " + 71.0.ToString("C"), texto);
             Assert.Contains("Baixado: " + 35.5.ToString("C"), texto);
+        }
+
+        [Fact]
+        public void RelatorioPorVencimentoAgrupaNaOrdemDasDatas()
+        {
+            DateTime cedo = new DateTime(DateTime.Today.Year, 12, 20), tarde = new DateTime(DateTime.Today.Year + 1, 1, 5);
+            BancoDeTeste.Executar("INSERT INTO fornecedor (for_codigo_IN, for_razaosocial_VC) VALUES (2, 'AVIAMENTOS SUL LTDA')");
+            Titulo("PAG-TARDE", false, 0, 2, 10, tarde);
+            Titulo("PAG-CEDO", false, 0, 1, 20, cedo);
+
+            DataTable dt = new DataTable();
+            new RelatoriosPDF().RelatorioFinanceiro_RetornarTodasMovimentacoesFinanceira(ref dt, false, true, 0, false, cedo, cedo, false, cedo, cedo,
+                false, cedo, cedo, "", false, false, false, "", "", "", "", false, "", false, 0, "Nº Título", "");
+
+            string texto = Texto("REL_");
+            int primeiro = texto.IndexOf("(Vencimento: " + cedo.ToString("dd/MM/yyyy") + ")"), segundo = texto.IndexOf("(Vencimento: " + tarde.ToString("dd/MM/yyyy") + ")");
+            Assert.True(primeiro >= 0 && primeiro < segundo);
+            Assert.True(texto.IndexOf("(PAG-CEDO)") < texto.IndexOf("(PAG-TARDE)"));
         }
     }
 }
