@@ -13,21 +13,22 @@ namespace BrasaTec.AcessoADados
             _CampoPK = "mov_codigo_IN";
         }
 
-        public void Movimentar(int pProduto, int pSku, int pArmazem, string pTipo, double pQuantidade, string pUsuario, string pObservacao)
+        /// <summary>With pMateriaPrima the item is a raw material (pProduto) and its colour and size (pSku).</summary>
+        public void Movimentar(int pProduto, int pSku, int pArmazem, string pTipo, double pQuantidade, string pUsuario, string pObservacao, bool pMateriaPrima = false)
         {
-            CN.ExecutarQuery("INSERT INTO movimentacaoestoque (mov_empresa_IN, mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB, mov_data_DT, mov_usuario_VC, mov_observacao_VC) " +
-                "VALUES (@empresa, @produto, @sku, @armazem, @tipo, @quantidade, NOW(), @usuario, @observacao)", new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa),
+            CN.ExecutarQuery("INSERT INTO movimentacaoestoque (mov_empresa_IN, mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB, mov_data_DT, mov_usuario_VC, mov_observacao_VC, mov_materiaprima_BT) " +
+                "VALUES (@empresa, @produto, @sku, @armazem, @tipo, @quantidade, NOW(), @usuario, @observacao, @materiaprima)", new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa),
                 new MySqlParameter("@produto", pProduto), new MySqlParameter("@sku", pSku), new MySqlParameter("@armazem", pArmazem), new MySqlParameter("@tipo", pTipo),
-                new MySqlParameter("@quantidade", pQuantidade), new MySqlParameter("@usuario", pUsuario ?? ""), new MySqlParameter("@observacao", pObservacao ?? ""));
+                new MySqlParameter("@quantidade", pQuantidade), new MySqlParameter("@usuario", pUsuario ?? ""), new MySqlParameter("@observacao", pObservacao ?? ""), P("@materiaprima", pMateriaPrima));
             // The balance after the movement goes with it, as the stock browser shows it.
-            CN.ExecutarQuery("UPDATE movimentacaoestoque SET mov_saldo_DB = @saldo WHERE mov_codigo_IN = LAST_INSERT_ID()", P("@saldo", RetornarSaldo(pSku, pArmazem)));
+            CN.ExecutarQuery("UPDATE movimentacaoestoque SET mov_saldo_DB = @saldo WHERE mov_codigo_IN = LAST_INSERT_ID()", P("@saldo", RetornarSaldo(pSku, pArmazem, pMateriaPrima)));
         }
 
-        public double RetornarSaldo(int pSku, int pArmazem)
+        public double RetornarSaldo(int pSku, int pArmazem, bool pMateriaPrima = false)
         {
             DataRow dr = null;
-            CN.ExecutarQuery("SELECT IFNULL(SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)), 0) AS saldo FROM movimentacaoestoque WHERE mov_sku_IN = @sku AND mov_armazem_IN = @armazem AND mov_materiaprima_BT = 0",
-                ref dr, new MySqlParameter("@sku", pSku), new MySqlParameter("@armazem", pArmazem));
+            CN.ExecutarQuery("SELECT IFNULL(SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)), 0) AS saldo FROM movimentacaoestoque WHERE mov_sku_IN = @sku AND mov_armazem_IN = @armazem AND mov_materiaprima_BT = @materiaprima",
+                ref dr, new MySqlParameter("@sku", pSku), new MySqlParameter("@armazem", pArmazem), P("@materiaprima", pMateriaPrima));
             return double.Parse(dr["saldo"].ToString());
         }
 

@@ -31,6 +31,14 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT mat_codigo_IN, mat_referencia_CH, mat_descricao_VC FROM materiaprima ORDER BY mat_descricao_VC", ref pDT);
         }
 
+        /// <summary>The raw material's colours and sizes, under the column names of the product SKUs that Ajuste_Estoque lists.</summary>
+        public void RetornarSkusPorMateriaPrima(int pMateriaPrima, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT mct_codigo_IN AS pct_codigo_IN, '' AS pct_descricaosku_VC, cor_descricao_VC, tam_descricao_VC FROM materiaprimacortamanho " +
+                "INNER JOIN cor ON cor_codigo_IN = mct_cor_IN INNER JOIN tamanho ON tam_codigo_IN = mct_tamanho_IN WHERE mct_materiaprima_IN = @materia ORDER BY mct_codigo_IN",
+                ref pDT, new MySqlParameter("@materia", pMateriaPrima));
+        }
+
         public void RetornarCoresPorMateriaPrima(int pMateriaPrima, ref DataTable pDT)
         {
             CN.ExecutarQuery("SELECT DISTINCT cor_codigo_IN, cor_descricao_VC FROM materiaprimacortamanho INNER JOIN cor ON cor_codigo_IN = mct_cor_IN " +

@@ -44,13 +44,16 @@ namespace Erp.Tests
             return frm;
         }
 
-        /// <summary>Opens Ajuste_Estoque by the browser's button and records pQuantidade of the SKU in the warehouse (to pDestino in a transfer).</summary>
-        private static List<string> Lancar(Form pBrowser, string pBotao, int pSku, string pQuantidade, int pArmazem = 1, int pDestino = 2)
+        /// <summary>
+        /// Opens Ajuste_Estoque by the browser's button and records pQuantidade of the SKU of item pItem
+        /// (a product, or a raw material on its screen) in the warehouse (to pDestino in a transfer).
+        /// </summary>
+        private static List<string> Lancar(Form pBrowser, string pBotao, int pSku, string pQuantidade, int pArmazem = 1, int pDestino = 2, int pItem = 101)
         {
             List<Form> antes = Tela.Abertas();
             Tela.Clicar(pBrowser, pBotao);
             Form ajuste = Tela.Abertas().Except(antes).Single();
-            C<UltraCombo>(ajuste, "cmbProduto").Value = 101;
+            C<UltraCombo>(ajuste, "cmbProduto").Value = pItem;
             C<ComboBox>(ajuste, "cmbSku").SelectedValue = pSku;
             C<ComboBox>(ajuste, "cmbArmazem").SelectedValue = pArmazem;
             C<ComboBox>(ajuste, "cmbArmazemDestino").SelectedValue = pDestino;
@@ -143,12 +146,12 @@ namespace Erp.Tests
             C<UltraCombo>(browser, "cmbBucarPor").Value = "Ref. Sku";
             Assert.Equal(new[] { 6d }, Buscar(browser, "CAM001-BR-M", 1).Rows.Cast<DataGridViewRow>().Select(r => (double)r.Cells["Entrada"].Value));
 
-            // A raw material's movement shows on its own screen only.
+            // A raw material's stock moves on its own screen, apart from the product's SKU 1.
             BancoDeTeste.Executar("INSERT INTO materiaprima (mat_codigo_IN, mat_referencia_CH, mat_descricao_VC) VALUES (1, 'MP01', 'LINHA')");
             BancoDeTeste.Executar("INSERT INTO materiaprimacortamanho (mct_codigo_IN, mct_materiaprima_IN, mct_cor_IN, mct_tamanho_IN) VALUES (1, 1, 1, 1)");
-            BancoDeTeste.Executar("INSERT INTO movimentacaoestoque (mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB, mov_data_DT, mov_materiaprima_BT) " +
-                "VALUES (1, 1, 1, 'E', 30, NOW(), 1)");
             Browser_Estoque materias = AbrirEstoque(false);
+            Lancar(materias, "btEntrada_Click", 1, "30", pItem: 1);
+            Assert.Equal(1, N("SELECT COUNT(*) FROM movimentacaoestoque WHERE mov_materiaprima_BT = 1 AND mov_produto_IN = 1 AND mov_saldo_DB = 30"));
             C<TextBox>(materias, "txtBuscarPor").Text = "MP01";
             Tela.Invocar(materias, "txtReferencia_KeyPress", null, new KeyPressEventArgs('\r'));
             Tela.Clicar(materias, "btAtualizar_Click");

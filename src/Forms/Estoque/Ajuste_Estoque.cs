@@ -8,15 +8,17 @@ namespace BrasaTec
 {
     /// <summary>
     /// Records a stock entry, exit, definition (the balance becomes the quantity typed) or transfer
-    /// between warehouses for one SKU of product CodigoProduto, as Acao says; opened with no
-    /// product (from the stock browser), the product is chosen in the form.
+    /// between warehouses for one SKU of product CodigoProduto (or of a raw material when
+    /// MovimentarProduto is false), as Acao says; opened with no product (from the stock browser),
+    /// it is chosen in the form.
     /// </summary>
     public class Ajuste_Estoque : Form
     {
         AcessoADados.Estoque _Estoque = new AcessoADados.Estoque();
         ComboBox cmbSku, cmbArmazem, cmbArmazemDestino;
-        // The product, chosen here when the form is opened without one (from the stock browser).
+        // The product (or raw material), chosen here when the form is opened without one (from the stock browser).
         Infragistics.Win.UltraWinGrid.UltraCombo cmbProduto = new Infragistics.Win.UltraWinGrid.UltraCombo { Location = new Point(260, 201), Width = 247 };
+        Label lblProduto = new Label { Text = "Produto", Location = new Point(260, 185), AutoSize = true };
         TextBox txtQuantidade, txtObservacao;
         Label lblSaldo;
 
@@ -36,7 +38,7 @@ namespace BrasaTec
             txtObservacao = MontarTela.Campo(this, "Observação", 140, 135, 367);
             lblSaldo = new Label { Location = new Point(7, 185), AutoSize = true };
             Controls.Add(lblSaldo);
-            Controls.Add(new Label { Text = "Produto", Location = new Point(260, 185), AutoSize = true });
+            Controls.Add(lblProduto);
             Controls.Add(cmbProduto);
             Load += Ajuste_Estoque_Load;
         }
@@ -58,10 +60,12 @@ namespace BrasaTec
                 case Util_Ambiente.Enu_AcaoForm.Acao_TransferenciaDeEstoque: Text = "Transferência de Estoque"; break;
                 default: Text = "Entrada de Estoque"; break;
             }
+            if (!MovimentarProduto) lblProduto.Text = "Matéria-Prima";
             CarregarSkus();
             if (CodigoProduto == 0)
             {
-                new UtilForms().PreencherComboProduto(ref cmbProduto, true);
+                if (MovimentarProduto) new UtilForms().PreencherComboProduto(ref cmbProduto, true);
+                else new UtilForms().PreencherComboMateriaPrima(ref cmbProduto);
                 cmbProduto.RowSelected += (s, a) => { CodigoProduto = Convert.ToInt32(cmbProduto.Value); CarregarSkus(); };
             }
             else
@@ -84,7 +88,10 @@ namespace BrasaTec
         private void CarregarSkus()
         {
             DataTable skus = new DataTable();
-            new AcessoADados.ProdutoCorTamanho().RetornarSkusPorProduto(CodigoProduto, ref skus);
+            if (MovimentarProduto)
+                new AcessoADados.ProdutoCorTamanho().RetornarSkusPorProduto(CodigoProduto, ref skus);
+            else
+                new AcessoADados.MatPrima().RetornarSkusPorMateriaPrima(CodigoProduto, ref skus);
             skus.Columns.Add("Texto", typeof(string), "pct_descricaosku_VC + ' (' + cor_descricao_VC + ' ' + tam_descricao_VC + ')'");
             cmbSku.ValueMember = "pct_codigo_IN";
             cmbSku.DisplayMember = "Texto";
@@ -94,7 +101,7 @@ namespace BrasaTec
         private void MostrarSaldo()
         {
             if (cmbSku.SelectedValue is int && cmbArmazem.SelectedValue is int)
-                lblSaldo.Text = "Saldo atual: " + _Estoque.RetornarSaldo((int)cmbSku.SelectedValue, (int)cmbArmazem.SelectedValue);
+                lblSaldo.Text = "Saldo atual: " + _Estoque.RetornarSaldo((int)cmbSku.SelectedValue, (int)cmbArmazem.SelectedValue, !MovimentarProduto);
         }
 
         private void btSalvar_Click(object sender, EventArgs e)
@@ -112,16 +119,16 @@ namespace BrasaTec
                 _Estoque.IniciarTransacao();
                 if (Acao == Util_Ambiente.Enu_AcaoForm.Acao_Definir_Estoque)
                 {
-                    double diferenca = quantidade - _Estoque.RetornarSaldo(sku, armazem);
-                    _Estoque.Movimentar(CodigoProduto, sku, armazem, diferenca >= 0 ? "E" : "S", Math.Abs(diferenca), usuario, txtObservacao.Text);
+                    double diferenca = quantidade - _Estoque.RetornarSaldo(sku, armazem, !MovimentarProduto);
+                    _Estoque.Movimentar(CodigoProduto, sku, armazem, diferenca >= 0 ? "E" : "S", Math.Abs(diferenca), usuario, txtObservacao.Text, !MovimentarProduto);
                 }
                 else if (Acao == Util_Ambiente.Enu_AcaoForm.Acao_TransferenciaDeEstoque)
                 {
-                    _Estoque.Movimentar(CodigoProduto, sku, armazem, "S", quantidade, usuario, txtObservacao.Text);
-                    _Estoque.Movimentar(CodigoProduto, sku, Convert.ToInt32(cmbArmazemDestino.SelectedValue), "E", quantidade, usuario, txtObservacao.Text);
+                    _Estoque.Movimentar(CodigoProduto, sku, armazem, "S", quantidade, usuario, txtObservacao.Text, !MovimentarProduto);
+                    _Estoque.Movimentar(CodigoProduto, sku, Convert.ToInt32(cmbArmazemDestino.SelectedValue), "E", quantidade, usuario, txtObservacao.Text, !MovimentarProduto);
                 }
                 else
-                    _Estoque.Movimentar(CodigoProduto, sku, armazem, Acao == Util_Ambiente.Enu_AcaoForm.Acao_Saida_Estoque ? "S" : "E", quantidade, usuario, txtObservacao.Text);
+                    _Estoque.Movimentar(CodigoProduto, sku, armazem, Acao == Util_Ambiente.Enu_AcaoForm.Acao_Saida_Estoque ? "S" : "E", quantidade, usuario, txtObservacao.Text, !MovimentarProduto);
                 _Estoque.ConfirmarTransacao();
                 MessageBox.Show("Estoque lançado.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();
