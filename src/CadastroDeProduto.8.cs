@@ -62,6 +62,9 @@ namespace BrasaTec
             CriarGridLog();
             CriarGridClientesCompras();
             CriarGridComprasFornecedor();
+            // Under Mono a bound grid regenerates its columns when its handle is made (its tab
+            // shown), losing the names CriarIMAGEMProdutosCoresTamanho gives them: make it first.
+            IntPtr handle = GridFotosProdutoCorTamanho.Handle;
             CriarIMAGEMProdutosCoresTamanho();
 
             txtDescricao.Tag = "";
@@ -99,9 +102,6 @@ namespace BrasaTec
                     CarregarFornecedores();
                     CarregarRelacionados();
                     CarregarCategoriasSimilares();
-                    CarregarCoresETamanhos();
-                    CarregarFotosCoresTamanho();
-                    _CarregouGrid = true;
                 }
                 CarregarLojas();
                 this.Cursor = Cursors.Default;
@@ -114,7 +114,7 @@ namespace BrasaTec
         }
 
         /// <summary>
-        /// A new product: active, today's date, the next reference when parameter 1034 keeps the last
+        /// A new product (its SKU grid counts as loaded): active, today's date, the next reference when parameter 1034 keeps the last
         /// one, and what the caller handed over (an NF-e item, the single *UN SKU).
         /// </summary>
         private void PrepararNovoProduto()

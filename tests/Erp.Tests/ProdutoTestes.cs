@@ -49,13 +49,15 @@ namespace Erp.Tests
             frm.Show();
             Application.DoEvents();
             Tela.Clicar(frm, "CadastroDeProduto_Activated");
+            // The SKUs and their photos load when their tab is shown.
+            if (pAcao == Acao.Acao_Alterar) SelecionarAba(frm, "tabSKU");
             return frm;
         }
 
         private static void SelecionarAba(CadastroDeProduto pFrm, string pAba)
         {
-            TabPage aba = C<TabPage>(pFrm, pAba);
-            Tela.Invocar(pFrm, "tbCadProduto_Selected", pFrm, new TabControlEventArgs(aba, 0, TabControlAction.Selected));
+            C<TabControl>(pFrm, "tabCadProduto").SelectedTab = C<TabPage>(pFrm, pAba);
+            Application.DoEvents();
         }
 
         /// <summary>Adds a SKU of colour pCor and size pTamanho through the SKU tab's fields.</summary>
