@@ -481,6 +481,14 @@ namespace Erp.Tests
 
             int categoria = NovaCategoria("DIVERSOS", 0, "0");
             CadastroDeProduto frm = Abrir(Acao.Acao_Novo);
+            // A new purchase unit is recorded and chosen.
+            Responder(() => Tela.Clicar(frm, "btUnidadeCompra_Click"), null, janela =>
+            {
+                janela.Controls.OfType<TextBox>().Single().Text = "dz";
+                janela.Controls.OfType<Button>().Single().PerformClick();
+            });
+            Assert.Equal("DZ", C<ComboBox>(frm, "cmbUnidadeCompra").Text);
+            Assert.Equal(1, N("SELECT COUNT(*) FROM unidade WHERE uni_referencia_CH = 'DZ'"));
             C<TextBox>(frm, "txtDescricao").Text = "CINTO";
             C<TextBox>(frm, "txtReferencia").Text = "CIN01";
             C<ComboBox>(frm, "cmbUnidadeVenda").SelectedValue = 1;
