@@ -37,25 +37,4 @@ namespace BrasaTec.Forms.Produto
             }
         }
     }
-
-    /// <summary>Screen opened from the product form; it shows its title only.</summary>
-    public class AdicionarCampo : Form
-    {
-        public AdicionarCampo()
-        {
-            Text = "Configurar Campos";
-        }
-    }
-
-    /// <summary>Screen opened from the product form; it shows its title and holds the product and kit SKU.</summary>
-    public class MontaKitProduto : Form
-    {
-        public int CodProduto { get; set; }
-        public int CodSku { get; set; }
-
-        public MontaKitProduto()
-        {
-            Text = "Itens do Kit";
-        }
-    }
 }
