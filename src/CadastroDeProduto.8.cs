@@ -348,10 +348,14 @@ namespace BrasaTec
                         GridEspecificacoesComValores.Rows.Add(nome, dr["vcp_valor_VC"].ToString());
                 }
             }
+            Button[] adicionar = { btAdicionar3, btAdicionar4, btAdicionar5, btAdicionar6, btAdicionar7 };
+            Button[] novo = { btNovo3, btNovo4, btNovo5, btNovo6, btNovo7 };
             for (int i = 0; i < rotulos.Length; i++)
             {
                 rotulos[i].Visible = i < campo;
                 combos[i].Visible = i < campo;
+                adicionar[i].Visible = i < campo;
+                novo[i].Visible = i < campo;
             }
             CarregarComboValoresEspecificacoes();
         }
