@@ -379,5 +379,29 @@ namespace Erp.Tests
                 Assert.Contains("DUPLICATA 1", r.ReadToEnd());
             File.Delete(arquivo);
         }
+
+        [Fact]
+        public void ImprimirTituloEReceitasPorClientePeloTipoDeRelatorio()
+        {
+            string pasta = Path.Combine(Path.GetTempPath(), "erp-relatorios");
+            Directory.CreateDirectory(pasta);
+            string[] antes = Directory.GetFiles(pasta);
+            frmBrowser_Financeiro b = Browser();
+            C<CheckBox>(b, "chkVencimento").Checked = true;
+            C<DateTimePicker>(b, "DtAteVencimento").Value = DateTime.Today.AddDays(30);
+            DataGridView grid = C<DataGridView>(b, "GridReceita");
+            grid.CurrentCell = Linhas(b, "GridReceita").Single().Cells[4];
+
+            Tela.Mensagens(() => Tela.Clicar(b, "btImprimir_Click"), f => Tela.Clicar(f, "btOk_Click"));
+            Assert.Single(Directory.GetFiles(pasta, "FIN_1_*.pdf").Except(antes));
+
+            Tela.Mensagens(() => Tela.Clicar(b, "btImprimir_Click"), f =>
+            {
+                Assert.False(Tela.Campo<RadioButton>(f, "optVencimento").Visible);
+                Tela.Campo<RadioButton>(f, "optCliente").Checked = true;
+                Tela.Clicar(f, "btOk_Click");
+            });
+            Assert.Single(Directory.GetFiles(pasta, "REL_*.pdf").Except(antes));
+        }
     }
 }
