@@ -412,3 +412,77 @@ CREATE TABLE notafiscalsaida (
   nfs_pedido_IN INT,
   nfs_endereco_IN INT
 );
+
+-- Issue 15: workshop (facção) orders
+CREATE TABLE pedidofaccao (
+  pfa_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pfa_empresa_IN INT DEFAULT 1,
+  pfa_faccao_IN INT NOT NULL,
+  pfa_datainclusao_DT DATETIME,
+  pfa_status_IN INT DEFAULT 1,
+  pfa_total_DB DOUBLE DEFAULT 0,
+  pfa_previsaoentrega_DT DATETIME NULL,
+  pfa_usuarioinclusao_VC VARCHAR(50),
+  pfa_qtditens_DB DOUBLE DEFAULT 0,
+  pfa_observacao_VC TEXT NULL,
+  pfa_volume_IN INT DEFAULT 0,
+  pfa_armazem_IN INT DEFAULT 0,
+  pfa_armazementrada_IN INT DEFAULT 0,
+  pfa_movimentaestoque_BT TINYINT(1) DEFAULT 1,
+  pfa_banco_IN INT DEFAULT 0,
+  pfa_formapagamento_IN INT DEFAULT 0,
+  pfa_condicaopagamento_IN INT DEFAULT 0,
+  pfa_buscoumercadoria_BT TINYINT(1) DEFAULT 0,
+  pfa_valoratendido_DB DOUBLE DEFAULT 0,
+  pfa_qtdatendida_DB DOUBLE DEFAULT 0,
+  pfa_desconto_DB DOUBLE DEFAULT 0,
+  pfa_datafinalizacao_DT DATETIME NULL,
+  pfa_usuariofinalizacao_VC VARCHAR(50),
+  pfa_dataexclusao_DT DATETIME NULL,
+  pfa_pedidoorigem_IN INT DEFAULT 0
+);
+
+CREATE TABLE itempedidofaccao (
+  ipf_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ipf_pedidofaccao_IN INT NOT NULL,
+  ipf_status_IN INT DEFAULT 1,
+  ipf_movimentaestoque_BT TINYINT(1) DEFAULT 1,
+  ipf_produto_IN INT NOT NULL,
+  ipf_cor_IN INT NOT NULL,
+  ipf_tamanho_IN INT NOT NULL,
+  ipf_quantidade_DB DOUBLE DEFAULT 0,
+  ipf_preco_DB DOUBLE DEFAULT 0,
+  ipf_total_DB DOUBLE DEFAULT 0,
+  ipf_valor1_DB DOUBLE DEFAULT 0,
+  ipf_valor2_DB DOUBLE DEFAULT 0,
+  ipf_valor3_DB DOUBLE DEFAULT 0,
+  ipf_qtd1_IN INT DEFAULT 0,
+  ipf_qtd2_IN INT DEFAULT 0,
+  ipf_qtd3_IN INT DEFAULT 0,
+  ipf_qtdentregue_IN INT DEFAULT 0,
+  ipf_valorentregue_DB DOUBLE DEFAULT 0,
+  ipf_qtdpendente_IN INT DEFAULT 0,
+  ipf_valorpendente_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE precofaccaoproduto (
+  pfp_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pfp_produto_IN INT NOT NULL,
+  pfp_cor_IN INT NOT NULL,
+  pfp_tamanho_IN INT NOT NULL,
+  pfp_faccao_IN INT NOT NULL,
+  pfp_preco_DB DOUBLE DEFAULT 0,
+  pfp_data_DT DATETIME,
+  pfp_usuario_VC VARCHAR(50)
+);
+
+CREATE TABLE entradaparcialfaccao (
+  epf_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  epf_pedidofaccao_IN INT NOT NULL,
+  epf_produto_IN INT NOT NULL,
+  epf_cor_IN INT NOT NULL,
+  epf_tamanho_IN INT NOT NULL,
+  epf_quantidade_DB DOUBLE DEFAULT 0,
+  epf_produtopedido_IN INT DEFAULT 0,
+  epf_data_DT DATETIME
+);

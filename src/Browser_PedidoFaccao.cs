@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using BrasaTec.Util;
 using System.Data.Sql;
 using BrasaTec.AcessoADados;
 using System.Drawing;
-using BrasaTec.Util.Emissao;
-using BrasaTec.dllCondicaoDePagamento;
 
 namespace BrasaTec
 {
@@ -310,7 +309,7 @@ namespace BrasaTec
                
 
                 GerarPedidoFaccao frm = new GerarPedidoFaccao();
-                frm.PedidoParcialmenteFinalizado =  Int32.Parse(GridPedidos.CurrentRow.Cells[""].Value.ToString()) == 4 ? 1 : 0;
+                frm.PedidoParcialmenteFinalizado =  Int32.Parse((tabFaccao.SelectedIndex == 0 ? GridPedidos : GridProdutosEmFaccao).CurrentRow.Cells[""].Value.ToString()) == 4 ? 1 : 0;
                 frm.Codigo = vCodigo;
                 frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido;
                 // Blocks until finalizing is done, so the refresh and search below see the new
@@ -658,5 +657,169 @@ namespace BrasaTec
             // in place.
             CarregarPedido();
         }
+
+        #region Membros que faltavam (issue 15)
+        /// <summary>Takes a finalized order back to the workshop: stock out again and its payable removed.</summary>
+        private void btEstornar_Click(object sender, EventArgs e)
+        {
+            if (new Usuario().VerificaPermissao("PEDIDOFACCAO", "FINALIZAR", true))
+            {
+                DataGridView grid = tabFaccao.SelectedIndex == 0 ? GridPedidos : GridProdutosEmFaccao;
+                if (grid.CurrentRow == null)
+                {
+                    MessageBox.Show("Nenhum registro selecionado", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                if (int.Parse(grid.CurrentRow.Cells[""].Value.ToString()) != 2)
+                {
+                    MessageBox.Show("Somente pedidos finalizados podem ser estornados.", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                int vCodigo = Int32.Parse(grid.CurrentRow.Cells["Pedido"].Value.ToString());
+                GerarPedidoFaccao frm = new GerarPedidoFaccao();
+                frm.Codigo = vCodigo;
+                frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Estornar;
+                frm.ShowDialog();
+                btAtualizar_Click(sender, e);
+                LocalizarPedido(vCodigo);
+            }
+        }
+
+        /// <summary>The status codes ticked: at the workshop 1, partly delivered 4, finalized 2, deleted 3.</summary>
+        private List<int> StatusMarcados()
+        {
+            List<int> status = new List<int>();
+            if (chkTodos.Checked || chkNaRua.Checked) status.Add(1);
+            if (chkTodos.Checked || chkConferidoParcial.Checked) status.Add(4);
+            if (chkTodos.Checked || chkConferido.Checked) status.Add(2);
+            if (chkExcluidas.Checked) status.Add(3);
+            if (status.Count == 0) status.Add(0);
+            return status;
+        }
+
+        private int Numero(string pTexto)
+        {
+            int numero;
+            return int.TryParse(pTexto, out numero) ? numero : 0;
+        }
+
+        private int Faccao()
+        {
+            int faccao = Numero(txtFornecedor.Text);
+            return faccao > 0 || cmbFornecedor.Value == null ? faccao : Numero(cmbFornecedor.Value.ToString());
+        }
+
+        /// <summary>The orders that pass the filters into GridPedidos, with the totals below it.</summary>
+        private void CarregarPedido()
+        {
+            DataTable dt = null;
+            _PedidoFaccao.RetornarPedidos(ref dt, Numero(txtCodigoCompra.Text), Faccao(), StatusMarcados(),
+                chkDataEmissao.Checked ? DtDaEmissao.Value : (DateTime?)null, dtAteEmissao.Value,
+                chkDataFinalizacao.Checked ? DtDaFinalizacao.Value : (DateTime?)null, DtAteFinalizacao.Value,
+                chkDataVencimento.Checked ? dtDoVencimento.Value : (DateTime?)null, dtAteVencimento.Value,
+                optGerouFinanceiro.Checked ? 1 : optNaoGerouFinanceiro.Checked ? 2 : 0, Numero(txtlimiteRegistros.Text));
+            double qtd = 0, total = 0, qtdAtendida = 0, totalAtendido = 0, qtd1 = 0, qtd2 = 0, qtd3 = 0;
+            foreach (DataRow r in dt.Rows)
+            {
+                double vTotal = double.Parse(r["pfa_total_DB"].ToString()), vAtendido = double.Parse(r["pfa_valoratendido_DB"].ToString());
+                double vQtd = double.Parse(r["pfa_qtditens_DB"].ToString()), vQtdAtendida = double.Parse(r["pfa_qtdatendida_DB"].ToString());
+                double v1 = double.Parse(r["qtd1_DB"].ToString()), v2 = double.Parse(r["qtd2_DB"].ToString()), v3 = double.Parse(r["qtd3_DB"].ToString());
+                double entregue = v1 + v2 + v3;
+                GridPedidos.Rows.Add(r["pfa_status_IN"], Convert.ToInt32(r["geroufinanceiro_BT"]), false, r["pfa_codigo_IN"], r["pfa_faccao_IN"], r["nome_VC"],
+                    Data(r["pfa_datainclusao_DT"]), Data(r["pfa_previsaoentrega_DT"]), "", Data(r["pfa_datafinalizacao_DT"]),
+                    vTotal.ToString("C"), vAtendido.ToString("C"), Math.Max(vTotal - vAtendido, 0).ToString("C"), vQtd, vQtdAtendida, Math.Max(vQtd - vQtdAtendida, 0),
+                    entregue, v1, v2, v3,
+                    Percentual(v1, entregue), Percentual(v2, entregue), Percentual(v3, entregue), Data(r["pfa_dataexclusao_DT"]));
+                if (r["pfa_status_IN"].ToString() == "3") continue;
+                qtd += vQtd; total += vTotal; qtdAtendida += vQtdAtendida; totalAtendido += vAtendido; qtd1 += v1; qtd2 += v2; qtd3 += v3;
+            }
+            lblQtdTotal.Text = qtd.ToString();
+            lblTotalPedidos.Text = total.ToString("C");
+            lblQtdAtendida.Text = qtdAtendida.ToString();
+            lblTotalAtendido.Text = totalAtendido.ToString("C");
+            lblQtdPendente.Text = Math.Max(qtd - qtdAtendida, 0).ToString();
+            lblTotalPendente.Text = Math.Max(total - totalAtendido, 0).ToString("C");
+            lblQtd.Text = "Qtd.: " + (qtd1 + qtd2 + qtd3);
+            lblQtd1.Text = "1ª: " + qtd1;
+            lblQtd2.Text = "2ª: " + qtd2;
+            lblQtd3.Text = "3ª: " + qtd3;
+            lblPerQtd1.Text = Percentual(qtd1, qtd1 + qtd2 + qtd3);
+            lblPerQtd2.Text = Percentual(qtd2, qtd1 + qtd2 + qtd3);
+            lblPerQtd3.Text = Percentual(qtd3, qtd1 + qtd2 + qtd3);
+        }
+
+        private static string Data(object pValor)
+        {
+            return pValor == DBNull.Value ? "" : UtilGeral.FormatarData(Convert.ToDateTime(pValor));
+        }
+
+        /// <summary>The share of a grade in what was delivered, when "Calcular" is ticked.</summary>
+        private string Percentual(double pQtd, double pEntregue)
+        {
+            return !chkCalculaPercentual.Checked || pEntregue == 0 ? "" : (pQtd / pEntregue * 100).ToString("0.00") + "%";
+        }
+
+        /// <summary>The items of the orders that pass the filters into GridProdutosEmFaccao, grouped as ticked.</summary>
+        private void CarregaProdutosEmFaccao()
+        {
+            DataTable dt = null;
+            _PedidoFaccao.RetornarProdutosEmFaccao(ref dt, Numero(txtCodigoCompra.Text), Faccao(), StatusMarcados(),
+                chkDataEmissao.Checked ? DtDaEmissao.Value : (DateTime?)null, dtAteEmissao.Value,
+                chkDataFinalizacao.Checked ? DtDaFinalizacao.Value : (DateTime?)null, DtAteFinalizacao.Value,
+                chkDataVencimento.Checked ? dtDoVencimento.Value : (DateTime?)null, dtAteVencimento.Value,
+                optGerouFinanceiro.Checked ? 1 : optNaoGerouFinanceiro.Checked ? 2 : 0, Numero(txtlimiteRegistros.Text),
+                txtReferencia.Text.Trim(), cmbProduto.Value == null ? 0 : Numero(cmbProduto.Value.ToString()),
+                cmbCor.SelectedValue == null ? 0 : Numero(cmbCor.SelectedValue.ToString()), cmbTamanho.SelectedValue == null ? 0 : Numero(cmbTamanho.SelectedValue.ToString()),
+                chkAgruparPorProduto.Checked, chkAgruparPorCor.Checked);
+            double total = 0, naRua = 0, conferido = 0;
+            foreach (DataRow r in dt.Rows)
+            {
+                double qtd = double.Parse(r["quantidade_DB"].ToString());
+                double entregue = double.Parse(r["qtd1_DB"].ToString()) + double.Parse(r["qtd2_DB"].ToString()) + double.Parse(r["qtd3_DB"].ToString());
+                GridProdutosEmFaccao.Rows.Add(r["pfa_status_IN"], Convert.ToInt32(r["geroufinanceiro_BT"]), r["pfa_codigo_IN"], r["pfa_faccao_IN"], r["nome_VC"], r["for_telefone_VC"],
+                    r["pro_referencia_CH"].ToString().Trim(), r["pro_descricao_VC"], r["cor_abreviatura_VC"], r["tam_abreviatura_VC"], qtd,
+                    double.Parse(r["total_DB"].ToString()), r["qtd1_DB"], r["qtd2_DB"], r["qtd3_DB"]);
+                total += qtd;
+                conferido += entregue;
+                if (r["pfa_status_IN"].ToString() == "1" || r["pfa_status_IN"].ToString() == "4") naRua += Math.Max(qtd - entregue, 0);
+            }
+            lblQtdTotalItem.Text = total.ToString();
+            lblQtdNaRua.Text = naRua.ToString();
+            lblQtdConferido.Text = conferido.ToString();
+        }
+
+        /// <summary>Column 0 holds the status code and column 1 whether the payable was made; both are shown as images.</summary>
+        private void GridPedidos_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            FormatarStatus((DataGridView)sender, e, bolacinza);
+        }
+
+        private void GridProdutosEmFaccao_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            FormatarStatus((DataGridView)sender, e, bolavermelha);
+        }
+
+        private void FormatarStatus(DataGridView pGrid, DataGridViewCellFormattingEventArgs e, Bitmap pExcluido)
+        {
+            if (e.ColumnIndex > 1 || e.RowIndex < 0 || e.Value == null || e.Value is Image) return;
+            string valor = e.Value.ToString();
+            DataGridViewCell cell = pGrid[e.ColumnIndex, e.RowIndex];
+            if (e.ColumnIndex == 0)
+            {
+                switch (valor)
+                {
+                    case "1": e.Value = bolaazul; cell.ToolTipText = "Na rua"; break;
+                    case "4": e.Value = bolaamarela; cell.ToolTipText = "Conferido parcial"; break;
+                    case "2": e.Value = bolaverde; cell.ToolTipText = "Conferido"; break;
+                    case "3": e.Value = pExcluido; cell.ToolTipText = "Excluído"; break;
+                }
+            }
+            else
+            {
+                e.Value = valor == "1" ? trianguloazul : triangulovermelho;
+                cell.ToolTipText = valor == "1" ? "Gerou financeiro" : "Não gerou financeiro";
+            }
+        }
+        #endregion
     }
 }

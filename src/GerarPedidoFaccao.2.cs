@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinGrid;
 using BrasaTec.AcessoADados;
 using System.Data.SqlClient;
 using BrasaTec.Forms.Utils;
-using BrasaTec.Funcoes;
 
 namespace BrasaTec
 {

@@ -112,17 +112,17 @@ namespace BrasaTec
                         itemStatus = 4;
                     }
 
-                    // Column 17 holds the quantity still pending, which never goes below 0. For
+                    // "Qtd. Pendente" holds the quantity still pending, which never goes below 0. For
                     // example, Qtd. 10 and Qtd. Entregue 4 gives 6 pending and status 2, while
                     // Qtd. 10 and Qtd. Entregue 12 gives 0 pending.
                     if (double.Parse(GridProduto.CurrentRow.Cells["Qtd."].Value.ToString()) - double.Parse(GridProduto.CurrentRow.Cells["Qtd. Entregue"].Value.ToString()) < 0)
                     {
-                        GridProduto.CurrentRow.Cells[17].Value = 0;
+                        GridProduto.CurrentRow.Cells["Qtd. Pendente"].Value = 0;
                         GridProduto.CurrentRow.Cells[0].Value = itemStatus;//coloca o status
                     }
                     else
                     {
-                        GridProduto.CurrentRow.Cells[17].Value = double.Parse(GridProduto.CurrentRow.Cells["Qtd."].Value.ToString()) - double.Parse(GridProduto.CurrentRow.Cells["Qtd. Entregue"].Value.ToString());
+                        GridProduto.CurrentRow.Cells["Qtd. Pendente"].Value = double.Parse(GridProduto.CurrentRow.Cells["Qtd."].Value.ToString()) - double.Parse(GridProduto.CurrentRow.Cells["Qtd. Entregue"].Value.ToString());
                         GridProduto.CurrentRow.Cells[0].Value = itemStatus;//coloca o status
                     }
                 }
@@ -155,10 +155,6 @@ namespace BrasaTec
                 if (e.KeyChar == '.' || e.KeyChar == ',')
                 {
                     e.KeyChar = ',';
-                }
-                else
-                {
-                    e.KeyChar = '\0';
                 }
             }
             // Statuses are refreshed on every key press in the grid.
@@ -258,7 +254,7 @@ namespace BrasaTec
             }
             // The status rules match GridProduto_MateriaPrima_RowValidated: 4 when delivered
             // equals or exceeds ordered, 3 when nothing was delivered, 2 when partly delivered.
-            // Column 17 gets the pending quantity, floored at 0.
+            // "Qtd. Pendente" gets the pending quantity, floored at 0.
             if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
             {
                 int itemStatus = 1;
@@ -282,13 +278,13 @@ namespace BrasaTec
 
                 if (double.Parse(GridProduto.CurrentRow.Cells["Qtd."].Value.ToString()) - double.Parse(GridProduto.CurrentRow.Cells["Qtd. Entregue"].Value.ToString()) < 0)
                 {
-                    GridProduto.CurrentRow.Cells[17].Value = 0;
+                    GridProduto.CurrentRow.Cells["Qtd. Pendente"].Value = 0;
                     GridProduto.CurrentRow.Cells[0].Value = itemStatus;//coloca o status
                     GridProduto.CurrentRow.Cells[1].Value = true;
                 }
                 else
                 {
-                    GridProduto.CurrentRow.Cells[17].Value = double.Parse(GridProduto.CurrentRow.Cells["Qtd."].Value.ToString()) - double.Parse(GridProduto.CurrentRow.Cells["Qtd. Entregue"].Value.ToString());
+                    GridProduto.CurrentRow.Cells["Qtd. Pendente"].Value = double.Parse(GridProduto.CurrentRow.Cells["Qtd."].Value.ToString()) - double.Parse(GridProduto.CurrentRow.Cells["Qtd. Entregue"].Value.ToString());
                     GridProduto.CurrentRow.Cells[0].Value = itemStatus;//coloca o status
                     GridProduto.CurrentRow.Cells[1].Value = true;
                 }
@@ -317,7 +313,7 @@ namespace BrasaTec
             {
                 if (e.KeyChar == '.' || e.KeyChar == ',')
                 {
-                    if (!txtQtd.Text.Contains(','))
+                    if (!txtFaccao.Text.Contains(','))
                     {
                         e.KeyChar = ',';
                     }
@@ -563,7 +559,7 @@ namespace BrasaTec
 
             if (GridParcelas.Rows.Count > 0)
             {
-                btExcluir.Enabled = true;
+                btExcluirPagamento.Enabled = true;
             }
         }
 
@@ -599,7 +595,7 @@ namespace BrasaTec
             lblVencimento.Enabled = true;
             dtVencimento.Enabled = true;
             cmdAdicionarPagamento.Enabled = true;
-            btExcluir.Enabled = true;
+            btExcluirPagamento.Enabled = true;
         }
 
         /// <summary>
@@ -611,7 +607,7 @@ namespace BrasaTec
             lblVencimento.Enabled = false;
             dtVencimento.Enabled = false;
             cmdAdicionarPagamento.Enabled = false;
-            btExcluir.Enabled = false;
+            btExcluirPagamento.Enabled = false;
         }
 
         private void optvencimentomanual_CheckedChanged(object sender, EventArgs e)
@@ -822,7 +818,7 @@ namespace BrasaTec
 
         private void GridProduto_MouseClick(object sender, MouseEventArgs e)
         {
-            if (!(_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido) || !(_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Visualizar))
+            if (!(_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido) && !(_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Visualizar))
             {
                 if (e.Button == System.Windows.Forms.MouseButtons.Right)
                 {
@@ -874,6 +870,254 @@ namespace BrasaTec
                 }
             }
         }
+
+        #region Membros que faltavam (issue 15)
+        /// <summary>
+        /// Once per opening: fills the combos, builds both grids, loads the order when it has a
+        /// code, and locks what the action does not change.
+        /// </summary>
+        private void GerarPedidoFaccao_Activated(object sender, EventArgs e)
+        {
+            if (_EntrouNoActivated)
+                return;
+            UtilForms util = new UtilForms();
+            util.PreencherComboFornecedor(ref cmbFornecedor, true, 0);
+            util.PreencherComboProduto(ref cmbProdutos, false);
+            util.PreencherComboArmazem(ref cmbArmazem, true);
+            util.PreencherComboBanco(ref cmbBanco, true, 0);
+            util.PreencherComboFormaPagamento(ref cmbFormaPagamento, true, "COMPRA");
+            util.PreencherComboCondicaoPagamento(ref cmbCondicaoPagamento, true);
+            CriarGridProduto();
+            CriarParcelaGrid();
+            LimparCampos();
+            switch (_EnuAcao)
+            {
+                case Util_Ambiente.Enu_AcaoForm.Acao_Novo: Text = "Novo Pedido de Facção"; break;
+                case Util_Ambiente.Enu_AcaoForm.Acao_Alterar: Text = "Alterar Pedido de Facção"; break;
+                case Util_Ambiente.Enu_AcaoForm.Acao_Excluir: Text = "Excluir Pedido de Facção"; btSalvar.Text = "Excluir"; break;
+                case Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido: Text = "Finalizar Pedido de Facção"; btSalvar.Text = "Finalizar"; break;
+                case Util_Ambiente.Enu_AcaoForm.Acao_Estornar: Text = "Estornar Pedido de Facção"; btSalvar.Text = "Estornar"; break;
+                case Util_Ambiente.Enu_AcaoForm.Acao_Visualizar: Text = "Visualizar Pedido de Facção"; break;
+            }
+            if (_pCodigoPedido > 0)
+            {
+                CarregarPedido();
+                CalculaTotalPedido();
+            }
+            bool edita = _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar;
+            groupBox2.Enabled = edita;
+            txtFaccao.Enabled = txtFaccao.Enabled && edita;
+            cmbFornecedor.Enabled = cmbFornecedor.Enabled && edita;
+            GridProduto.ReadOnly = !(edita || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido);
+            btSalvar.Visible = _EnuAcao != Util_Ambiente.Enu_AcaoForm.Acao_Visualizar;
+            _EntrouNoActivated = true;
+        }
+
+        private void btAdiconar_Click(object sender, EventArgs e)
+        {
+            IncluirProdutoMatPrimaPedido();
+        }
+
+        private void btAbandonar_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>The chosen colour narrows the sizes to the product's SKUs in it and brings the workshop's last price.</summary>
+        private void cmbCor_DropDownClosed(object sender, EventArgs e)
+        {
+            try
+            {
+                if (_pCodigoProduto > 0 && cmbCor.SelectedValue != null && int.Parse(cmbCor.SelectedValue.ToString()) > 0)
+                {
+                    new UtilForms().PreencherComboTamanhoPorProdutoCor(_pCodigoProduto, ref cmbTamanho, true, int.Parse(cmbCor.SelectedValue.ToString()));
+                    txtPrecoCompra.Text = RetornaPrecoUltimaCompraProdutoFornecedor().ToString();
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>The workshop (a supplier) of the typed code; an unknown code is cleared with a message.</summary>
+        private void CarregarFornecedor()
+        {
+            if (txtFaccao.Text == "")
+                return;
+            DataRow dr = null;
+            new Fornecedor().RetornaroFornecedorPorCodigo(int.Parse(txtFaccao.Text), ref dr);
+            if (dr != null)
+            {
+                txtFaccao.Text = dr["for_codigo_IN"].ToString();
+                cmbFornecedor.Value = int.Parse(dr["for_codigo_IN"].ToString());
+            }
+            else
+            {
+                txtFaccao.Text = "";
+                cmbFornecedor.Text = "";
+                MessageBox.Show("Não foi possível localizar a facção.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+        }
+
+        /// <summary>The product of the typed reference, with the colours it has SKUs in.</summary>
+        private void CarregarProduto()
+        {
+            DataRow linha = null;
+            _Produto.RetornaroProdutoPorReferencia(txtReferencia.Text, ref linha, "", "", false, 0);
+            if (linha != null)
+            {
+                _pCodigoProduto = int.Parse(linha["pro_codigo_IN"].ToString());
+                txtReferencia.Text = linha["pro_referencia_CH"].ToString().Trim();
+                cmbProdutos.Text = linha["pro_descricao_VC"].ToString();
+                new UtilForms().PreencherComboCorPorProduto(_pCodigoProduto, ref cmbCor, true, false);
+                cmbTamanho.DataSource = null;
+                cmbTamanho.Items.Clear();
+            }
+            else
+            {
+                _pCodigoProduto = 0;
+                MessageBox.Show("Não foi possível localizar o produto.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        /// <summary>The order's header, items and instalments into the form.</summary>
+        private void CarregarPedido()
+        {
+            DataRow dr = null;
+            _Pedido.RetornarPedidoPorCodigo(_pCodigoPedido, ref dr);
+            if (dr == null)
+                return;
+            txtCodigo.Text = dr["pfa_codigo_IN"].ToString();
+            txtFaccao.Text = dr["pfa_faccao_IN"].ToString();
+            cmbFornecedor.Value = int.Parse(dr["pfa_faccao_IN"].ToString());
+            dtDataCadastro.Value = DateTime.Parse(dr["pfa_datainclusao_DT"].ToString());
+            if (dr["pfa_previsaoentrega_DT"] != DBNull.Value)
+                dtPrevisaoEntrega.Value = DateTime.Parse(dr["pfa_previsaoentrega_DT"].ToString());
+            txtDataEntrega.Text = dr["pfa_datafinalizacao_DT"] == DBNull.Value ? "" : BrasaTec.Util.UtilGeral.FormatarData(DateTime.Parse(dr["pfa_datafinalizacao_DT"].ToString()));
+            txtObservacao.Text = dr["pfa_observacao_VC"].ToString();
+            txtVolume.Text = dr["pfa_volume_IN"].ToString();
+            chkMovimentaEstoque.Checked = Convert.ToBoolean(dr["pfa_movimentaestoque_BT"]);
+            chkBuscouMercadoria.Checked = Convert.ToBoolean(dr["pfa_buscoumercadoria_BT"]);
+            cmbArmazem.SelectedValue = int.Parse(dr["pfa_armazem_IN"].ToString());
+            cmbBanco.SelectedValue = int.Parse(dr["pfa_banco_IN"].ToString());
+            cmbFormaPagamento.SelectedValue = int.Parse(dr["pfa_formapagamento_IN"].ToString());
+            cmbCondicaoPagamento.SelectedValue = int.Parse(dr["pfa_condicaopagamento_IN"].ToString());
+
+            DataTable dt = null;
+            new ItemPedidoFaccao().RetornarItensPorPedido(_pCodigoPedido, ref dt);
+            GridProduto.Rows.Clear();
+            foreach (DataRow r in dt.Rows)
+            {
+                double preco = double.Parse(r["ipf_preco_DB"].ToString());
+                GridProduto.Rows.Add(r["ipf_status_IN"], Convert.ToBoolean(r["ipf_movimentaestoque_BT"]), r["ipf_produto_IN"], r["pro_referencia_CH"].ToString().Trim(),
+                    r["pro_descricao_VC"], r["cor_abreviatura_VC"], r["tam_abreviatura_VC"], preco.ToString("C"), r["ipf_quantidade_DB"],
+                    double.Parse(r["ipf_total_DB"].ToString()).ToString("C"), r["ipf_qtdentregue_IN"], r["ipf_qtd1_IN"], r["ipf_qtd2_IN"], r["ipf_qtd3_IN"],
+                    double.Parse(r["ipf_valor1_DB"].ToString()).ToString("C"), double.Parse(r["ipf_valor2_DB"].ToString()).ToString("C"),
+                    double.Parse(r["ipf_valor3_DB"].ToString()).ToString("C"), r["ipf_qtdentregue_IN"], double.Parse(r["ipf_valorentregue_DB"].ToString()).ToString("C"),
+                    r["ipf_qtdpendente_IN"], double.Parse(r["ipf_valorpendente_DB"].ToString()).ToString("C"), r["ipf_cor_IN"], r["ipf_tamanho_IN"]);
+            }
+            if (GridProduto.Rows.Count > 0)
+            {
+                txtFaccao.Enabled = false;
+                cmbFornecedor.Enabled = false;
+            }
+            CarregarParcelasPedido();
+        }
+
+        /// <summary>The instalment grid, empty: number, due date, value.</summary>
+        private void CriarParcelaGrid()
+        {
+            GridParcelas.Columns.Clear();
+            GridParcelas.Columns.Add("Parcela", "Parcela");
+            GridParcelas.Columns.Add("Vencimento", "Vencimento");
+            GridParcelas.Columns.Add("Valor Parcela", "Valor Parcela");
+            GridParcelas.Columns["Valor Parcela"].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            GridParcelas.AllowUserToAddRows = false;
+            GridParcelas.ReadOnly = true;
+            GridParcelas.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+        }
+
+        /// <summary>
+        /// One instalment per day offset of the payment condition (con_dias_VC, ';'-separated),
+        /// counted from today, over the value less the third grade when that is not paid; the
+        /// last instalment takes the rounding so they add up to the value.
+        /// </summary>
+        private void CriarParcelasAutomatico(double dblValorOriginal, int pCondicao, DataGridView Grid)
+        {
+            CriarParcelaGrid();
+            if (!_PagaTerceiraEscolha)
+                dblValorOriginal -= double.Parse(txtTotalTerEscolha.Text.Replace("R$", ""));
+            DataRow drow = null;
+            new AcessoADados.CondicaoDePagamento().RetornarocondicaodepagamentoPorCodigo(pCondicao, ref drow);
+            if (drow == null || dblValorOriginal <= 0)
+                return;
+            string[] dias = drow["con_dias_VC"].ToString().Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+            double parcela = Math.Round(dblValorOriginal / dias.Length, 2);
+            for (int i = 0; i < dias.Length; i++)
+            {
+                double valor = i == dias.Length - 1 ? Math.Round(dblValorOriginal - parcela * (dias.Length - 1), 2) : parcela;
+                Grid.Rows.Add(i + 1, BrasaTec.Util.UtilGeral.FormatarData(DateTime.Today.AddDays(double.Parse(dias[i]))), string.Format("{0:C}", valor));
+            }
+            if (Grid.Rows.Count > 0)
+                btExcluirPagamento.Enabled = true;
+        }
+
+        /// <summary>Empties the form for a new order: no workshop, no items, zero totals, stock moved.</summary>
+        private void LimparCampos()
+        {
+            txtCodigo.Text = "";
+            txtFaccao.Text = "";
+            cmbFornecedor.Text = "";
+            txtFaccao.Enabled = true;
+            cmbFornecedor.Enabled = true;
+            dtDataCadastro.Value = DateTime.Now;
+            dtPrevisaoEntrega.Value = DateTime.Today;
+            txtDataEntrega.Text = "";
+            txtObservacao.Text = "";
+            txtVolume.Text = "0";
+            txtQtdItens.Text = "0";
+            chkMovimentaEstoque.Checked = true;
+            chkBuscouMercadoria.Checked = false;
+            GridProduto.Rows.Clear();
+            GridParcelas.Rows.Clear();
+            LimparCamposProdutoMatPrima();
+            _pCodigoProduto = 0;
+            CalculaTotalPedido();
+        }
+
+        /// <summary>Empties the item being typed.</summary>
+        private void LimparCamposProdutoMatPrima()
+        {
+            txtReferencia.Text = "";
+            cmbProdutos.Text = "";
+            cmbCor.DataSource = null;
+            cmbCor.Items.Clear();
+            cmbTamanho.DataSource = null;
+            cmbTamanho.Items.Clear();
+            txtQtd.Text = "0";
+            txtPrecoCompra.Text = "R$ 0,00";
+            txtTotalItem.Text = "R$ 0,00";
+        }
+
+        /// <summary>Keeps only the digits, for example "R$ 12,50" gives "1250"; a null input gives "".</summary>
+        public string RetornaSomenteNumeros(string Texto)
+        {
+            string retorno = "";
+            try
+            {
+                for (int i = 0; i < Texto.Length; i++)
+                {
+                    if (char.IsNumber(Texto, i))
+                        retorno += Texto.Substring(i, 1);
+                }
+                return retorno;
+            }
+            catch
+            {
+                return "";
+            }
+        }
+        #endregion
 
         protected override void Dispose(bool disposing)
         {

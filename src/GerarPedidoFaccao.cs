@@ -284,40 +284,23 @@ namespace BrasaTec
                             if (bool.Parse(dr.Cells["Mov.Est."].Value.ToString()))
                             {
                                 
-                                if (double.Parse(dr.Cells["Qtd. 1ª"].Value.ToString()) > 0)
-                                {
-                                    // Only the difference from what this order already registered
-                                    // for the product, colour and size is entered, so saving again
-                                    // does not enter stock twice. For example, 30 registered and
-                                    // 50 in first grade enter 20. The difference is taken as
-                                    // absolute, so it is never negative.
-                                    QuantidadeAtual = Math.Abs(pQuantidadeRegistrado - double.Parse(dr.Cells["Qtd. 1ª"].Value.ToString()) );
-                                   
-                                }
-                                else
-                                {
-                                    QuantidadeAtual = 0;
-                                }
-                                if (QuantidadeAtual > 0)
+                                // Only the difference from what this order already registered
+                                // for the product, colour and size is moved, so saving again
+                                // does not enter stock twice. For example, 30 registered and
+                                // 50 in first grade enter 20; 50 registered and 30 now take 20 out.
+                                QuantidadeAtual = double.Parse(dr.Cells["Qtd. 1ª"].Value.ToString()) - pQuantidadeRegistrado;
+                                if (QuantidadeAtual != 0)
                                 {
                                     AcessoADados.Estoque _Estoque1 = new AcessoADados.Estoque();
                                     _Estoque1.IncluirEntradaParcialPorPedidoDeFaccao(_pCodigoPedido, int.Parse(dr.Cells["Produto"].Value.ToString()), int.Parse(dr.Cells["codigocor"].Value.ToString()), int.Parse(dr.Cells["codigotamanho"].Value.ToString()), QuantidadeAtual, int.Parse(dr.Cells["Produto"].Value.ToString()));   
                                     pDescricao = "Entrada de Produtos Facção.Nº Pedido de Facção: " + _pCodigoPedido.ToString();
                                     AcessoADados.Estoque _Estoque2 = new AcessoADados.Estoque();
                                     _Estoque2.IncluirMovimentacaoEstoque(int.Parse(dr.Cells["Produto"].Value.ToString()), 0, int.Parse(dr.Cells["codigotamanho"].Value.ToString())
-                                            , int.Parse(dr.Cells["codigocor"].Value.ToString()), int.Parse(cmbArmazem.SelectedValue.ToString()), 0, QuantidadeAtual, pDescricao,
+                                            , int.Parse(dr.Cells["codigocor"].Value.ToString()), int.Parse(cmbArmazem.SelectedValue.ToString()), Math.Max(-QuantidadeAtual, 0), Math.Max(QuantidadeAtual, 0), pDescricao,
                                             0, false, _pCodigoPedido, false, 0,"");
                                 }
 
-                                if (double.Parse(dr.Cells["Qtd. 2ª"].Value.ToString()) > 0)
-                                {
-                                    QuantidadeAtual = double.Parse(dr.Cells["Qtd. 2ª"].Value.ToString());
-                                }
-                                else
-                                {
-                                    QuantidadeAtual = 0;
-                                }
-                                if (QuantidadeAtual > 0)
+                                QuantidadeAtual = double.Parse(dr.Cells["Qtd. 2ª"].Value.ToString());
                                 {
                                     pDescricao = "Entrada de Produtos Facção. Nº Pedido de Facção: " + _pCodigoPedido.ToString();
                                     DataRow _produtoSegundaEscolha = null;
@@ -330,15 +313,15 @@ namespace BrasaTec
                                         // The partial-entry lookup reuses the _Estoque created for
                                         // the first-grade lookup of this row.
                                         pQuantidadeRegistrado = _Estoque.RetornarEntradaParcialPorPedidoDeFaccao(_pCodigoPedido, int.Parse(_produtoSegundaEscolha["pro_codigo_IN"].ToString()), int.Parse(dr.Cells["codigocor"].Value.ToString()), int.Parse(dr.Cells["codigotamanho"].Value.ToString()));
-                                        QuantidadeAtual = Math.Abs(pQuantidadeRegistrado - QuantidadeAtual);
-                                        if (QuantidadeAtual > 0)                                     
+                                        QuantidadeAtual -= pQuantidadeRegistrado;
+                                        if (QuantidadeAtual != 0)
                                         {
                                             AcessoADados.Estoque _Estoque1 = new AcessoADados.Estoque();
                                             _Estoque1.IncluirEntradaParcialPorPedidoDeFaccao(_pCodigoPedido, int.Parse(_produtoSegundaEscolha["pro_codigo_IN"].ToString()), 
                                                 int.Parse(dr.Cells["codigocor"].Value.ToString()), int.Parse(dr.Cells["codigotamanho"].Value.ToString()), QuantidadeAtual, int.Parse(dr.Cells["Produto"].Value.ToString()));
                                             AcessoADados.Estoque _Estoque2 = new AcessoADados.Estoque();
                                             _Estoque2.IncluirMovimentacaoEstoque(int.Parse(_produtoSegundaEscolha["pro_codigo_IN"].ToString()), 0, int.Parse(dr.Cells["codigotamanho"].Value.ToString())
-                                                , int.Parse(dr.Cells["codigocor"].Value.ToString()), int.Parse(cmbArmazem.SelectedValue.ToString()), 0, QuantidadeAtual, pDescricao,
+                                                , int.Parse(dr.Cells["codigocor"].Value.ToString()), int.Parse(cmbArmazem.SelectedValue.ToString()), Math.Max(-QuantidadeAtual, 0), Math.Max(QuantidadeAtual, 0), pDescricao,
                                                 0, false, _pCodigoPedido, false, 0,"");
                                         }
                                     }
