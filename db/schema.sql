@@ -654,3 +654,23 @@ CREATE TABLE IF NOT EXISTS pedidovenda_registro (
 );
 
 ALTER TABLE movimentacaofinanceira ADD COLUMN IF NOT EXISTS mof_pedidocompra_IN INT DEFAULT 0;
+
+-- Stock tables the workshop orders move (as the products issue has them)
+CREATE TABLE IF NOT EXISTS armazem (
+  arm_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  arm_descricao_VC VARCHAR(100),
+  arm_somarestoqueonline_BT TINYINT DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS movimentacaoestoque (
+  mov_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mov_empresa_IN INT DEFAULT 1,
+  mov_produto_IN INT NOT NULL,
+  mov_sku_IN INT NOT NULL,
+  mov_armazem_IN INT NOT NULL,
+  mov_tipo_CH CHAR(1),
+  mov_quantidade_DB DOUBLE DEFAULT 0,
+  mov_data_DT DATETIME,
+  mov_usuario_VC VARCHAR(50),
+  mov_observacao_VC VARCHAR(300),
+  mov_numeroregistro_VC VARCHAR(200) NULL
+);

@@ -323,3 +323,4 @@ INSERT INTO banco (ban_nome_VC) VALUES ('CAIXA');
 INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC) VALUES ('À VISTA', '0'), ('30/60 DIAS', '30;60');
 UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
 UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';
+INSERT INTO armazem (arm_descricao_VC) VALUES ('Loja'), ('Depósito');

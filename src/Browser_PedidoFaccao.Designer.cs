@@ -32,6 +32,7 @@ namespace BrasaTec
             this.chkConferidoParcial = new CheckBox();
             this.chkConferido = new CheckBox();
             this.chkExcluidas = new CheckBox();
+            this.cmbStatus = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
             this.label12 = new Label();
             this.groupBox5 = new GroupBox();
             this.chkDataEmissao = new CheckBox();
@@ -218,6 +219,10 @@ namespace BrasaTec
             this.chkExcluidas.Text = "Excluídas";
             this.chkExcluidas.TabIndex = 5;
             this.groupBox11.Controls.Add(this.chkExcluidas);
+            this.cmbStatus.Name = "cmbStatus";
+            this.cmbStatus.Location = new Point(330, 32);
+            this.cmbStatus.Size = new Size(72, 21);
+            this.groupBox11.Controls.Add(this.cmbStatus);
             this.label12.Name = "label12";
             this.label12.Location = new Point(330, 16);
             this.label12.AutoSize = true;

@@ -878,7 +878,8 @@ namespace BrasaTec
         /// </summary>
         private void GerarPedidoFaccao_Activated(object sender, EventArgs e)
         {
-            if (_EntrouNoActivated)
+            // Runs once: the product grid has its columns from then on.
+            if (GridProduto.Columns.Count > 0)
                 return;
             UtilForms util = new UtilForms();
             util.PreencherComboFornecedor(ref cmbFornecedor, true, 0);
@@ -910,7 +911,6 @@ namespace BrasaTec
             cmbFornecedor.Enabled = cmbFornecedor.Enabled && edita;
             GridProduto.ReadOnly = !(edita || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido);
             btSalvar.Visible = _EnuAcao != Util_Ambiente.Enu_AcaoForm.Acao_Visualizar;
-            _EntrouNoActivated = true;
         }
 
         private void btAdiconar_Click(object sender, EventArgs e)

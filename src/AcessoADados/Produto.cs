@@ -34,5 +34,13 @@ namespace BrasaTec.AcessoADados
         {
             CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto ORDER BY pro_descricao_VC", ref pDT);
         }
+
+        #region Pedido de facção (issue 15)
+        /// <summary>The product of this reference, of any supplier.</summary>
+        public void RetornaroProdutoPorReferencia(string pReferencia, ref DataRow pDR)
+        {
+            RetornaroProdutoPorReferencia(pReferencia, ref pDR, "", "", false, 0);
+        }
+        #endregion
     }
 }

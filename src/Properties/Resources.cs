@@ -20,5 +20,15 @@ namespace BrasaTec.Properties
         internal static Bitmap titulobaixado { get { return Vazia(); } }
         internal static Bitmap trianguloverde { get { return Vazia(); } }
         internal static Bitmap triangulovermelho { get { return Vazia(); } }
+
+        #region Pedido de facção (issue 15)
+        internal static Bitmap bolaverde { get { return Vazia(); } }
+        internal static Bitmap bolaamarela { get { return Vazia(); } }
+        internal static Bitmap trianguloazul { get { return Vazia(); } }
+        internal static Bitmap quadradoverde { get { return Vazia(); } }
+        internal static Bitmap quadradoamarelo { get { return Vazia(); } }
+        internal static Bitmap quadradovermelho { get { return Vazia(); } }
+        internal static Bitmap quadradoazul { get { return Vazia(); } }
+        #endregion
     }
 }

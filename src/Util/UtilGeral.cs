@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 
 namespace BrasaTec.Util
 {
-    public static class UtilGeral
+    public class UtilGeral
     {
         /// <summary>An address as the CEP service answers it.</summary>
         public class EnderecoCompleto

@@ -34,5 +34,20 @@ namespace BrasaTec.Forms.Utils
             Vincular(pCombo, Consultar("SELECT con_codigo_IN, con_descricao_VC FROM condicaopagamento ORDER BY con_descricao_VC"), "con_codigo_IN", "con_descricao_VC", pAdicionarSelecione);
             if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
         }
+
+        /// <summary>The suppliers (workshops are suppliers); pFornecedor (not 0) chosen.</summary>
+        public void PreencherComboFornecedor(ref Infragistics.Win.UltraWinGrid.UltraCombo pCombo, bool pAdicionarSelecione, int pFornecedor)
+        {
+            Vincular(pCombo, Consultar("SELECT for_codigo_IN, for_razaosocial_VC FROM fornecedor ORDER BY for_razaosocial_VC"), "for_codigo_IN", "for_razaosocial_VC", pAdicionarSelecione);
+            if (pFornecedor != 0) pCombo.Value = pFornecedor;
+        }
+
+        public void PreencherComboArmazem(ref ComboBox pCombo, bool pAdicionarSelecione)
+        {
+            DataTable dt = new DataTable();
+            new AcessoADados.Armazem().RetornarTodosArmazens(ref dt);
+            Vincular(pCombo, dt, "arm_codigo_IN", "arm_descricao_VC", pAdicionarSelecione);
+            if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
+        }
     }
 }

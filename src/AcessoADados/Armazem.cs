@@ -1,0 +1,44 @@
+using System.Data;
+using MySqlConnector;
+
+namespace BrasaTec.AcessoADados
+{
+    /// <summary>Stock warehouses.</summary>
+    class Armazem : ClasseBase
+    {
+        public override void DefinirTabelaECampoPK()
+        {
+            _Tabela = "armazem";
+            _CampoPK = "arm_codigo_IN";
+        }
+
+        public void RetornarTodosArmazens(ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT arm_codigo_IN, arm_descricao_VC FROM armazem ORDER BY arm_codigo_IN", ref pDT);
+        }
+    }
+
+    /// <summary>Units of purchase and sale.</summary>
+    class Unidade : ClasseBase
+    {
+        public override void DefinirTabelaECampoPK()
+        {
+            _Tabela = "unidade";
+            _CampoPK = "uni_codigo_IN";
+        }
+
+        public void RetornarTodasUnidades(ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT uni_codigo_IN, uni_referencia_CH, uni_descricao_VC FROM unidade ORDER BY uni_referencia_CH", ref pDT);
+        }
+
+        public int Incluir(string pReferencia, string pDescricao)
+        {
+            CN.ExecutarQuery("INSERT INTO unidade (uni_referencia_CH, uni_descricao_VC) VALUES (@referencia, @descricao)",
+                new MySqlParameter("@referencia", pReferencia), new MySqlParameter("@descricao", pDescricao));
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS codigo", ref dr);
+            return int.Parse(dr["codigo"].ToString());
+        }
+    }
+}
