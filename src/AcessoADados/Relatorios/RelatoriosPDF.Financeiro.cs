@@ -125,7 +125,7 @@ namespace BrasaTec.AcessoADados.Relatorios
                 double valor = Convert.ToDouble(r["par_valorliquido_DB"]);
                 if (estaBaixado) baixado += valor; else aberto += valor;
                 dt.Rows.Add(pGrupo(r), pOrdem(r), r["Titulo_VC"], r["Parcela_Formatada"], r["nome_VC"],
-                    data(r["mof_dataemissao_DT"]), data(r["par_vencimento_DT"]), data(r["databaixa_DT"]),
+                    data(r["mof_dataemissao_DT"]), data(r["par_vencimento_DT"]), data(r["par_databaixa_DT"]),
                     estaBaixado ? "Baixado" : (Convert.ToInt32(r["DiasAtraso"]) > 0 ? "Vencido" : "Aberto"), r["fop_descricao_VC"], r["ban_nome_VC"], valor.ToString());
             }
 

@@ -35,13 +35,6 @@ namespace BrasaTec.Forms.Utils
             if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
         }
 
-        /// <summary>The suppliers (workshops are suppliers); pFornecedor (not 0) chosen.</summary>
-        public void PreencherComboFornecedor(ref Infragistics.Win.UltraWinGrid.UltraCombo pCombo, bool pAdicionarSelecione, int pFornecedor)
-        {
-            Vincular(pCombo, Consultar("SELECT for_codigo_IN, for_razaosocial_VC FROM fornecedor ORDER BY for_razaosocial_VC"), "for_codigo_IN", "for_razaosocial_VC", pAdicionarSelecione);
-            if (pFornecedor != 0) pCombo.Value = pFornecedor;
-        }
-
         public void PreencherComboArmazem(ref ComboBox pCombo, bool pAdicionarSelecione)
         {
             DataTable dt = new DataTable();
