@@ -324,3 +324,7 @@ INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) V
 UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
 UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';
 INSERT INTO armazem (arm_descricao_VC) VALUES ('Loja'), ('Depósito');
+INSERT INTO unidade (uni_referencia_CH, uni_descricao_VC) VALUES ('UN', 'Unidade'), ('CX', 'Caixa'), ('PC', 'Peça');
+INSERT INTO vtex_store (vst_nome_VC) VALUES ('Loja Virtual');
+INSERT INTO cor (cor_descricao_VC, cor_abreviatura_VC) VALUES ('*UN', '*UN');
+INSERT INTO tamanho (tam_descricao_VC, tam_abreviatura_VC) VALUES ('*UN', '*UN');

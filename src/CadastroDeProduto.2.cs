@@ -19,7 +19,7 @@ namespace BrasaTec
     /// <summary>
     /// Cadastro Dos Produtos Utilizados Pela A Loja. Digo loja, pois o sistema é um PDV.
     /// </summary>
-    public class CadastroDeProduto : Form
+    public partial class CadastroDeProduto : Form
     {
         /// <summary>
         /// This method validates in order. Each failing check shows a message, switches to the
@@ -332,9 +332,9 @@ namespace BrasaTec
                     txtIPI.Text = "0";
 
                 // The transaction starts here, and every write below belongs to it. Each path from
-                // here must end in ConfirmarTransacao or CancelarTransacao. The only early return
-                // is the Incluir error, which rolls back first. File copies and deletes below are
-                // not part of the transaction.
+                // here must end in ConfirmarTransacao or CancelarTransacao. The early returns (the
+                // Incluir error, a delete answered No) roll back first. File copies and deletes below
+                // are not part of the transaction.
                 _Produto.IniciarTransacao();
                 int intOrigem = 0, intCSOSN = 0, intCSOSNPJ = 0;
                 // If a combo value cannot be parsed, origin falls back to 0, the individual CSOSN
@@ -584,9 +584,10 @@ namespace BrasaTec
                 else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
                 {
                     DialogResult result = MessageBox.Show("Deseja excluir o produto?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
-                    if (result == DialogResult.Yes)
+                    if (result == DialogResult.No)
                     {
-                        _Produto.Excluir(_intCodigo);
+                        _Produto.CancelarTransacao();
+                        return;
                     }
                 }
 
@@ -742,7 +743,7 @@ namespace BrasaTec
                         // strreferencia collects the folder and file being written. If a copy
                         // fails, the catch shows these paths after the error text.
                         strreferencia = "PastaDestino: " + dirDestino;
-                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino);
+                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino.Replace(@"\", Path.DirectorySeparatorChar.ToString()));
                         string stringArquivoDestino = dirDestino + intCodigSku + @"_" + row["Nome Arquivo"].ToString();
                         strreferencia += "Arquivo Destino: " + stringArquivoDestino;
                         // A NOVO image is copied and recorded only when the destination file does
@@ -758,7 +759,7 @@ namespace BrasaTec
                     {
                         string dirDestino = _strDireitorioImagem + @"PRO_" + _intCodigo + @"\";
                         strreferencia = "PastaDestino: " + dirDestino;
-                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino);
+                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino.Replace(@"\", Path.DirectorySeparatorChar.ToString()));
                         string stringArquivoDestino = dirDestino + intCodigSku + @"_" + row["Nome Arquivo"].ToString();
                         strreferencia += "Arquivo Destino: " + stringArquivoDestino;
                         // For ALTERADO the previous file is deleted before the new one is copied.
@@ -826,6 +827,9 @@ namespace BrasaTec
                 // SKUs are synchronised last, after every SKU, image and store row is written, and
                 // just before the commit.
                 produtoCorTamanho.SincronizarSkusPorProduto(int.Parse(txtCodigo.Text));
+                // A confirmed delete runs last, so it also removes the rows written above for the code.
+                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
+                    _Produto.Excluir(_intCodigo);
                 _Produto.ConfirmarTransacao();
                 // The stock prompt appears only for new products not opened from an NF-e. It runs
                 // after the commit, so the stock form sees the stored product.
@@ -860,12 +864,12 @@ namespace BrasaTec
                             }
                         }
                     }
-                }
-                else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
-                    MessageBox.Show("Alteração Realizado Com Sucesso.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
+                        MessageBox.Show("Alteração Realizado Com Sucesso.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-                else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
-                    MessageBox.Show("Excluisão Realizada.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
+                        MessageBox.Show("Excluisão Realizada.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
                 _PerguntaSeQuerSair = false;
                 this.Close();
             }

@@ -50,6 +50,7 @@ namespace BrasaTec
                 case Enu_Tipo_Cadastro.Cad_Banco: Text = "Cadastro de Banco"; break;
                 case Enu_Tipo_Cadastro.Cad_FormaPagamento: Text = "Cadastro de Forma de Pagamento"; break;
                 case Enu_Tipo_Cadastro.Cad_CondicaoPagamento: Text = "Cadastro de Condição de Pagamento"; break;
+                case Enu_Tipo_Cadastro.Cad_Tamanho: Text = "Tamanho"; break;
             }
             lblDias.Visible = txtDias.Visible = Cadastro == Enu_Tipo_Cadastro.Cad_CondicaoPagamento;
         }
@@ -82,6 +83,9 @@ namespace BrasaTec
                         }
                     }
                     new CondicaoDePagamento().Incluir(txtDescricao.Text.Trim(), dias);
+                    break;
+                case Enu_Tipo_Cadastro.Cad_Tamanho:
+                    new Tamanho().Incluir(txtDescricao.Text.Trim(), txtDescricao.Text.Trim());
                     break;
             }
             Close();

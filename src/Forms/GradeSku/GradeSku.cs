@@ -43,7 +43,7 @@ namespace BrasaTec.Forms.GradeSku
         private void GradeSku_Load(object sender, EventArgs e)
         {
             DataRow produto = null;
-            new Produto().RetornaroProdutoPorCodigo_Basico(CodigoProduto, ref produto);
+            new AcessoADados.Produto().RetornaroProdutoPorCodigo_Basico(CodigoProduto, ref produto);
             if (produto == null)
                 return;
             Text = "Grade do Produto: " + produto["pro_referencia_CH"].ToString().Trim() + " - " + produto["pro_descricao_VC"];

@@ -34,13 +34,5 @@ namespace BrasaTec.Forms.Utils
             Vincular(pCombo, Consultar("SELECT con_codigo_IN, con_descricao_VC FROM condicaopagamento ORDER BY con_descricao_VC"), "con_codigo_IN", "con_descricao_VC", pAdicionarSelecione);
             if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
         }
-
-        public void PreencherComboArmazem(ref ComboBox pCombo, bool pAdicionarSelecione)
-        {
-            DataTable dt = new DataTable();
-            new AcessoADados.Armazem().RetornarTodosArmazens(ref dt);
-            Vincular(pCombo, dt, "arm_codigo_IN", "arm_descricao_VC", pAdicionarSelecione);
-            if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
-        }
     }
 }

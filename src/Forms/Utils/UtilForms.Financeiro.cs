@@ -16,14 +16,6 @@ namespace BrasaTec.Forms.Utils
             Vincular(pCombo, dt, "cli_codigo_IN", "cli_nome_VC", pAdicionarSelecione);
         }
 
-        /// <summary>Every supplier; the suppliers that work as "facção" are suppliers too, so pFaccao lists the same.</summary>
-        public void PreencherComboFornecedor(ref UltraCombo pCombo, bool pFaccao, int pCodigo)
-        {
-            DataTable dt = new DataTable();
-            new Fornecedor().RetornarTodosFornecedores(ref dt);
-            Vincular(pCombo, dt, "for_codigo_IN", "for_razaosocial_VC", false);
-        }
-
         public void PreencherComboBancos(ref UltraCombo pCombo)
         {
             DataTable dt = new DataTable();
