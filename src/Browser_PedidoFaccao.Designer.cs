@@ -399,7 +399,7 @@ namespace BrasaTec
             this.optTodos.Checked = true;
             this.groupBox9.Controls.Add(this.optTodos);
             this.optGerouFinanceiro.Name = "optGerouFinanceiro";
-            this.optGerouFinanceiro.Location = new Point(80, 18);
+            this.optGerouFinanceiro.Location = new Point(110, 18);
             this.optGerouFinanceiro.AutoSize = true;
             this.optGerouFinanceiro.Text = "Gerou";
             this.optGerouFinanceiro.TabIndex = 1;

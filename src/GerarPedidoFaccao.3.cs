@@ -906,7 +906,8 @@ namespace BrasaTec
                 CalculaTotalPedido();
             }
             bool edita = _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar;
-            groupBox2.Enabled = edita;
+            foreach (Control c in new Control[] { txtReferencia, cmbProdutos, cmbCor, cmbTamanho, txtQtd, txtPrecoCompra, btAdiconar, btExcluir, btBuscarVariacao })
+                c.Enabled = edita;
             txtFaccao.Enabled = txtFaccao.Enabled && edita;
             cmbFornecedor.Enabled = cmbFornecedor.Enabled && edita;
             GridProduto.ReadOnly = !(edita || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido);
