@@ -712,8 +712,10 @@ namespace BrasaTec
             this.GridProduto.KeyPress += new KeyPressEventHandler(this.GridProduto_KeyPress);
             this.GridProduto.Validated += new System.EventHandler(this.GridProduto_Validated);
             this.GridProduto.RowValidated += new DataGridViewCellEventHandler(this.GridProduto_RowValidated);
+            this.GridProduto.RowValidated += new DataGridViewCellEventHandler(this.GridProduto_MateriaPrima_RowValidated);
             // Mono's DataGridView never raises RowValidated: the totals and states also follow each edited cell.
             this.GridProduto.CellEndEdit += new DataGridViewCellEventHandler(this.GridProduto_RowValidated);
+            this.GridProduto.CellEndEdit += new DataGridViewCellEventHandler(this.GridProduto_MateriaPrima_RowValidated);
             this.GridProduto.CellValueChanged += new DataGridViewCellEventHandler(this.GridProduto_CellValueChanged);
             this.GridProduto.CellContentClick += new DataGridViewCellEventHandler(this.GridProduto_CellContentClick);
             this.GridProduto.MouseClick += new MouseEventHandler(this.GridProduto_MouseClick);
