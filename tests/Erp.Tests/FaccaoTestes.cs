@@ -211,12 +211,20 @@ namespace Erp.Tests
             Assert.Equal("CAM001", produtos.Rows[0].Cells["Ref."].Value.ToString());
             Assert.Equal("10", produtos.Rows[0].Cells["Qtd. Itens"].Value.ToString());
 
-            // Finalize from the products tab: the order and its state come from that grid.
-            produtos.CurrentCell = produtos.Rows[0].Cells["Pedido"];
+            // Finalize from the products tab: the order and its state come from that grid, not from
+            // the current row of the orders grid (a newer order at the workshop).
+            int outro = NovoPedido();
+            BancoDeTeste.Executar("UPDATE pedidofaccao SET pfa_status_IN = 4 WHERE pfa_codigo_IN = " + pedido);
+            abas.SelectedIndex = 0;
+            Tela.Clicar(browser, "btAtualizar_Click");
+            pedidos.CurrentCell = pedidos.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Pedido"].Value.ToString() == outro.ToString()).Cells["Pedido"];
+            abas.SelectedTab = Tela.Campo<TabPage>(browser, "tabProdutosEmFaccao");
+            Tela.Clicar(browser, "btAtualizar_Click");
+            produtos.CurrentCell = produtos.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Pedido"].Value.ToString() == pedido.ToString()).Cells["Pedido"];
             GerarPedidoFaccao aberto = null;
             Tela.Mensagens(() => Tela.Clicar(browser, "btFinalizar_Click"), f => aberto = f as GerarPedidoFaccao);
             Assert.Equal(pedido, aberto.Codigo);
-            Assert.Equal(0, aberto.PedidoParcialmenteFinalizado);
+            Assert.Equal(1, aberto.PedidoParcialmenteFinalizado);
         }
 
         [Fact]
