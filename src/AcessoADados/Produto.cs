@@ -36,6 +36,14 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto ORDER BY pro_descricao_VC", ref pDT);
         }
 
+        #region Pedido de facção (issue 15)
+        /// <summary>The product of this reference, of any supplier.</summary>
+        public void RetornaroProdutoPorReferencia(string pReferencia, ref DataRow pDR)
+        {
+            RetornaroProdutoPorReferencia(pReferencia, ref pDR, "", "", false, 0);
+        }
+        #endregion
+
         #region Cadastro de produto (issue 7)
         /// <summary>Another product (not pCodigo) holds this reference.</summary>
         public bool ExisteReferenciaProduto(int pCodigo, string pReferencia)

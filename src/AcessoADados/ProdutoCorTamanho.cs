@@ -29,6 +29,16 @@ namespace BrasaTec.AcessoADados
                 ref pDT, new MySqlParameter("@produto", pProduto), new MySqlParameter("@cor", pCor));
         }
 
+        #region Pedido de facção (issue 15)
+        public bool VerificaSeExixteProdutoCorTamanho(int pProduto, int pCor, int pTamanho)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT pct_codigo_IN FROM produtocortamanho WHERE pct_produto_IN = @produto AND pct_cor_IN = @cor AND pct_tamanho_IN = @tamanho LIMIT 1",
+                ref dr, new MySqlParameter("@produto", pProduto), new MySqlParameter("@cor", pCor), new MySqlParameter("@tamanho", pTamanho));
+            return dr != null;
+        }
+        #endregion
+
         #region Cadastro de SKUs (issue 7)
         private const string CamposSku = "pct_ativo_BT = @ativo, pct_produto_IN = @produto, pct_tamanho_IN = @tamanho, pct_cor_IN = @cor, pct_estoqueminimo_IN = @minimo, pct_custo_DB = @custo, " +
             "pct_precode_DB = @de, pct_preco_DB = @preco, pct_codbarras_VC = @ean, pct_agrupartamanho_BT = @agrupar, pct_altura_DB = @altura, pct_largura_DB = @largura, " +
