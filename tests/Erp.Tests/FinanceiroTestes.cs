@@ -274,6 +274,35 @@ namespace Erp.Tests
             Assert.Equal(200.0, novo.Cells["Valor Líquido"].Value);
             Assert.Equal("2", novo.Cells["QtdRegistrosAgrupados"].Value.ToString());
             Assert.Equal(2, Contar("SELECT COUNT(*) FROM parcelamovfinanceira WHERE par_baixado_BT = 1 AND par_agrupadonotitulo_IN = " + novo.Cells["Codigo Título"].Value));
+
+            C<DataGridView>(b, "GridReceita").CurrentCell = novo.Cells[4];
+            Sim(() => Tela.Clicar(b, "btEstornar_Click"));
+            Assert.Equal(new[] { "AGR-1", "AGR-2" }, C<DataGridView>(b, "GridReceita").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Título"].Value.ToString()));
+        }
+
+        [Fact]
+        public void BancoECondicaoCadastradosPeloEditorEDiasInvalidosRecusados()
+        {
+            GerarFinanceiro g = new GerarFinanceiro { Acao = Util_Ambiente.Enu_AcaoForm.Acao_APagar };
+            g.Show();
+            Editor();
+            Tela.Mensagens(() => Tela.Clicar(g, "btBanco_Click"), f =>
+            {
+                Tela.Campo<TextBox>(f, "txtDescricao").Text = "BANCO NOVO";
+                Tela.Clicar(f, "btSalvar_Click");
+            });
+            Assert.Contains("BANCO NOVO", C<UltraCombo>(g, "cmbBanco").Items.Cast<DataRowView>().Select(r => r["ban_nome_VC"].ToString()));
+
+            List<string> avisos = Tela.Mensagens(() => Tela.Clicar(g, "button1_Click"), f =>
+            {
+                Tela.Campo<TextBox>(f, "txtDescricao").Text = "2X";
+                Tela.Campo<TextBox>(f, "txtDias").Text = "30;x";
+                Tela.Clicar(f, "btSalvar_Click");
+                Tela.Campo<TextBox>(f, "txtDias").Text = "30; 45;";
+                Tela.Clicar(f, "btSalvar_Click");
+            });
+            Assert.Contains("Informe os dias das parcelas separados por ';' (ex.: 30;60;90).", avisos);
+            Assert.Equal("30;45|2", BancoDeTeste.Valor("SELECT CONCAT(con_dias_VC, '|', con_parcelas_IN) FROM condicaopagamento WHERE con_descricao_VC = '2X'"));
         }
 
         [Fact]
