@@ -56,7 +56,6 @@ namespace BrasaTec
             try
             {
                 Text = _AReceber ? "Contas a Receber" : "Contas a Pagar";
-                txtTipoTitulo.Text = _AReceber ? "RECEBER" : "PAGAR";
                 new UtilForms().PreencherComboFormaPagamento_Novo(ref cmbFormaPagamento, _AReceber ? "VENDA" : "COMPRA");
                 new UtilForms().PreencherComboCondicaoPagamento_Novo(ref cmbCondicaoPagamento);
                 new UtilForms().PreencherComboBancos(ref cmbBanco);
