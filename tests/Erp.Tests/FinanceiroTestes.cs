@@ -306,7 +306,7 @@ namespace Erp.Tests
         }
 
         [Fact]
-        public void InativarEReativarParcelasMarcadas()
+        public void InativarEReativarParcelasMarcadasESugestaoDeChequesDasDespesas()
         {
             int titulo = Titulo("INA-1", false, 0, 1, 1, DateTime.Today.AddDays(3));
             frmBrowser_Financeiro b = Browser();
@@ -323,6 +323,9 @@ namespace Erp.Tests
             linha.Cells[3].Value = true;
             Assert.Contains("Tem certeza que deseja ativar a parcela selecionada?", Sim(() => Tela.Clicar(b, "btInativarParcela_Click")));
             Assert.Equal("1", BancoDeTeste.Valor("SELECT par_ativo_BT + 0 FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = " + titulo).ToString());
+        
+            Tela.Clicar(b, "btPagCheque_Click");
+            Assert.Same(C<DataGridView>(b, "GridDespesas"), Application.OpenForms.OfType<SugetaoChequePgt>().Single().TitulosAPagar);
         }
 
         [Fact]
