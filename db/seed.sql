@@ -325,6 +325,26 @@ INSERT INTO cor (cor_descricao_VC, cor_abreviatura_VC) VALUES ('*UN', '*UN');
 INSERT INTO tamanho (tam_descricao_VC, tam_abreviatura_VC) VALUES ('*UN', '*UN');
 -- Issue 8: one bank (the till) and two payment conditions (day offsets separated by ';').
 INSERT INTO banco (ban_nome_VC) VALUES ('CAIXA');
-INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC) VALUES ('À VISTA', '0'), ('30/60 DIAS', '30;60');
+INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) VALUES ('À VISTA', '0', 1), ('30/60 DIAS', '30;60', 2);
 UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
 UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';
+
+-- Issue 11: ES operations, a carrier, the SKUs of the seed products with stock and a lot, the order-list parameters
+INSERT INTO configuracaoes (oes_descricao_VC, oes_tipo_CH, oes_cfopdentro_IN, oes_cfopfora_IN, oes_cfopdentrost_IN, oes_cfopforast_IN, oes_gerafinanceiro_BT, oes_movimentaestoque_BT) VALUES
+  ('VENDA DE MERCADORIA', 'S', 5102, 6102, 5405, 6404, 1, 1), ('REMESSA EM BONIFICAÇÃO', 'S', 5910, 6910, 5910, 6910, 0, 1);
+INSERT INTO transportadora (tra_nome_VC) VALUES ('TRANSPORTES RÁPIDO LTDA');
+INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_custo_DB, pct_preco_DB, pct_ativo_BT, pct_peso_DB)
+  SELECT 101, cor_codigo_IN, tam_codigo_IN, 20, 44.9, 1, 200 FROM cor, tamanho WHERE cor_descricao_VC = '*UN' AND tam_descricao_VC = '*UN';
+INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_custo_DB, pct_preco_DB, pct_ativo_BT, pct_peso_DB)
+  SELECT 102, cor_codigo_IN, tam_codigo_IN, 60, 129.9, 1, 500 FROM cor, tamanho WHERE cor_descricao_VC = '*UN' AND tam_descricao_VC = '*UN';
+INSERT INTO movimentacaoestoque (mov_empresa_IN, mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB, mov_data_DT, mov_usuario_VC, mov_observacao_VC)
+  SELECT 1, pct_produto_IN, pct_codigo_IN, 1, 'E', 10, NOW(), 'adm', 'Estoque inicial' FROM produtocortamanho WHERE pct_produto_IN IN (101, 102);
+INSERT INTO loteproduto (lop_produto_IN, lop_sku_IN, lop_lote_VC, lop_validade_DT, lop_quantidade_DB, lop_ean_VC)
+  SELECT 102, pct_codigo_IN, 'L2026A', NOW() + INTERVAL 90 DAY, 6, '' FROM produtocortamanho WHERE pct_produto_IN = 102
+  UNION ALL SELECT 102, pct_codigo_IN, 'L2025Z', NOW() - INTERVAL 5 DAY, 4, '' FROM produtocortamanho WHERE pct_produto_IN = 102;
+UPDATE pedido SET ped_status_IN = 1, ped_operacao_IN = 1, ped_armazem_IN = 1, ped_valorprodutos_DB = 89.8, ped_qtditens_DB = 2 WHERE ped_codigo_IN = 1;
+UPDATE itempedido SET ite_conferido_DB = ite_quantidade_DB, ite_total_DB = ite_quantidade_DB * ite_preco_DB, ite_armazem_IN = 1,
+  ite_sku_IN = (SELECT pct_codigo_IN FROM produtocortamanho WHERE pct_produto_IN = ite_produto_IN LIMIT 1) WHERE ite_pedido_IN = 1;
+INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
+  (16, 1, 'Exibe Custo e Lucro no Browser de Pedidos 1 = SIM', '1'),
+  (1102, 1, 'Ocultar Cor e Tamanho nos Pedidos x Produtos 1 = SIM', '2');

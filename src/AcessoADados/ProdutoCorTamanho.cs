@@ -156,5 +156,51 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("DELETE FROM imagemprodutocortamanho WHERE fpc_codigo_IN = @codigo", P("@codigo", pCodigo));
         }
         #endregion
+
+        // Issue 11 (orders)
+
+        /// <summary>The address of the SKU's first active image; "" when it has none.</summary>
+        public string RetornaURLImagemProdutoPorSKU(int pSku)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT fpc_url_VC FROM imagemprodutocortamanho WHERE fpc_produtocortamanho_IN = @sku AND fpc_ativo_CH = 'SIM' AND IFNULL(fpc_url_VC, '') <> '' " +
+                "ORDER BY fpc_codigo_IN LIMIT 1", ref dr, new MySqlParameter("@sku", pSku));
+            return dr == null ? "" : dr["fpc_url_VC"].ToString();
+        }
+
+        /// <summary>The file of the SKU's first active image; "" when it has none.</summary>
+        public string RetornaImagemLocal(int pSku)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT fpc_imagem_VC FROM imagemprodutocortamanho WHERE fpc_produtocortamanho_IN = @sku AND fpc_ativo_CH = 'SIM' " +
+                "ORDER BY fpc_codigo_IN LIMIT 1", ref dr, new MySqlParameter("@sku", pSku));
+            return dr == null ? "" : dr["fpc_imagem_VC"].ToString();
+        }
+
+        /// <summary>The SKU's weight in grams.</summary>
+        public double RetornaPesoPor_SKU(int pSku)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(pct_peso_DB, 0) AS peso FROM produtocortamanho WHERE pct_codigo_IN = @sku", ref dr, new MySqlParameter("@sku", pSku));
+            return dr == null ? 0 : double.Parse(dr["peso"].ToString());
+        }
+
+        public double RetornaCustoProProdutoCorTamanho(int pProduto, int pCor, int pTamanho)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(pct_custo_DB, 0) AS custo FROM produtocortamanho WHERE pct_produto_IN = @produto AND pct_cor_IN = @cor AND pct_tamanho_IN = @tamanho",
+                ref dr, new MySqlParameter("@produto", pProduto), new MySqlParameter("@cor", pCor), new MySqlParameter("@tamanho", pTamanho));
+            return dr == null ? 0 : double.Parse(dr["custo"].ToString());
+        }
+
+        /// <summary>The active SKUs of the product with their colour, size, price, cost and stock in the warehouse.</summary>
+        public void RetornarSkusParaVenda(int pProduto, int pArmazem, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT pct_codigo_IN, pct_cor_IN, pct_tamanho_IN, IFNULL(cor_descricao_VC, '') AS cor_descricao_VC, IFNULL(tam_descricao_VC, '') AS tam_descricao_VC, " +
+                "pct_preco_DB, pct_custo_DB, IFNULL((SELECT SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)) FROM movimentacaoestoque " +
+                "WHERE mov_sku_IN = pct_codigo_IN AND mov_armazem_IN = @armazem), 0) AS estoque FROM produtocortamanho LEFT JOIN cor ON cor_codigo_IN = pct_cor_IN " +
+                "LEFT JOIN tamanho ON tam_codigo_IN = pct_tamanho_IN WHERE pct_produto_IN = @produto AND pct_ativo_BT = 1 ORDER BY pct_codigo_IN",
+                ref pDT, new MySqlParameter("@produto", pProduto), new MySqlParameter("@armazem", pArmazem));
+        }
     }
 }

@@ -11,5 +11,7 @@ namespace BrasaTec.Forms.VendaRapida
         }
 
         public int CodigoVenda { get; set; }
+
+        public Util_Ambiente.Enu_AcaoForm Acao { get; set; }
     }
 }

@@ -94,13 +94,16 @@ namespace BrasaTec.Forms.Pedido
             foreach (DataRow row in _DTLote.Rows)
             {
                 DataRow LDataRow = null;
-                AcessoADados.itemPedidolote _AcessoADados = new AcessoADados.itemPedidolote();
-                // No stored row leaves the quantity at 0.
-                _AcessoADados.RetornarItemPedidoLotePorPedidoLoteESku(_CodigoPedido, int.Parse(row["sku"].ToString()), int.Parse(row["CodigoLote"].ToString()), ref LDataRow);
+                // No stored row leaves the quantity at 0. A counter sale's lots are kept apart
+                // from an order's, in the table VerificaQtdLoteInformada writes them to.
+                if (_EhVendaBalcao)
+                    new AcessoADados.ItemVendaBalcaoLote().RetornarItemVendaBalcaoLotePorVendaLoteESku(_CodigoPedido, int.Parse(row["sku"].ToString()), int.Parse(row["CodigoLote"].ToString()), ref LDataRow);
+                else
+                    new AcessoADados.itemPedidolote().RetornarItemPedidoLotePorPedidoLoteESku(_CodigoPedido, int.Parse(row["sku"].ToString()), int.Parse(row["CodigoLote"].ToString()), ref LDataRow);
 
                 double Qtd = 0;
                 if (LDataRow  != null)
-                    Qtd = double.Parse(LDataRow["itl_quantidade_DB"].ToString());
+                    Qtd = double.Parse(LDataRow[_EhVendaBalcao ? "ivl_quantidade_DB" : "itl_quantidade_DB"].ToString());
 
                 // The value order must match the column order set in CriarGridLote: status, Venc.,
                 // Qtd., Saldo, Lote, Ean, Código, sku, CódigoLote.
@@ -378,7 +381,7 @@ namespace BrasaTec.Forms.Pedido
                 // the lot list is not refreshed when it closes.
                 if (_AcessoADados.VerificaPermissao("ENTRADAESTOQUE", "ENTRADA", true))
                 {
-                    Pedido.Ajuste_Estoque AjusteEstoque = new Ajuste_Estoque();
+                    Ajuste_Estoque AjusteEstoque = new Ajuste_Estoque();
                     AjusteEstoque.MovimentarProduto = true;
                     AjusteEstoque.CodigoProduto = int.Parse(GridProduto.CurrentRow.Cells["CodProduto"].Value.ToString());
                     AjusteEstoque.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Entrada_Estoque;
