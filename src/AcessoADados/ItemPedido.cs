@@ -110,8 +110,8 @@ namespace BrasaTec.AcessoADados
         }
 
         /// <summary>
-        /// What the open orders still need per SKU against its stock: status 1 nothing to
-        /// produce, 2 part in stock, 3 none in stock. pStatus is a list of order statuses ("1,2").
+        /// What the orders not yet finalized ask of each SKU against its stock: status 1 nothing
+        /// to produce, 2 part in stock, 3 none in stock. pStatus is a list of order statuses ("1,2").
         /// </summary>
         public void RetornarProdutosAProduzir(int pCliente, string pStatus, bool pFiltraEmissao, System.DateTime pDaEmissao, System.DateTime pAteEmissao,
             string pCodigos, bool pSomenteAProduzir, bool pSomenteEmFaccao, ref DataTable pDT)
@@ -123,7 +123,7 @@ namespace BrasaTec.AcessoADados
                 "q.saldo - q.Quantidade AS disponivel, q.saldo, IFNULL(pct_estoqueminimo_IN, 0) AS EstoqueMinimo, 0 AS EmFaccao, " +
                 "GREATEST(q.Quantidade + IFNULL(pct_estoqueminimo_IN, 0) - q.saldo, 0) AS Produzir, " +
                 "IF(q.Quantidade + IFNULL(pct_estoqueminimo_IN, 0) <= q.saldo, 1, IF(q.saldo > 0, 2, 3)) AS status " +
-                "FROM (SELECT ite_produto_IN, ite_cor_IN, ite_tamanho_IN, ite_sku_IN, SUM(ite_quantidade_DB - ite_conferido_DB) AS Quantidade, " +
+                "FROM (SELECT ite_produto_IN, ite_cor_IN, ite_tamanho_IN, ite_sku_IN, SUM(ite_quantidade_DB) AS Quantidade, " +
                 "SUM(ite_conferido_DB) AS separado, IFNULL((SELECT SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)) FROM movimentacaoestoque " +
                 "WHERE mov_sku_IN = ite_sku_IN), 0) AS saldo FROM pedido INNER JOIN itempedido ON ite_pedido_IN = ped_codigo_IN " +
                 "WHERE IFNULL(ped_excluido_BT, 0) = 0" + filtro + " GROUP BY ite_sku_IN) q INNER JOIN produto ON pro_codigo_IN = q.ite_produto_IN " +

@@ -130,7 +130,7 @@ namespace BrasaTec.AcessoADados
         private void CopiarItens(long pCodigo, long pNovo, string pQuantidade, string pFiltro)
         {
             string colunas = Colunas("itempedido", "ite_codigo_IN");
-            string selecao = colunas.Replace("ite_pedido_IN", "@novo").Replace("ite_quantidade_DB", pQuantidade).Replace("ite_conferido_DB", pQuantidade);
+            string selecao = string.Join(",", Array.ConvertAll(colunas.Split(','), c => c == "ite_pedido_IN" ? "@novo" : c == "ite_quantidade_DB" || c == "ite_conferido_DB" ? pQuantidade : c));
             CN.ExecutarQuery("INSERT INTO itempedido (" + colunas + ") SELECT " + selecao + " FROM itempedido WHERE ite_pedido_IN = @codigo AND " + pFiltro,
                 P("@novo", pNovo), P("@codigo", pCodigo));
             CN.ExecutarQuery("UPDATE itempedido SET ite_total_DB = ite_quantidade_DB * ite_preco_DB WHERE ite_pedido_IN = @novo", P("@novo", pNovo));
@@ -274,7 +274,7 @@ namespace BrasaTec.AcessoADados
                 "FROM pedido INNER JOIN cliente ON cli_codigo_IN = ped_cliente_IN INNER JOIN itempedido ON ite_pedido_IN = ped_codigo_IN " +
                 "INNER JOIN produto ON pro_codigo_IN = ite_produto_IN LEFT JOIN cor ON cor_codigo_IN = ite_cor_IN LEFT JOIN tamanho ON tam_codigo_IN = ite_tamanho_IN " +
                 "LEFT JOIN fornecedor ON for_codigo_IN = pro_fornecedor_IN WHERE ped_empresa_IN = @empresa" + filtro +
-                (pAgruparPorProduto ? " GROUP BY ite_produto_IN, ite_cor_IN, ite_tamanho_IN ORDER BY pro_descricao_VC" : " GROUP BY ite_codigo_IN ORDER BY ped_codigo_IN DESC, ite_codigo_IN"),
+                (pAgruparPorProduto ? " GROUP BY ite_sku_IN ORDER BY pro_descricao_VC" : " GROUP BY ite_codigo_IN ORDER BY ped_codigo_IN DESC, ite_codigo_IN"),
                 ref pDT, P("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa), P("@cliente", pCliente), P("@status", pStatus),
                 P("@daemissao", pDaEmissao), P("@ateemissao", pAteEmissao), P("@codigos", pCodigos.Replace(" ", "")), P("@produto", pProduto));
         }

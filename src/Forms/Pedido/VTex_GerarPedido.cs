@@ -1,17 +1,10 @@
-using System.Windows.Forms;
-
 namespace BrasaTec
 {
-    /// <summary>The e-commerce order screen: opened from the purchases lists; it shows its title only.</summary>
-    public class VTex_GerarPedido : Form
+    /// <summary>
+    /// The e-commerce order screen, opened from the purchases lists: e-commerce orders ("ECO:")
+    /// are kept in the same order tables, so it is the sales order form under this name.
+    /// </summary>
+    public class VTex_GerarPedido : GerarPedido
     {
-        public VTex_GerarPedido()
-        {
-            Text = "Pedido E-commerce";
-        }
-
-        public Util_Ambiente.Enu_AcaoForm Acao { get; set; }
-
-        public int Codigo { get; set; }
     }
 }
