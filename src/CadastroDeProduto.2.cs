@@ -332,9 +332,9 @@ namespace BrasaTec
                     txtIPI.Text = "0";
 
                 // The transaction starts here, and every write below belongs to it. Each path from
-                // here must end in ConfirmarTransacao or CancelarTransacao. The only early return
-                // is the Incluir error, which rolls back first. File copies and deletes below are
-                // not part of the transaction.
+                // here must end in ConfirmarTransacao or CancelarTransacao. The early returns (the
+                // Incluir error, a delete answered No) roll back first. File copies and deletes below
+                // are not part of the transaction.
                 _Produto.IniciarTransacao();
                 int intOrigem = 0, intCSOSN = 0, intCSOSNPJ = 0;
                 // If a combo value cannot be parsed, origin falls back to 0, the individual CSOSN
@@ -743,7 +743,7 @@ namespace BrasaTec
                         // strreferencia collects the folder and file being written. If a copy
                         // fails, the catch shows these paths after the error text.
                         strreferencia = "PastaDestino: " + dirDestino;
-                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino);
+                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino.Replace(@"\", Path.DirectorySeparatorChar.ToString()));
                         string stringArquivoDestino = dirDestino + intCodigSku + @"_" + row["Nome Arquivo"].ToString();
                         strreferencia += "Arquivo Destino: " + stringArquivoDestino;
                         // A NOVO image is copied and recorded only when the destination file does
@@ -759,7 +759,7 @@ namespace BrasaTec
                     {
                         string dirDestino = _strDireitorioImagem + @"PRO_" + _intCodigo + @"\";
                         strreferencia = "PastaDestino: " + dirDestino;
-                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino);
+                        if (!Directory.Exists(dirDestino)) Directory.CreateDirectory(dirDestino.Replace(@"\", Path.DirectorySeparatorChar.ToString()));
                         string stringArquivoDestino = dirDestino + intCodigSku + @"_" + row["Nome Arquivo"].ToString();
                         strreferencia += "Arquivo Destino: " + stringArquivoDestino;
                         // For ALTERADO the previous file is deleted before the new one is copied.
