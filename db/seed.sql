@@ -344,7 +344,9 @@ INSERT INTO loteproduto (lop_produto_IN, lop_sku_IN, lop_lote_VC, lop_validade_D
   UNION ALL SELECT 102, pct_codigo_IN, 'L2025Z', NOW() - INTERVAL 5 DAY, 4, '' FROM produtocortamanho WHERE pct_produto_IN = 102;
 UPDATE pedido SET ped_status_IN = 1, ped_operacao_IN = 1, ped_armazem_IN = 1, ped_valorprodutos_DB = 89.8, ped_qtditens_DB = 2 WHERE ped_codigo_IN = 1;
 UPDATE itempedido SET ite_conferido_DB = ite_quantidade_DB, ite_total_DB = ite_quantidade_DB * ite_preco_DB, ite_armazem_IN = 1,
-  ite_sku_IN = (SELECT pct_codigo_IN FROM produtocortamanho WHERE pct_produto_IN = ite_produto_IN LIMIT 1) WHERE ite_pedido_IN = 1;
+  ite_sku_IN = (SELECT pct_codigo_IN FROM produtocortamanho WHERE pct_produto_IN = ite_produto_IN LIMIT 1),
+  ite_cor_IN = (SELECT pct_cor_IN FROM produtocortamanho WHERE pct_produto_IN = ite_produto_IN LIMIT 1),
+  ite_tamanho_IN = (SELECT pct_tamanho_IN FROM produtocortamanho WHERE pct_produto_IN = ite_produto_IN LIMIT 1) WHERE ite_pedido_IN = 1;
 INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
   (16, 1, 'Exibe Custo e Lucro no Browser de Pedidos 1 = SIM', '1'),
   (1102, 1, 'Ocultar Cor e Tamanho nos Pedidos x Produtos 1 = SIM', '2');

@@ -307,7 +307,8 @@ namespace BrasaTec
                     DataGridViewRow linha = NovaLinha(Convert.ToInt32(i["ite_produto_IN"]), Convert.ToInt32(i["ite_sku_IN"]), i["pro_referencia_CH"].ToString(),
                         i["pro_descricao_VC"].ToString(), Convert.ToInt32(i["ite_cor_IN"]), i["cor_descricao_VC"].ToString(), Convert.ToInt32(i["ite_tamanho_IN"]),
                         i["tam_descricao_VC"].ToString(), Convert.ToDouble(i["ite_quantidade_DB"]), Convert.ToDouble(i["ite_conferido_DB"]),
-                        Convert.ToDouble(i["ite_preco_DB"]), Convert.ToDouble(i["ite_custoitem_DB"] == DBNull.Value ? 0 : i["ite_custoitem_DB"]),
+                        Convert.ToDouble(i["ite_preco_DB"]), i["ite_custoitem_DB"] == DBNull.Value ? new ProdutoCorTamanho().RetornaCustoProProdutoCorTamanho(
+                        Convert.ToInt32(i["ite_produto_IN"]), Convert.ToInt32(i["ite_cor_IN"]), Convert.ToInt32(i["ite_tamanho_IN"])) : Convert.ToDouble(i["ite_custoitem_DB"]),
                         Convert.ToDouble(i["ite_estoque_DB"]), Convert.ToString(i["ite_imei_registro_VC"]), Sim(i["controlaregistro"]));
                     linha.Cells["CFOP"].Value = Convert.ToString(i["ite_cfop_VC"]);
                     linha.Cells["CSOSN"].Value = Convert.ToString(i["ite_CSOSN_VC"]);
@@ -706,10 +707,10 @@ namespace BrasaTec
             return true;
         }
 
-        /// <summary>Opens InformarLoteSaida with the order's products that have lots and the quantities confirmed.</summary>
+        /// <summary>Opens InformarLoteSaida with the order's products that have lots and the quantities confirmed (not for an order deleted or reopened).</summary>
         private void InformarLotes()
         {
-            if (_pCodigoPedido == 0) return;
+            if (_pCodigoPedido == 0 || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Em_FinalizacaoEstornar) return;
             DataTable dt = new DataTable();
             foreach (string c in new[] { "CodProduto", "sku", "NomeProduto", "Qtd" }) dt.Columns.Add(c);
             LoteProduto lotes = new LoteProduto();
