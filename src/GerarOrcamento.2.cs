@@ -164,6 +164,7 @@ namespace BrasaTec
                 return;
             }
             _pCodigoOrcamento = pCodigo;
+            txtCodigo.Text = pCodigo.ToString();
             _EnuAcao = Util_Ambiente.Enu_AcaoForm.Acao_Alterar;
             _Carregando = true;
             dtDataInclusao.Value = Convert.ToDateTime(r["orc_datainclusao_DT"]);

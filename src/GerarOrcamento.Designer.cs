@@ -159,8 +159,6 @@ namespace BrasaTec
             // 
             // txtCodigo
             // 
-            this.txtCodigo.ReadOnly = true;
-            this.txtCodigo.TabStop = false;
             this.txtCodigo.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtCodigo.Location = new System.Drawing.Point(10, 36);
             this.txtCodigo.Name = "txtCodigo";

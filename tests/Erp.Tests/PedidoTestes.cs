@@ -307,6 +307,15 @@ namespace Erp.Tests
 
             int pedido = UltimoPedido();
             Assert.True(new BrasaTec.PDF.GerarEtiquetaCorreio().GerarRomaneiro_Separacao(pedido, System.IO.Path.GetTempPath()));
+
+            // Picking orders for an invoice: the ticked ones come back.
+            Browser_Pedido escolha = new Browser_Pedido { GerarArquivoNFe = true };
+            escolha.Show();
+            DataGridView pedidos = C<DataGridView>(escolha, "GridPedidos");
+            pedidos.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Código"].Value.ToString() == pedido.ToString()).Cells[0].Value = true;
+            Tela.Clicar(escolha, "btConfirmar_Click");
+            Assert.True(escolha.Confirmou);
+            Assert.Equal(pedido.ToString(), escolha.DTPedidosNFe.Rows.Cast<DataRow>().Single()["Pedido"].ToString());
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ROMANEIO_" + pedido + ".pdf")));
         }
     }
