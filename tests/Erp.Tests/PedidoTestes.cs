@@ -80,7 +80,7 @@ namespace Erp.Tests
         }
 
         [Fact]
-        public void PedidoGravadoComItensEParcelasApareceNaListaComSeusTotais()
+        public void PedidoGravadoEAlteradoComItensEParcelasApareceNaListaComSeusTotais()
         {
             Assert.Contains("Pedido gravado com sucesso.", Salvar(Preencher(1, 3, 1)));
             int pedido = UltimoPedido();
@@ -91,13 +91,20 @@ namespace Erp.Tests
             Assert.Equal("132.3;132.3", V("SELECT GROUP_CONCAT(ppe_valor_DB ORDER BY ppe_parcela_IN SEPARATOR ';') FROM parcelapedido WHERE ppe_pedido_IN = " + pedido));
             Assert.Equal(10.0, Saldo(101));
 
+            GerarPedido alterar = Abrir(Acao.Acao_Alterar, pedido);
+            DataGridViewRow camiseta = C<DataGridView>(alterar, "GridProduto").Rows[0];
+            camiseta.Cells["Qtd."].Value = 5.0;
+            camiseta.Cells["Conf."].Value = 5.0;
+            Assert.Contains("Pedido gravado com sucesso.", Salvar(alterar));
+            Assert.Equal("354.4|5", V("SELECT CONCAT(ped_valor_DB, '|', ite_quantidade_DB) FROM pedido INNER JOIN itempedido ON ite_pedido_IN = ped_codigo_IN AND ite_produto_IN = 101 WHERE ped_codigo_IN = " + pedido));
+
             Browser_Pedido lista = new Browser_Pedido();
             lista.Show();
             DataGridView grid = C<DataGridView>(lista, "GridPedidos");
             DataGridViewRow linha = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Código"].Value.ToString() == pedido.ToString());
             Assert.Equal("1", linha.Cells[1].Value.ToString());
-            Assert.Equal(264.6, Convert.ToDouble(linha.Cells["Valor Total"].Value));
-            Assert.Equal("R$ 354,40", C<TextBox>(lista, "txtTotalPedido").Text);
+            Assert.Equal(354.4, Convert.ToDouble(linha.Cells["Valor Total"].Value));
+            Assert.Equal("R$ 444,20", C<TextBox>(lista, "txtTotalPedido").Text);
             C<Infragistics.Win.UltraWinEditors.UltraComboEditor>(lista, "cmbStatus").Text = "Finalizado";
             Tela.Invocar(lista, "CarregarPedidos", false);
             Assert.Empty(grid.Rows);
@@ -317,6 +324,19 @@ namespace Erp.Tests
             Assert.True(escolha.Confirmou);
             Assert.Equal(pedido.ToString(), escolha.DTPedidosNFe.Rows.Cast<DataRow>().Single()["Pedido"].ToString());
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "ROMANEIO_" + pedido + ".pdf")));
+        }
+
+        [Fact]
+        public void ImagemDoProdutoAbrePeloMenuDaGradeDeItens()
+        {
+            string arquivo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "erp_sku1.png");
+            using (var imagem = new System.Drawing.Bitmap(20, 10)) imagem.Save(arquivo, System.Drawing.Imaging.ImageFormat.Png);
+            BancoDeTeste.Executar("INSERT INTO imagemprodutocortamanho (fpc_produtocortamanho_IN, fpc_produto_IN, fpc_imagem_VC, fpc_ativo_CH) VALUES (1, 101, '" + arquivo + "', 'SIM')");
+            GerarPedido frm = Preencher(1, 1, 0);
+            Tela.Clicar(frm, "mnuVisualizarImagemDoProduto_Click");
+            Form janela = Tela.Abertas().Single(f => f is BrasaTec.Forms.ExibirImagemProduto.ImagemProduto);
+            Assert.Equal("REF.:CAM001", C<Label>(janela, "lblReferencia").Text);
+            Assert.Equal(20, C<PictureBox>(janela, "pctImagemSKU").Image.Width);
         }
     }
 }
