@@ -252,10 +252,7 @@ namespace BrasaTec
             _DTSkus = null;
             new ProdutoCorTamanho().RetornarSkusParaVenda(Convert.ToInt32(cmbProduto.SelectedValue), Convert.ToInt32(cmbArmazemNovo.Value ?? 1), ref _DTSkus);
             _Carregando = true;
-            cmbCor.DataSource = null;
-            cmbCor.ValueMember = "pct_cor_IN";
-            cmbCor.DisplayMember = "cor_descricao_VC";
-            cmbCor.DataSource = _DTSkus.DefaultView.ToTable(true, "pct_cor_IN", "cor_descricao_VC");
+            UtilForms.PreencherCoresDosSkus(_DTSkus, cmbCor);
             _Carregando = false;
             CarregarTamanhos();
         }
@@ -264,19 +261,14 @@ namespace BrasaTec
         {
             if (_DTSkus == null || cmbCor.SelectedValue == null) return;
             _Carregando = true;
-            cmbTamanho.DataSource = null;
-            cmbTamanho.ValueMember = "pct_tamanho_IN";
-            cmbTamanho.DisplayMember = "tam_descricao_VC";
-            cmbTamanho.DataSource = new DataView(_DTSkus, "pct_cor_IN = " + Convert.ToInt32(cmbCor.SelectedValue), "pct_codigo_IN", DataViewRowState.CurrentRows).ToTable();
+            UtilForms.PreencherTamanhosDaCor(_DTSkus, cmbCor, cmbTamanho);
             _Carregando = false;
             PrecoDoTamanho();
         }
 
         private DataRow SkuSelecionado()
         {
-            if (_DTSkus == null || cmbCor.SelectedValue == null || cmbTamanho.SelectedValue == null) return null;
-            DataRow[] r = _DTSkus.Select("pct_cor_IN = " + Convert.ToInt32(cmbCor.SelectedValue) + " AND pct_tamanho_IN = " + Convert.ToInt32(cmbTamanho.SelectedValue));
-            return r.Length == 0 ? null : r[0];
+            return UtilForms.SkuDaCorETamanho(_DTSkus, cmbCor, cmbTamanho);
         }
 
         private void PrecoDoTamanho()

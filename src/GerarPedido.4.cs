@@ -413,11 +413,7 @@ namespace BrasaTec
             cmbProduto.Value = pProduto;
             _DTSkus = null;
             new ProdutoCorTamanho().RetornarSkusParaVenda(pProduto, Convert.ToInt32(cmbArmazemNovo.Value ?? 1), ref _DTSkus);
-            DataTable cores = _DTSkus.DefaultView.ToTable(true, "pct_cor_IN", "cor_descricao_VC");
-            cmbCor.DataSource = null;
-            cmbCor.ValueMember = "pct_cor_IN";
-            cmbCor.DisplayMember = "cor_descricao_VC";
-            cmbCor.DataSource = cores;
+            UtilForms.PreencherCoresDosSkus(_DTSkus, cmbCor);
             _Carregando = false;
             CarregarTamanhos();
         }
@@ -425,20 +421,14 @@ namespace BrasaTec
         private void CarregarTamanhos()
         {
             if (_DTSkus == null || cmbCor.SelectedValue == null) return;
-            DataView tamanhos = new DataView(_DTSkus, "pct_cor_IN = " + Convert.ToInt32(cmbCor.SelectedValue), "pct_codigo_IN", DataViewRowState.CurrentRows);
-            cmbTamanho.DataSource = null;
-            cmbTamanho.ValueMember = "pct_tamanho_IN";
-            cmbTamanho.DisplayMember = "tam_descricao_VC";
-            cmbTamanho.DataSource = tamanhos.ToTable();
+            UtilForms.PreencherTamanhosDaCor(_DTSkus, cmbCor, cmbTamanho);
             RetornaInformacoesTamanho();
         }
 
         /// <summary>The SKU of the chosen colour and size: its price and stock.</summary>
         private DataRow SkuSelecionado()
         {
-            if (_DTSkus == null || cmbCor.SelectedValue == null || cmbTamanho.SelectedValue == null) return null;
-            DataRow[] r = _DTSkus.Select("pct_cor_IN = " + Convert.ToInt32(cmbCor.SelectedValue) + " AND pct_tamanho_IN = " + Convert.ToInt32(cmbTamanho.SelectedValue));
-            return r.Length == 0 ? null : r[0];
+            return UtilForms.SkuDaCorETamanho(_DTSkus, cmbCor, cmbTamanho);
         }
 
         private void RetornaInformacoesTamanho()
