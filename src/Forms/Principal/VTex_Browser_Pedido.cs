@@ -66,7 +66,7 @@ namespace BrasaTec.Forms.Principal
                     // the warning lists them all.
                     foreach (DataRow row in _DTPedidos.Rows)
                     {
-                        if (new Pedido().VerificaSeImprimiuEtiqueta(int.Parse(row["Pedido"].ToString())))
+                        if (new AcessoADados.Pedido().VerificaSeImprimiuEtiqueta(int.Parse(row["Pedido"].ToString())))
                         {
                             blnJaImpresso = true;
                             strPedidos += "PEDIDO: " + int.Parse(row["Pedido"].ToString()) + Environment.NewLine;
@@ -235,7 +235,7 @@ namespace BrasaTec.Forms.Principal
                     {
                         if (bool.Parse(item1.Cells[0].Value.ToString()))
                         {                    
-                            new Pedido().RetornarDadosDoDestinatarioPorPedidosTres_PorVez(item1.Cells["Código"].Value.ToString(), int.Parse(item1.Cells["Código"].Value.ToString()), ref DR);
+                            new AcessoADados.Pedido().RetornarDadosDoDestinatarioPorPedidosTres_PorVez(item1.Cells["Código"].Value.ToString(), int.Parse(item1.Cells["Código"].Value.ToString()), ref DR);
 
                             // Orders without an invoice number or volume column keep the previous
                             // order's values, since these variables are not cleared per order.
@@ -277,7 +277,7 @@ namespace BrasaTec.Forms.Principal
                             obgImprimir._strCodigoTipoEnvio = DR["pes_CODservico_IN"].ToString();
                             obgImprimir._Objeto = DR["ped_codigorastreamento_VC"].ToString().ToUpper();
 
-                            obgImprimir._dblPeso = new Pedido().RetornaPesoPedidoEmGramas(int.Parse(item1.Cells["Código"].Value.ToString()));                    
+                            obgImprimir._dblPeso = new AcessoADados.Pedido().RetornaPesoPedidoEmGramas(int.Parse(item1.Cells["Código"].Value.ToString()));                    
 
                             strEtapa = "6";
                             string strCaminhoPDF = "";
@@ -372,7 +372,7 @@ namespace BrasaTec.Forms.Principal
                 {
                     if (bool.Parse(item1.Cells[0].Value.ToString()))
                     {
-                        new Pedido().RetornarDadosDoDestinatarioPorPedidosTres_PorVez(item1.Cells["Código"].Value.ToString(), int.Parse(item1.Cells["Código"].Value.ToString()), ref DR);
+                        new AcessoADados.Pedido().RetornarDadosDoDestinatarioPorPedidosTres_PorVez(item1.Cells["Código"].Value.ToString(), int.Parse(item1.Cells["Código"].Value.ToString()), ref DR);
 
                         // Missing invoice or volume columns leave the previous order's values in
                         // place, as the variables are not reset per order.
@@ -411,7 +411,7 @@ namespace BrasaTec.Forms.Principal
                         obgImprimir._strCodigoTipoEnvio = DR["pes_CODservico_IN"].ToString();
                         obgImprimir._Objeto = DR["ped_codigorastreamento_VC"].ToString().ToUpper();
 
-                        obgImprimir._dblPeso = new Pedido().RetornaPesoPedidoEmGramas(int.Parse(item1.Cells["Código"].Value.ToString()));
+                        obgImprimir._dblPeso = new AcessoADados.Pedido().RetornaPesoPedidoEmGramas(int.Parse(item1.Cells["Código"].Value.ToString()));
 
                         strEtapa = "6";
                         string strCaminhoPDF = "";
@@ -522,7 +522,7 @@ namespace BrasaTec.Forms.Principal
                     // Rows without a postal code are skipped, which drops blank trailing rows.
                     if (strcep != "")
                     {
-                        new Pedido().AtualizarCodigoRastreamentoVtex(strObs, strcep, strdestinatario, strRegistro);
+                        new AcessoADados.Pedido().AtualizarCodigoRastreamentoVtex(strObs, strcep, strdestinatario, strRegistro);
                     }
                 }
 
@@ -618,7 +618,7 @@ namespace BrasaTec.Forms.Principal
         {
             try
             {
-                string stringCodigoServico = new Pedido().RetornaTipoEnvioPedido(pPedido);
+                string stringCodigoServico = new AcessoADados.Pedido().RetornaTipoEnvioPedido(pPedido);
 
                 // Orders without a shipping type are left without a label.
                 if (stringCodigoServico == "") return;
