@@ -338,5 +338,18 @@ namespace Erp.Tests
             Assert.Equal("REF.:CAM001", C<Label>(janela, "lblReferencia").Text);
             Assert.Equal(20, C<PictureBox>(janela, "pctImagemSKU").Image.Width);
         }
+
+        [Fact]
+        public void VendaDiretaSemMovimentarEstoqueFinalizaEGeraOFinanceiroAoGravar()
+        {
+            GerarPedido frm = Preencher(1, 1, 0);
+            C<CheckBox>(frm, "chkVendaDireta").Checked = true;
+            C<CheckBox>(frm, "chkMovimentaEstoque").Checked = false;
+            Assert.Contains("Venda Direta Gravada Com Sucesso.", Salvar(frm));
+            int pedido = UltimoPedido();
+            Assert.Equal("3|1", V("SELECT CONCAT(ped_status_IN, '|', ped_vendadireta_BT) FROM pedido WHERE ped_codigo_IN = " + pedido));
+            Assert.Equal("44.9", V("SELECT CONCAT(mof_valor_DB) FROM movimentacaofinanceira WHERE mof_pedido_IN = " + pedido));
+            Assert.Equal(10.0, Saldo(101));
+        }
     }
 }
