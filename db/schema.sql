@@ -907,3 +907,224 @@ ALTER TABLE pedidocompra ADD COLUMN IF NOT EXISTS pco_codigo_IN INT, ADD COLUMN 
   ADD COLUMN IF NOT EXISTS pco_previsao_DT DATETIME NULL, ADD COLUMN IF NOT EXISTS pco_situacao_VC VARCHAR(50);
 
 ALTER TABLE itenspedidocompra ADD COLUMN IF NOT EXISTS ipc_sku_IN INT, ADD COLUMN IF NOT EXISTS ipc_custototal_DB DOUBLE DEFAULT 0;
+
+-- Issue 11: sales orders, their items, instalments and lots; quotes; client prices and credit; ES operations
+ALTER TABLE pedido
+  ADD COLUMN IF NOT EXISTS ped_qtditens_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_custo_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_previsaodias_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_percentualdescontoitem_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_valorprodutos_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_banco_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_condicaopagamento_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_formapagamento_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_detalhesfinanceiro_VC VARCHAR(500),
+  ADD COLUMN IF NOT EXISTS ped_percentualcomissao_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_valorcomissao_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_usuario_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_gerouFinanceiro_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_vendadireta_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_movimentaestoque_BT TINYINT(1) DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS ped_tabelapreco_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_somenteproducao_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_vencimentomanual_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_operacao_VC VARCHAR(100),
+  ADD COLUMN IF NOT EXISTS ped_lucro_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_armazem_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_tipoenvio_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_InformacaoAdicional_VC VARCHAR(1000),
+  ADD COLUMN IF NOT EXISTS ped_transportadora_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_numeropedidocompra_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_dataexclusao_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS ped_dataimpressaoetiqueta_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS ped_serie_IN INT DEFAULT 1;
+
+ALTER TABLE itempedido
+  ADD COLUMN IF NOT EXISTS ite_serie_IN INT DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS ite_sku_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_armazem_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_total_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_estoque_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_custoitem_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_reservado_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_imei_registro_VC VARCHAR(500),
+  ADD COLUMN IF NOT EXISTS ite_cfop_VC VARCHAR(10),
+  ADD COLUMN IF NOT EXISTS ite_ipi_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_icms_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_icmsst_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_pis_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_cofins_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_irpj_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_csll_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_valoripi_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_valoricms_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_valoricmsst_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_valorpis_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_valorcofins_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_valorirpj_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_valorcsll_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_calculast_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_icmsstintra_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_icmsinterestadual_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_mva_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_valoricmsintra_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_valoricmsinterestadual_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_reducaodebase_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_basecalculoipi_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_basecalculoicms_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_basecalculoicmsst_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_basecalculopis_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_basecalculocofins_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_basecalculoirpj_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_basecalculocsll_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_mvaoriginal_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_fcp_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ite_CSOSN_VC VARCHAR(5);
+
+ALTER TABLE notafiscalsaida
+  ADD COLUMN IF NOT EXISTS nfs_chave_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_impresso_BT TINYINT(1) DEFAULT 0;
+
+CREATE TABLE parcelapedido (
+  ppe_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ppe_pedido_IN INT NOT NULL,
+  ppe_empresa_IN INT DEFAULT 1,
+  ppe_tipo_CH CHAR(1),
+  ppe_parcela_IN INT,
+  ppe_vencimento_DT DATETIME,
+  ppe_valor_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE configuracaoes (
+  oes_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  oes_descricao_VC VARCHAR(100),
+  oes_tipo_CH CHAR(1) DEFAULT 'S',
+  oes_cfopdentro_IN INT,
+  oes_cfopfora_IN INT,
+  oes_cfopdentrost_IN INT,
+  oes_cfopforast_IN INT,
+  oes_gerafinanceiro_BT TINYINT DEFAULT 1,
+  oes_movimentaestoque_BT TINYINT DEFAULT 1
+);
+
+CREATE TABLE transportadora (
+  tra_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tra_nome_VC VARCHAR(150)
+);
+
+CREATE TABLE loteproduto (
+  lop_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  lop_produto_IN INT NOT NULL,
+  lop_sku_IN INT NOT NULL,
+  lop_lote_VC VARCHAR(50),
+  lop_validade_DT DATETIME,
+  lop_quantidade_DB DOUBLE DEFAULT 0,
+  lop_ean_VC VARCHAR(20)
+);
+
+CREATE TABLE itempedidolote (
+  itl_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  itl_lote_IN INT NOT NULL,
+  itl_pedido_IN INT NOT NULL,
+  itl_sku_IN INT NOT NULL,
+  itl_quantidade_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE itemvendabalcaolote (
+  ivl_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ivl_lote_IN INT NOT NULL,
+  ivl_venda_IN INT NOT NULL,
+  ivl_sku_IN INT NOT NULL,
+  ivl_quantidade_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE precoclienteproduto (
+  pcp_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pcp_produto_IN INT,
+  pcp_cor_IN INT,
+  pcp_tamanho_IN INT,
+  pcp_cliente_IN INT,
+  pcp_preco_DB DOUBLE DEFAULT 0,
+  pcp_usuario_VC VARCHAR(50),
+  pcp_pedido_IN INT DEFAULT 0,
+  pcp_vendabalcao_IN INT DEFAULT 0,
+  pcp_data_DT DATETIME
+);
+
+CREATE TABLE credito (
+  cre_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cre_cliente_IN INT NOT NULL,
+  cre_valor_DB DOUBLE DEFAULT 0,
+  cre_descricao_VC VARCHAR(300),
+  cre_usuario_VC VARCHAR(50),
+  cre_entrada_BT TINYINT(1) DEFAULT 1,
+  cre_data_DT DATETIME
+);
+
+CREATE TABLE orcamento (
+  orc_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  orc_empresa_IN INT DEFAULT 1,
+  orc_tipo_IN INT DEFAULT 1,
+  orc_datainclusao_DT DATETIME,
+  orc_cliente_IN INT,
+  orc_vendedor_IN INT DEFAULT 0,
+  orc_valor_DB DOUBLE DEFAULT 0,
+  orc_valoroutrasdespesas_DB DOUBLE DEFAULT 0,
+  orc_valorfrete_DB DOUBLE DEFAULT 0,
+  orc_valorprodutos_DB DOUBLE DEFAULT 0,
+  orc_valorcomissao_DB DOUBLE DEFAULT 0,
+  orc_qtditens_DB DOUBLE DEFAULT 0,
+  orc_custo_DB DOUBLE DEFAULT 0,
+  orc_lucro_DB DOUBLE DEFAULT 0,
+  orc_amarracaocomissao_IN INT DEFAULT 0,
+  orc_percentualcomissao_DB DOUBLE DEFAULT 0,
+  orc_tabelapreco_IN INT DEFAULT 0,
+  orc_valordesconto_DB DOUBLE DEFAULT 0,
+  orc_transportadora_IN INT DEFAULT 0,
+  orc_observacao_VC VARCHAR(500),
+  orc_ativo_BT TINYINT(1) DEFAULT 1,
+  orc_linhas_IN INT DEFAULT 0,
+  orc_vendapdv_BT TINYINT(1) DEFAULT 0,
+  orc_valoripi_DB DOUBLE DEFAULT 0,
+  orc_valorst_DB DOUBLE DEFAULT 0,
+  orc_operacao_IN INT,
+  orc_endereco_IN INT,
+  orc_armazem_IN INT,
+  orc_tipodefrete_IN INT DEFAULT 0,
+  orc_pesoliquido_DB DOUBLE DEFAULT 0,
+  orc_pesobruto_DB DOUBLE DEFAULT 0,
+  orc_volume_IN INT DEFAULT 0,
+  orc_status_IN INT DEFAULT 1,
+  orc_pedido_IN INT DEFAULT 0,
+  orc_vendabalcao_IN INT DEFAULT 0
+);
+
+CREATE TABLE itemorcamento (
+  ito_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ito_empresa_IN INT DEFAULT 1,
+  ito_orcamento_IN INT NOT NULL,
+  ito_produto_IN INT,
+  ito_cor_IN INT,
+  ito_tamanho_IN INT,
+  ito_quantidade_DB DOUBLE DEFAULT 0,
+  ito_preco_DB DOUBLE DEFAULT 0,
+  ito_total_DB DOUBLE DEFAULT 0,
+  ito_armazem_IN INT,
+  ito_custo_DB DOUBLE DEFAULT 0,
+  ito_tabelapreco_IN INT DEFAULT 1,
+  ito_quantidadeaprovada_DB DOUBLE DEFAULT 0,
+  ito_amarracaocomissao_IN INT DEFAULT 0,
+  ito_sku_IN INT,
+  ito_sequencia_IN INT,
+  ito_cfop_VC VARCHAR(10),
+  ito_ipi_DB DOUBLE DEFAULT 0, ito_icms_DB DOUBLE DEFAULT 0, ito_icmsst_DB DOUBLE DEFAULT 0, ito_pis_DB DOUBLE DEFAULT 0,
+  ito_cofins_DB DOUBLE DEFAULT 0, ito_irpj_DB DOUBLE DEFAULT 0, ito_csll_DB DOUBLE DEFAULT 0,
+  ito_valoripi_DB DOUBLE DEFAULT 0, ito_valoricms_DB DOUBLE DEFAULT 0, ito_valoricmsst_DB DOUBLE DEFAULT 0, ito_valorpis_DB DOUBLE DEFAULT 0,
+  ito_valorcofins_DB DOUBLE DEFAULT 0, ito_valorirpj_DB DOUBLE DEFAULT 0, ito_valorcsll_DB DOUBLE DEFAULT 0,
+  ito_calculast_BT TINYINT(1) DEFAULT 0,
+  ito_icmsstintra_DB DOUBLE DEFAULT 0, ito_icmsinterestadual_DB DOUBLE DEFAULT 0, ito_mva_DB DOUBLE DEFAULT 0,
+  ito_valoricmsintra_DB DOUBLE DEFAULT 0, ito_valoricmsinterestadual_DB DOUBLE DEFAULT 0, ito_reducaodebase_DB DOUBLE DEFAULT 0,
+  ito_basecalculoipi_DB DOUBLE DEFAULT 0, ito_basecalculoicms_DB DOUBLE DEFAULT 0, ito_basecalculoicmsst_DB DOUBLE DEFAULT 0,
+  ito_basecalculopis_DB DOUBLE DEFAULT 0, ito_basecalculocofins_DB DOUBLE DEFAULT 0, ito_basecalculoirpj_DB DOUBLE DEFAULT 0,
+  ito_basecalculocsll_DB DOUBLE DEFAULT 0, ito_mvaoriginal_DB DOUBLE DEFAULT 0, ito_fcp_DB DOUBLE DEFAULT 0
+);

@@ -702,7 +702,7 @@ namespace BrasaTec
                          double.Parse(dataGridViewRow.Cells["Valor COFINS"].Value.ToString()) ,
                          double.Parse(dataGridViewRow.Cells["Valor IRPJ"].Value.ToString()) ,
                          double.Parse(dataGridViewRow.Cells["Valor CSLL"].Value.ToString()) ,
-                         dataGridViewRow.Cells["ST?"].Value.ToString() == "0" ? false : true,
+                         bool.Parse(dataGridViewRow.Cells["ST?"].Value.ToString()),
 
                          double.Parse(dataGridViewRow.Cells["ICMS INTRA"].Value.ToString()),
                          double.Parse(dataGridViewRow.Cells["ICMS INT.EST"].Value.ToString()),

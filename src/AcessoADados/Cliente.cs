@@ -262,5 +262,41 @@ namespace BrasaTec.AcessoADados
                 "INNER JOIN cliente ON cli_codigo_IN = ped_cliente_IN LEFT JOIN cidade ON cid_codigo_IN = end_cidade_IN LEFT JOIN uf ON uf_codigo_IN = end_uf_IN " +
                 "WHERE ped_codigo_IN = @pedido AND ped_cliente_IN = @cliente", ref pDR, P("@pedido", pPedido), P("@cliente", pCliente));
         }
+
+        // Issue 11 (orders)
+
+        /// <summary>The UF code of a delivery address; 0 when it has none.</summary>
+        public int RetornaUFEndereco(int pEndereco)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(end_uf_IN, 0) AS uf FROM enderecoentrega WHERE end_codigo_IN = @endereco", ref dr, P("@endereco", pEndereco));
+            return dr == null ? 0 : int.Parse(dr["uf"].ToString());
+        }
+
+        /// <summary>The UF abbreviation of a delivery address ("SP"); "" when it has none.</summary>
+        public string RetornaSigraUFEndereco(int pEndereco)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT uf_abreviatura_CH FROM enderecoentrega INNER JOIN uf ON uf_codigo_IN = end_uf_IN WHERE end_codigo_IN = @endereco",
+                ref dr, P("@endereco", pEndereco));
+            return dr == null ? "" : dr["uf_abreviatura_CH"].ToString();
+        }
+
+        /// <summary>The client's credit total follows its credit entries and uses.</summary>
+        public void AtualizarTotaisPorCliente(int pCliente)
+        {
+            CN.ExecutarQuery("UPDATE cliente SET cli_credito_DB = (SELECT IFNULL(SUM(IF(cre_entrada_BT = 1, cre_valor_DB, -cre_valor_DB)), 0) FROM credito " +
+                "WHERE cre_cliente_IN = @cliente) WHERE cli_codigo_IN = @cliente", P("@cliente", pCliente));
+        }
+
+        /// <summary>What the client owes: its open receivable instalments.</summary>
+        public double RetornaDebitoCliente(int pCliente)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(SUM(par_valorliquido_DB), 0) AS debito FROM movimentacaofinanceira INNER JOIN parcelamovfinanceira " +
+                "ON par_movimentacaofinanceira_IN = mof_codigo_IN WHERE mof_cliente_IN = @cliente AND mof_receber_BT = 1 AND par_baixado_BT = 0 AND par_ativo_BT = 1",
+                ref dr, P("@cliente", pCliente));
+            return double.Parse(dr["debito"].ToString());
+        }
     }
 }

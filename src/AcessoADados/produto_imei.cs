@@ -50,5 +50,6 @@ namespace BrasaTec.AcessoADados
                 "WHERE rep_IMEI_REGISTRO_VC = @numero AND rep_produto_IN <> @produto LIMIT 1", ref pDR, new MySqlParameter("@numero", pNumero), new MySqlParameter("@produto", pProduto));
             return pDR != null;
         }
+
     }
 }
