@@ -222,7 +222,21 @@ CREATE TABLE parcelamovfinanceira (
   par_baixalote_BT TINYINT(1) DEFAULT 0,
   par_trocado_BT TINYINT(1) DEFAULT 0,
   par_bordero_IN INT DEFAULT 0,
-  par_agrupadonotitulo_IN INT DEFAULT 0
+  par_agrupadonotitulo_IN INT DEFAULT 0,
+  par_juros_DB DOUBLE DEFAULT 0,
+  par_multa_DB DOUBLE DEFAULT 0,
+  par_descontobaixa_DB DOUBLE DEFAULT 0,
+  par_acrescimobaixa_DB DOUBLE DEFAULT 0,
+  par_percentualjuros_DB DOUBLE DEFAULT 0,
+  par_percentualdesconto_DB DOUBLE DEFAULT 0,
+  par_percentualdescontocheque_DB DOUBLE DEFAULT 0,
+  par_valordescontocheque_DB DOUBLE DEFAULT 0,
+  par_creditoutilizado_DB DOUBLE DEFAULT 0,
+  par_movimentacaixa_BT TINYINT(1) DEFAULT 1,
+  par_obsbaixa_VC VARCHAR(500),
+  par_obs_VC VARCHAR(500),
+  par_baixalote_IN INT DEFAULT 0,
+  par_vendedorbaixa_IN INT DEFAULT 0
 );
 
 CREATE TABLE banco (
@@ -476,4 +490,70 @@ CREATE TABLE logfinanceiro (
   lof_descricao_VC VARCHAR(500),
   lof_data_DT DATETIME,
   lof_usuario_VC VARCHAR(50)
+);
+
+CREATE TABLE baixalote (
+  blo_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  blo_valortitulo_DB DOUBLE DEFAULT 0,
+  blo_data_DT DATETIME,
+  blo_usuario_VC VARCHAR(50)
+);
+
+CREATE TABLE baixaparcela (
+  bap_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  bap_parcela_IN INT NOT NULL,
+  bap_baixalote_IN INT DEFAULT 0,
+  bap_formapagamento_IN INT DEFAULT 0,
+  bap_valor_DB DOUBLE DEFAULT 0,
+  bap_juros_DB DOUBLE DEFAULT 0,
+  bap_desconto_DB DOUBLE DEFAULT 0,
+  bap_data_DT DATETIME,
+  bap_usuario_VC VARCHAR(50),
+  bap_documento_VC VARCHAR(50),
+  bap_numerocheque_VC VARCHAR(50),
+  bap_obs_VC VARCHAR(500)
+);
+
+CREATE TABLE cheque (
+  che_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  che_cliente_IN INT DEFAULT 0,
+  che_banco_VC VARCHAR(20),
+  che_agencia_VC VARCHAR(20),
+  che_conta_VC VARCHAR(30),
+  che_numero_VC VARCHAR(30),
+  che_valor_DB DOUBLE DEFAULT 0,
+  che_diasvencimento_IN INT DEFAULT 0,
+  che_juros_DB DOUBLE DEFAULT 0,
+  che_valorjuros_DB DOUBLE DEFAULT 0,
+  che_valorliquido_DB DOUBLE DEFAULT 0,
+  che_vencimento_DT DATETIME,
+  che_emissao_DT DATETIME,
+  che_nominal_VC VARCHAR(150),
+  che_terceiro_BT TINYINT(1) DEFAULT 0,
+  che_proprio_BT TINYINT(1) DEFAULT 0,
+  che_compensado_BT TINYINT(1) DEFAULT 0,
+  che_datacompensado_DT DATETIME NULL,
+  che_bancocompensar_VC VARCHAR(100),
+  che_devolvido_BT TINYINT(1) DEFAULT 0,
+  che_trocado_BT TINYINT(1) DEFAULT 0,
+  che_fornecedortransferencia_IN INT DEFAULT 0,
+  che_movimentacaofinanceira_IN INT DEFAULT 0,
+  che_parcela_IN INT DEFAULT 0,
+  che_baixalote_IN INT DEFAULT 0,
+  che_contapagar_IN INT DEFAULT 0,
+  che_historicoinclusao_VC TEXT,
+  che_historicobaixa_VC TEXT,
+  che_obs_VC VARCHAR(500),
+  che_usuario_VC VARCHAR(50),
+  che_empresa_IN INT DEFAULT 1
+);
+
+CREATE TABLE credito (
+  cre_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cre_cliente_IN INT NOT NULL,
+  cre_valor_DB DOUBLE DEFAULT 0,
+  cre_descricao_VC VARCHAR(500),
+  cre_usuario_VC VARCHAR(50),
+  cre_data_DT DATETIME,
+  cre_entrada_BT TINYINT(1) DEFAULT 1
 );

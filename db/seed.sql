@@ -323,3 +323,6 @@ INSERT INTO banco (ban_nome_VC) VALUES ('CAIXA');
 INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) VALUES ('À VISTA', '0', 1), ('30/60 DIAS', '30;60', 2);
 UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
 UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';
+
+-- Issue 9: the settlement dialog in use (1300 = 1).
+INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES (1300, 1, 'Utiliza Nova Tela de Baixa Financeira 1 = SIM', '1');

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using Infragistics.Win.UltraWinGrid;
 using BrasaTec.AcessoADados;
 using System.Drawing.Printing;
-using BrasaTec.AcessoADados.Stored;
 
 namespace BrasaTec
 {
@@ -223,7 +222,7 @@ namespace BrasaTec
 
             // The origin opens in the other settlement form, non-modally and in view mode, using
             // the origin title and instalment codes.
-            BaixarFinanceiro frm = new BaixarFinanceiro();
+            BaixarFinanceiro_Novo frm = new BaixarFinanceiro_Novo();
             frm.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Visualizar;
             frm.Codigo = _intCodigoOrigem;
             frm.Parcela = _intCodigoParcelaOrigem;
@@ -563,9 +562,8 @@ namespace BrasaTec
 
                             if (_DTCheques != null)
                             {
-                                // The cheque lookup only decides whether a row is added. The row's
-                                // values come from the _DTCheques row itself, and its first column
-                                // is always "0".
+                                // Each cheque is read from the register by its code; its first
+                                // column is always "0".
                                 foreach (DataRow dr in _DTCheques.Rows)
                                 {
                                     DataRow dtCheque = null;
@@ -574,23 +572,23 @@ namespace BrasaTec
                                     {
                                         GridCheque.Rows.Add(new object[] {
                                                             "0"
-                                                            ,dr["che_banco_VC"]
-                                                            ,dr["che_agencia_VC"]
-                                                            ,dr["che_conta_VC"]
-                                                            ,dr["che_numero_VC"]
-                                                            ,String.Format("{0:C}", dr["che_valor_DB"]).ToString()
-                                                            ,dr["che_diasvencimento_IN"]
-                                                            ,dr["che_juros_DB"]
-                                                            ,String.Format("{0:C}", dr["che_valorjuros_DB"]).ToString()
-                                                            ,String.Format("{0:C}", dr["che_valorliquido_DB"]).ToString()
-                                                            ,BrasaTec.Util.UtilGeral.FormatarData(DateTime.Parse(dr["che_vencimento_DT"].ToString()))
-                                                            ,BrasaTec.Util.UtilGeral.FormatarData(DateTime.Parse(dr["che_vencimento_DT"].ToString()))
-                                                            ,dr["che_nominal_VC"]
-                                                            ,dr["che_terceiro_BT"]
-                                                            ,dr["che_codigo_IN"]
-                                                            ,dr["proprio_BT"]
-                                                            ,dr["cli_codigo_IN"]
-                                                            ,dr["cli_nome_VC"]
+                                                            ,dtCheque["che_banco_VC"]
+                                                            ,dtCheque["che_agencia_VC"]
+                                                            ,dtCheque["che_conta_VC"]
+                                                            ,dtCheque["che_numero_VC"]
+                                                            ,String.Format("{0:C}", dtCheque["che_valor_DB"]).ToString()
+                                                            ,dtCheque["che_diasvencimento_IN"]
+                                                            ,dtCheque["che_juros_DB"]
+                                                            ,String.Format("{0:C}", dtCheque["che_valorjuros_DB"]).ToString()
+                                                            ,String.Format("{0:C}", dtCheque["che_valorliquido_DB"]).ToString()
+                                                            ,BrasaTec.Util.UtilGeral.FormatarData(DateTime.Parse(dtCheque["che_vencimento_DT"].ToString()))
+                                                            ,BrasaTec.Util.UtilGeral.FormatarData(DateTime.Parse(dtCheque["che_vencimento_DT"].ToString()))
+                                                            ,dtCheque["che_nominal_VC"]
+                                                            ,dtCheque["che_terceiro_BT"]
+                                                            ,dtCheque["che_codigo_IN"]
+                                                            ,dtCheque["proprio_BT"]
+                                                            ,dtCheque["cli_codigo_IN"]
+                                                            ,dtCheque["cli_nome_VC"]
                                         });
                                     }
                                     CalcularTotalBaixa();
@@ -617,6 +615,7 @@ namespace BrasaTec
                             //gravamos aqui para baixarlote                            
                             if (_BaixarEmLote)
                             {
+                                CarregarParcelasDoLote();
                                 CriarGridContasAReceber();
                                 foreach (DataRow drContasReceber in _DTContasReceber.Rows)
                                 {

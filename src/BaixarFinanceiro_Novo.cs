@@ -6,12 +6,7 @@ using System.Linq;
 using System.Web;
 using System.Windows.Forms;
 using BrasaTec.AcessoADados;
-using BrasaTec.AcessoADados.Cep;
-using BrasaTec.AcessoADados.Security;
-using BrasaTec.AcessoADados.TableAux;
-using BrasaTec.AcessoADados.Util;
 using BrasaTec.Forms.Utils;
-using BrasaTec.Services;
 using BrasaTec.Util;
 using System.Data.SqlClient;
 using Infragistics.Win.UltraWinGrid;
@@ -694,6 +689,7 @@ namespace BrasaTec
             if (txtClienteCheque.Text != "")
             {
                 DataRow drCliente = null;
+                new Cliente().RetornaroClientePorCodigo(int.Parse(txtClienteCheque.Text), ref drCliente);
 
                 if (drCliente != null)
                 {
@@ -755,7 +751,7 @@ namespace BrasaTec
 
             if (e.KeyChar == (char)Keys.Enter)
             {
-                CarregarClienteCheque();
+                CarregarClientecheque();
             }
         }
 

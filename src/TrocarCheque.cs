@@ -7,7 +7,7 @@ using System.Data;
 using System.Linq;
 using BrasaTec.AcessoADados;
 using BrasaTec.Forms.Utils;
-using Util_Ambiente;
+using static BrasaTec.Util_Ambiente;
 
 namespace BrasaTec
 {
@@ -239,7 +239,7 @@ namespace BrasaTec
             this.GridCheques.Columns[5].Width = 50;
             this.GridCheques.Columns[6].Width = 80;
             this.GridCheques.Columns[7].Width = 80;
-            this.GridCheques.Columns[7].Width = 80;
+            this.GridCheques.Columns[8].Width = 80;
             this.GridCheques.Columns[9].Width = 80;
             this.GridCheques.Columns[10].Width = 80;
             this.GridCheques.Columns[11].Width = 90;
@@ -350,11 +350,11 @@ namespace BrasaTec
                                          item.Cells[25].Value,
                                          item.Cells[26].Value);
 
-                        // Cell 13 holds currency text. For example, "R$ 1.234,50" becomes "
-                        // 1.234,50" after the replace, and double.Parse reads that as 1234.5 when
-                        // the current culture uses comma decimals and dot grouping. Text in any
-                        // other layout throws.
-                        _dblValorTotalChequesTroca = _dblValorTotalChequesTroca + double.Parse(item.Cells[13].Value.ToString().Replace("R$", ""));
+                        // Cell 14 (Valor Líquido) holds currency text. For example, "R$ 1.234,50"
+                        // becomes " 1.234,50" after the replace, and double.Parse reads that as
+                        // 1234.5 when the current culture uses comma decimals and dot grouping.
+                        // Text in any other layout throws.
+                        _dblValorTotalChequesTroca = _dblValorTotalChequesTroca + double.Parse(item.Cells[14].Value.ToString().Replace("R$", ""));
                         qtde++;
                     }
                 }
@@ -535,7 +535,7 @@ namespace BrasaTec
                 // other side's cheques.
                 foreach (DataGridViewRow item in GridCheques.Rows)
                 {
-                    idChequesTrocados = idChequesTrocados + "Banco: " + item.Cells[5].Value.ToString() + " Agência: " + item.Cells[6].Value.ToString() + " Conta: " + item.Cells[7].Value.ToString() + " Número: " + item.Cells[8].Value.ToString() + " Valor: " + item.Cells[9].Value.ToString() + " Vencimento: " + item.Cells[10].Value.ToString() + Environment.NewLine + Environment.NewLine;
+                    idChequesTrocados = idChequesTrocados + "Banco: " + item.Cells[6].Value.ToString() + " Agência: " + item.Cells[7].Value.ToString() + " Conta: " + item.Cells[8].Value.ToString() + " Número: " + item.Cells[9].Value.ToString() + " Valor: " + item.Cells[10].Value.ToString() + " Vencimento: " + item.Cells[15].Value.ToString() + Environment.NewLine + Environment.NewLine;
                 }
 
                 foreach (DataGridViewRow item in GridChequesIncluidos.Rows)
@@ -553,7 +553,7 @@ namespace BrasaTec
                 {
                     // Each replaced cheque is settled on the date picked in dtDataBaixa, with the
                     // time part dropped.
-                    new cheque().Compensar(Int32.Parse(dr.Cells[4].Value.ToString()), dtDataBaixa.Value.Date, "", "", true);
+                    new cheque().Compensar(Int32.Parse(dr.Cells[5].Value.ToString()), dtDataBaixa.Value.Date, "", "", true);
                 }
 
                 #region Histórico - Dinheiro
@@ -570,7 +570,7 @@ namespace BrasaTec
 
                     foreach (DataGridViewRow item in GridCheques.Rows)
                     {
-                        new cheque().AlterarDetalhes(Int32.Parse(item.Cells[4].Value.ToString()), "",
+                        new cheque().AlterarDetalhes(Int32.Parse(item.Cells[5].Value.ToString()), "",
                         "Baixa realizada via troca de cheque(s): " + idChequesIncluidos + " . Usuário: " + tooUsuario.Text);
                     }
                 }
@@ -579,7 +579,7 @@ namespace BrasaTec
                     //Apenas dinheiro.
                     foreach (DataGridViewRow item in GridCheques.Rows)
                     {
-                        new cheque().AlterarDetalhes(Int32.Parse(item.Cells[4].Value.ToString()), "",
+                        new cheque().AlterarDetalhes(Int32.Parse(item.Cells[5].Value.ToString()), "",
                         "Baixa realizada via pagamento em dinheiro: " + txtValorDinheiro.Text + " . Usuário: " + tooUsuario.Text);
                     }
                 }
@@ -593,7 +593,7 @@ namespace BrasaTec
 
                     foreach (DataGridViewRow item in GridCheques.Rows)
                     {
-                        new cheque().AlterarDetalhes(Int32.Parse(item.Cells[4].Value.ToString()), "",
+                        new cheque().AlterarDetalhes(Int32.Parse(item.Cells[5].Value.ToString()), "",
                         "Baixa realizada via troca de cheque(s): " + idChequesIncluidos + " e via pagamento em dinheiro: " + txtValorDinheiro.Text + " . Usuário: " + tooUsuario.Text);
                     }
                 }
@@ -629,11 +629,11 @@ namespace BrasaTec
 
                 #endregion
 
-                // This must be set before Close() below. Otherwise FormClosed would delete the
-                // cheques that were just recorded as part of the exchange.
-                _blnConfirmou = true;
-
                 new cheque().ConfirmarTransacao();
+
+                // Set once the commit succeeded and before Close() below. Otherwise FormClosed
+                // would delete the cheques that were just recorded as part of the exchange.
+                _blnConfirmou = true;
 
                 MessageBox.Show("Operação realizada com sucesso.", "Troca de Cheques", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // Close() reports CloseReason.UserClosing to FormClosed, so this path reaches the
@@ -868,11 +868,6 @@ namespace BrasaTec
 
         private void txtValorDinheiro_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (txtValorDinheiro.Text == "")
-            {
-                txtValorDinheiro.Text = "";
-            }
-            else
             {
                 // Allowed keys are digits, comma, period, Enter and Backspace. Any other key is
                 // cancelled.

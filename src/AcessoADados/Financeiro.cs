@@ -293,5 +293,149 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS codigo", ref dr);
             return Convert.ToInt32(dr["codigo"]);
         }
+    
+
+        #region Settlement: one instalment or a batch, its payments, reversal and deletion
+
+        /// <summary>
+        /// An instalment (by its code, or by title and sequence when pCodigoParcela is 0) with its
+        /// title, party, settlement fields and the client's current credit, as the settlement
+        /// dialog reads them. pEmpresa 0 takes any company.
+        /// </summary>
+        public void RetornarParcelaPorCodigoEParcela(int pCodigo, int pParcela, int pCodigoParcela, string pTipo, ref DataRow pDR, int pEmpresa)
+        {
+            CN.ExecutarQuery("SELECT t.*, t.TipoPessoa AS Tipo_VC FROM (SELECT mof_codigo_IN, mof_titulo_VC, mof_dataemissao_DT, mof_receber_BT, " +
+                "IFNULL(mof_observacao_VC, '') AS mof_observacao_VC, IFNULL(par_obs_VC, '') AS par_obs_VC, IFNULL(mof_pedido_IN, 0) AS mof_pedido_IN, " +
+                "par_codigo_IN, par_parcela_IN, par_vencimento_DT, par_valor_DB, par_valorliquido_DB, par_totalbaixa_DB, par_formapagamento_IN, " +
+                "IF(par_banco_IN > 0, par_banco_IN, IFNULL(mof_banco_IN, 0)) AS mof_banco_IN, par_baixado_BT + 0 AS baixado, " +
+                "IFNULL(par_databaixa_DT, CURDATE()) AS databaixa_DT, par_baixalote_IN AS baixalote_IN, par_percentualdesconto_DB AS percentualdesconto_DB, " +
+                "par_movimentacaixa_BT + 0 AS par_movimentacaixa_BT, par_percentualdescontocheque_DB, IFNULL(par_obsbaixa_VC, '') AS obsbaixa_VC, " +
+                "par_creditoutilizado_DB AS creditoclienteutilizado, IF(mof_cliente_IN > 0, IFNULL(cli_credito_DB, 0), 0) AS CreditoClienteAtual, " +
+                "IFNULL(CASE WHEN mof_cliente_IN > 0 THEN IF(IFNULL(cli_cnpj_VC, '') <> '', cli_cnpj_VC, cli_cpf_VC) WHEN mof_vendedor_IN > 0 THEN ven_cpf_VC " +
+                "ELSE IFNULL(fornec.for_cnpj_VC, faccao.for_cnpj_VC) END, '') AS cnpj_cpf_VC, " +
+                "0 AS chequeempresa_IN, 0 AS origemmovimentacaofinanceira_IN, 0 AS origemmovimentacaofinanceiraparcela_IN, '0' AS codigovtex, " +
+                "IFNULL(mof_pedidofaccao_IN, 0) AS Faccao, IFNULL(mof_vendabalcao_IN, 0) AS Venda, 0 AS Compra, IFNULL(mof_pedido_IN, 0) AS Pedido, 0 AS consignado, " +
+                _Parte + "FROM movimentacaofinanceira INNER JOIN parcelamovfinanceira ON par_movimentacaofinanceira_IN = mof_codigo_IN " + _JuncaoParte +
+                "WHERE mof_codigo_IN = @codigo AND (par_codigo_IN = @codigoparcela OR (@codigoparcela = 0 AND par_parcela_IN = @parcela)) " +
+                "AND (@empresa = 0 OR mof_empresa_IN = @empresa)) t", ref pDR,
+                new MySqlParameter("@codigo", pCodigo), new MySqlParameter("@parcela", pParcela), new MySqlParameter("@codigoparcela", pCodigoParcela),
+                new MySqlParameter("@empresa", pEmpresa));
+        }
+
+        public void RetornaBaixaLote(int pCodigo, ref DataRow pDR)
+        {
+            CN.ExecutarQuery("SELECT * FROM baixalote WHERE blo_codigo_IN = @codigo", ref pDR, new MySqlParameter("@codigo", pCodigo));
+        }
+
+        /// <summary>Records a batch settlement of pValor (the sum of its titles) and returns its code.</summary>
+        public int IncluirBaixaLote(double pValor, string pUsuario)
+        {
+            CN.ExecutarQuery("INSERT INTO baixalote (blo_valortitulo_DB, blo_data_DT, blo_usuario_VC) VALUES (@valor, NOW(), @usuario)",
+                new MySqlParameter("@valor", pValor), new MySqlParameter("@usuario", pUsuario));
+            return UltimoCodigo();
+        }
+
+        /// <summary>The payments of an instalment (or of its batch), oldest first.</summary>
+        public void RetornarBaixasDaParcela(int pCodigoParcela, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT bap_codigo_IN, IFNULL(fop_descricao_VC, '') AS fop_descricao_VC, bap_data_DT, bap_juros_DB, bap_desconto_DB, bap_valor_DB, " +
+                "bap_usuario_VC, bap_formapagamento_IN FROM baixaparcela LEFT JOIN formapagamento ON fop_codigo_IN = bap_formapagamento_IN " +
+                "WHERE bap_parcela_IN = @parcela ORDER BY bap_codigo_IN", ref pDT, new MySqlParameter("@parcela", pCodigoParcela));
+        }
+
+        /// <summary>
+        /// Records one payment of pValorPago in the payment form pFormaPagamento for an instalment
+        /// (by its code pCodigoParcela, or by title pCodigo and sequence pParcela), adds it to the
+        /// instalment's total settled, keeps the settlement's interest, fine, discount, surcharge
+        /// and percentages, and with pQuitar marks the instalment settled on pDataBaixa. With
+        /// pMovimentaCaixa the payment enters (receivable) or leaves (payable) the cash flow of
+        /// pBanco; with pUsouCredito the client's credit is drawn by pCreditoUtilizado.
+        /// </summary>
+        public void BaixarParcela(int pCodigo, string pTitulo, int pParcela, int pBanco, double pValorPago, int pFormaPagamento, string pObsBaixa,
+            DateTime pDataBaixa, int pCliente, string pUsuario, string pNumeroDocumento, string pNumeroCheque, bool pMovimentaCaixa, string pHistorico,
+            string pObsPagamento, double pJuros, double pMulta, double pDesconto, double pAcrescimo, double pPercentualDesconto, bool pUsouCredito,
+            double pCreditoUtilizado, double pPercentualDescontoCheque, double pValorDescontoCheque, int pBaixaLote, int pCodigoParcela, bool pQuitar,
+            int pVendedor, bool pReceber, double pPercentualJuros)
+        {
+            if (pCodigoParcela == 0)
+            {
+                DataRow dr = null;
+                CN.ExecutarQuery("SELECT par_codigo_IN FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = @codigo AND par_parcela_IN = @parcela",
+                    ref dr, new MySqlParameter("@codigo", pCodigo), new MySqlParameter("@parcela", pParcela));
+                pCodigoParcela = Convert.ToInt32(dr["par_codigo_IN"]);
+            }
+            double credito = pUsouCredito ? pCreditoUtilizado : 0;
+            CN.ExecutarQuery("INSERT INTO baixaparcela (bap_parcela_IN, bap_baixalote_IN, bap_formapagamento_IN, bap_valor_DB, bap_juros_DB, bap_desconto_DB, " +
+                "bap_data_DT, bap_usuario_VC, bap_documento_VC, bap_numerocheque_VC, bap_obs_VC) VALUES (@cp, @lote, @forma, @valor, @juros, @desconto, @data, " +
+                "@usuario, @documento, @numerocheque, @obspag); " +
+                "UPDATE parcelamovfinanceira SET par_totalbaixa_DB = par_totalbaixa_DB + @valor, par_baixado_BT = IF(@quitar, 1, par_baixado_BT), " +
+                "par_databaixa_DT = @data, par_usuariobaixa_VC = @usuario, par_banco_IN = IF(@banco > 0, @banco, par_banco_IN), par_juros_DB = @juros, " +
+                "par_multa_DB = @multa, par_descontobaixa_DB = @desconto, par_acrescimobaixa_DB = @acrescimo, par_percentualjuros_DB = @pjuros, " +
+                "par_percentualdesconto_DB = @pdesconto, par_percentualdescontocheque_DB = @pdescontocheque, par_valordescontocheque_DB = @descontocheque, " +
+                "par_creditoutilizado_DB = par_creditoutilizado_DB + @credito, par_movimentacaixa_BT = @movcaixa, par_obsbaixa_VC = @obs, " +
+                "par_baixalote_IN = @lote, par_vendedorbaixa_IN = @vendedor WHERE par_codigo_IN = @cp",
+                new MySqlParameter("@cp", pCodigoParcela), new MySqlParameter("@lote", pBaixaLote), new MySqlParameter("@forma", pFormaPagamento),
+                new MySqlParameter("@valor", pValorPago), new MySqlParameter("@juros", pJuros), new MySqlParameter("@desconto", pDesconto),
+                new MySqlParameter("@data", pDataBaixa), new MySqlParameter("@usuario", pUsuario), new MySqlParameter("@documento", pNumeroDocumento),
+                new MySqlParameter("@numerocheque", pNumeroCheque), new MySqlParameter("@obspag", pObsPagamento), new MySqlParameter("@quitar", pQuitar),
+                new MySqlParameter("@banco", pBanco), new MySqlParameter("@multa", pMulta), new MySqlParameter("@acrescimo", pAcrescimo),
+                new MySqlParameter("@pjuros", pPercentualJuros), new MySqlParameter("@pdesconto", pPercentualDesconto),
+                new MySqlParameter("@pdescontocheque", pPercentualDescontoCheque), new MySqlParameter("@descontocheque", pValorDescontoCheque),
+                new MySqlParameter("@credito", credito), new MySqlParameter("@movcaixa", pMovimentaCaixa), new MySqlParameter("@obs", pObsBaixa),
+                new MySqlParameter("@vendedor", pVendedor));
+            if (pMovimentaCaixa)
+            {
+                CN.ExecutarQuery("INSERT INTO fluxocaixaparcelas (flp_banco_IN, flp_descricao_VC, flp_entrada_DB, flp_saida_DB, flp_saldo_DB, flp_data_DT, " +
+                    "flp_usuario_VC, flp_parcela_IN, flp_empresa_IN) SELECT @banco, @descricao, @entrada, @saida, " +
+                    "IFNULL((SELECT SUM(flp_entrada_DB - flp_saida_DB) FROM fluxocaixaparcelas WHERE flp_banco_IN = @banco), 0) + @entrada - @saida, " +
+                    "@data, @usuario, @cp, @empresa",
+                    new MySqlParameter("@banco", pBanco), new MySqlParameter("@descricao", pHistorico != "" ? pHistorico : "Baixa do título " + pTitulo + " parcela " + pParcela),
+                    new MySqlParameter("@entrada", pReceber ? pValorPago : 0), new MySqlParameter("@saida", pReceber ? 0 : pValorPago),
+                    new MySqlParameter("@data", pDataBaixa.Date.Add(DateTime.Now.TimeOfDay)), new MySqlParameter("@usuario", pUsuario),
+                    new MySqlParameter("@cp", pCodigoParcela), new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa));
+            }
+            if (credito > 0 && pCliente > 0)
+                new Credito().Incluir(credito, pCliente, "Crédito utilizado na baixa do título " + pTitulo + " parcela " + pParcela, pUsuario, false);
+        }
+
+        /// <summary>
+        /// Reverses the settlement of an instalment, or of every instalment of its batch: the
+        /// payments and their cash-flow entries go, the credit drawn returns to the client, the
+        /// cheques received for it are deleted and the cheques given are freed.
+        /// </summary>
+        public void EstornarBaixa(int pCodigoParcela, string pUsuario)
+        {
+            DataTable dt = null;
+            CN.ExecutarQuery("SELECT par_codigo_IN, par_creditoutilizado_DB, mof_cliente_IN, mof_titulo_VC, par_movimentacaofinanceira_IN, par_parcela_IN, par_baixalote_IN " +
+                "FROM parcelamovfinanceira INNER JOIN movimentacaofinanceira ON mof_codigo_IN = par_movimentacaofinanceira_IN WHERE par_codigo_IN = @cp " +
+                "OR par_baixalote_IN IN (SELECT l.par_baixalote_IN FROM (SELECT par_baixalote_IN FROM parcelamovfinanceira WHERE par_codigo_IN = @cp AND par_baixalote_IN > 0) l)",
+                ref dt, new MySqlParameter("@cp", pCodigoParcela));
+            foreach (DataRow dr in dt.Rows)
+            {
+                MySqlParameter[] p = { new MySqlParameter("@cp", dr["par_codigo_IN"]), new MySqlParameter("@titulo", dr["par_movimentacaofinanceira_IN"]),
+                    new MySqlParameter("@parcela", dr["par_parcela_IN"]), new MySqlParameter("@lote", dr["par_baixalote_IN"]) };
+                CN.ExecutarQuery("DELETE FROM fluxocaixaparcelas WHERE flp_parcela_IN = @cp; DELETE FROM baixaparcela WHERE bap_parcela_IN = @cp; " +
+                    "DELETE FROM cheque WHERE che_compensado_BT = 0 AND ((che_movimentacaofinanceira_IN = @titulo AND che_parcela_IN = @parcela) OR (@lote > 0 AND che_baixalote_IN = @lote)); " +
+                    "UPDATE cheque SET che_contapagar_IN = 0 WHERE che_contapagar_IN = @cp; " +
+                    "UPDATE parcelamovfinanceira SET par_baixado_BT = 0, par_databaixa_DT = NULL, par_totalbaixa_DB = 0, par_usuariobaixa_VC = NULL, par_juros_DB = 0, " +
+                    "par_multa_DB = 0, par_descontobaixa_DB = 0, par_acrescimobaixa_DB = 0, par_creditoutilizado_DB = 0, par_baixalote_IN = 0, par_obsbaixa_VC = NULL " +
+                    "WHERE par_codigo_IN = @cp", p);
+                if (Convert.ToDouble(dr["par_creditoutilizado_DB"]) > 0 && Convert.ToInt32(dr["mof_cliente_IN"]) > 0)
+                    new Credito().Incluir(Convert.ToDouble(dr["par_creditoutilizado_DB"]), Convert.ToInt32(dr["mof_cliente_IN"]),
+                        "Estorno da baixa do título " + dr["mof_titulo_VC"] + " parcela " + dr["par_parcela_IN"], pUsuario, true);
+            }
+        }
+
+        /// <summary>Deletes a title with its instalments, their payments and the cheques received for them.</summary>
+        public void Excluir(int pCodigo)
+        {
+            CN.ExecutarQuery("DELETE FROM baixaparcela WHERE bap_parcela_IN IN (SELECT par_codigo_IN FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = @codigo); " +
+                "DELETE FROM fluxocaixaparcelas WHERE flp_parcela_IN IN (SELECT par_codigo_IN FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = @codigo); " +
+                "DELETE FROM cheque WHERE che_movimentacaofinanceira_IN = @codigo AND che_compensado_BT = 0; " +
+                "DELETE FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = @codigo; DELETE FROM movimentacaofinanceira WHERE mof_codigo_IN = @codigo",
+                new MySqlParameter("@codigo", pCodigo));
+        }
+
+        #endregion
     }
 }

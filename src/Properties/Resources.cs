@@ -18,6 +18,10 @@ namespace BrasaTec.Properties
         internal static Bitmap bolavermelha { get { return Vazia(); } }
         internal static Bitmap tituloaberto { get { return Vazia(); } }
         internal static Bitmap titulobaixado { get { return Vazia(); } }
+        internal static Bitmap quadradoamarelo { get { return Vazia(); } }
+        internal static Bitmap quadradoazul { get { return Vazia(); } }
+        internal static Bitmap Transferir { get { return Vazia(); } }
+        internal static Bitmap troca_pequeno { get { return Vazia(); } }
         internal static Bitmap trianguloverde { get { return Vazia(); } }
         internal static Bitmap triangulovermelho { get { return Vazia(); } }
     }

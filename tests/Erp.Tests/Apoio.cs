@@ -137,6 +137,27 @@ namespace Erp.Tests
             return textos;
         }
 
+        /// <summary>Runs the action answering Yes to every question box; returns the texts.</summary>
+        public static List<string> Sim(Action pAcao)
+        {
+            List<string> textos = new List<string>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+                    {
+                        FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        textos.Add(texto == null ? f.Text : (string)texto.GetValue(f));
+                        f.DialogResult = DialogResult.Yes;
+                        f.Close();
+                    }
+            };
+            timer.Start();
+            try { pAcao(); } finally { timer.Stop(); timer.Dispose(); }
+            return textos;
+        }
+
         /// <summary>Closes the windows opened since pAntes and returns them.</summary>
         public static List<Form> FecharNovas(List<Form> pAntes)
         {

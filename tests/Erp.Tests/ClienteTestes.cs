@@ -58,27 +58,6 @@ namespace Erp.Tests
 
         private static T C<T>(object pForm, string pNome) { return Tela.Campo<T>(pForm, pNome); }
 
-        /// <summary>Runs the action answering Yes to every question box; returns the texts.</summary>
-        private static List<string> Sim(Action pAcao)
-        {
-            List<string> textos = new List<string>();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
-                    {
-                        FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        textos.Add(texto == null ? f.Text : (string)texto.GetValue(f));
-                        f.DialogResult = DialogResult.Yes;
-                        f.Close();
-                    }
-            };
-            timer.Start();
-            try { pAcao(); } finally { timer.Stop(); timer.Dispose(); }
-            return textos;
-        }
-
         private static void PreencherEnderecoPorCEP(CadastroCliente frm, string pCEP, string pNumero)
         {
             C<TextBox>(frm, "txtCEP").Text = pCEP;
@@ -140,9 +119,9 @@ namespace Erp.Tests
             frm = Abrir(Util_Ambiente.Enu_AcaoForm.Acao_Alterar, 1);
             grid = C<DataGridView>(frm, "GridEndereco");
             grid.CurrentCell = grid.Rows[0].Cells[1];
-            Assert.Contains("Esse endereço possui pedido(s) vinculado(s) e não poderá ser excluído.", Sim(() => Tela.Clicar(frm, "btExcluirEndereco_Click")));
+            Assert.Contains("Esse endereço possui pedido(s) vinculado(s) e não poderá ser excluído.", Tela.Sim(() => Tela.Clicar(frm, "btExcluirEndereco_Click")));
             grid.CurrentCell = grid.Rows[1].Cells[1];
-            Sim(() => Tela.Clicar(frm, "btExcluirEndereco_Click"));
+            Tela.Sim(() => Tela.Clicar(frm, "btExcluirEndereco_Click"));
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal("1", BancoDeTeste.Valor("SELECT COUNT(*) FROM enderecoentrega WHERE end_cliente_IN = 1").ToString());
         }
@@ -152,7 +131,7 @@ namespace Erp.Tests
         {
             CadastroCliente frm = Abrir(Util_Ambiente.Enu_AcaoForm.Acao_Excluir, 2);
             Assert.Equal("R$ 150,00", C<TextBox>(frm, "txtTotalDevedor").Text);
-            var msgs = Sim(() => Tela.Clicar(frm, "btSalvar_Click"));
+            var msgs = Tela.Sim(() => Tela.Clicar(frm, "btSalvar_Click"));
             Assert.Contains("O cliente está com financeiro pendênte. (Cheques em aberto ou Títulos a a receber em aberto).", msgs);
             Assert.Equal("1", BancoDeTeste.Valor("SELECT COUNT(*) FROM cliente WHERE cli_codigo_IN = 2").ToString());
         }

@@ -67,5 +67,15 @@ namespace BrasaTec.Forms.Utils
             pCombo.Items.Clear();
             pCombo.Items.AddRange(new object[] { "Nº Título", "Pedido Venda", "Pedido Facção" });
         }
+    
+
+        /// <summary>The banks in a plain combo; with pAdicionarSelecione a blank first item of value 0.</summary>
+        public void PreencherComboBanco(ref System.Windows.Forms.ComboBox pCombo, bool pAdicionarSelecione, int pEmpresa)
+        {
+            DataTable dt = new DataTable();
+            new Banco().RetornarBancosParaCombo(ref dt);
+            Vincular(pCombo, dt, "ban_codigo_IN", "ban_nome_VC", pAdicionarSelecione);
+            if (pAdicionarSelecione) pCombo.SelectedIndex = 0;
+        }
     }
 }

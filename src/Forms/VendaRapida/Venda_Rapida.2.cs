@@ -107,7 +107,7 @@ namespace BrasaTec.Forms.VendaRapida
                             // The title total is VALORBANDEIRA, not the sum of the row values.
                             // intCodigoTitulo receives the new title code and is reused by the
                             // following rows of the same operator.
-                            new Financeiro().Incluir(strBandeira + " VED: " + _pCodigoVenda.ToString(), d_valor_bandeira, int.Parse(cmbCaixa.Value.ToString()), intFormaDePagamento, 1, intCodigocliente, " Bandeira: " + strBandeira + " Venda: " + _pCodigoVenda.ToString() + " Taxa: " + dTaxa + "%", true, 0, 0, tooUsuario.Text, DateTime.Parse(dtDataVenda.Text), 0, "", "", out intCodigoTitulo, 0, 0, _pCodigoVenda, 0, 1, 0, intOrigemMovimentacaoFinanceira, intParcelaOrigemMovimentacao, 0, 0, 0, 0, 0,"Manual",0);
+                            new Financeiro().Incluir(strBandeira + " VED: " + _pCodigoVenda.ToString(), d_valor_bandeira, int.Parse(cmbCaixa.Value.ToString()), intFormaDePagamento, 1, intCodigocliente, " Bandeira: " + strBandeira + " Venda: " + _pCodigoVenda.ToString() + " Taxa: " + dTaxa + "%", true, 0, 0, tooUsuario.Text, DateTime.Parse(dtDataVenda.Text), 0, "", "", ref intCodigoTitulo, 0, 0, _pCodigoVenda, 0, 1, 0, intOrigemMovimentacaoFinanceira, intParcelaOrigemMovimentacao, 0, 0, 0, 0, 0,"Manual",0);
 
                             string strObs = DTRowCartao["BANDEIRA"].ToString() + " PARCELAS: " + int.Parse(DTRowCartao["QTDPARCELAS"].ToString()) + " Taxa: " + dTaxa + " % " + Environment.NewLine + "R$ Original: " + double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")).ToString("C");
                             new Financeiro().AtualizarObservacaoTitulo(intCodigoTitulo, strObs);
@@ -120,7 +120,7 @@ namespace BrasaTec.Forms.VendaRapida
 
                         // Each installment is stored net of the fee, with the gross value and the
                         // fee alongside. 200,00 with a 7,00 fee stores 193,00.
-                        new Financeiro().IncluirParcela(intCodigoTitulo, double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")) - dValorFatura, dtVencimento, NumeroDaParcela, dTaxa, intFormaDePagamento, out intCodigoParcelaAux, blnOreacheque, "", 1, double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")), dValorFatura, 0, 0, 0, 0);
+                        new Financeiro().IncluirParcela(intCodigoTitulo, double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")) - dValorFatura, dtVencimento, NumeroDaParcela, dTaxa, intFormaDePagamento, ref intCodigoParcelaAux, blnOreacheque, "", 1, double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")), dValorFatura, 0, 0, 0, 0);
                         // Every row stored here carries the whole card amount from txtValorCartao,
                         // not just its own value.
                         _VendaBalcao.IncluirParcelasVendaBalcao(intCodigoParcela, _pCodigoVenda, int.Parse(DTRowCartao["CODIGOBANDEIRA"].ToString()), double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")), int.Parse(DTRowCartao["PARCELA"].ToString()), DTRowCartao["DEBITO"].ToString() == "1" ? true : false, double.Parse(txtValorCartao.Text.Replace("R$", "")), int.Parse(DTRowCartao["QTDPARCELAS"].ToString()), double.Parse(DTRowCartao["VALORBANDEIRA"].ToString().Replace("R$", "").Replace("R", "").Replace("$", "")));
