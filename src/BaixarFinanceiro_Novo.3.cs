@@ -71,15 +71,10 @@ namespace BrasaTec
                 DataTable dt = null;
                 _Financeiro.RetornarBaixasDaParcela(_CodigoParcela, ref dt);
                 foreach (DataRow dr in dt.Rows)
-                    GridBaixas.Rows.Add(dr["bap_codigo_IN"], dr["fop_descricao_VC"], UtilGeralData(dr["bap_data_DT"]), Convert.ToDouble(dr["bap_juros_DB"]).ToString("C"),
+                    GridBaixas.Rows.Add(dr["bap_codigo_IN"], dr["fop_descricao_VC"], Convert.ToDateTime(dr["bap_data_DT"]), Convert.ToDouble(dr["bap_juros_DB"]).ToString("C"),
                         Convert.ToDouble(dr["bap_desconto_DB"]).ToString("C"), Convert.ToDouble(dr["bap_valor_DB"]).ToString("C"), dr["bap_usuario_VC"],
                         dr["bap_formapagamento_IN"], "GRAVADO");
             }
-        }
-
-        private static string UtilGeralData(object pData)
-        {
-            return Util.UtilGeral.FormatarData(Convert.ToDateTime(pData));
         }
 
         /// <summary>The title's own fields (its identity and party): never edited here.</summary>
@@ -114,13 +109,22 @@ namespace BrasaTec
         }
 
         /// <summary>
-        /// While settling: interest from its monthly rate over the days late, discount from its
-        /// percentage, the net value (value + interest + fine + surcharge - discount), the cheques'
-        /// net total and the credit used not yet added as payments (in txtCheque and txtCredito).
+        /// Outside settling, the net value is the sum of the payments. While settling: interest
+        /// from its monthly rate over the days late, discount from its percentage, the net value
+        /// (value + interest + fine + surcharge - discount), the cheques' net total and the credit
+        /// used not yet added as payments (in txtCheque and txtCredito).
         /// </summary>
         private void CalcularTotalBaixa()
         {
-            if (!_EntrouNoActivated || _EnuAcao != Util_Ambiente.Enu_AcaoForm.Acao_Baixar) return;
+            if (!_EntrouNoActivated) return;
+            if (_EnuAcao != Util_Ambiente.Enu_AcaoForm.Acao_Baixar)
+            {
+                // A settled instalment shows what its payments came to.
+                double pago = 0;
+                foreach (DataGridViewRow r in GridBaixas.Rows) pago += Numero(r.Cells["Valor Pago"].Value.ToString());
+                txtValorParcelaLiquido.Text = pago.ToString("C");
+                return;
+            }
             double valor = Numero(txtValorParcela.Text);
             int diasAtraso = Math.Max(0, (dtDataBaixa.Value.Date - dtVencimento.Value.Date).Days);
             if (Numero(txtPercentualJuros.Text) > 0)
@@ -283,7 +287,7 @@ namespace BrasaTec
                     restoPagamento = Math.Round(restoPagamento - parte, 2);
                     bool primeira = i == 0;
                     _Financeiro.BaixarParcela(p.Codigo, p.Titulo, p.Parcela, banco, parte, Convert.ToInt32(pagamentos[j].Cells["codigoformadepagamento"].Value),
-                        txtObsBaixa.Text, dtDataBaixa.Value.Date, cliente, usuario, "", "", chkMovCaixa.Checked && !credito, "", "",
+                        txtObsBaixa.Text, dtDataBaixa.Value.Date, cliente, usuario, "", "", chkMovCaixa.Checked, "", "",
                         primeira ? juros : 0, primeira ? multa : 0, primeira ? desconto : 0, primeira ? acrescimo : 0, Numero(txtPercentualDesconto.Text), credito,
                         credito ? parte : 0, Numero(txtPercentualDescontoCheque.Text), Numero(txtValorDescontoCheque.Text), lote, p.CodigoParcela, falta <= 0.005,
                         vendedor, _AReceber, Numero(txtPercentualJuros.Text));

@@ -349,7 +349,8 @@ namespace BrasaTec.AcessoADados
         /// instalment's total settled, keeps the settlement's interest, fine, discount, surcharge
         /// and percentages, and with pQuitar marks the instalment settled on pDataBaixa. With
         /// pMovimentaCaixa the payment enters (receivable) or leaves (payable) the cash flow of
-        /// pBanco; with pUsouCredito the client's credit is drawn by pCreditoUtilizado.
+        /// pBanco, unless it is the client's credit (pUsouCredito), which is drawn by
+        /// pCreditoUtilizado instead.
         /// </summary>
         public void BaixarParcela(int pCodigo, string pTitulo, int pParcela, int pBanco, double pValorPago, int pFormaPagamento, string pObsBaixa,
             DateTime pDataBaixa, int pCliente, string pUsuario, string pNumeroDocumento, string pNumeroCheque, bool pMovimentaCaixa, string pHistorico,
@@ -383,7 +384,7 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@pdescontocheque", pPercentualDescontoCheque), new MySqlParameter("@descontocheque", pValorDescontoCheque),
                 new MySqlParameter("@credito", credito), new MySqlParameter("@movcaixa", pMovimentaCaixa), new MySqlParameter("@obs", pObsBaixa),
                 new MySqlParameter("@vendedor", pVendedor));
-            if (pMovimentaCaixa)
+            if (pMovimentaCaixa && !pUsouCredito)
             {
                 CN.ExecutarQuery("INSERT INTO fluxocaixaparcelas (flp_banco_IN, flp_descricao_VC, flp_entrada_DB, flp_saida_DB, flp_saldo_DB, flp_data_DT, " +
                     "flp_usuario_VC, flp_parcela_IN, flp_empresa_IN) SELECT @banco, @descricao, @entrada, @saida, " +

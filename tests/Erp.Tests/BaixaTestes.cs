@@ -162,14 +162,29 @@ namespace Erp.Tests
         }
 
         [Fact]
-        public void BaixaEmLoteQuitaCadaParcelaMarcada()
+        public void BaixaEmLotePeloNavegadorQuitaCadaParcelaMarcada()
         {
             int titulo = Titulo(DateTime.Today, DateTime.Today.AddDays(30), DateTime.Today.AddDays(60));
-            var frm = Dialogo(Acao.Acao_Baixar, titulo, 1, 1, 2);
-            Assert.Equal("R$ 200,00", Tela.Campo<TextBox>(frm, "txtValorParcela").Text);
-            Pagar(frm, "txtDinheiro", "150");
-            Pagar(frm, "txtCartao", "50");
-            Salvar(frm);
+            var browser = new BrasaTec.Forms.Principal.frmBrowser_Financeiro();
+            browser.Show();
+            Tela.Invocar(browser, "frmBrowser_Financeiro_Activated", null, EventArgs.Empty);
+            Tela.Clicar(browser, "btAtualizar_Click");
+            var grid = Tela.Campo<DataGridView>(browser, "GridReceita");
+            var linhas = grid.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Codigo Título"].Value.ToString() == titulo.ToString()).ToList();
+            linhas[0].Cells[3].Value = true;
+            linhas[1].Cells[3].Value = true;
+            grid.CurrentCell = linhas[0].Cells[5];
+            string valor = null;
+            Tela.Mensagens(() => Tela.Clicar(browser, "btBaixar_Click"), f =>
+            {
+                var frm = (BaixarFinanceiro_Novo)f;
+                Tela.Invocar(frm, "BaixarFinanceiro_Novo_Activated", null, EventArgs.Empty);
+                valor = Tela.Campo<TextBox>(frm, "txtValorParcela").Text;
+                Pagar(frm, "txtDinheiro", "150");
+                Pagar(frm, "txtCartao", "50");
+                Salvar(frm);
+            });
+            Assert.Equal("R$ 200,00", valor);
             Assert.Equal(2, Numero("SELECT COUNT(*) FROM parcelamovfinanceira WHERE par_baixado_BT = 1 AND par_baixalote_IN > 0 AND par_totalbaixa_DB = 100"));
             Assert.Equal(0, Numero("SELECT par_baixado_BT FROM parcelamovfinanceira WHERE par_parcela_IN = 3 AND par_movimentacaofinanceira_IN = " + titulo));
             Assert.Equal(3, Numero("SELECT COUNT(*) FROM baixaparcela"));
