@@ -31,9 +31,16 @@ namespace Erp.Tests
         /// <summary>A receivable of client 2 with one instalment of 100 per due date; returns the title code.</summary>
         private static int Titulo(params DateTime[] pVencimentos)
         {
+            return Titulo(true, pVencimentos);
+        }
+
+        /// <summary>A receivable of client 2, or a payable to supplier 1, with one instalment of 100 per due date.</summary>
+        private static int Titulo(bool pReceber, params DateTime[] pVencimentos)
+        {
             Financeiro f = new Financeiro();
             int codigo = 0, parcela = 0;
-            f.Incluir("DUP " + Guid.NewGuid().ToString("N").Substring(0, 6), 100 * pVencimentos.Length, 1, 1, 1, 2, "", true, 0, 0, "adm", DateTime.Today, 0, "", "",
+            f.Incluir("DUP " + Guid.NewGuid().ToString("N").Substring(0, 6), 100 * pVencimentos.Length, 1, 1, 1, pReceber ? 2 : 0, "", pReceber, pReceber ? 0 : 1, 0,
+                "adm", DateTime.Today, 0, "", "",
                 ref codigo, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0, "Manual", 0);
             for (int i = 0; i < pVencimentos.Length; i++)
                 f.IncluirParcela(codigo, 100, pVencimentos[i], i + 1, 0, 1, ref parcela, false, "", 1, 100, 0, 0, 0, 0, 0);
@@ -48,13 +55,18 @@ namespace Erp.Tests
         /// <summary>The dialog as the finance browser opens it, loaded as on its first activation.</summary>
         private static BaixarFinanceiro_Novo Dialogo(Acao pAcao, int pTitulo, int pParcela, params int[] pLote)
         {
+            return Dialogo(true, pAcao, pTitulo, pParcela, pLote);
+        }
+
+        private static BaixarFinanceiro_Novo Dialogo(bool pAReceber, Acao pAcao, int pTitulo, int pParcela, params int[] pLote)
+        {
             DataTable dt = new DataTable();
             dt.Columns.Add("Codigo", typeof(int));
             dt.Columns.Add("Parcela", typeof(int));
             dt.Columns.Add("CodigoParcela", typeof(int));
             dt.Columns.Add("Título", typeof(string));
             foreach (int p in pLote) dt.Rows.Add(pTitulo, p, CodigoParcela(pTitulo, p), "");
-            var frm = new BaixarFinanceiro_Novo { Acao = pAcao, Codigo = pTitulo, Parcela = pParcela, CodigoParcela = CodigoParcela(pTitulo, pParcela), AReceber = true, Tipo = "Cliente" };
+            var frm = new BaixarFinanceiro_Novo { Acao = pAcao, Codigo = pTitulo, Parcela = pParcela, CodigoParcela = CodigoParcela(pTitulo, pParcela), AReceber = pAReceber, Tipo = pAReceber ? "Cliente" : "Fornecedor" };
             frm._DTContasReceber = dt;
             frm._BaixarEmLote = pLote.Length > 1;
             frm.Show();
@@ -188,6 +200,36 @@ namespace Erp.Tests
             Assert.Equal(2, Numero("SELECT COUNT(*) FROM parcelamovfinanceira WHERE par_baixado_BT = 1 AND par_baixalote_IN > 0 AND par_totalbaixa_DB = 100"));
             Assert.Equal(0, Numero("SELECT par_baixado_BT FROM parcelamovfinanceira WHERE par_parcela_IN = 3 AND par_movimentacaofinanceira_IN = " + titulo));
             Assert.Equal(3, Numero("SELECT COUNT(*) FROM baixaparcela"));
+        }
+
+        /// <summary>Picks the cheque pCodigo in the register the payable's "Localizar cheque" opens; returns the messages.</summary>
+        private static List<string> Localizar(BaixarFinanceiro_Novo pFrm, int pCodigo)
+        {
+            Tela.Campo<Infragistics.Win.UltraWinGrid.UltraCombo>(pFrm, "cmbFormaPagamento").Text = "CHEQUE";
+            return Tela.Mensagens(() => Tela.Clicar(pFrm, "btLocalizarCheque_Click"), f =>
+            {
+                foreach (DataGridViewRow r in Tela.Campo<DataGridView>(f, "Grid").Rows)
+                    r.Cells[3].Value = Convert.ToInt32(r.Cells[5].Value) == pCodigo;
+                Tela.Clicar(f, "btSelecionar_Click");
+            });
+        }
+
+        [Fact]
+        public void ContaAPagarComChequeDoCadastroVinculaOChequeQueNaoServeAOutra()
+        {
+            int codigo = 0;
+            new cheque().Incluir(1, "104", "0002", "3333", "7001", 100, 0, 0, 0, 100, DateTime.Today.AddDays(5), DateTime.Today, "", false, true, 0, 0, 0, "", "adm", ref codigo);
+            int titulo = Titulo(false, DateTime.Today);
+            var frm = Dialogo(false, Acao.Acao_Baixar, titulo, 1);
+            Localizar(frm, codigo);
+            Assert.Equal("R$ 100,00", Tela.Campo<TextBox>(frm, "txtCheque").Text);
+            Tela.Clicar(frm, "btAdicionarPagamento_Click");
+            Salvar(frm);
+            Assert.Equal(CodigoParcela(titulo, 1), Numero("SELECT che_contapagar_IN FROM cheque WHERE che_codigo_IN = " + codigo));
+            Assert.Equal(100, Numero("SELECT SUM(flp_saida_DB) FROM fluxocaixaparcelas"));
+
+            var outra = Dialogo(false, Acao.Acao_Baixar, Titulo(false, DateTime.Today), 1);
+            Assert.Contains("O cheque já esta vinculado a um contas a pagar.", Localizar(outra, codigo));
         }
 
         [Fact]
