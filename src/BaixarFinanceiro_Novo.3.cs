@@ -109,10 +109,11 @@ namespace BrasaTec
         }
 
         /// <summary>
-        /// Outside settling, the net value is the sum of the payments. While settling: interest
-        /// from its monthly rate over the days late, discount from its percentage, the net value
-        /// (value + interest + fine + surcharge - discount), the cheques' net total and the credit
-        /// used not yet added as payments (in txtCheque and txtCredito).
+        /// Outside settling, the net value is the sum of the payments, beside the cheques' net
+        /// total. While settling: interest from its monthly rate over the days late, discount from
+        /// its percentage, the net value (value + interest + fine + surcharge - discount), the
+        /// cheques' net total and the credit used not yet added as payments (in txtCheque and
+        /// txtCredito).
         /// </summary>
         private void CalcularTotalBaixa()
         {
@@ -123,6 +124,7 @@ namespace BrasaTec
                 double pago = 0;
                 foreach (DataGridViewRow r in GridBaixas.Rows) pago += Numero(r.Cells["Valor Pago"].Value.ToString());
                 txtValorParcelaLiquido.Text = pago.ToString("C");
+                CalcularDescontoCheque();
                 return;
             }
             double valor = Numero(txtValorParcela.Text);
