@@ -89,27 +89,6 @@ namespace Erp.Tests
 
         private static T C<T>(object pForm, string pNome) { return Tela.Campo<T>(pForm, pNome); }
 
-        /// <summary>Runs the action answering Yes to every question box; returns the texts.</summary>
-        private static List<string> Sim(Action pAcao)
-        {
-            List<string> textos = new List<string>();
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (f.GetType().Name == "MessageBoxForm" && f.Visible)
-                    {
-                        FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        textos.Add(texto == null ? f.Text : (string)texto.GetValue(f));
-                        f.DialogResult = DialogResult.Yes;
-                        f.Close();
-                    }
-            };
-            timer.Start();
-            try { pAcao(); } finally { timer.Stop(); timer.Dispose(); }
-            return textos;
-        }
-
         /// <summary>The browser as the tree opens it, with the emission filter off.</summary>
         private static frmBrowser_Financeiro Browser()
         {
@@ -286,13 +265,13 @@ namespace Erp.Tests
             C<TabControl>(b, "tabPrincipal").SelectedTab = C<TabPage>(b, "tabDespesas");
             C<CheckBox>(b, "chkExibirInativos").Checked = true;
             Linhas(b, "GridDespesas").Single().Cells[3].Value = true;
-            Assert.Contains("Tem certeza que deseja inativar a parcela selecionada?", Sim(() => Tela.Clicar(b, "btInativarParcela_Click")));
+            Assert.Contains("Tem certeza que deseja inativar a parcela selecionada?", Tela.Sim(() => Tela.Clicar(b, "btInativarParcela_Click")));
             Assert.Equal("0", BancoDeTeste.Valor("SELECT par_ativo_BT + 0 FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = " + titulo).ToString());
 
             DataGridViewRow linha = C<DataGridView>(b, "GridDespesas").Rows[0];
             Assert.Equal("0", linha.Cells["ativo"].Value.ToString());
             linha.Cells[3].Value = true;
-            Assert.Contains("Tem certeza que deseja ativar a parcela selecionada?", Sim(() => Tela.Clicar(b, "btInativarParcela_Click")));
+            Assert.Contains("Tem certeza que deseja ativar a parcela selecionada?", Tela.Sim(() => Tela.Clicar(b, "btInativarParcela_Click")));
             Assert.Equal("1", BancoDeTeste.Valor("SELECT par_ativo_BT + 0 FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = " + titulo).ToString());
         }
 
@@ -337,7 +316,7 @@ namespace Erp.Tests
             grid.CurrentCell = grid.Rows[0].Cells[2];
             Assert.Contains("Só é possível excluir transferências.", Tela.Mensagens(() => Tela.Clicar(b, "btExcluirTransferencia_Click")));
             grid.CurrentCell = grid.Rows[1].Cells[2];
-            Sim(() => Tela.Clicar(b, "btExcluirTransferencia_Click"));
+            Tela.Sim(() => Tela.Clicar(b, "btExcluirTransferencia_Click"));
             Assert.Equal(0, Contar("SELECT COUNT(*) FROM fluxocaixaparcelas WHERE flp_descricao_VC = 'Transferência'"));
             Assert.Single(grid.Rows.Cast<DataGridViewRow>());
         }
