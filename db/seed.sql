@@ -355,3 +355,6 @@ UPDATE itempedido SET ite_conferido_DB = ite_quantidade_DB, ite_total_DB = ite_q
 INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
   (16, 1, 'Exibe Custo e Lucro no Browser de Pedidos 1 = SIM', '1'),
   (1102, 1, 'Ocultar Cor e Tamanho nos Pedidos x Produtos 1 = SIM', '2');
+
+-- Issue 9: the settlement dialog in use (1300 = 1).
+INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES (1300, 1, 'Utiliza Nova Tela de Baixa Financeira 1 = SIM', '1');
