@@ -38,5 +38,17 @@ namespace BrasaTec.AcessoADados
                 "WHERE rep_IMEI_REGISTRO_VC = @numero AND rep_produto_IN <> @produto LIMIT 1", ref pDR, new MySqlParameter("@numero", pNumero), new MySqlParameter("@produto", pProduto));
             return pDR != null;
         }
+
+        public void Retornar_Registro_Compra_Produto(int pCompra, int pProduto, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT nrc_codigo_IN, nrc_numeroregistro_VC FROM pedidocompra_registro WHERE nrc_compra_IN = @compra AND nrc_produto_IN = @produto ORDER BY nrc_codigo_IN",
+                ref pDT, new MySqlParameter("@compra", pCompra), new MySqlParameter("@produto", pProduto));
+        }
+
+        public void Retornar_Registro_Venda_Produto(int pPedido, int pProduto, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT nrv_codigo_IN, nrv_numeroregistro_VC FROM pedidovenda_registro WHERE nrv_pedidodevenda_IN = @pedido AND nrv_produto_IN = @produto ORDER BY nrv_codigo_IN",
+                ref pDT, new MySqlParameter("@pedido", pPedido), new MySqlParameter("@produto", pProduto));
+        }
     }
 }
