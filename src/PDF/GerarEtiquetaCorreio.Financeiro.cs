@@ -88,7 +88,7 @@ namespace BrasaTec.PDF
                     string situacao = p["par_ativo_BT"].ToString() == "0" ? "Inativa" : (estaBaixada ? "Baixada" : (Convert.ToInt32(p["DiasAtraso"]) > 0 ? "Vencida" : "Aberta"));
                     string[] valores = { p["Parcela_Formatada"].ToString(), data(p["par_vencimento_DT"]), p["fop_descricao_VC"].ToString(), p["ban_nome_VC"].ToString(),
                         Convert.ToDouble(p["par_valor_DB"]).ToString("C"), Convert.ToDouble(p["par_acrescimo_DB"]).ToString("C"),
-                        Convert.ToDouble(p["par_desconto_DB"]).ToString("C"), liquido.ToString("C"), situacao, data(p["databaixa_DT"]),
+                        Convert.ToDouble(p["par_desconto_DB"]).ToString("C"), liquido.ToString("C"), situacao, data(p["par_databaixa_DT"]),
                         estaBaixada ? Convert.ToDouble(p["par_totalbaixa_DB"]).ToString("C") : "" };
                     for (int i = 0; i < valores.Length; i++)
                         tabela.AddCell(new PdfPCell(new Phrase(valores[i], fonte)) { HorizontalAlignment = i >= 4 && i <= 7 || i == 10 ? Element.ALIGN_RIGHT : Element.ALIGN_LEFT });
