@@ -805,3 +805,216 @@ CREATE TABLE logfinanceiro (
   lof_data_DT DATETIME,
   lof_usuario_VC VARCHAR(50)
 );
+
+-- Issue 12: outgoing invoices (NF-e), their items and instalments, correction letters,
+-- carriers, operations, returns and the complementary texts
+ALTER TABLE notafiscalsaida
+  ADD COLUMN IF NOT EXISTS nfs_empresa_IN INT DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS nfs_modelo_CH CHAR(2) DEFAULT '55',
+  ADD COLUMN IF NOT EXISTS nfs_serie_CH CHAR(3) DEFAULT '1',
+  ADD COLUMN IF NOT EXISTS nfs_cliente_IN INT,
+  ADD COLUMN IF NOT EXISTS nfs_valoricms_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valoricmsst_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valoripi_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valorpis_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valorcofins_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valornota_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valordesconto_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valorseguro_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valorfrete_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valoroutrasdespesas_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valorprodutos_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valortributos_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_basecalculoicms_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_basecalculoicmsst_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_usuarioemissao_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS nfs_transportadora_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_volume_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_especievolume_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_numeracaovolume_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_marcavolume_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_pesobruto_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_pesoliquido_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_informacaocomplementar_VC TEXT,
+  ADD COLUMN IF NOT EXISTS nfs_informacaoadicional_VC TEXT,
+  ADD COLUMN IF NOT EXISTS nfs_status_IN INT DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS nfs_status_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS nfs_tipopagamento_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_condicaopagamento_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_formapagamento_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_banco_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_operacao_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_tipofrete_IN INT DEFAULT 9,
+  ADD COLUMN IF NOT EXISTS nfs_chavedevolucao_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_DInumero_VC VARCHAR(20),
+  ADD COLUMN IF NOT EXISTS nfs_DIregistro_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS nfs_DItipotransporte_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_DIAFRMM_VC VARCHAR(20),
+  ADD COLUMN IF NOT EXISTS nfs_DIformaimportacao_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_DIcnpjadquirente_VC VARCHAR(20),
+  ADD COLUMN IF NOT EXISTS nfs_DIufadquirente_VC VARCHAR(2),
+  ADD COLUMN IF NOT EXISTS nfs_DIufdesembaraco_VC VARCHAR(2),
+  ADD COLUMN IF NOT EXISTS nfs_DIlocaldesembaraco_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_DIdesembaraco_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS nfs_DIexportador_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_basecalculoipi_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valorii_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_valorsiscomex_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_vendabalcao_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_devolucao_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_placa_VC VARCHAR(10),
+  ADD COLUMN IF NOT EXISTS nfs_reboque_VC VARCHAR(10),
+  ADD COLUMN IF NOT EXISTS nfs_exportaufsaida_VC VARCHAR(2),
+  ADD COLUMN IF NOT EXISTS nfs_exportalocalexportacao_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_exportalocaldespacho_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_CNPJ_VC VARCHAR(20),
+  ADD COLUMN IF NOT EXISTS nfs_numeropedidocompra_VC VARCHAR(50) NULL,
+  ADD COLUMN IF NOT EXISTS nfs_pedidocompra_IN INT NULL,
+  ADD COLUMN IF NOT EXISTS nfs_chaveeletronica_VC VARCHAR(60) DEFAULT '',
+  ADD COLUMN IF NOT EXISTS nfs_retornosefaz_VC TEXT,
+  ADD COLUMN IF NOT EXISTS nfs_dataemissao_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS nfs_enviosefaz_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS nfs_impressa_BT TINYINT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS nfs_protocolocancelamento_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS nfs_retornocancelamento_VC TEXT,
+  ADD COLUMN IF NOT EXISTS nfs_usuariocancelamento_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS nfs_estornadapor_IN INT DEFAULT 0;
+
+CREATE TABLE IF NOT EXISTS itemnotafiscalsaida (
+  ins_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ins_notafiscalsaida_IN INT NOT NULL,
+  ins_item_IN INT,
+  ins_produto_IN INT,
+  ins_cor_IN INT,
+  ins_tamanho_IN INT,
+  ins_quantidade_DB DOUBLE DEFAULT 0,
+  ins_preco_DB DOUBLE DEFAULT 0,
+  ins_total_DB DOUBLE DEFAULT 0,
+  ins_cfop_IN INT,
+  ins_ncm_VC VARCHAR(10),
+  ins_cest_VC VARCHAR(10),
+  ins_csosn_VC VARCHAR(4),
+  ins_percentualicms_DB DOUBLE DEFAULT 0,
+  ins_percentualicmsst_DB DOUBLE DEFAULT 0,
+  ins_percentualipi_DB DOUBLE DEFAULT 0,
+  ins_percentualpis_DB DOUBLE DEFAULT 0,
+  ins_percentualcofins_DB DOUBLE DEFAULT 0,
+  ins_csticms_VC VARCHAR(4),
+  ins_csticmsst_VC VARCHAR(4),
+  ins_cstipi_VC VARCHAR(4),
+  ins_cstpis_VC VARCHAR(4),
+  ins_cstcofins_VC VARCHAR(4),
+  ins_basecalculoicms_DB DOUBLE DEFAULT 0,
+  ins_basecalculoicmsst_DB DOUBLE DEFAULT 0,
+  ins_valoricms_DB DOUBLE DEFAULT 0,
+  ins_valoricmsst_DB DOUBLE DEFAULT 0,
+  ins_valoripi_DB DOUBLE DEFAULT 0,
+  ins_valorpis_DB DOUBLE DEFAULT 0,
+  ins_valorcofins_DB DOUBLE DEFAULT 0,
+  ins_mva_DB DOUBLE DEFAULT 0,
+  ins_origem_IN INT DEFAULT 0,
+  ins_valorseguro_DB DOUBLE DEFAULT 0,
+  ins_valorfrete_DB DOUBLE DEFAULT 0,
+  ins_valordesconto_DB DOUBLE DEFAULT 0,
+  ins_valoroutrasdespesas_DB DOUBLE DEFAULT 0,
+  ins_valortributos_DB DOUBLE DEFAULT 0,
+  ins_peso_DB DOUBLE DEFAULT 0,
+  ins_percentualii_DB DOUBLE DEFAULT 0,
+  ins_valorii_DB DOUBLE DEFAULT 0,
+  ins_valorsiscomex_DB DOUBLE DEFAULT 0,
+  ins_basecalculoii_DB DOUBLE DEFAULT 0,
+  ins_basecalculoipi_DB DOUBLE DEFAULT 0,
+  ins_basecalculopis_DB DOUBLE DEFAULT 0,
+  ins_basecalculocofins_DB DOUBLE DEFAULT 0,
+  ins_valoricmsinterestadual_DB DOUBLE DEFAULT 0,
+  ins_valoricmsintra_DB DOUBLE DEFAULT 0,
+  ins_icmsstintra_DB DOUBLE DEFAULT 0,
+  ins_icmsinterestadual_DB DOUBLE DEFAULT 0,
+  ins_mvaoriginal_DB DOUBLE DEFAULT 0,
+  ins_fcp_DB DOUBLE DEFAULT 0,
+  ins_valorfcp_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS parcelanotafiscalsaida (
+  pns_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pns_notafiscalsaida_IN INT NOT NULL,
+  pns_empresa_IN INT DEFAULT 1,
+  pns_serie_CH CHAR(3),
+  pns_parcela_IN INT,
+  pns_vencimento_DT DATETIME,
+  pns_valor_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS carta_correcao (
+  cce_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cce_chave_VC VARCHAR(60),
+  cce_notafiscalsaida_IN INT,
+  cce_dataevento_VC VARCHAR(30),
+  cce_lote_IN INT,
+  cce_sequencia_IN INT,
+  cce_dataregistro_VC VARCHAR(30),
+  cce_status_IN INT,
+  cce_usuario_VC VARCHAR(50)
+);
+
+CREATE TABLE IF NOT EXISTS transportadora (
+  tra_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  tra_razaosocial_VC VARCHAR(150),
+  tra_CNPJ_VC VARCHAR(20),
+  tra_CPF_VC VARCHAR(20),
+  tra_IE_VC VARCHAR(20),
+  tra_endereco_VC VARCHAR(150),
+  tra_cidade_IN INT NULL,
+  tra_tipointegracao_IN INT DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS operacaoes (
+  ope_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ope_descricao_VC VARCHAR(100),
+  ope_naturezaoperacao_VC VARCHAR(60),
+  ope_entrada_BT TINYINT DEFAULT 0,
+  ope_cfopestado_IN INT,
+  ope_cfopforaestado_IN INT,
+  ope_csosn_VC VARCHAR(4),
+  ope_finalidade_IN INT DEFAULT 1,
+  ope_obrigafinanceiro_BT TINYINT DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS devolucao (
+  dev_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  dev_pedido_IN INT DEFAULT 0,
+  dev_vendabalcao_IN INT DEFAULT 0,
+  dev_cliente_IN INT,
+  dev_data_DT DATETIME,
+  dev_numeronfe_IN INT DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS itemdevolucao (
+  idv_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  idv_devolucao_IN INT NOT NULL,
+  idv_produto_IN INT,
+  idv_cor_IN INT,
+  idv_tamanho_IN INT,
+  idv_quantidade_DB DOUBLE DEFAULT 0,
+  idv_preco_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS informacoesnota (
+  inf_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  inf_descricao_VC TEXT,
+  inf_tipo_IN INT,
+  inf_percentual_DB DOUBLE DEFAULT 0
+);
+
+ALTER TABLE empresa ADD COLUMN IF NOT EXISTS emp_cidade_IN INT NULL;
+ALTER TABLE pedido
+  ADD COLUMN IF NOT EXISTS ped_transportadora_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_tipopagamento_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_chaveeletronica_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS ped_notafiscal_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_retornonfe_VC TEXT,
+  ADD COLUMN IF NOT EXISTS ped_cancelado_BT TINYINT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ped_usuariocancelamento_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_informacaocomplementar_VC TEXT,
+  ADD COLUMN IF NOT EXISTS ped_precodescontonfe_DB DOUBLE DEFAULT 0;
+ALTER TABLE itempedido ADD COLUMN IF NOT EXISTS ite_precodescontonfe_DB DOUBLE DEFAULT 0;

@@ -328,3 +328,23 @@ INSERT INTO banco (ban_nome_VC) VALUES ('CAIXA');
 INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) VALUES ('À VISTA', '0', 1), ('30/60 DIAS', '30;60', 2);
 UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
 UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';
+
+-- Issue 12: the issuer's city and UF, the NF-e numbering and paths, operations, a carrier and
+-- the texts for invoices
+UPDATE empresa SET emp_uf_IN = 35, emp_cidade_IN = (SELECT cid_codigo_IN FROM cidade WHERE cid_codigoIBGE_CH = '3550308'),
+  emp_grupotecnospeed_VC = 'torvelia', emp_servidortecnospeed_VC = 'localhost', emp_porta_VC = '0' WHERE emp_codigo_IN = 1;
+INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
+  (9, 1, 'Regime Simples Nacional 1 = SIM', '1'),
+  (10, 1, 'Pasta de origem dos arquivos de importação de NFe', 'NFe/Importar/'),
+  (11, 1, 'Pasta de geração dos arquivos de NFe', 'NFe/Gerados/'),
+  (13, 1, 'Próximo número de NFe', '1'),
+  (1006, 1, 'Gerar NFe direto pelo sistema 1 = SIM', '1');
+INSERT INTO operacaoes (ope_descricao_VC, ope_naturezaoperacao_VC, ope_entrada_BT, ope_cfopestado_IN, ope_cfopforaestado_IN, ope_csosn_VC, ope_finalidade_IN, ope_obrigafinanceiro_BT) VALUES
+  ('VENDA DE MERCADORIA', 'VENDA', 0, 5102, 6102, '102', 1, 1),
+  ('DEVOLUÇÃO DE VENDA', 'DEVOLUCAO DE VENDA', 1, 1202, 2202, '900', 4, 0),
+  ('REMESSA PARA CONSERTO', 'REMESSA PARA CONSERTO', 0, 5915, 6915, '400', 1, 0);
+INSERT INTO transportadora (tra_razaosocial_VC, tra_CNPJ_VC, tra_IE_VC, tra_endereco_VC, tra_cidade_IN) VALUES
+  ('TRANSPORTES RAPIDOS LTDA', '33444555000172', '112233445', 'AV. DO ESTADO, 500', (SELECT cid_codigo_IN FROM cidade WHERE cid_codigoIBGE_CH = '3550308'));
+INSERT INTO informacoesnota (inf_descricao_VC, inf_tipo_IN, inf_percentual_DB) VALUES
+  ('DOCUMENTO EMITIDO POR ME OU EPP OPTANTE PELO SIMPLES NACIONAL', 2, 0),
+  ('MERCADORIA SUJEITA A CONFERÊNCIA NA ENTREGA', 3, 0);

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using BrasaTec.AcessoADados;
 using spdManagerClientX;
-using System.Reflection.Emit;
 using System.Runtime.CompilerServices;
 
 namespace BrasaTec
@@ -21,13 +20,7 @@ namespace BrasaTec
     {
         #region Variáveis
 
-        /// <summary>
-        /// The component is created from its COM class id when the form is constructed, so building
-        /// the form throws if that class is not registered on the machine.
-        /// </summary>
-        spdNFeClientX NFe =
-    (spdNFeClientX)Activator.CreateInstance(
-    Type.GetTypeFromCLSID(new Guid("{A9B2DF79-3BDA-491C-9194-2D505FC0D6C7}")));
+        spdNFeClientX NFe = new spdNFeClientX();
 
         private long _TotalNFe;
 
@@ -360,7 +353,7 @@ namespace BrasaTec
             }
         }
         /// <summary>
-        /// Builds and sends one reversal invoice per row of _DTPedidos. For each key returned, the
+        /// Builds and sends one reversal invoice per row of DTNotasFiscais. For each key returned, the
         /// order is updated and cancelled, and every result is added to the grid.
         /// </summary>
         public void EstornarPedidoNFe()
@@ -386,7 +379,7 @@ namespace BrasaTec
                 BrasaTec.NFe_4_0 clsNFe = new BrasaTec.NFe_4_0();
                 string strArquivoDeEnvio = @"C:\Torvelia\Sefaz\pedido.tx2";
 
-                foreach (DataRow dr in _DTPedidos.Rows)
+                foreach (DataRow dr in _DTNotasFiscais.Rows)
                 {
                     codigoPedido = long.Parse(dr["Codigo"].ToString());
                     strRetorno = "";
@@ -576,6 +569,7 @@ namespace BrasaTec
                     if (strErroInformacao != "")
                     {
                         strRetorno = strErroInformacao;
+                        strChave = "";
 
                         NFEStatus = "REJEITADA";
                         strStatus = "0";
@@ -795,6 +789,7 @@ namespace BrasaTec
                     if (strErroInformacao != "")
                     {
                         strRetorno = strErroInformacao;
+                        strChave = "";
 
                         NFEStatus = "REJEITADA";
                         strStatus = "0";
@@ -1107,6 +1102,7 @@ namespace BrasaTec
             try
             {
 
+                tooUsuario.Text = dllConexao.Ambiente.ObterInstancia().LoginUsuario;
                 NFe.CNPJ = _strCNPJ;
                 NFe.Grupo = _strGrupo;
                 NFe.Login = _strLogin;

@@ -4,17 +4,12 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using BrasaTec.AcessoADados;
-using BrasaTec.Coletor;
 using BrasaTec.Util;
 using ConexaoDB;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Newtonsoft.Json;
 using dllSintegra;
-using DirectShowLib;
-using BrasaTec.Util.NotaFiscalEletronica;
-using BrasaTec.Util.PcpNet;
-using RestSharp;
 using System.Net.Http;
 
 namespace BrasaTec

@@ -262,5 +262,23 @@ namespace BrasaTec.AcessoADados
                 "INNER JOIN cliente ON cli_codigo_IN = ped_cliente_IN LEFT JOIN cidade ON cid_codigo_IN = end_cidade_IN LEFT JOIN uf ON uf_codigo_IN = end_uf_IN " +
                 "WHERE ped_codigo_IN = @pedido AND ped_cliente_IN = @cliente", ref pDR, P("@pedido", pPedido), P("@cliente", pCliente));
         }
+
+        // Issue 12 (NF-e)
+
+        /// <summary>A delivery address with its city, UF and country, and the client's CNPJ or CPF.</summary>
+        public void RetornaEnderecoClientePorCodigo(int pEndereco, ref DataRow pDR)
+        {
+            CN.ExecutarQuery("SELECT enderecoentrega.*, IFNULL(cid_codigo_IN, 0) AS cid_codigo_IN, IFNULL(cid_codigoIBGE_CH, '') AS cid_codigoIBGE_CH, " +
+                "IFNULL(uf_abreviatura_CH, '') AS uf_abreviatura_CH, IFNULL(pai_nome_VC, 'Brasil') AS pai_nome_VC, " +
+                "IF(IFNULL(cli_cnpj_VC, '') = '', IFNULL(cli_cpf_VC, ''), cli_cnpj_VC) AS CNPJCPF FROM enderecoentrega INNER JOIN cliente ON cli_codigo_IN = end_cliente_IN " +
+                "LEFT JOIN cidade ON cid_codigo_IN = end_cidade_IN LEFT JOIN uf ON uf_codigo_IN = end_uf_IN LEFT JOIN pais ON pai_codigo_IN = cid_pais_IN " +
+                "WHERE end_codigo_IN = @endereco", ref pDR, P("@endereco", pEndereco));
+        }
+
+        public void AtualizaContribuinteOuConsumidorFinal(int pCliente, bool pContribuinte, bool pConsumidorFinal)
+        {
+            CN.ExecutarQuery("UPDATE cliente SET cli_ehcontribuinteicms_BT = @contribuinte, cli_ehconsumidorfinal_BT = @consumidor WHERE cli_codigo_IN = @cliente",
+                P("@contribuinte", pContribuinte), P("@consumidor", pConsumidorFinal), P("@cliente", pCliente));
+        }
     }
 }

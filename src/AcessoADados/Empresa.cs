@@ -42,5 +42,34 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT empresa.*, IFNULL(uf_abreviatura_CH, '') AS uf_abreviatura_CH FROM empresa LEFT JOIN uf ON uf_codigo_IN = emp_uf_IN WHERE emp_codigo_IN = @codigo",
                 ref pDR, new MySqlParameter("@codigo", pCodigo));
         }
+
+        // Issue 12 (NF-e)
+
+        private const string _DadosNFe = "SELECT empresa.*, IFNULL(uf_abreviatura_CH, '') AS uf_abreviatura_CH, IFNULL(uf_codigoIBGE_VC, '') AS uf_codigoIBGE_VC, " +
+            "IFNULL(cid_codigoIBGE_CH, '') AS cid_codigoIBGE_CH, IFNULL(cid_nome_VC, emp_nomemunicipio_VC) AS cid_nome_VC, IFNULL(pai_codigoIBGE_CH, '1058') AS pai_codigoIBGE_CH " +
+            "FROM empresa LEFT JOIN uf ON uf_codigo_IN = emp_uf_IN LEFT JOIN cidade ON cid_codigo_IN = emp_cidade_IN LEFT JOIN pais ON pai_codigo_IN = cid_pais_IN " +
+            "WHERE emp_codigo_IN = @codigo";
+
+        /// <summary>The company as the invoices' issuer: its UF, city and country IBGE codes.</summary>
+        public void RetornaDadosEmpresaPorEmpresa(ref DataRow pDR, int pCodigo)
+        {
+            CN.ExecutarQuery(_DadosNFe, ref pDR, new MySqlParameter("@codigo", pCodigo));
+        }
+
+        public void RetornaDadosEmpresaPorCodigo(ref DataTable pDT, int pCodigo)
+        {
+            CN.ExecutarQuery(_DadosNFe, ref pDT, new MySqlParameter("@codigo", pCodigo));
+        }
+
+        public string UFEmpresa(int pCodigo)
+        {
+            return RetornaUFSigraEmpresa(pCodigo);
+        }
+
+        /// <summary>Every company by its CNPJ, for the issuer combo.</summary>
+        public void RetornarEmpresas(ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT emp_codigo_IN, CONCAT(emp_cnpj_VC, ' - ', emp_nomefantasia_VC) AS emp_cnpj_VC FROM empresa ORDER BY emp_codigo_IN", ref pDT);
+        }
     }
 }

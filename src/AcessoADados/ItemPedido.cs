@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using MySqlConnector;
 
@@ -41,6 +42,18 @@ namespace BrasaTec.AcessoADados
         {
             CN.ExecutarQuery("SELECT spi_serviconome_VC, spi_servicotexto_VC FROM servicoprodutoitem WHERE spi_pedido_IN = @pedido AND spi_sku_IN = @sku ORDER BY spi_codigo_IN",
                 ref pDT, new MySqlParameter("@pedido", pPedido), new MySqlParameter("@sku", pSku));
+        }
+
+        // Issue 12 (NF-e)
+
+        /// <summary>The total of an order's lines of one product, colour and size.</summary>
+        public double RetornaValorTotalItemPedido(int pPedido, int pProduto, int pCor, int pTamanho)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(SUM(ite_quantidade_DB * ite_preco_DB), 0) AS total FROM itempedido WHERE ite_pedido_IN = @pedido AND ite_produto_IN = @produto " +
+                "AND ite_cor_IN = @cor AND ite_tamanho_IN = @tamanho", ref dr, new MySqlParameter("@pedido", pPedido), new MySqlParameter("@produto", pProduto),
+                new MySqlParameter("@cor", pCor), new MySqlParameter("@tamanho", pTamanho));
+            return Convert.ToDouble(dr["total"]);
         }
     }
 }

@@ -319,5 +319,13 @@ namespace BrasaTec.AcessoADados
                 "ORDER BY pro_descricao_VC", ref pDT, P("@filtro", "%" + pFiltro + "%"), P("@codigo", pFiltro));
         }
         #endregion
+
+        // Issue 12 (NF-e)
+
+        /// <summary>The NCM typed on an invoice item becomes the product's NCM.</summary>
+        public void AtualizaNCMPorReferenciaSite(string pNCM, string pReferencia)
+        {
+            CN.ExecutarQuery("UPDATE produto SET pro_ncm_VC = @ncm WHERE pro_referencia_CH = @referencia", P("@ncm", pNCM), P("@referencia", pReferencia));
+        }
     }
 }

@@ -28,5 +28,17 @@ namespace BrasaTec.AcessoADados
                 "FROM itemvendabalcao GROUP BY ive_venda_IN) T ON T.venda = ved_codigo_IN " +
                 "WHERE ved_codigo_IN = @codigo ORDER BY ive_codigo_IN", ref pDT, new MySqlParameter("@codigo", pCodigo));
         }
+
+        // Issue 12 (NF-e)
+
+        /// <summary>The counter sale's buyer (Nome, CPF, CNPJ) and its items with the product's fiscal data.</summary>
+        public void RetornarVendaParaNFCe(int pVenda, ref DataRow pDR, ref DataTable pItens)
+        {
+            CN.ExecutarQuery("SELECT IFNULL(cli_nome_VC, '') AS Nome, IFNULL(cli_cpf_VC, '') AS CPF, IFNULL(cli_cnpj_VC, '') AS CNPJ FROM vendabalcao " +
+                "LEFT JOIN cliente ON cli_codigo_IN = ved_cliente_IN WHERE ved_codigo_IN = @venda", ref pDR, new MySqlParameter("@venda", pVenda));
+            CN.ExecutarQuery("SELECT ive_quantidade_DB, ive_preco_DB, pro_referencia_CH, pro_descricao_VC, IFNULL(pro_ncm_VC, '') AS pro_ncm_VC, " +
+                "IFNULL(pro_origem_IN, 0) AS pro_origem_IN, IFNULL(pro_CSOSN_IN, 102) AS pro_CSOSN_IN FROM itemvendabalcao INNER JOIN produto ON pro_codigo_IN = ive_produto_IN " +
+                "WHERE ive_venda_IN = @venda ORDER BY ive_codigo_IN", ref pItens, new MySqlParameter("@venda", pVenda));
+        }
     }
 }

@@ -397,9 +397,8 @@ namespace BrasaTec.PDF
                                  tableItenNormal.AddCell(new PdfPCell(new Paragraph(dr["Produto_Cor_Tamanho_110"].ToString() + _xiten2 + _xiten, fonte7)));
                                  double quantidade = 0;
                                  // A report with no finalization date shows the ordered quantity,
-                                 // and a finalized one shows the checked quantity. The footer
-                                 // total below always sums the ordered quantity, whichever column
-                                 // is shown here.
+                                 // and a finalized one shows the checked quantity; the footer
+                                 // total sums the quantity shown.
                                  if(pDtFinalizado=="")
                                     quantidade = double.Parse(dr["ite_quantidade_DB"].ToString());
                                  else
@@ -419,7 +418,7 @@ namespace BrasaTec.PDF
                                  // int.Parse accepts only whole-number text, so a quantity stored
                                  // with a decimal part throws FormatException and aborts the whole
                                  // report.
-                                 _xTotalQuantidade += int.Parse(dr["ite_quantidade_DB"].ToString());
+                                 _xTotalQuantidade += int.Parse(quantidade.ToString());
                                  _xTotalValor += double.Parse(dr["TotalItem"].ToString());
                              }
 

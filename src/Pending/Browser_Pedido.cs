@@ -9,5 +9,9 @@ namespace BrasaTec.Forms.Principal
         {
             Text = "Pedido de Venda";
         }
+
+        public bool GerarArquivoNFe { get; set; }
+        public bool Confirmou { get; set; }
+        public System.Data.DataTable DTPedidosNFe { get; set; }
     }
 }

@@ -20,5 +20,11 @@ namespace BrasaTec.Properties
         internal static Bitmap titulobaixado { get { return Vazia(); } }
         internal static Bitmap trianguloverde { get { return Vazia(); } }
         internal static Bitmap triangulovermelho { get { return Vazia(); } }
+        internal static Bitmap confirma_pequeno { get { return Vazia(); } }
+        internal static Bitmap exclamacao_menor { get { return Vazia(); } }
+        internal static Bitmap quadradoamarelo { get { return Vazia(); } }
+        internal static Bitmap quadradoazul { get { return Vazia(); } }
+        internal static Bitmap quadradoverde { get { return Vazia(); } }
+        internal static Bitmap quadradovermelho { get { return Vazia(); } }
     }
 }

@@ -83,5 +83,14 @@ namespace BrasaTec.Util
                 return false;
             }
         }
+
+        /// <summary>The text without accents, cedillas and characters outside printable ASCII (and without '|'), as the NF-e files take it.</summary>
+        public static string RetirarCaracteresEspeciais(string pTexto)
+        {
+            System.Text.StringBuilder s = new System.Text.StringBuilder();
+            foreach (char c in (pTexto ?? "").Normalize(System.Text.NormalizationForm.FormD))
+                if (c >= ' ' && c <= '~' && c != '|') s.Append(c);
+            return s.ToString();
+        }
     }
 }

@@ -989,10 +989,10 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
         public bool IsConnected()
         {
-            // Reachability is tested with a real request to a public site. Any exception counts as
+            // Reachability is tested with a request to the address of the setting UrlTesteConexao. Any exception counts as
             // offline, including HTTP error statuses, which GetResponse raises. The call runs on
             // the UI thread and waits up to the request's timeout.
-            Uri url = new Uri("http://www.google.com.br/");
+            Uri url = new Uri(UtilGeral.Configuracao("UrlTesteConexao"));
             WebRequest requestPing = WebRequest.Create(url);
             try
             {

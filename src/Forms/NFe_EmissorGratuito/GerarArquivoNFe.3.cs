@@ -4,19 +4,14 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using chkListBox;
-using AtualizadorSistema;
 using BrasaTec.Forms.Utils;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Win.UltraWinToolbars;
 using ConsultarCNPJ;
 using System.Diagnostics;
 using BrasaTec.AcessoADados.Relatorios;
 using System.Net.Mail;
 using spdManagerClientX;
 using BrasaTec.AcessoADados;
-using BrasaTec.Forms.Comum;
-using BrasaTec.AcessoADados.DistriWorks;
 using BrasaTec.Forms.Nota_Fiscal_Eletronica;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
@@ -61,7 +56,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                         {
                             // Each checked order gets its own begin, delete and confirm.
                             new Pedido().IniciarTransacao();
-                            new Pedido().ExcluirDaBasePedidoSite(int.Parse(row.Cells["Pedido Site"].Value.ToString()));
+                            new Pedido().ExcluirDaBasePedidoSite(int.Parse(row.Cells["PedidoVtex"].Value.ToString()));
                             new Pedido().ConfirmarTransacao();
                         }
 
@@ -91,9 +86,9 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 }
                 // Rows without a key do nothing. The PDF is expected in a fixed folder, named by
                 // the key, and a missing file raises an error shown below.
-                if (GridPedido.CurrentRow.Cells["chaveeletronica"].Value.ToString() != "")
+                if (GridPedido.CurrentRow.Cells["Chave Eletrônica"].Value.ToString() != "")
                 {
-                    string str = @"C:\Torvelia\Sefaz\Notas\ENVIO_" + GridPedido.CurrentRow.Cells["chaveeletronica"].Value.ToString() + ".pdf";
+                    string str = @"C:\Torvelia\Sefaz\Notas\ENVIO_" + GridPedido.CurrentRow.Cells["Chave Eletrônica"].Value.ToString() + ".pdf";
                     Process.Start(str);
                 }
             }
@@ -158,9 +153,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
                 string strReprovarCompracStr = "", strReprovarCompracProtocolo = "", strReprovar2ChaveCompra = "", strReprovar2ChaveCompraStr = "", strDateTime = "", strReprovarDhEvento = "";
 
-                // Column 0 holds the status code. "3" is refused here, and "2" is the status the
-                // other buttons treat as authorized.
-                if (GridPedido.CurrentRow.Cells[0].Value.ToString() == "3")
+                // Column 0 holds the status code; only "2" (authorized) takes a correction letter.
+                if (GridPedido.CurrentRow.Cells[0].Value.ToString() != "2")
                 {
                     MessageBox.Show("Só é possível realizar CCe para NFe autorizada.", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
@@ -193,7 +187,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 strReprovarCompracStr = "Documento=CCE " + Environment.NewLine +
                                   "ChaveNota=" + strChave + Environment.NewLine +
                                   "dhEvento=" + strDateTime + Environment.NewLine +
-                                  "Orgao=" + _CodUFEmitente + Environment.NewLine +
+                                  "Orgao=" + strChave.Substring(0, 2) + Environment.NewLine +
                                   "SeqEvento=" + intSequencia + Environment.NewLine +
                                   "Correcao=" + txtCorrecao.Text.TrimStart() + Environment.NewLine +
                                   "Lote=" + intSequencia + Environment.NewLine +
@@ -707,7 +701,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                     return;
                 }
 
-                TipoDeRelatorio frmTipoDeRelatorio = new TipoDeRelatorio();
+                BrasaTec.Forms.Nota_Fiscal_Eletronica.TipoDeRelatorio frmTipoDeRelatorio = new BrasaTec.Forms.Nota_Fiscal_Eletronica.TipoDeRelatorio();
                 bool blnUtilizarPadraoTorvelia = false;
                 _strNomeImpressora = "";
                 frmTipoDeRelatorio.ShowDialog();

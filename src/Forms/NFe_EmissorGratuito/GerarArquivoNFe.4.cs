@@ -16,7 +16,6 @@ using Infragistics.Win.UltraWinGrid;
 using System.Xml.Serialization;
 using BrasaTec.Util;
 using BrasaTec.Forms.Utils;
-using BrasaTec.CrossCutting;
 using Newtonsoft.Json;
 
 
@@ -230,7 +229,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
                         // The XML is URL-encoded before being joined into a form-style body. The
                         // later quote removal therefore only affects the group and CNPJ values.
-                        escapedXml = "arquivo=" + escapedXml + "&preverdanfe=1&grupo=" + this._strGrupo + "&cnpj=" + this._CNPJEmitente + "&url=1";
+                        escapedXml = "arquivo=" + escapedXml + "&preverdanfe=1&grupo=" + this._strGrupo + "&cnpj=" + this._strCNPJ + "&url=1";
 
                         string url = this.NFe.Executar("IMPRIME", escapedXml.Replace("\"",""));
 

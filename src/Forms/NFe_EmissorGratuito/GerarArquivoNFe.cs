@@ -8,7 +8,6 @@ using System.Drawing.Imaging;
 using BrasaTec.AcessoADados;
 using BrasaTec.Util;
 using Newtonsoft.Json;
-using System.ServiceModel;
 using Newtonsoft.Json.Linq;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
