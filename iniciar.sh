@@ -19,5 +19,5 @@ fi
 dotnet build "$RAIZ/src/Erp.csproj" -nologo -v q
 mkdir -p "$RAIZ/execucao"
 cd "$RAIZ/execucao"
-export MONO_IOMAP=all LANG=pt_BR.UTF-8
+export LANG=pt_BR.UTF-8
 exec mono "$RAIZ/src/bin/Debug/net48/Erp.exe"

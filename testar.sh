@@ -17,7 +17,7 @@ if [ -z "$DISPLAY" ]; then
   sleep 1
   pgrep -x openbox >/dev/null || (openbox >/dev/null 2>&1 &)
 fi
-export MONO_IOMAP=all LANG=pt_BR.UTF-8 DOTNET_CLI_UI_LANGUAGE=en
+export LANG=pt_BR.UTF-8 DOTNET_CLI_UI_LANGUAGE=en
 cd "$RAIZ/tests/Erp.Tests"
 dotnet test -nologo 2>&1 | tee "$RAIZ/.dados/testes.log"
 STATUS=${PIPESTATUS[0]}

@@ -348,3 +348,5 @@ INSERT INTO transportadora (tra_razaosocial_VC, tra_CNPJ_VC, tra_IE_VC, tra_ende
 INSERT INTO informacoesnota (inf_descricao_VC, inf_tipo_IN, inf_percentual_DB) VALUES
   ('DOCUMENTO EMITIDO POR ME OU EPP OPTANTE PELO SIMPLES NACIONAL', 2, 0),
   ('MERCADORIA SUJEITA A CONFERÊNCIA NA ENTREGA', 3, 0);
+UPDATE produto SET pro_ncm_VC = '61091000', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 101;
+UPDATE produto SET pro_ncm_VC = '62034200', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 102;

@@ -65,6 +65,8 @@ namespace BrasaTec
             txtSerie.Text = "1";
             if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo)
                 txtNFe.Text = _global.RetornarValorPorCodigo(13);
+            txtPedido.Text = "0";
+            txtTransportadora.Text = "0";
         }
 
         #region Carregar

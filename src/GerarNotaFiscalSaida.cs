@@ -541,6 +541,7 @@ namespace BrasaTec
         /// </summary>
         private void CriarGridParcelas()
         {
+            GridParcelas.Rows.Clear();
             GridParcelas.Columns.Clear();
             GridParcelas.AllowUserToAddRows = false;
             GridParcelas.Columns.AddRange(new DataGridViewColumn[]{

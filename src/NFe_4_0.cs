@@ -179,6 +179,8 @@ namespace BrasaTec
             Campo("infAdFisco_Z02", pAdicional);
             Campo("infCpl_Z03", pComplementar);
             _Tx2.Append("SALVAR\r\n");
+            // The folder of the fixed path, where Mono maps the path's separators (MONO_IOMAP).
+            Directory.CreateDirectory(Path.GetDirectoryName(pArquivo.Replace('\\', Path.DirectorySeparatorChar)));
             File.WriteAllText(pArquivo, _Tx2.ToString(), Encoding.UTF8);
         }
 

@@ -83,6 +83,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             try
             {
                 Directory.CreateDirectory(_strDiretorioNotas);
+                Directory.CreateDirectory(_strDiretorioNotas.Replace('\\', Path.DirectorySeparatorChar));
                 foreach (DataGridViewRow dr in GridPedido.Rows)
                 {
                     if (!bool.Parse(dr.Cells[1].Value.ToString()) || dr.Cells[0].Value.ToString() != "2")
