@@ -329,8 +329,27 @@ INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) V
 UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
 UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';
 
--- Issue 12: the issuer's city and UF, the NF-e numbering and paths, operations, a carrier and
--- the texts for invoices
+-- Issue 11: ES operations, a carrier, the SKUs of the seed products with stock and a lot, the order-list parameters
+INSERT INTO configuracaoes (oes_descricao_VC, oes_tipo_CH, oes_cfopdentro_IN, oes_cfopfora_IN, oes_cfopdentrost_IN, oes_cfopforast_IN, oes_gerafinanceiro_BT, oes_movimentaestoque_BT) VALUES
+  ('VENDA DE MERCADORIA', 'S', 5102, 6102, 5405, 6404, 1, 1), ('REMESSA EM BONIFICAÇÃO', 'S', 5910, 6910, 5910, 6910, 0, 1);
+INSERT INTO transportadora (tra_razaosocial_VC) VALUES ('TRANSPORTES RÁPIDO LTDA');
+INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_custo_DB, pct_preco_DB, pct_ativo_BT, pct_peso_DB)
+  SELECT 101, cor_codigo_IN, tam_codigo_IN, 20, 44.9, 1, 200 FROM cor, tamanho WHERE cor_descricao_VC = '*UN' AND tam_descricao_VC = '*UN';
+INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_custo_DB, pct_preco_DB, pct_ativo_BT, pct_peso_DB)
+  SELECT 102, cor_codigo_IN, tam_codigo_IN, 60, 129.9, 1, 500 FROM cor, tamanho WHERE cor_descricao_VC = '*UN' AND tam_descricao_VC = '*UN';
+INSERT INTO movimentacaoestoque (mov_empresa_IN, mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB, mov_data_DT, mov_usuario_VC, mov_observacao_VC)
+  SELECT 1, pct_produto_IN, pct_codigo_IN, 1, 'E', 10, NOW(), 'adm', 'Estoque inicial' FROM produtocortamanho WHERE pct_produto_IN IN (101, 102);
+INSERT INTO loteproduto (lop_produto_IN, lop_sku_IN, lop_lote_VC, lop_validade_DT, lop_quantidade_DB, lop_ean_VC)
+  SELECT 102, pct_codigo_IN, 'L2026A', NOW() + INTERVAL 90 DAY, 6, '' FROM produtocortamanho WHERE pct_produto_IN = 102
+  UNION ALL SELECT 102, pct_codigo_IN, 'L2025Z', NOW() - INTERVAL 5 DAY, 4, '' FROM produtocortamanho WHERE pct_produto_IN = 102;
+UPDATE pedido SET ped_status_IN = 1, ped_operacao_IN = 1, ped_armazem_IN = 1, ped_valorprodutos_DB = 89.8, ped_qtditens_DB = 2 WHERE ped_codigo_IN = 1;
+UPDATE itempedido SET ite_conferido_DB = ite_quantidade_DB, ite_total_DB = ite_quantidade_DB * ite_preco_DB, ite_armazem_IN = 1,
+  ite_sku_IN = (SELECT pct_codigo_IN FROM produtocortamanho WHERE pct_produto_IN = ite_produto_IN LIMIT 1) WHERE ite_pedido_IN = 1;
+INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
+  (16, 1, 'Exibe Custo e Lucro no Browser de Pedidos 1 = SIM', '1'),
+  (1102, 1, 'Ocultar Cor e Tamanho nos Pedidos x Produtos 1 = SIM', '2');
+-- Issue 12: the issuer's city and UF, the NF-e numbering and paths, the operations' and the
+-- carrier's fiscal data and the texts for invoices
 UPDATE empresa SET emp_uf_IN = 35, emp_cidade_IN = (SELECT cid_codigo_IN FROM cidade WHERE cid_codigoIBGE_CH = '3550308'),
   emp_grupotecnospeed_VC = 'torvelia', emp_servidortecnospeed_VC = 'localhost', emp_porta_VC = '0' WHERE emp_codigo_IN = 1;
 INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
@@ -339,12 +358,12 @@ INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_V
   (11, 1, 'Pasta de geração dos arquivos de NFe', 'NFe/Gerados/'),
   (13, 1, 'Próximo número de NFe', '1'),
   (1006, 1, 'Gerar NFe direto pelo sistema 1 = SIM', '1');
-INSERT INTO operacaoes (ope_descricao_VC, ope_naturezaoperacao_VC, ope_entrada_BT, ope_cfopestado_IN, ope_cfopforaestado_IN, ope_csosn_VC, ope_finalidade_IN, ope_obrigafinanceiro_BT) VALUES
-  ('VENDA DE MERCADORIA', 'VENDA', 0, 5102, 6102, '102', 1, 1),
-  ('DEVOLUÇÃO DE VENDA', 'DEVOLUCAO DE VENDA', 1, 1202, 2202, '900', 4, 0),
-  ('REMESSA PARA CONSERTO', 'REMESSA PARA CONSERTO', 0, 5915, 6915, '400', 1, 0);
-INSERT INTO transportadora (tra_razaosocial_VC, tra_CNPJ_VC, tra_IE_VC, tra_endereco_VC, tra_cidade_IN) VALUES
-  ('TRANSPORTES RAPIDOS LTDA', '33444555000172', '112233445', 'AV. DO ESTADO, 500', (SELECT cid_codigo_IN FROM cidade WHERE cid_codigoIBGE_CH = '3550308'));
+UPDATE configuracaoes SET oes_naturezaoperacao_VC = 'VENDA', oes_csosn_VC = '102', oes_finalidade_IN = 1 WHERE oes_descricao_VC = 'VENDA DE MERCADORIA';
+INSERT INTO configuracaoes (oes_descricao_VC, oes_tipo_CH, oes_cfopdentro_IN, oes_cfopfora_IN, oes_cfopdentrost_IN, oes_cfopforast_IN, oes_gerafinanceiro_BT,
+  oes_movimentaestoque_BT, oes_naturezaoperacao_VC, oes_csosn_VC, oes_finalidade_IN) VALUES
+  ('DEVOLUÇÃO DE VENDA', 'E', 1202, 2202, 1411, 2411, 0, 1, 'DEVOLUCAO DE VENDA', '900', 4);
+UPDATE transportadora SET tra_CNPJ_VC = '33444555000172', tra_IE_VC = '112233445', tra_endereco_VC = 'AV. DO ESTADO, 500',
+  tra_cidade_IN = (SELECT cid_codigo_IN FROM cidade WHERE cid_codigoIBGE_CH = '3550308');
 INSERT INTO informacoesnota (inf_descricao_VC, inf_tipo_IN, inf_percentual_DB) VALUES
   ('DOCUMENTO EMITIDO POR ME OU EPP OPTANTE PELO SIMPLES NACIONAL', 2, 0),
   ('MERCADORIA SUJEITA A CONFERÊNCIA NA ENTREGA', 3, 0);

@@ -539,8 +539,8 @@ namespace BrasaTec
                         itens.Cells["% IPI"].Value = dblIPI;
                         itens.Cells["% ICMS"].Value = dlICMS;
                         itens.Cells["% ICMS ST"].Value = dblICMS_ST;
-                        itens.Cells["% PIS"].Value = dlICMS;
-                        itens.Cells["% COFINS"].Value = dblICMS_ST;
+                        itens.Cells["% PIS"].Value = dblPIS;
+                        itens.Cells["% COFINS"].Value = dblCOFINS;
                         itens.Cells["% IRPJ"].Value = dblIRPJ;
                         itens.Cells["% CSLL"].Value = dbCSLL;
                         itens.Cells["% FCP"].Value = dblFCP;
@@ -567,8 +567,8 @@ namespace BrasaTec
                             itens.Cells["% IPI"].Value = dblIPI;
                             itens.Cells["% ICMS"].Value = dlICMS;
                             itens.Cells["% ICMS ST"].Value = dblICMS_ST;
-                            itens.Cells["% PIS"].Value = dlICMS;
-                            itens.Cells["% COFINS"].Value = dblICMS_ST;
+                            itens.Cells["% PIS"].Value = dblPIS;
+                            itens.Cells["% COFINS"].Value = dblCOFINS;
                             itens.Cells["% IRPJ"].Value = dblIRPJ;
                             itens.Cells["% CSLL"].Value = dbCSLL;
                             itens.Cells["% FCP"].Value = dblFCP;
@@ -714,10 +714,6 @@ namespace BrasaTec
                             // current culture.
                             itens.Cells["Base ICMS ST"].Value = Math.Round(dblBaseCalculoST, 2).ToString("N2");
                             itens.Cells["Valor ICMS ST"].Value = Math.Round(dblValorICMSSTItem, 2).ToString("N2");
-                            // This stores the ST value over the unraised base as a fraction
-                            // rounded to two places, not as a percentage. For example, 17.292 /
-                            // 110 gives 0.16.
-                            itens.Cells["% ICMS ST"].Value = Math.Round(dblValorICMSSTItem / dbl_base_st, 2).ToString("N2");
                             itens.Cells["Valor ICMS INTRA"].Value = Math.Round(dblValorICMSOP, 2).ToString("N2");
                             itens.Cells["Valor ICMS INT.EST"].Value = Math.Round(dblValorICMSDestino, 2).ToString("N2");
 
@@ -758,7 +754,7 @@ namespace BrasaTec
                     // This runs once per row, so the box shows the running total after each item.
                     // The last write holds the sum for the ST items only.
                     txtTotalST.Text = dblValorTotalST.ToString("C");
-                    txtTotalIPI.Text = 0.ToString("C");
+                    txtTotalIPI.Text = dblValorTotalIPI.ToString("C");
                 }
 
 

@@ -8,6 +8,9 @@ using BrasaTec.Forms.Utils;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
+    // The order data class, not the namespace BrasaTec.Forms.Pedido.
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     /// <summary>The invoice manager's own members that the other parts call: loading, the checked rows, the DANFE batch and the buttons' state.</summary>
     public partial class GerarArquivoNFe
     {
@@ -91,7 +94,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                     string chave = dr.Cells["Chave Eletrônica"].Value.ToString();
                     string url = NFe.Executar("IMPRIME", "grupo=" + _strGrupo + "\r\ncnpj=" + _strCNPJ + "\r\nchavenota=" + chave + "\r\nurl=1");
                     new WebClient().DownloadFile(url, Path.Combine(_strDiretorioNotas, "ENVIO_" + chave + ".pdf"));
-                    new NotaFiscalSaida().MarcarImpressa(int.Parse(dr.Cells["Cod."].Value.ToString()));
+                    new Pedido().AlterarStatusParaImpresso(int.Parse(dr.Cells["NFe"].Value.ToString()));
                     SetControlPropertyValue(pgbDownloadNFe, "Value", ++baixadas);
                 }
                 if (baixadas > 0)

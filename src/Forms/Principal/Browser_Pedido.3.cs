@@ -1,14 +1,6 @@
 using BrasaTec.AcessoADados;
-using BrasaTec.Classes;
-using BrasaTec.Forms.Cadastro;
-using BrasaTec.Forms.Cadastro_Diversos;
-using BrasaTec.Forms.Cadastro_Produto;
-using BrasaTec.Forms.Compras;
-using BrasaTec.Forms.Fiscal;
-using BrasaTec.Forms.NFe;
 using BrasaTec.Util;
 using Infragistics.Win.UltraWinGrid;
-using ModalExcluir;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -124,7 +116,7 @@ namespace BrasaTec.Forms.Principal
                         cliente.DownloadFile(strURLIMPRESSO, strCaminhoPDF);
                         // The printed status is set only after the download succeeds, before the
                         // file is opened.
-                        new Pedido().AlterarStatusParaImpresso(intNotaFiscal);
+                        new AcessoADados.Pedido().AlterarStatusParaImpresso(intNotaFiscal);
 
                         System.Diagnostics.Process.Start(strCaminhoPDF);
                     }
@@ -138,7 +130,7 @@ namespace BrasaTec.Forms.Principal
                             Application.DoEvents();
                             strURLIMPRESSO = NFe.Executar("IMPRIME", "grupo=" + _strGrupo + "\r\ncnpj=" + _strCNPJ + "\r\nchavenota=" + strChave + "\r\nurl=1");
                             cliente.DownloadFile(strURLIMPRESSO, strCaminhoPDF);
-                            new Pedido().AlterarStatusParaImpresso(intNotaFiscal);
+                            new AcessoADados.Pedido().AlterarStatusParaImpresso(intNotaFiscal);
 
                             System.Diagnostics.Process.Start(strCaminhoPDF);
                             Application.DoEvents();
@@ -189,7 +181,7 @@ namespace BrasaTec.Forms.Principal
                     {
                         // An address code of 0 means no delivery address. All such orders are
                         // listed together, and none are printed.
-                        if (new Pedido().RetornaCodigoEnderecoPedido(int.Parse(dtr.Cells["Código"].Value.ToString())) == 0)
+                        if (new AcessoADados.Pedido().RetornaCodigoEnderecoPedido(int.Parse(dtr.Cells["Código"].Value.ToString())) == 0)
                         {
                             blnEndereco = true;
                             strAviso = strAviso + "PEDIDO: " + int.Parse(dtr.Cells["Código"].Value.ToString()) + Environment.NewLine;
@@ -221,7 +213,7 @@ namespace BrasaTec.Forms.Principal
                     {
                         // Reprinting is allowed only after confirmation. Answering No cancels the
                         // whole batch, not just the orders already printed.
-                        if (new Pedido().VerificaSePedidoJaFoiImpresso(int.Parse(dtr.Cells["Código"].Value.ToString())))
+                        if (new AcessoADados.Pedido().VerificaSePedidoJaFoiImpresso(int.Parse(dtr.Cells["Código"].Value.ToString())))
                         {
                             blnPedidoJaImpresso = true;
                             strAviso = strAviso + "PEDIDO: " + int.Parse(dtr.Cells["Código"].Value.ToString()) + Environment.NewLine;
@@ -328,7 +320,7 @@ namespace BrasaTec.Forms.Principal
                             UtilGeral.ImprimirPDF(_strDiretorioRelatorio + "\\" + int.Parse(dtr.Cells["Código"].Value.ToString()) + ".pdf", fSelecionarImpressora, _strDiretorioRelatorio);
                             // An order is flagged as in separation only when generation succeeded
                             // and after its print was sent.
-                            new Pedido().VTEx_AtualizaPedidoEmSeparaco(dtr.Cells["Código"].Value.ToString());
+                            new AcessoADados.Pedido().VTEx_AtualizaPedidoEmSeparaco(dtr.Cells["Código"].Value.ToString());
                         }
                     }
                 }

@@ -5,23 +5,9 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace BrasaTec.Forms.Utils
 {
-    /// <summary>The combos of the NF-e screens: operations, carriers, issuing companies and the invoice's finance.</summary>
+    /// <summary>The combos of the NF-e screens: issuing companies and the invoice's finance.</summary>
     partial class UtilForms
     {
-        public void PreencherComboOperacaoES(ref UltraCombo pCombo)
-        {
-            DataTable dt = new DataTable();
-            new OperacaoES().RetornarTodasOperacoes(ref dt);
-            Vincular(pCombo, dt, "ope_codigo_IN", "ope_descricao_VC", true);
-        }
-
-        public void PreencherComboTransportadora(ref UltraCombo pCombo)
-        {
-            DataTable dt = new DataTable();
-            new Transportadora().RetornarTodasTransportadoras(ref dt);
-            Vincular(pCombo, dt, "tra_codigo_IN", "tra_razaosocial_VC", true);
-        }
-
         public void PreencherComboEmpresa(ref UltraCombo pCombo)
         {
             DataTable dt = new DataTable();
