@@ -17,7 +17,6 @@ namespace BrasaTec
         {
             // Clearing first lets this method run again without stacking a second set of 55
             // columns.
-            GridItens.Rows.Clear();
             GridItens.Columns.Clear();
 
             try

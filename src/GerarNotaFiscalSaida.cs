@@ -541,7 +541,6 @@ namespace BrasaTec
         /// </summary>
         private void CriarGridParcelas()
         {
-            GridParcelas.Rows.Clear();
             GridParcelas.Columns.Clear();
             GridParcelas.AllowUserToAddRows = false;
             GridParcelas.Columns.AddRange(new DataGridViewColumn[]{

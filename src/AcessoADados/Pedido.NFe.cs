@@ -26,6 +26,7 @@ namespace BrasaTec.AcessoADados
         public void RetornarNotasFiscaisDeSaida(ref DataTable pDT, string pCliente, string pPedido, bool pFiltrarData, DateTime pDe, DateTime pAte,
             string pNumeroNFe, int pOperacao, bool pAguardando, bool pAutorizada, bool pRejeitada, bool pCancelada, bool pNaoImpressas, int pEmpresa)
         {
+            pDT = null;
             CN.ExecutarQuery(_ListaNotas + FiltroNotas(pCliente, pPedido, pFiltrarData, pNumeroNFe, pOperacao, pAguardando, pAutorizada, pRejeitada, pCancelada) +
                 (pNaoImpressas ? " AND IFNULL(nfs_impresso_BT, 0) = 0" : "") + " ORDER BY nfs_numero_IN DESC", ref pDT,
                 ParametrosNotas(pCliente, pPedido, pDe, pAte, pNumeroNFe, pOperacao, pEmpresa));
@@ -35,6 +36,7 @@ namespace BrasaTec.AcessoADados
         public void RetornarPedidosComNotasGeradasAgrupadasPorUF(ref DataTable pDT, string pCliente, string pPedido, bool pFiltrarData, DateTime pDe, DateTime pAte,
             string pNumeroNFe, int pOperacao, bool pAguardando, bool pAutorizada, bool pRejeitada, bool pCancelada)
         {
+            pDT = null;
             CN.ExecutarQuery(_ListaNotas + FiltroNotas(pCliente, pPedido, pFiltrarData, pNumeroNFe, pOperacao, pAguardando, pAutorizada, pRejeitada, pCancelada) +
                 " ORDER BY uf_abreviatura_CH, nfs_numero_IN", ref pDT,
                 ParametrosNotas(pCliente, pPedido, pDe, pAte, pNumeroNFe, pOperacao, dllConexao.Ambiente.ObterInstancia().Empresa));

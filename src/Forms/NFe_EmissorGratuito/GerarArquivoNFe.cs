@@ -422,13 +422,11 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
         }
 
         /// <summary>
-        /// Rebuilds the grid from scratch. The rows are cleared with the columns (Mono keeps them
-        /// when only the columns go), so each reload starts empty, even when the caller then
-        /// returns early on a validation message.
+        /// Rebuilds the grid from scratch. Clearing the columns also removes every row, so each
+        /// reload starts empty, even when the caller then returns early on a validation message.
         /// </summary>
         private void CriarGrid()
         {
-            GridPedido.Rows.Clear();
             GridPedido.Columns.Clear();
 
             try
