@@ -18,6 +18,9 @@ if [ -z "$DISPLAY" ]; then
 fi
 dotnet build "$RAIZ/src/Erp.csproj" -nologo -v q
 mkdir -p "$RAIZ/execucao"
+# The company logo the order reports read from their fixed path (C:\Torvelia\Relatorios\Logo.png,
+# one file name in the working folder): a blank one until the company puts its own there.
+[ -f "$RAIZ/execucao/C:\\Torvelia\\Relatorios\\Logo.png" ] || cp "$RAIZ/db/Logo.png" "$RAIZ/execucao/C:\\Torvelia\\Relatorios\\Logo.png"
 cd "$RAIZ/execucao"
 export LANG=pt_BR.UTF-8
 exec mono "$RAIZ/src/bin/Debug/net48/Erp.exe"

@@ -355,5 +355,20 @@ namespace Erp.Tests
             Assert.Equal("1 adm", BancoDeTeste.Valor("SELECT CONCAT(ped_cancelado_BT, ' ', ped_usuariocancelamento_VC) FROM pedido WHERE ped_codigo_IN = 1").ToString());
             Assert.Equal("000000005", BancoDeTeste.Valor("SELECT ped_chaveeletronica_VC FROM pedido WHERE ped_codigo_IN = 1").ToString().Substring(25, 9));
         }
+
+        [Fact]
+        public void PedidoFinalizadoSomaAQuantidadeConferidaQueMostra()
+        {
+            BancoDeTeste.Executar("UPDATE itempedido SET ite_quantidade_DB = 7, ite_conferido_DB = 3 WHERE ite_pedido_IN = 1");
+            File.Copy(Path.Combine(BancoDeTeste.Raiz, "db", "Logo.png"), @"C:\Torvelia\Relatorios\Logo.png", true);
+            DateTime inicio = DateTime.Now.AddSeconds(-1);
+
+            try { new BrasaTec.PDF.GerarEtiquetaCorreio().RelatorioPedidoDeVenda(1, 1, DateTime.Today.ToString("dd/MM/yyyy"), DateTime.Today.ToString("dd/MM/yyyy"), 3); }
+            catch (System.ComponentModel.Win32Exception) { }
+
+            string texto = TextoPDF(Directory.GetFiles(Directory.GetCurrentDirectory(), "*PV_*.PDF").Single(f => File.GetLastWriteTime(f) >= inicio));
+            Assert.Contains("(3)", texto);
+            Assert.DoesNotContain("(7)", texto);
+        }
     }
 }
