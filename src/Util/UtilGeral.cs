@@ -62,16 +62,19 @@ namespace BrasaTec.Util
 
         /// <summary>
         /// Sends a PDF to the named printer (the system's default when empty) through the system's
-        /// print command (lp), run from pPasta when that folder exists; false when it could not.
+        /// print command (lp); false when it could not. The file is named by its full path, so lp
+        /// needs no working folder (pPasta, which Mono would turn into another path).
         /// </summary>
         public static bool ImprimirPDF(string pArquivo, string pImpressora, string pPasta)
         {
             try
             {
-                ProcessStartInfo info = new ProcessStartInfo("lp", (string.IsNullOrEmpty(pImpressora) ? "" : "-d \"" + pImpressora + "\" ") + "\"" + pArquivo + "\"");
+                string arquivo = Path.IsPathRooted(pArquivo) ? pArquivo : Path.Combine(Environment.CurrentDirectory, pArquivo);
+                // Where '/' separates folders (Mono), the quoted argument is read as a shell word:
+                // a backslash of the file's name goes doubled.
+                if (Path.DirectorySeparatorChar == '/') arquivo = arquivo.Replace("\\", "\\\\");
+                ProcessStartInfo info = new ProcessStartInfo("lp", (string.IsNullOrEmpty(pImpressora) ? "" : "-d \"" + pImpressora + "\" ") + "\"" + arquivo + "\"");
                 info.UseShellExecute = false;
-                if (!string.IsNullOrEmpty(pPasta) && Directory.Exists(pPasta))
-                    info.WorkingDirectory = pPasta;
                 using (Process lp = Process.Start(info))
                 {
                     lp.WaitForExit();

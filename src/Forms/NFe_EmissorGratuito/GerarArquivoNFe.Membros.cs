@@ -63,6 +63,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             }
             lblAvisoAguardandoAutorizacao.Text = aguardando > 0 ? aguardando + " NFe(s) aguardando autorização" : "";
             lblAvisoRejeitada.Text = rejeitadas > 0 ? rejeitadas + " NFe(s) rejeitada(s)" : "";
+            HabilitaBotons();
         }
 
         /// <summary>The codes of the checked invoices, separated by commas, into _strNotasCheck.</summary>
@@ -106,16 +107,14 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             }
         }
 
-        /// <summary>The actions of an authorized invoice are on only for one; change and authorize only for one not authorized.</summary>
+        /// <summary>The current invoice is changed only before its authorization; correction letters are for an authorized one.</summary>
         private void HabilitaBotons()
         {
             if (GridPedido.CurrentRow == null || GridPedido.CurrentRow.Cells[0].Value == null)
                 return;
             string status = GridPedido.CurrentRow.Cells[0].Value.ToString();
-            bool autorizada = status == "2";
             btAlterar.Enabled = status == "1" || status == "3";
-            btCartaDeCorrecao.Enabled = btImprimirCCe.Enabled = btEnviarEmail.Enabled = btEstornoNFe.Enabled = autorizada;
-            btResolverRejeicao.Enabled = status == "1" || status == "3";
+            btCartaDeCorrecao.Enabled = btImprimirCCe.Enabled = status == "2";
         }
     }
 }
