@@ -70,6 +70,8 @@ namespace BrasaTec.Util
             try
             {
                 string arquivo = Path.IsPathRooted(pArquivo) ? pArquivo : Path.Combine(Environment.CurrentDirectory, pArquivo);
+                // Under MONO_IOMAP the file was written where the backslashes name folders.
+                if (!File.Exists(arquivo) && File.Exists(arquivo.Replace('\\', '/'))) arquivo = arquivo.Replace('\\', '/');
                 // Where '/' separates folders (Mono), the quoted argument is read as a shell word:
                 // a backslash of the file's name goes doubled.
                 if (Path.DirectorySeparatorChar == '/') arquivo = arquivo.Replace("\\", "\\\\");
@@ -94,6 +96,25 @@ namespace BrasaTec.Util
             foreach (char c in (pTexto ?? "").Normalize(System.Text.NormalizationForm.FormD))
                 if (c >= ' ' && c <= '~' && c != '|') s.Append(c);
             return s.ToString();
+        }
+
+        /// <summary>
+        /// Writes a file at a fixed Windows path so that Mono finds it both where it opens files
+        /// (MONO_IOMAP turns the backslashes into folders, made here) and where File.Exists and
+        /// the folder listings look (the path as one name, which a move keeps).
+        /// </summary>
+        public static void GravarArquivo(string pArquivo, byte[] pConteudo)
+        {
+            string pasta = Path.GetDirectoryName(pArquivo.Replace('\\', Path.DirectorySeparatorChar));
+            if (!string.IsNullOrEmpty(pasta)) Directory.CreateDirectory(pasta);
+            if (File.Exists(pArquivo)) File.Delete(pArquivo);
+            File.WriteAllBytes(pArquivo, pConteudo);
+            if (!File.Exists(pArquivo))
+            {
+                string temporario = Path.Combine(Environment.CurrentDirectory, Guid.NewGuid().ToString("N") + ".tmp");
+                File.WriteAllBytes(temporario, pConteudo);
+                File.Move(temporario, pArquivo);
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Net;
 using System.Windows.Forms;
 using BrasaTec.AcessoADados;
 using BrasaTec.Forms.Utils;
+using BrasaTec.Util;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
@@ -87,14 +88,13 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             try
             {
                 Directory.CreateDirectory(_strDiretorioNotas);
-                Directory.CreateDirectory(_strDiretorioNotas.Replace('\\', Path.DirectorySeparatorChar));
                 foreach (DataGridViewRow dr in GridPedido.Rows)
                 {
                     if (!bool.Parse(dr.Cells[1].Value.ToString()) || dr.Cells[0].Value.ToString() != "2")
                         continue;
                     string chave = dr.Cells["Chave Eletrônica"].Value.ToString();
                     string url = NFe.Executar("IMPRIME", "grupo=" + _strGrupo + "\r\ncnpj=" + _strCNPJ + "\r\nchavenota=" + chave + "\r\nurl=1");
-                    new WebClient().DownloadFile(url, Path.Combine(_strDiretorioNotas, "ENVIO_" + chave + ".pdf"));
+                    UtilGeral.GravarArquivo(Path.Combine(_strDiretorioNotas, "ENVIO_" + chave + ".pdf"), new WebClient().DownloadData(url));
                     new Pedido().AlterarStatusParaImpresso(int.Parse(dr.Cells["NFe"].Value.ToString()));
                     SetControlPropertyValue(pgbDownloadNFe, "Value", ++baixadas);
                 }
