@@ -17,6 +17,9 @@ if [ -z "$DISPLAY" ]; then
   sleep 1
   pgrep -x openbox >/dev/null || (openbox >/dev/null 2>&1 &)
 fi
+# A temporary folder of its own: the tests look for the reports and spreadsheets they write there.
+export TMPDIR="$RAIZ/.dados/tmp"
+mkdir -p "$TMPDIR"
 export MONO_IOMAP=all LANG=pt_BR.UTF-8 DOTNET_CLI_UI_LANGUAGE=en
 cd "$RAIZ/tests/Erp.Tests"
 dotnet test -nologo 2>&1 | tee "$RAIZ/.dados/testes.log"

@@ -29,6 +29,8 @@ namespace BrasaTec.Properties
         internal static Bitmap troca_pequeno { get { return Vazia(); } }
         internal static Bitmap trianguloverde { get { return Vazia(); } }
         internal static Bitmap triangulovermelho { get { return Vazia(); } }
+        internal static Bitmap confirma_pequeno { get { return Vazia(); } }
+        internal static Bitmap exclamacao_menor { get { return Vazia(); } }
 
         #region Pedido de facção (issue 15)
         internal static Bitmap bolaamarela { get { return Vazia(); } }

@@ -8,11 +8,13 @@ using System.Drawing.Imaging;
 using BrasaTec.AcessoADados;
 using BrasaTec.Util;
 using Newtonsoft.Json;
-using System.ServiceModel;
 using Newtonsoft.Json.Linq;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
+    // The order data class, not the namespace BrasaTec.Forms.Pedido.
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     public partial class GerarArquivoNFe : Form
     {
         /// <summary>

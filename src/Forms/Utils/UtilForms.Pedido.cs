@@ -10,7 +10,7 @@ namespace BrasaTec.Forms.Utils
     {
         public void PreencherComboTransportadora(ref UltraCombo pCombo)
         {
-            Vincular(pCombo, Consultar("SELECT tra_codigo_IN, tra_nome_VC FROM transportadora ORDER BY tra_nome_VC"), "tra_codigo_IN", "tra_nome_VC", false);
+            Vincular(pCombo, Consultar("SELECT tra_codigo_IN, tra_razaosocial_VC FROM transportadora ORDER BY tra_razaosocial_VC"), "tra_codigo_IN", "tra_razaosocial_VC", false);
         }
 
         /// <summary>The order statuses by the names the order lists turn into codes (Aberto 1, Separado 2, Finalizado 3, Cancelado 4).</summary>
