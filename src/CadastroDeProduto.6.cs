@@ -512,7 +512,7 @@ namespace BrasaTec
                         Caminho = GridFotosProdutoCorTamanho.CurrentRow.Cells["IMAGEM"].Value.ToString().Replace("|", "//");
                 }
 
-                if (Caminho != "") System.Diagnostics.Process.Start(Caminho);
+                if (Caminho != "") System.Diagnostics.Process.Start("xdg-open", "\"" + Caminho + "\"");
             }
             catch { }
         }

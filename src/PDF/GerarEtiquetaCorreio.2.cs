@@ -520,7 +520,7 @@ namespace BrasaTec.PDF
                 }
 
                 // The finished file is opened with its associated program.
-                System.Diagnostics.Process.Start(PastaTemplate);
+                System.Diagnostics.Process.Start("xdg-open", "\"" + PastaTemplate + "\"");
             }
             catch (iTextSharp.text.DocumentException de)
             {

@@ -647,7 +647,7 @@ namespace BrasaTec.PDF
 
             // This opens the file with the program Windows associates with .PDF. It runs only
             // after both the write and the stamping have succeeded.
-            Process.Start(arquivo);
+            Process.Start("xdg-open", "\"" + arquivo + "\"");
             }
             catch (DocumentException de)
             {

@@ -317,9 +317,9 @@ namespace BrasaTec.PDF
                         }
                     }
                 }
-                // Opening needs a PDF viewer registered with Windows; without one Process.Start
+                // Opening hands the file to the system's viewer (xdg-open); without one Process.Start
                 // throws a Win32Exception, which is not caught here.
-                Process.Start(strArquivo);
+                Process.Start("xdg-open", "\"" + strArquivo + "\"");
             }
             catch (DocumentException ex)
             {

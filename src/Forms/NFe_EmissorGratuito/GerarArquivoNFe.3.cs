@@ -92,7 +92,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 if (GridPedido.CurrentRow.Cells["Chave Eletrônica"].Value.ToString() != "")
                 {
                     string str = @"C:\Torvelia\Sefaz\Notas\ENVIO_" + GridPedido.CurrentRow.Cells["Chave Eletrônica"].Value.ToString() + ".pdf";
-                    Process.Start(str);
+                    Process.Start("xdg-open", "\"" + str + "\"");
                 }
             }
             catch (Exception ex)
@@ -253,7 +253,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 cWeb.DownloadFile(strURL, @"C:\Torvelia\Sefaz\Notas\CORRECAO_" + strChave + ".pdf");
 
                 string str = @"C:\Torvelia\Sefaz\Notas\CORRECAO_" + strChave + ".pdf";
-                Process.Start(str);
+                Process.Start("xdg-open", "\"" + str + "\"");
             }
             catch
             {

@@ -71,7 +71,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 UtilGeral.ImprimirPDF(_strDiretorioNotas + "\\NFe.pdf", _strNomeImpressora, _strDiretorioNotas);           
            
             else
-                Process.Start(_strDiretorioNotas + "\\NFe.pdf");
+                Process.Start("xdg-open", "\"" + _strDiretorioNotas + "\\NFe.pdf" + "\"");
         }
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
@@ -242,7 +242,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                             // not overwritten in most cases.
                             int ale = aletorio.Next(0, 1000);
                             client.DownloadFile(url, caminho + pedido.ToString() + "_" + ale + ".pdf");
-                            System.Diagnostics.Process.Start(caminho + pedido.ToString() + "_" + ale + ".pdf");
+                            System.Diagnostics.Process.Start("xdg-open", "\"" + caminho + pedido.ToString() + "_" + ale + ".pdf" + "\"");
                             
                             // prever.tx2 is removed only after the download and open succeed. On
                             // failure it stays, and the order transaction is cancelled.

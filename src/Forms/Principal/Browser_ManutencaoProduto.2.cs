@@ -503,7 +503,7 @@ namespace BrasaTec.Forms.Principal
             {
                 Environment.SetEnvironmentVariable("DOTNETBROWSER_BIN_DIR", @"C:\Program Files\Google\Chrome\Application\chrome");
                 string url = Grid[e.ColumnIndex, e.RowIndex].Value.ToString();
-                System.Diagnostics.Process.Start(url);
+                System.Diagnostics.Process.Start("xdg-open", "\"" + url + "\"");
             }
         }
 

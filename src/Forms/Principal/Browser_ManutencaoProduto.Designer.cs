@@ -199,7 +199,7 @@ namespace BrasaTec.Forms.Principal
                 string vImagem = "";
                 vImagem = new BrasaTec.AcessoADados.Estoque().RetornarurlImagemPorProduto(int.Parse(Grid.CurrentRow.Cells["Código"].Value.ToString())).Replace("|", "\\");
                 if (vImagem == "") vImagem = Grid.CurrentRow.Cells["Imagem"].Value.ToString().Replace("|", "//");
-                if (vImagem != "") System.Diagnostics.Process.Start(vImagem);
+                if (vImagem != "") System.Diagnostics.Process.Start("xdg-open", "\"" + vImagem + "\"");
             }
             catch
             {

@@ -118,7 +118,7 @@ namespace BrasaTec.Forms.Principal
                         // file is opened.
                         new AcessoADados.Pedido().AlterarStatusParaImpresso(intNotaFiscal);
 
-                        System.Diagnostics.Process.Start(strCaminhoPDF);
+                        System.Diagnostics.Process.Start("xdg-open", "\"" + strCaminhoPDF + "\"");
                     }
                     catch
                     {
@@ -132,7 +132,7 @@ namespace BrasaTec.Forms.Principal
                             cliente.DownloadFile(strURLIMPRESSO, strCaminhoPDF);
                             new AcessoADados.Pedido().AlterarStatusParaImpresso(intNotaFiscal);
 
-                            System.Diagnostics.Process.Start(strCaminhoPDF);
+                            System.Diagnostics.Process.Start("xdg-open", "\"" + strCaminhoPDF + "\"");
                             Application.DoEvents();
 
                         }
@@ -142,7 +142,7 @@ namespace BrasaTec.Forms.Principal
                 }
                 else
                 {
-                    System.Diagnostics.Process.Start(strCaminhoPDF);
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + strCaminhoPDF + "\"");
                 }
 
 

@@ -113,7 +113,7 @@ namespace BrasaTec.Forms.Utils
                 }
                 livro.SaveAs(arquivo);
             }
-            Process.Start(arquivo);
+            Process.Start("xdg-open", "\"" + arquivo + "\"");
             return arquivo;
         }
 
