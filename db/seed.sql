@@ -323,3 +323,8 @@ INSERT INTO unidade (uni_referencia_CH, uni_descricao_VC) VALUES ('UN', 'Unidade
 INSERT INTO vtex_store (vst_nome_VC) VALUES ('Loja Virtual');
 INSERT INTO cor (cor_descricao_VC, cor_abreviatura_VC) VALUES ('*UN', '*UN');
 INSERT INTO tamanho (tam_descricao_VC, tam_abreviatura_VC) VALUES ('*UN', '*UN');
+-- Issue 8: one bank (the till) and two payment conditions (day offsets separated by ';').
+INSERT INTO banco (ban_nome_VC) VALUES ('CAIXA');
+INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) VALUES ('À VISTA', '0', 1), ('30/60 DIAS', '30;60', 2);
+UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
+UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';

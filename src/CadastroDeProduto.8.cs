@@ -402,9 +402,9 @@ namespace BrasaTec
             double quantidade = 0;
             foreach (DataRow dr in tDados.Rows)
             {
-                GridComprasFornecedro.Rows.Add(dr["Origem"], dr["pco_codigo_IN"], dr["for_nomefantasia_VC"], dr["pco_dataentrega_DT"], dr["pco_previsao_DT"],
-                    dr["ipc_quantidade_DB"], dr["ipc_custo_DB"], dr["ipc_custototal_DB"], dr["pro_referencia_CH"], dr["pco_codigo_IN"], dr["for_codigo_IN"],
-                    dr["pco_situacao_VC"], dr["Tipo"].ToString());
+                GridComprasFornecedro.Rows.Add(dr["Origem"], dr["pcp_codigo_IN"], dr["for_nomefantasia_VC"], dr["pcp_dataentrega_DT"], dr["pcp_previsao_DT"],
+                    dr["ipc_quantidade_DB"], dr["ipc_custo_DB"], dr["ipc_custototal_DB"], dr["pro_referencia_CH"], dr["pcp_codigo_IN"], dr["for_codigo_IN"],
+                    dr["pcp_situacao_VC"], dr["Tipo"].ToString());
                 quantidade += Convert.ToDouble(dr["ipc_quantidade_DB"]);
             }
             lblQtdTotalComprado.Text = "Qtd. Total Comprado: " + quantidade;

@@ -1,8 +1,9 @@
+using System.Data;
 using MySqlConnector;
 
 namespace BrasaTec.AcessoADados
 {
-    /// <summary>Payment forms and the product prices set per payment form.</summary>
+    /// <summary>Payment forms (formapagamento): money, card, cheque, bank slip...</summary>
     class FormaDePagamento : ClasseBase
     {
         public override void DefinirTabelaECampoPK()
@@ -19,6 +20,16 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("INSERT INTO formadepagamentoproduto (fpp_formapagamento_IN, fpp_produto_IN, fpp_preco_DB, fpp_empresa_IN) SELECT fop_codigo_IN, @produto, " +
                 "IFNULL((SELECT MIN(pct_preco_DB) FROM produtocortamanho WHERE pct_produto_IN = @produto AND pct_ativo_BT = 1), 0), @empresa FROM formapagamento WHERE fop_empresa_IN = @empresa",
                 new MySqlParameter("@produto", pProduto), new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa));
+        }
+
+        public void RetornarTodasFormas(ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT fop_codigo_IN, fop_descricao_VC FROM formapagamento ORDER BY fop_descricao_VC", ref pDT);
+        }
+
+        public void Incluir(string pDescricao)
+        {
+            CN.ExecutarQuery("INSERT INTO formapagamento (fop_descricao_VC) VALUES (@descricao)", new MySqlParameter("@descricao", pDescricao));
         }
     }
 }

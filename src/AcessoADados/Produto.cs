@@ -305,10 +305,10 @@ namespace BrasaTec.AcessoADados
         /// <summary>The purchase orders (Tipo 1) that hold the product, with their suppliers.</summary>
         public void RetornarHistoricoDeComprasDoProduto(int pProduto, ref DataTable pDT)
         {
-            CN.ExecutarQuery("SELECT 'Compra' AS Origem, pco_codigo_IN, for_codigo_IN, for_nomefantasia_VC, pco_dataentrega_DT, pco_previsao_DT, ipc_quantidade_DB, ipc_custo_DB, " +
-                "IFNULL(ipc_custototal_DB, ipc_custo_DB) AS ipc_custototal_DB, pro_referencia_CH, pco_situacao_VC, 1 AS Tipo FROM itenspedidocompra " +
-                "INNER JOIN pedidocompra ON pco_codigo_IN = ipc_pedidocompra_IN INNER JOIN produto ON pro_codigo_IN = ipc_produto_IN LEFT JOIN fornecedor ON for_codigo_IN = pco_fornecedor_IN " +
-                "WHERE ipc_produto_IN = @produto ORDER BY pco_codigo_IN DESC", ref pDT, P("@produto", pProduto));
+            CN.ExecutarQuery("SELECT 'Compra' AS Origem, pcp_codigo_IN, for_codigo_IN, for_nomefantasia_VC, pcp_dataentrega_DT, pcp_previsao_DT, ipc_quantidade_DB, ipc_custo_DB, " +
+                "IFNULL(ipc_custototal_DB, ipc_custo_DB) AS ipc_custototal_DB, pro_referencia_CH, CASE pcp_status_IN WHEN 1 THEN 'ABERTO' WHEN 2 THEN 'FINALIZADO' WHEN 3 THEN 'EXCLUÍDO' ELSE '' END AS pcp_situacao_VC, 1 AS Tipo FROM itenspedidocompra " +
+                "INNER JOIN pedidocompra ON pcp_codigo_IN = ipc_pedidocompra_IN INNER JOIN produto ON pro_codigo_IN = ipc_produto_IN LEFT JOIN fornecedor ON for_codigo_IN = pcp_fornecedor_IN " +
+                "WHERE ipc_produto_IN = @produto ORDER BY pcp_codigo_IN DESC", ref pDT, P("@produto", pProduto));
         }
 
         /// <summary>The products whose name, reference or code holds pFiltro, for the product list.</summary>

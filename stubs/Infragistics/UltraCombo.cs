@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.Win.UltraWinGrid.UltraCombo (a drop-down grid combo), built on a
 // Windows Forms ComboBox: Value/Text/DataSource/ValueMember/DisplayMember and the events the
-// program handles (RowSelected, AfterDropDown), with the layout object its designers set.
+// program handles (RowSelected, AfterDropDown, AfterCloseUp), with the layout object its designers set.
 using System;
 using System.Windows.Forms;
 
@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public event RowSelectedEventHandler RowSelected;
         public event EventHandler AfterDropDown;
+        public event EventHandler AfterCloseUp;
 
         private bool _Vinculando;
 
@@ -97,6 +98,12 @@ namespace Infragistics.Win.UltraWinGrid
         {
             base.OnDropDown(e);
             AfterDropDown?.Invoke(this, e);
+        }
+
+        protected override void OnDropDownClosed(EventArgs e)
+        {
+            base.OnDropDownClosed(e);
+            AfterCloseUp?.Invoke(this, e);
         }
     }
 }
