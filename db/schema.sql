@@ -1098,3 +1098,183 @@ ALTER TABLE pedido
   ADD COLUMN IF NOT EXISTS ped_informacaocomplementar_VC TEXT,
   ADD COLUMN IF NOT EXISTS ped_precodescontonfe_DB DOUBLE DEFAULT 0;
 ALTER TABLE itempedido ADD COLUMN IF NOT EXISTS ite_precodescontonfe_DB DOUBLE DEFAULT 0;
+
+-- Issue 14: purchases, purchase limits and suggestions, entry invoices, returns and credits
+ALTER TABLE pedidocompra ADD COLUMN IF NOT EXISTS pcp_pedidoorigem_IN INT DEFAULT 0;
+ALTER TABLE pedido ADD COLUMN IF NOT EXISTS ped_devolvido_BT TINYINT(1) DEFAULT 0;
+ALTER TABLE vendabalcao ADD COLUMN IF NOT EXISTS ved_devolvido_BT TINYINT(1) DEFAULT 0;
+
+CREATE TABLE limitecompra (
+  lmc_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  lmc_inicio_DT DATETIME,
+  lmc_fim_DT DATETIME,
+  lmc_valor_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE sugestaocompra (
+  sug_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  sug_produto_IN INT,
+  sug_cor_IN INT,
+  sug_tamanho_IN INT,
+  sug_sku_IN INT,
+  sug_quantidade_DB DOUBLE DEFAULT 0,
+  sug_quantidadecotada_DB DOUBLE DEFAULT 0,
+  sug_custo_DB DOUBLE DEFAULT 0,
+  sug_observacao_VC VARCHAR(500),
+  sug_data_DT DATETIME,
+  sug_usuario_VC VARCHAR(50),
+  sug_pedidocompra_IN INT DEFAULT 0,
+  sug_datacompra_DT DATETIME NULL,
+  sug_ativo_BT TINYINT(1) DEFAULT 1
+);
+
+CREATE TABLE precofornecedorproduto (
+  pfo_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pfo_produto_IN INT,
+  pfo_cor_IN INT,
+  pfo_tamanho_IN INT,
+  pfo_fornecedor_IN INT,
+  pfo_preco_DB DOUBLE DEFAULT 0,
+  pfo_usuario_VC VARCHAR(50),
+  pfo_pedidocompra_IN INT,
+  pfo_data_DT DATETIME
+);
+
+CREATE TABLE materiaprimacortamanho (
+  mct_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  mct_materiaprima_IN INT NOT NULL,
+  mct_cor_IN INT,
+  mct_tamanho_IN INT
+);
+
+CREATE TABLE notafiscalentrada (
+  nfe_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  nfe_fornecedor_IN INT,
+  nfe_emissao_DT DATETIME,
+  nfe_numero_VC VARCHAR(20),
+  nfe_naturezaoperacao_VC VARCHAR(100),
+  nfe_modelo_VC VARCHAR(5),
+  nfe_serie_VC VARCHAR(5),
+  nfe_cnpjemitente_VC VARCHAR(20),
+  nfe_razaosocial_VC VARCHAR(150),
+  nfe_cidade_VC VARCHAR(100),
+  nfe_uf_VC VARCHAR(2),
+  nfe_ie_VC VARCHAR(20),
+  nfe_valor_DB DOUBLE DEFAULT 0,
+  nfe_chave_VC VARCHAR(60),
+  nfe_usuario_VC VARCHAR(50),
+  nfe_cnpjdestinatario_VC VARCHAR(20),
+  nfe_basecalculo_DB DOUBLE DEFAULT 0,
+  nfe_icms_DB DOUBLE DEFAULT 0,
+  nfe_icmsdeson_DB DOUBLE DEFAULT 0,
+  nfe_basecalculost_DB DOUBLE DEFAULT 0,
+  nfe_st_DB DOUBLE DEFAULT 0,
+  nfe_produtos_DB DOUBLE DEFAULT 0,
+  nfe_frete_DB DOUBLE DEFAULT 0,
+  nfe_seguro_DB DOUBLE DEFAULT 0,
+  nfe_desconto_DB DOUBLE DEFAULT 0,
+  nfe_ii_DB DOUBLE DEFAULT 0,
+  nfe_ipi_DB DOUBLE DEFAULT 0,
+  nfe_pis_DB DOUBLE DEFAULT 0,
+  nfe_cofins_DB DOUBLE DEFAULT 0,
+  nfe_outro_DB DOUBLE DEFAULT 0,
+  nfe_valornota_DB DOUBLE DEFAULT 0,
+  nfe_tributos_DB DOUBLE DEFAULT 0,
+  nfe_datainclusao_DT DATETIME,
+  nfe_sequencia_IN INT DEFAULT 0,
+  nfe_devolucao_IN INT DEFAULT 0
+);
+
+CREATE TABLE itemnotafiscalentrada (
+  nfi_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  nfi_nota_IN INT NOT NULL,
+  nfi_codigoproduto_VC VARCHAR(60),
+  nfi_descricao_VC VARCHAR(200),
+  nfi_ean_VC VARCHAR(20),
+  nfi_ncm_VC VARCHAR(10),
+  nfi_cfop_VC VARCHAR(5),
+  nfi_unidade_VC VARCHAR(10),
+  nfi_quantidade_DB DOUBLE DEFAULT 0,
+  nfi_valorunitario_DB DOUBLE DEFAULT 0,
+  nfi_valorproduto_DB DOUBLE DEFAULT 0,
+  nfi_cest_VC VARCHAR(10),
+  nfi_fornecedor_IN INT,
+  nfi_origem_VC VARCHAR(2),
+  nfi_cst_VC VARCHAR(4),
+  nfi_modbc_VC VARCHAR(2),
+  nfi_reducaobc_DB DOUBLE DEFAULT 0,
+  nfi_basecalculo_DB DOUBLE DEFAULT 0,
+  nfi_aliquotaicms_DB DOUBLE DEFAULT 0,
+  nfi_icms_DB DOUBLE DEFAULT 0,
+  nfi_mvast_DB DOUBLE DEFAULT 0,
+  nfi_reducaobcst_DB DOUBLE DEFAULT 0,
+  nfi_basecalculost_DB DOUBLE DEFAULT 0,
+  nfi_aliquotaicmsst_DB DOUBLE DEFAULT 0,
+  nfi_icmsst_DB DOUBLE DEFAULT 0,
+  nfi_icmsstretido_DB DOUBLE DEFAULT 0,
+  nfi_basecalculostretido_DB DOUBLE DEFAULT 0,
+  nfi_icmsdiferido_DB DOUBLE DEFAULT 0,
+  nfi_percentualdiferimento_DB DOUBLE DEFAULT 0,
+  nfi_icmsoperacao_DB DOUBLE DEFAULT 0,
+  nfi_motivodesoneracao_VC VARCHAR(5),
+  nfi_icmsdesonerado_DB DOUBLE DEFAULT 0,
+  nfi_cstipi_VC VARCHAR(4),
+  nfi_aliquotaipi_DB DOUBLE DEFAULT 0,
+  nfi_ipi_DB DOUBLE DEFAULT 0,
+  nfi_basecalculoipi_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE faturanotafiscalentrada (
+  fne_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  fne_nota_IN INT NOT NULL,
+  fne_fatura_VC VARCHAR(60),
+  fne_valororiginal_DB DOUBLE DEFAULT 0,
+  fne_valordesconto_DB DOUBLE DEFAULT 0,
+  fne_parcela_VC VARCHAR(20),
+  fne_vencimento_DT DATETIME,
+  fne_valor_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE credito (
+  cre_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cre_cliente_IN INT,
+  cre_valor_DB DOUBLE DEFAULT 0,
+  cre_descricao_VC VARCHAR(300),
+  cre_usuario_VC VARCHAR(50),
+  cre_data_DT DATETIME,
+  cre_ativo_BT TINYINT(1) DEFAULT 1
+);
+
+ALTER TABLE devolucao
+  ADD COLUMN IF NOT EXISTS dev_fornecedor_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_notaentrada_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_totalprodutos_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_totaldevolucao_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_qtditens_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_qtddevolucao_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_observacao_VC VARCHAR(500),
+  ADD COLUMN IF NOT EXISTS dev_troca_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_usuario_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS dev_devolverdinheiro_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_gerarcredito_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_movimentaestoque_BT TINYINT(1) DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS dev_armazem_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_percentualdesconto_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_creditousado_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_credito_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_movimentacaofinanceira_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS dev_excluido_BT TINYINT(1) DEFAULT 0;
+
+ALTER TABLE itemdevolucao
+  ADD COLUMN IF NOT EXISTS idv_total_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS idv_qtddevolvida_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS idv_totaldevolvido_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS idv_numeroserie_VC VARCHAR(500);
+
+CREATE TABLE devolucao_registro (
+  ndv_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ndv_devolucao_IN INT,
+  ndv_produto_IN INT,
+  ndv_sku_IN INT,
+  ndv_numeroregistro_VC VARCHAR(200)
+);

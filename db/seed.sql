@@ -228,7 +228,8 @@ INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_V
   (9222, 1, 'Gerar Título de Venda Cartão de Débito | Crédito no Financeiro 1 = SIM 2 = NÃO', '1'),
   (9805, 1, 'Utiliza EAN em NFe|NCFe|CFe 1 = SIM 2 = NÃO', '2'),
   (9998, 1, 'Imprimir Comprovante de Movimentação de Caixa 1 = SIM 2 = NÃO', '1'),
-  (10000, 1, 'Utiliza Nova Importação de XML 1 = SIM  | 2 = NÂO', '2'),
+  (1039, 1, 'Pasta dos XML de NFe de entrada recebidos', 'NFe/Recebidos/'),
+  (10000, 1, 'Utiliza Nova Importação de XML 1 = SIM  | 2 = NÂO', '1'),
   (10001, 1, 'Imprimir Movimentação Estoque ao Fechar Caixa 1 = SIM  | 2 = NÂO', '2'),
   (10002, 1, 'Tipo de Impressão Relatório Controle de OS 1 A4 | 2 = Térmica', '2'),
   (10003, 1, 'Exibir Pedidos de Venda Cancelados 1 = SIM  | 2 = NÃO', '2'),
@@ -348,3 +349,8 @@ INSERT INTO transportadora (tra_razaosocial_VC, tra_CNPJ_VC, tra_IE_VC, tra_ende
 INSERT INTO informacoesnota (inf_descricao_VC, inf_tipo_IN, inf_percentual_DB) VALUES
   ('DOCUMENTO EMITIDO POR ME OU EPP OPTANTE PELO SIMPLES NACIONAL', 2, 0),
   ('MERCADORIA SUJEITA A CONFERÊNCIA NA ENTREGA', 3, 0);
+
+-- Issue 14: the products' SKUs (colour/size) with cost, price, minimum stock and EAN, bought in units
+UPDATE produto SET pro_unidadecompra_IN = 1 WHERE pro_codigo_IN IN (101, 102);
+INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_codbarras_VC, pct_custo_DB, pct_preco_DB, pct_estoqueminimo_IN) VALUES
+  (101, 1, 1, '7890000001011', 20, 49.9, 5), (101, 1, 2, '7890000001012', 20, 49.9, 5), (102, 3, 4, '7890000001020', 60, 129.9, 2);

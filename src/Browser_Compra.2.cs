@@ -5,7 +5,7 @@ using BrasaTec.AcessoADados;
 using BrasaTec.Forms;
 using BrasaTec.Forms.Utils;
 using dllConexao;
-using Util_Ambiente;
+using static BrasaTec.Util_Ambiente;
 namespace BrasaTec
 {
     public partial class Browser_Compra : Form
@@ -284,7 +284,7 @@ namespace BrasaTec
                     double dblFatorConversao = 1;
                     try
                     {
-                        dblFatorConversao = new Produto().RetornaFatorConversaoPorFornecedorEProduto(int.Parse(txtFornecedor.Text), CodFornecedor);
+                        dblFatorConversao = new Produto().RetornaFatorConversaoPorFornecedorEProduto(CodFornecedor, int.Parse(item.Cells["codProduto"].Value.ToString()));
                     }
                     catch { }
 

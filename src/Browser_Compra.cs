@@ -28,7 +28,6 @@ using BrasaTec.Forms;
 using BrasaTec.Forms.Utils;
 using Infragistics.Win.UltraWinGrid;
 using BrasaTec.AcessoADados;
-using BrasaTec.Forms.RelatoriosGerenciais;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Linq;
@@ -247,7 +246,7 @@ namespace BrasaTec
             if (blnAutorizar == true)
             {
                 Gerar_Compra frmGerarCompra = new Gerar_Compra();
-                frmGerarCompra.Acao = BrasaTec.Util.Util_Ambiente.Enu_AcaoForm.Acao_Novo;
+                frmGerarCompra.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Novo;
                 frmGerarCompra.CompraProduto = _blnCompraProduto;
                 frmGerarCompra.Codigo = 0;
                 frmGerarCompra.Show();

@@ -59,11 +59,6 @@ namespace BrasaTec
                     double vUN = 0;
                     double vprod = 0;
 
-                    string IPI_CST = "0";
-                    string IPI_vBC = "0";
-                    string IPI_pIPI = "0";
-                    string IPI_vIPI = "0";
-
                     string dup_fatura = "";
                     double dup_valororiginal = 0;
                     double dup_valordesconto = 0;
@@ -90,25 +85,6 @@ namespace BrasaTec
                     double vNF = 0;
                     double vOutrosValores = 0;
 
-                    string orig = "";
-                    string CST = "";
-                    string modBC = "";
-                    string pRedBC = "0";
-                    string vBC = "0";
-                    string pICMS = "0";
-                    string vICMS = "0";
-                    string pMVAST = "0";
-                    string pRedBCST = "0";
-                    string vBCST = "0";
-                    string pICMSST = "0";
-                    string vICMSST = "0";
-                    string vICMSDeson = "0";
-                    string motDesICMS = "";
-                    string vICMSOp = "0";
-                    string pDif = "0";
-                    string vICMSDif = "0";
-                    string vBCSTRet = "0";
-                    string vICMSSTRet = "0";
 
                     this.Cursor = Cursors.WaitCursor;
                     new BrasaTec.AcessoADados.Global().RetornarValorPorCodigo(1039);
@@ -189,6 +165,29 @@ namespace BrasaTec
 
                         foreach (Det det in nota.NFe.infNFe.det)
                         {
+                            string orig = "";
+                            string CST = "";
+                            string modBC = "";
+                            string pRedBC = "0";
+                            string vBC = "0";
+                            string pICMS = "0";
+                            string vICMS = "0";
+                            string pMVAST = "0";
+                            string pRedBCST = "0";
+                            string vBCST = "0";
+                            string pICMSST = "0";
+                            string vICMSST = "0";
+                            string vICMSDeson = "0";
+                            string motDesICMS = "";
+                            string vICMSOp = "0";
+                            string pDif = "0";
+                            string vICMSDif = "0";
+                            string vBCSTRet = "0";
+                            string vICMSSTRet = "0";
+                            string IPI_CST = "0";
+                            string IPI_vBC = "0";
+                            string IPI_pIPI = "0";
+                            string IPI_vIPI = "0";
                             try
                             {
                                 codigoproduto_xml = det.prod.cProd;
@@ -302,6 +301,7 @@ namespace BrasaTec
                             }
                             try
                             {
+                                orig = det.imposto.ICMS.ICMS20.orig;
                                 CST = det.imposto.ICMS.ICMS20.CST;
                                 modBC = det.imposto.ICMS.ICMS20.modBC;
                                 pRedBC = det.imposto.ICMS.ICMS20.pRedBC;

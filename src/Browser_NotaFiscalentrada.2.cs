@@ -16,8 +16,7 @@ namespace BrasaTec
         /// <summary>
         /// This method imports every .XML file in strDiretorio into the purchase-invoice records.
         /// Known invoices only get their recipient refreshed, and other layouts are handed to other
-        /// import routines. The invoice, item and installment variables are declared once for the
-        /// whole run.
+        /// import routines. The item's tax variables start afresh for every item.
         /// </summary>
         private void NovaImportacaoXML_01(string strDiretorio)
         {
@@ -84,30 +83,7 @@ namespace BrasaTec
 
 
                     //ITENS
-                    string orig = "";
-                    string CST = "";
-                    string modBC = "";
-                    string pRedBC = "0";
-                    string vBC_CST = "0";
-                    string pICMS = "0";
-                    string vICMS_IT = "0";
-                    string pMVAST = "0";
-                    string pRedBCST = "0";
-                    string vBCST_IT = "0";
-                    string pICMSST = "0";
-                    string vICMSST = "0";
-                    string vICMSDesonIT = "0";
-                    string motDesICMSIT = "";
-                    string vICMSOp = "0";
-                    string pDif = "0";
-                    string vICMSDif = "0";
-                    string vBCSTRet = "0";
-                    string vICMSSTRet = "0";
 
-                    string CST_IPI = "0";
-                    string vBC_IPI = "0";
-                    string pIPI = "0";
-                    string vIPI_IT = "0";
 
 
 
@@ -274,7 +250,7 @@ namespace BrasaTec
                             CEPEmit = (lstEntrada.nfeProc.NFe.infNFe.emit.enderEmit.CEP == null) ? "" : lstEntrada.nfeProc.NFe.infNFe.emit.enderEmit.CEP;
                             xPaisEmit = (lstEntrada.nfeProc.NFe.infNFe.emit.enderEmit.xPais == null) ? "" : lstEntrada.nfeProc.NFe.infNFe.emit.enderEmit.xPais;
                             foneEmit = (lstEntrada.nfeProc.NFe.infNFe.emit.enderEmit.fone == null) ? "" : lstEntrada.nfeProc.NFe.infNFe.emit.enderEmit.fone;
-                            IEEmit = (lstEntrada.nfeProc.NFe.infNFe.emit.enderEmit.IE == null) ? "" : lstEntrada.nfeProc.NFe.infNFe.emit.enderEmit.IE;
+                            IEEmit = (lstEntrada.nfeProc.NFe.infNFe.emit.IE == null) ? "" : lstEntrada.nfeProc.NFe.infNFe.emit.IE;
                             IMEmit = (lstEntrada.nfeProc.NFe.infNFe.emit.IM == null) ? "" : lstEntrada.nfeProc.NFe.infNFe.emit.IM;
                             CNAEEmit = (lstEntrada.nfeProc.NFe.infNFe.emit.CNAE == null) ? "" : lstEntrada.nfeProc.NFe.infNFe.emit.CNAE;
 
@@ -305,6 +281,29 @@ namespace BrasaTec
                             // block yields empty text or zero instead of aborting the item.
                             foreach (BrasaTec.Forms.NotaFiscalEntrada.XML_Entrada_01.XML_NOVO.Det det in lstEntrada.nfeProc.NFe.infNFe.det)
                             {
+                                string orig = "";
+                                string CST = "";
+                                string modBC = "";
+                                string pRedBC = "0";
+                                string vBC_CST = "0";
+                                string pICMS = "0";
+                                string vICMS_IT = "0";
+                                string pMVAST = "0";
+                                string pRedBCST = "0";
+                                string vBCST_IT = "0";
+                                string pICMSST = "0";
+                                string vICMSST = "0";
+                                string vICMSDesonIT = "0";
+                                string motDesICMSIT = "";
+                                string vICMSOp = "0";
+                                string pDif = "0";
+                                string vICMSDif = "0";
+                                string vBCSTRet = "0";
+                                string vICMSSTRet = "0";
+                                string CST_IPI = "0";
+                                string vBC_IPI = "0";
+                                string pIPI = "0";
+                                string vIPI_IT = "0";
                                 try
                                 {
                                     cProd = det.prod.cProd;
@@ -415,9 +414,8 @@ namespace BrasaTec
 
                                 // The ICMS groups are tried in a fixed order, and the item has at
                                 // most one of them. A missing group throws on first access and
-                                // leaves its fields unchanged. Because these variables are
-                                // declared outside both loops, a field that the item's group lacks
-                                // keeps whatever value it already held.
+                                // leaves its fields unchanged; a field the item's group lacks keeps
+                                // its starting value.
                                 try
                                 {
                                     orig = det.imposto.ICMS.ICMS10.orig;
@@ -450,6 +448,7 @@ namespace BrasaTec
 
                                 try
                                 {
+                                    orig = det.imposto.ICMS.ICMS20.orig;
                                     CST = det.imposto.ICMS.ICMS20.CST;
                                     modBC = det.imposto.ICMS.ICMS20.modBC;
                                     pRedBC = det.imposto.ICMS.ICMS20.pRedBC;
@@ -560,7 +559,7 @@ namespace BrasaTec
                                 }
 
                                 // IPI values are taken only from IPITrib. An item without that
-                                // block keeps the previous IPI values.
+                                // block keeps "0".
                                 try
                                 {
                                     CST_IPI = det.imposto.IPI.IPITrib.CST;

@@ -1,5 +1,4 @@
 using BrasaTec.AcessoADados;
-using BrasaTec.Atalhos;
 using BrasaTec.Forms;
 using BrasaTec.Forms.NotaFiscalEntrada.XML_Entrada_02;
 using BrasaTec.Forms.NotaFiscalEntrada.XML_Entrada_02.XML_NOVO;
@@ -64,33 +63,9 @@ namespace BrasaTec
                     double prod_ICMS_vTotTrib = 0;
                     double prod_ICMS_vNF = 0;
 
-                    string IPICST = "0";
-                    string IPIcIEnq = "0";
-                    string IPIvBC = "0";
-                    string IPIpIPI = "0";
-                    string IPIvIPI = "0";
                     string INADIPind = "";
 
 
-                    string ICMS_orig = "";
-                    string ICMS_CST = "";
-                    string ICMS_modBC = "";
-                    string ICMS_pRedBC = "0";
-                    string ICMS_vBC = "0";
-                    string ICMS_pICMS = "0";
-                    string ICMS_vICMS = "0";
-                    string ICMS_pMVAST = "0";
-                    string ICMS_pRedBCST = "0";
-                    string ICMS_vBCST = "0";
-                    string ICMS_pICMSST = "0";
-                    string ICMS_vICMSST = "0";
-                    string ICMS_vICMSDeson = "0";
-                    string ICMS_motDesICMS = "";
-                    string ICMS_vICMSOp = "0";
-                    string ICMS_pDif = "0";
-                    string ICMS_vICMSDif = "0";
-                    string ICMS_vBCSTRet = "0";
-                    string ICMS_vICMSSTRet = "0";
 
                     this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 
@@ -103,6 +78,30 @@ namespace BrasaTec
                     // them.
                     foreach (string file in Directory.GetFiles(strDiretorio, "*.XML"))
                     {
+                        string ICMS_orig = "";
+                        string ICMS_CST = "";
+                        string ICMS_modBC = "";
+                        string ICMS_pRedBC = "0";
+                        string ICMS_vBC = "0";
+                        string ICMS_pICMS = "0";
+                        string ICMS_vICMS = "0";
+                        string ICMS_pMVAST = "0";
+                        string ICMS_pRedBCST = "0";
+                        string ICMS_vBCST = "0";
+                        string ICMS_pICMSST = "0";
+                        string ICMS_vICMSST = "0";
+                        string ICMS_vICMSDeson = "0";
+                        string ICMS_motDesICMS = "";
+                        string ICMS_vICMSOp = "0";
+                        string ICMS_pDif = "0";
+                        string ICMS_vICMSDif = "0";
+                        string ICMS_vBCSTRet = "0";
+                        string ICMS_vICMSSTRet = "0";
+                        string IPICST = "0";
+                        string IPIcIEnq = "0";
+                        string IPIvBC = "0";
+                        string IPIpIPI = "0";
+                        string IPIvIPI = "0";
 
                         // The folder path comes from global setting 1039. It is created when
                         // missing, and this check runs only when the import folder contains at
@@ -400,6 +399,7 @@ namespace BrasaTec
 
                             try
                             {
+                                ICMS_orig = rootObjectTeste.nfeProc.NFe.infNFe.det.imposto.ICMS.ICMS20.orig;
                                 ICMS_CST = rootObjectTeste.nfeProc.NFe.infNFe.det.imposto.ICMS.ICMS20.CST;
                                 ICMS_modBC = rootObjectTeste.nfeProc.NFe.infNFe.det.imposto.ICMS.ICMS20.modBC;
                                 ICMS_pRedBC = rootObjectTeste.nfeProc.NFe.infNFe.det.imposto.ICMS.ICMS20.pRedBC;
@@ -494,9 +494,7 @@ namespace BrasaTec
                             #endregion
 
                             #region IPI
-                            // When the item has no IPITrib group, the IPI strings keep their
-                            // earlier values. For the first file these start as "0" so they can be
-                            // parsed.
+                            // When the item has no IPITrib group, the IPI strings keep "0".
                             try
                           
                             {
@@ -632,9 +630,7 @@ namespace BrasaTec
             catch (Exception ex)
             {
                 this.Cursor = System.Windows.Forms.Cursors.Default;
-                // The two-string overload puts ex.Message in the dialog title and the fixed text
-                // in the body.
-                MessageBox.Show("Erro arquivo XML Incompatível com a importação.", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(ex.Message, "Erro arquivo XML Incompatível com a importação.", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
         }

@@ -154,6 +154,7 @@ namespace BrasaTec
             }
             catch (Exception exception)
             {
+                this._LimiteCompra.CancelarTransacao();
                 MessageBox.Show(exception.Message);
             }
         }

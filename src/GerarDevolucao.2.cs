@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BrasaTec.EntidadesBLL.Utils;
-using BrasaTec.EntidadesBLL;
 using BrasaTec.AcessoADados;
 using BrasaTec.Forms.Utils;
 

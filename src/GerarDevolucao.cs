@@ -322,7 +322,7 @@ namespace BrasaTec
         {
             // Returns true when JaDevolveu finds an earlier return for the product and fills
             // intCodiDevolucaoFeita with that return's code.
-            if (_Devolucao_Troca.JaDevolveu(pProduto, _CodPedidoVenda, _CodigoVendaBalcao, ref intCodiDevolucaoFeita))
+            if (_Devolucao_Troca.JaDevolveu(pProduto, _CodigoPedidoDeVenda, _CodigoVendaBalcao, ref intCodiDevolucaoFeita))
                 return true;
             else
                 return false;

@@ -3,8 +3,7 @@ using System.Windows.Forms;
 using System.Linq;
 using BrasaTec.AcessoADados;
 using BrasaTec.Forms.Utils;
-using BrasaTec.Relatorios;
-using BrasaTec.Util_Ambiente;
+using static BrasaTec.Util_Ambiente;
 using System.Net.Mail;
 using System.Collections.Generic;
 using System.Security.Cryptography;
@@ -14,7 +13,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using Infragistics.Win.UltraWinEditors;
 using System.Xml.Linq;
 using Infragistics.Win;
-using Infragistics.Win.Misc;
 using System.Runtime.Serialization.Json;
 using System.ServiceModel;
 using ConsultarCNPJ;
@@ -183,8 +181,8 @@ namespace BrasaTec
             // Only column 0 is converted. Every other cell is shown as stored.
             if (e.ColumnIndex == 00)
             {
+                if (e.Value == null) return;
                 String StrValue = e.Value.ToString();
-                if (StrValue == null) return;
                 DataGridViewCell cell = GridProduto_MateriaPrima[e.ColumnIndex, e.RowIndex];
                 // The tooltip keeps the raw status code visible after the value is swapped for an
                 // image.
@@ -405,7 +403,7 @@ namespace BrasaTec
                 {
                     // The product lookup takes size before color, while the raw material lookup
                     // takes color before size. Keep each call's argument order as it is.
-                    iCodigoCodigoDeBarra = new ProdutoCorTamanho().RetornaCodigoSKUProdutoCorTamanho(_pCodigoProdutoMateiraPrima, int.Parse(cmbTamanho.SelectedValue.ToString()), int.Parse(cmbCor.SelectedValue.ToString()));
+                    iCodigoCodigoDeBarra = new ProdutoCorTamanho().RetornaCodigoProdutoCorTamanho(_pCodigoProdutoMateiraPrima, int.Parse(cmbTamanho.SelectedValue.ToString()), int.Parse(cmbCor.SelectedValue.ToString()));
                 }
                 else
                 {

@@ -171,7 +171,7 @@ namespace BrasaTec
                 }
                 // The monthly purchase limit applies only to include/edit. A _dblLimite of 0 skips
                 // the check. Going over only warns, and the user may continue.
-                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Incluir || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
+                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
                 {
                     //Valida se o valor da compra exede o limite de crédito mensal
                     if (_dblLimite > 0)

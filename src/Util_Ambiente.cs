@@ -62,5 +62,12 @@ namespace BrasaTec
             Analise_Produtos,
             Analise_Pedido_Venda
         }
+
+        /// <summary>The status a record's list shows in its first column (1 is an open record).</summary>
+        public enum Enu_StatusRegistro
+        {
+            Finalizado = 2,
+            Excluido = 3
+        }
     }
 }

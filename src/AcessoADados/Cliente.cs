@@ -280,5 +280,11 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("UPDATE cliente SET cli_ehcontribuinteicms_BT = @contribuinte, cli_ehconsumidorfinal_BT = @consumidor WHERE cli_codigo_IN = @cliente",
                 P("@contribuinte", pContribuinte), P("@consumidor", pConsumidorFinal), P("@cliente", pCliente));
         }
+
+        /// <summary>The client is the anonymous counter-sale client.</summary>
+        public bool EhVendaBalcao(int pCliente)
+        {
+            return Existe("SELECT cli_codigo_IN FROM cliente WHERE cli_codigo_IN = @cliente AND cli_ehvendabalcao_BT = 1", P("@cliente", pCliente));
+        }
     }
 }

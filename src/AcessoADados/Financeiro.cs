@@ -128,16 +128,16 @@ namespace BrasaTec.AcessoADados
         {
             CN.ExecutarQuery("INSERT INTO movimentacaofinanceira (mof_titulo_VC, mof_valor_DB, mof_banco_IN, mof_formapagamento_IN, mof_condicaopagamento_IN, " +
                 "mof_cliente_IN, mof_observacao_VC, mof_receber_BT, mof_fornecedor_IN, mof_faccao_IN, mof_usuarioinclusao_VC, mof_dataemissao_DT, " +
-                "mof_vendedor_IN, mof_vendabalcao_IN, mof_pedidofaccao_IN, mof_empresa_IN, mof_pedido_IN, mof_ordemdeservico_IN, mof_natureza_IN, mof_tipogeracao_VC) " +
+                "mof_vendedor_IN, mof_vendabalcao_IN, mof_pedidofaccao_IN, mof_empresa_IN, mof_pedido_IN, mof_ordemdeservico_IN, mof_natureza_IN, mof_tipogeracao_VC, mof_pedidocompra_IN) " +
                 "VALUES (@titulo, @valor, @banco, @forma, @condicao, @cliente, @obs, @receber, @fornecedor, @faccao, @usuario, @emissao, @vendedor, " +
-                "@venda, @pedidofaccao, @empresa, @pedido, @os, @natureza, @tipogeracao)",
+                "@venda, @pedidofaccao, @empresa, @pedido, @os, @natureza, @tipogeracao, @compra)",
                 new MySqlParameter("@titulo", pTitulo), new MySqlParameter("@valor", pValor), new MySqlParameter("@banco", pBanco),
                 new MySqlParameter("@forma", pFormaPagamento), new MySqlParameter("@condicao", pCondicaoPagamento), new MySqlParameter("@cliente", pCliente),
                 new MySqlParameter("@obs", pObservacao), new MySqlParameter("@receber", pReceber), new MySqlParameter("@fornecedor", pFornecedor),
                 new MySqlParameter("@faccao", pFaccao), new MySqlParameter("@usuario", pUsuario), new MySqlParameter("@emissao", pDataEmissao),
                 new MySqlParameter("@vendedor", pVendedor), new MySqlParameter("@venda", pVendaBalcao), new MySqlParameter("@pedidofaccao", pPedidoFaccao),
                 new MySqlParameter("@empresa", pEmpresa), new MySqlParameter("@pedido", pPedido), new MySqlParameter("@os", pOrdemDeServico),
-                new MySqlParameter("@natureza", pNatureza), new MySqlParameter("@tipogeracao", pTipoGeracao));
+                new MySqlParameter("@natureza", pNatureza), new MySqlParameter("@tipogeracao", pTipoGeracao), new MySqlParameter("@compra", pCompra));
             pCodigo = UltimoCodigo();
             if (pTitulo == "")
                 CN.ExecutarQuery("UPDATE movimentacaofinanceira SET mof_titulo_VC = CONCAT('FIN:', mof_codigo_IN) WHERE mof_codigo_IN = @codigo",
@@ -292,6 +292,13 @@ namespace BrasaTec.AcessoADados
             DataRow dr = null;
             CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS codigo", ref dr);
             return Convert.ToInt32(dr["codigo"]);
+        }
+
+        /// <summary>Deletes a title with its instalments.</summary>
+        public void Excluir(int pTitulo)
+        {
+            CN.ExecutarQuery("DELETE FROM parcelamovfinanceira WHERE par_movimentacaofinanceira_IN = @titulo; DELETE FROM movimentacaofinanceira WHERE mof_codigo_IN = @titulo",
+                new MySqlParameter("@titulo", pTitulo));
         }
     }
 }

@@ -236,5 +236,32 @@ namespace BrasaTec.AcessoADados
                 P("@produto", pProduto), P("@cor", pCor), P("@tamanho", pTamanho));
             return dr;
         }
+
+        /// <summary>
+        /// An invoice awaiting completion made of a purchase: its delivered items at their cost, the
+        /// issuer's CNPJ pCNPJ; pCodigo gets the invoice. False when the purchase has no item to invoice.
+        /// </summary>
+        public bool IncluirNFe_BaseadoEmCompra(int pCompra, string pCNPJ, ref int pCodigo)
+        {
+            DataTable itens = null;
+            CN.ExecutarQuery("SELECT ipc_produto_IN, ipc_cor_IN, ipc_tamanho_IN, IF(ipc_quantidadeentregue_DB > 0, ipc_quantidadeentregue_DB, ipc_quantidade_DB) AS qtd, ipc_custo_DB, " +
+                "IFNULL(pro_ncm_VC, '') AS ncm, IFNULL(pro_origem_IN, 0) AS origem FROM itenspedidocompra INNER JOIN produto ON pro_codigo_IN = ipc_produto_IN " +
+                "WHERE ipc_pedidocompra_IN = @compra ORDER BY ipc_codigo_IN", ref itens, P("@compra", pCompra));
+            if (itens.Rows.Count == 0) return false;
+            double total = 0;
+            foreach (DataRow r in itens.Rows) total += Convert.ToDouble(r["qtd"]) * Convert.ToDouble(r["ipc_custo_DB"]);
+            Inserir("notafiscalsaida", new[] { "nfs_empresa_IN", "nfs_pedido_IN", "nfs_cliente_IN", "nfs_endereco_IN", "nfs_pedidocompra_IN", "nfs_CNPJ_VC", "nfs_status_IN",
+                "nfs_status_VC", "nfs_usuarioemissao_VC", "nfs_valorprodutos_DB", "nfs_valornota_DB", "nfs_dataemissao_DT" }, new object[] { dllConexao.Ambiente.ObterInstancia().Empresa,
+                0, 0, 0, pCompra, pCNPJ, 1, "Aguardando Autorização", dllConexao.Ambiente.ObterInstancia().LoginUsuario, total, total, DateTime.Now });
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS codigo", ref dr);
+            pCodigo = Convert.ToInt32(dr["codigo"]);
+            int item = 0;
+            foreach (DataRow r in itens.Rows)
+                Inserir("itemnotafiscalsaida", new[] { "ins_notafiscalsaida_IN", "ins_item_IN", "ins_produto_IN", "ins_cor_IN", "ins_tamanho_IN", "ins_quantidade_DB", "ins_preco_DB",
+                    "ins_total_DB", "ins_ncm_VC", "ins_origem_IN" }, new object[] { pCodigo, ++item, r["ipc_produto_IN"], r["ipc_cor_IN"], r["ipc_tamanho_IN"], r["qtd"],
+                    r["ipc_custo_DB"], Convert.ToDouble(r["qtd"]) * Convert.ToDouble(r["ipc_custo_DB"]), r["ncm"], r["origem"] });
+            return true;
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace BrasaTec.AcessoADados
         public void RetornaroProdutoPorCodigo_Basico(int pCodigo, ref DataRow pDR)
         {
             pDR = null;
-            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto WHERE pro_codigo_IN = @codigo", ref pDR,
+            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC, pro_unidadecompra_IN FROM produto WHERE pro_codigo_IN = @codigo", ref pDR,
                 new MySqlParameter("@codigo", pCodigo));
         }
 
@@ -326,6 +326,51 @@ namespace BrasaTec.AcessoADados
         public void AtualizaNCMPorReferenciaSite(string pNCM, string pReferencia)
         {
             CN.ExecutarQuery("UPDATE produto SET pro_ncm_VC = @ncm WHERE pro_referencia_CH = @referencia", P("@ncm", pNCM), P("@referencia", pReferencia));
+        }
+
+        // What the purchase and return forms ask of a product
+
+        public bool ProdutoEstaAtivo(int pProduto)
+        {
+            return Existe("SELECT pro_codigo_IN FROM produto WHERE pro_codigo_IN = @produto AND pro_ativo_BT = 1", P("@produto", pProduto));
+        }
+
+        public void AtivarProdutoPorCodigo(int pProduto)
+        {
+            CN.ExecutarQuery("UPDATE produto SET pro_ativo_BT = 1 WHERE pro_codigo_IN = @produto", P("@produto", pProduto));
+        }
+
+        public bool ProdutoPossuiValidade(int pProduto)
+        {
+            return Existe("SELECT pro_codigo_IN FROM produto WHERE pro_codigo_IN = @produto AND pro_possuivalidade_BT = 1", P("@produto", pProduto));
+        }
+
+        public bool ProdutoPossuiControleRegistro(int pProduto)
+        {
+            return Existe("SELECT pro_codigo_IN FROM produto WHERE pro_codigo_IN = @produto AND pro_controlanumeroregistro_BT = 1", P("@produto", pProduto));
+        }
+
+        /// <summary>How many stock units the supplier's purchase unit of the product holds (1 when the supplier has no row).</summary>
+        public double RetornaFatorConversaoPorFornecedorEProduto(int pFornecedor, int pProduto)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT pfc_fatorconversao_DB FROM produtofornecedor_cadastro WHERE pfc_fornecedor_IN = @fornecedor AND pfc_produto_IN = @produto " +
+                "AND pfc_fatorconversao_DB > 0 LIMIT 1", ref dr, P("@fornecedor", pFornecedor), P("@produto", pProduto));
+            return dr == null ? 1 : Convert.ToDouble(dr["pfc_fatorconversao_DB"]);
+        }
+
+        public void RetornarProdutosPorFornecedor(int pFornecedor, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto WHERE pro_fornecedor_IN = @fornecedor OR pro_codigo_IN IN " +
+                "(SELECT pfc_produto_IN FROM produtofornecedor_cadastro WHERE pfc_fornecedor_IN = @fornecedor) ORDER BY pro_descricao_VC", ref pDT, P("@fornecedor", pFornecedor));
+        }
+
+        /// <summary>Deletes the SKU rows that repeat a product/colour/size and that nothing names, keeping the first.</summary>
+        public void RemoverDuplicidadeDeSku()
+        {
+            CN.ExecutarQuery("DELETE d FROM produtocortamanho d INNER JOIN produtocortamanho o ON o.pct_produto_IN = d.pct_produto_IN AND o.pct_cor_IN = d.pct_cor_IN " +
+                "AND o.pct_tamanho_IN = d.pct_tamanho_IN AND o.pct_codigo_IN < d.pct_codigo_IN WHERE NOT EXISTS (SELECT 1 FROM movimentacaoestoque WHERE mov_sku_IN = d.pct_codigo_IN) " +
+                "AND NOT EXISTS (SELECT 1 FROM itenspedidocompra WHERE ipc_sku_IN = d.pct_codigo_IN)");
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using MySqlConnector;
 
@@ -156,5 +157,22 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("DELETE FROM imagemprodutocortamanho WHERE fpc_codigo_IN = @codigo", P("@codigo", pCodigo));
         }
         #endregion
+
+        // SKU cost by product, colour and size
+
+        public double RetornaCustoProProdutoCorTamanho(int pProduto, int pCor, int pTamanho)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT pct_custo_DB FROM produtocortamanho WHERE pct_produto_IN = @produto AND pct_cor_IN = @cor AND pct_tamanho_IN = @tamanho LIMIT 1",
+                ref dr, P("@produto", pProduto), P("@cor", pCor), P("@tamanho", pTamanho));
+            return dr == null ? 0 : Convert.ToDouble(dr["pct_custo_DB"]);
+        }
+
+        /// <summary>The unit cost of the SKU; with pPrecoVenda its price follows the cost by the SKU's markup (when it has one).</summary>
+        public void AtualizarCustoPorSku(int pSku, double pCusto, bool pPrecoVenda)
+        {
+            CN.ExecutarQuery("UPDATE produtocortamanho SET pct_custo_DB = @custo, pct_preco_DB = IF(@preco = 1 AND pct_markup_DB > 0, ROUND(@custo * (1 + pct_markup_DB / 100), 2), pct_preco_DB) " +
+                "WHERE pct_codigo_IN = @sku", P("@custo", pCusto), P("@preco", pPrecoVenda), P("@sku", pSku));
+        }
     }
 }

@@ -40,5 +40,22 @@ namespace BrasaTec.AcessoADados
                 "IFNULL(pro_origem_IN, 0) AS pro_origem_IN, IFNULL(pro_CSOSN_IN, 102) AS pro_CSOSN_IN FROM itemvendabalcao INNER JOIN produto ON pro_codigo_IN = ive_produto_IN " +
                 "WHERE ive_venda_IN = @venda ORDER BY ive_codigo_IN", ref pItens, new MySqlParameter("@venda", pVenda));
         }
+
+        // Returns of a counter sale or an order
+
+        /// <summary>The counter sale or the order (whichever code is above zero) is marked returned.</summary>
+        public void Devolver(int pVendaBalcao, int pPedido)
+        {
+            CN.ExecutarQuery("UPDATE vendabalcao SET ved_devolvido_BT = 1 WHERE ved_codigo_IN = @venda; UPDATE pedido SET ped_devolvido_BT = 1 WHERE ped_codigo_IN = @pedido",
+                new MySqlParameter("@venda", pVendaBalcao), new MySqlParameter("@pedido", pPedido));
+        }
+
+        /// <summary>The sellers' open commission instalments of the order or counter sale go.</summary>
+        public void RetirarComissao(int pPedido, int pVendaBalcao)
+        {
+            CN.ExecutarQuery("DELETE parcelamovfinanceira FROM parcelamovfinanceira INNER JOIN movimentacaofinanceira ON mof_codigo_IN = par_movimentacaofinanceira_IN " +
+                "WHERE mof_vendedor_IN > 0 AND par_baixado_BT = 0 AND ((@pedido > 0 AND mof_pedido_IN = @pedido) OR (@venda > 0 AND mof_vendabalcao_IN = @venda))",
+                new MySqlParameter("@pedido", pPedido), new MySqlParameter("@venda", pVendaBalcao));
+        }
     }
 }

@@ -50,5 +50,40 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT nrv_codigo_IN, nrv_numeroregistro_VC FROM pedidovenda_registro WHERE nrv_pedidodevenda_IN = @pedido AND nrv_produto_IN = @produto ORDER BY nrv_codigo_IN",
                 ref pDT, new MySqlParameter("@pedido", pPedido), new MySqlParameter("@produto", pProduto));
         }
+
+        // Registration numbers received by a purchase and returned by a return
+
+        public void Retornar_Registro_Compra(int pCompra, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT nrc_codigo_IN, nrc_produto_IN, nrc_sku_IN, nrc_numeroregistro_VC FROM pedidocompra_registro WHERE nrc_compra_IN = @compra ORDER BY nrc_codigo_IN",
+                ref pDT, new MySqlParameter("@compra", pCompra));
+        }
+
+        public void Incluir_Registro_Compra(int pCompra, int pProduto, int pSku, string pNumero)
+        {
+            CN.ExecutarQuery("INSERT INTO pedidocompra_registro (nrc_compra_IN, nrc_produto_IN, nrc_sku_IN, nrc_numeroregistro_VC) VALUES (@compra, @produto, @sku, @numero)",
+                new MySqlParameter("@compra", pCompra), new MySqlParameter("@produto", pProduto), new MySqlParameter("@sku", pSku), new MySqlParameter("@numero", pNumero));
+        }
+
+        /// <summary>The stock of the product's number in the warehouse, from the movements that name it.</summary>
+        public double RetornaSaldoNumeroRegistro(int pProduto, string pNumero, int pArmazem)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)), 0) AS saldo FROM movimentacaoestoque WHERE mov_produto_IN = @produto " +
+                "AND mov_numeroregistro_VC = @numero AND mov_armazem_IN = @armazem", ref dr, new MySqlParameter("@produto", pProduto), new MySqlParameter("@numero", pNumero),
+                new MySqlParameter("@armazem", pArmazem));
+            return System.Convert.ToDouble(dr["saldo"]);
+        }
+
+        public void Excluir_Registro_Devolucao(int pDevolucao)
+        {
+            CN.ExecutarQuery("DELETE FROM devolucao_registro WHERE ndv_devolucao_IN = @devolucao", new MySqlParameter("@devolucao", pDevolucao));
+        }
+
+        public void Incluir_Registro_Devolucao(int pDevolucao, int pProduto, int pSku, string pNumero)
+        {
+            CN.ExecutarQuery("INSERT INTO devolucao_registro (ndv_devolucao_IN, ndv_produto_IN, ndv_sku_IN, ndv_numeroregistro_VC) VALUES (@devolucao, @produto, @sku, @numero)",
+                new MySqlParameter("@devolucao", pDevolucao), new MySqlParameter("@produto", pProduto), new MySqlParameter("@sku", pSku), new MySqlParameter("@numero", pNumero));
+        }
     }
 }

@@ -25,6 +25,10 @@ namespace BrasaTec.Forms.GradeSku
         public bool FaccaoBuscouMercadoria { get; set; }
         public int Faccao { get; set; }
         public bool ExibePreco { get; set; }
+        /// <summary>The price starts at the SKU's cost (purchases) instead of zero.</summary>
+        public bool PrecoCusto { get; set; }
+        /// <summary>The warehouse whose stock the grid shows (0: none).</summary>
+        public int Armazem { get; set; }
         public bool Confirmou { get; private set; }
         public DataTable DTQtdProdutos { get; private set; }
 
@@ -47,7 +51,7 @@ namespace BrasaTec.Forms.GradeSku
             if (produto == null)
                 return;
             Text = "Grade do Produto: " + produto["pro_referencia_CH"].ToString().Trim() + " - " + produto["pro_descricao_VC"];
-            string[] colunas = { "CodProduto", "CodCor", "CodTamanho", "Referencia", "DescricaoProduto", "COR", "Tamanho", "Qtd", "Preco" };
+            string[] colunas = { "CodProduto", "CodCor", "CodTamanho", "Referencia", "DescricaoProduto", "COR", "Tamanho", "Qtd", "Preco", "SKU", "controlanumeroregistro_BT", "Estoque" };
             foreach (string c in colunas)
                 Grid.Columns.Add(c, c);
             Grid.Columns["Referencia"].HeaderText = "Ref.";
@@ -58,6 +62,9 @@ namespace BrasaTec.Forms.GradeSku
             foreach (DataGridViewColumn c in Grid.Columns)
                 c.ReadOnly = c.Name != "Qtd" && c.Name != "Preco";
             Grid.Columns["CodProduto"].Visible = Grid.Columns["CodCor"].Visible = Grid.Columns["CodTamanho"].Visible = false;
+            Grid.Columns["SKU"].Visible = Grid.Columns["controlanumeroregistro_BT"].Visible = false;
+            Grid.Columns["Estoque"].Visible = Armazem > 0;
+            string registro = new AcessoADados.Produto().ProdutoPossuiControleRegistro(CodigoProduto) ? "1" : "0";
 
             DataTable cores = null;
             new ProdutoCorTamanho().RetornarCoresPorProduto(CodigoProduto, ref cores);
@@ -72,9 +79,12 @@ namespace BrasaTec.Forms.GradeSku
                     DataRow preenchida = DTQtdPreenchida == null ? null : DTQtdPreenchida.Rows.Cast<DataRow>().FirstOrDefault(r =>
                         r["PRODUTO"].ToString() == CodigoProduto.ToString() && r["COR"].ToString() == codigoCor.ToString() && r["TAMANHO"].ToString() == codigoTamanho.ToString());
                     double preco = preenchida != null ? double.Parse(preenchida["PRECO"].ToString())
-                        : PrecoFaccao ? new PrecoFaccaoProduto().RetornoUltimoPrecoProdutoFaccao(CodigoProduto, codigoCor, codigoTamanho, Faccao) : 0;
+                        : PrecoFaccao ? new PrecoFaccaoProduto().RetornoUltimoPrecoProdutoFaccao(CodigoProduto, codigoCor, codigoTamanho, Faccao)
+                        : PrecoCusto ? new ProdutoCorTamanho().RetornaCustoProProdutoCorTamanho(CodigoProduto, codigoCor, codigoTamanho) : 0;
+                    int sku = new ProdutoCorTamanho().RetornaCodigoProdutoCorTamanho(CodigoProduto, codigoTamanho, codigoCor);
                     Grid.Rows.Add(CodigoProduto, codigoCor, codigoTamanho, produto["pro_referencia_CH"].ToString().Trim(), produto["pro_descricao_VC"],
-                        cor["cor_abreviatura_VC"], tamanho["tam_abreviatura_VC"], preenchida == null ? 0 : double.Parse(preenchida["QTD"].ToString()), preco);
+                        cor["cor_abreviatura_VC"], tamanho["tam_abreviatura_VC"], preenchida == null ? 0 : double.Parse(preenchida["QTD"].ToString()), preco,
+                        sku, registro, Armazem > 0 ? new AcessoADados.Estoque().RetornarSaldo(sku, Armazem) : 0);
                 }
             }
         }
