@@ -423,6 +423,7 @@ namespace BrasaTec
             this.fraStatus.Name = "fraStatus";
             this.fraStatus.Location = new Point(8, 518);
             this.fraStatus.Size = new Size(180, 60);
+            this.fraStatus.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.fraStatus.Text = "Legenda";
             this.fraStatus.TabIndex = 7;
             this.fraStatus.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
@@ -450,6 +451,7 @@ namespace BrasaTec
             this.groupBox4.Name = "groupBox4";
             this.groupBox4.Location = new Point(196, 518);
             this.groupBox4.Size = new Size(430, 60);
+            this.groupBox4.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.groupBox4.Text = "Totais";
             this.groupBox4.TabIndex = 8;
             this.groupBox4.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
@@ -497,6 +499,7 @@ namespace BrasaTec
             this.gprLimiteCompra.Name = "gprLimiteCompra";
             this.gprLimiteCompra.Location = new Point(634, 518);
             this.gprLimiteCompra.Size = new Size(400, 60);
+            this.gprLimiteCompra.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.gprLimiteCompra.Text = "Limite de Compra";
             this.gprLimiteCompra.TabIndex = 9;
             this.gprLimiteCompra.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;

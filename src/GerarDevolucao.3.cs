@@ -209,16 +209,16 @@ namespace BrasaTec
             return true;
         }
 
-        /// <summary>The returned quantities go back into the warehouse.</summary>
+        /// <summary>The returned quantities go back into the warehouse (out of it when they go back to the supplier).</summary>
         private void MovimentaEstoqueProduto()
         {
-            Movimentar("E", "Devolução Nº ");
+            Movimentar(_DevolucaoDeFornecedor ? "S" : "E", "Devolução Nº ");
         }
 
-        /// <summary>A deleted return takes its quantities out of the warehouse again.</summary>
+        /// <summary>A deleted return moves its quantities the other way.</summary>
         private void MovimentaEstoqueProdutoSaida()
         {
-            Movimentar("S", "Exclusão da Devolução Nº ");
+            Movimentar(_DevolucaoDeFornecedor ? "E" : "S", "Exclusão da Devolução Nº ");
         }
 
         private void Movimentar(string pTipo, string pObservacao)

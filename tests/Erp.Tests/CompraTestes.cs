@@ -155,7 +155,7 @@ namespace Erp.Tests
             Assert.Single(grid.Rows.Cast<DataGridViewRow>());
 
             grid.Rows[0].Cells[1].Value = true;
-            Tela.Mensagens(() => Tela.Clicar(lista, "btGerarPedidoCompra_Click"), f => Tela.Clicar(f, "btAlterar_Click"), t => DialogResult.No);
+            Tela.Mensagens(() => Tela.Clicar(lista, "btGerarPedidoCompra_Click"), f => { Tela.Invocar(f, "Atualizar"); Tela.Clicar(f, "btAlterar_Click"); }, t => DialogResult.No);
             Assert.Equal(1, D("SELECT pcp_fornecedor_IN FROM pedidocompra"));
             Assert.Equal(12, D("SELECT ipc_fatorconversao_DB FROM itenspedidocompra"));
             Assert.True(D("SELECT sug_pedidocompra_IN FROM sugestaocompra") > 0);
@@ -214,10 +214,9 @@ namespace Erp.Tests
             Directory.Delete(pasta, true);
         }
 
-        [Fact]
-        public void DevolucaoDeVendaComCreditoEEstorno()
+        /// <summary>A new return of counter sale 1 of client 1, with CALÇA JEANS (CAL002) typed, crediting the client.</summary>
+        private static GerarDevolucao DevolucaoDaVenda1()
         {
-            // Counter sale 1 (seed) sold one CALÇA JEANS to client 1.
             GerarDevolucao frm = Abrir(new GerarDevolucao { Acao = Acao.Acao_Novo });
             C<ComboBox>(frm, "cmbTipoSaida").Text = "Venda balcão";
             C<TextBox>(frm, "txtNumeroRomaneio").Text = "1";
@@ -225,9 +224,17 @@ namespace Erp.Tests
             C<TextBox>(frm, "txtCliente").Text = "1";
             C<TextBox>(frm, "txtReferenciaDevolucao").Text = "CAL002";
             Tela.Mensagens(() => Tela.Invocar(frm, "CarregarProdutoDevolucao"));
+            C<CheckBox>(frm, "chkGerarCredito").Checked = true;
+            return frm;
+        }
+
+        [Fact]
+        public void DevolucaoDeVendaComCreditoEEstorno()
+        {
+            // Counter sale 1 (seed) sold one CALÇA JEANS to client 1.
+            GerarDevolucao frm = DevolucaoDaVenda1();
             C<TextBox>(frm, "txtPrecoDevolucao").Text = "129,90";
             Tela.Mensagens(() => Tela.Invocar(frm, "IncluirProdutoDevolucao"));
-            C<CheckBox>(frm, "chkGerarCredito").Checked = true;
             List<string> msgs = Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"), null, t => t.Contains("Imprimir") ? DialogResult.No : DialogResult.Yes);
             Assert.Contains("Operação realizada com sucesso.", msgs);
             Assert.Equal(129.9, D("SELECT cli_credito_DB FROM cliente WHERE cli_codigo_IN = 1"));
@@ -235,15 +242,8 @@ namespace Erp.Tests
             Assert.Equal(1, D("SELECT ved_devolvido_BT FROM vendabalcao WHERE ved_codigo_IN = 1"));
 
             // The same product of the same sale is not returned twice.
-            GerarDevolucao outra = Abrir(new GerarDevolucao { Acao = Acao.Acao_Novo });
-            C<ComboBox>(outra, "cmbTipoSaida").Text = "Venda balcão";
-            C<TextBox>(outra, "txtNumeroRomaneio").Text = "1";
-            Tela.Invocar(outra, "CarregarVenda");
-            C<TextBox>(outra, "txtCliente").Text = "1";
-            C<TextBox>(outra, "txtReferenciaDevolucao").Text = "CAL002";
-            Tela.Mensagens(() => Tela.Invocar(outra, "CarregarProdutoDevolucao"));
+            GerarDevolucao outra = DevolucaoDaVenda1();
             Tela.Mensagens(() => Tela.Invocar(outra, "IncluirProdutoDevolucao"));
-            C<CheckBox>(outra, "chkGerarCredito").Checked = true;
             Assert.Contains(Tela.Mensagens(() => Tela.Clicar(outra, "btSalvar_Click"), null, t => DialogResult.Yes), m => m.Contains("encontra-se devolvido na Devolução Nº: 1"));
 
             // Deleting the return takes back the credit and the stock.
