@@ -65,6 +65,8 @@ namespace BrasaTec
             txtSerie.Text = "1";
             if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo)
                 txtNFe.Text = _global.RetornarValorPorCodigo(13);
+            txtPedido.Text = "0";
+            txtTransportadora.Text = "0";
         }
 
         #region Carregar
@@ -140,7 +142,7 @@ namespace BrasaTec
             {
                 _CodigoNFeParaCancelamentoApos24Horas = _CodigoNFe;
                 txtChaveEletronicaDevolucao.Text = txtClaveEletronica.Text;
-                cmbOperacaoES.Value = new OperacaoES().RetornarOperacaoDeEntrada();
+                cmbOperacaoES.Value = new ConfiguracaoES().RetornarOperacaoDeEntrada();
                 txtNFe.Text = _global.RetornarValorPorCodigo(13);
                 txtClaveEletronica.Text = txtRetornoNFe.Text = txtStatus.Text = txtProtocoloDeCancelamento.Text = _DescricaoStatus = "";
                 _EnuAcao = Util_Ambiente.Enu_AcaoForm.Acao_Novo;
@@ -235,8 +237,8 @@ namespace BrasaTec
                 CarregarPedido();
             }
             txtChaveEletronicaDevolucao.Text = !string.IsNullOrEmpty(_ChaveEletronicaRefDevFornecedor) ? _ChaveEletronicaRefDevFornecedor
-                : _NotaFiscalSaida.RetornaChaveEletronicaDePedidoAutorizadoPorCodigoPedido(_CodigoPedidoVenda);
-            cmbOperacaoES.Value = new OperacaoES().RetornarOperacaoDeEntrada();
+                : _NotaFiscalSaida.RetornaChaveEletronicaDePedidoAutorizadoPorCodigoPedido(_CodigoPedidoVenda, 0);
+            cmbOperacaoES.Value = new ConfiguracaoES().RetornarOperacaoDeEntrada();
             AplicarOperacaoES();
             CalculaTotaNFe();
         }
@@ -254,7 +256,7 @@ namespace BrasaTec
                 CarregarDadosDoEnderecoDoCliente(_intEnderecoCliente);
             }
             CarregarItensDevolvidos();
-            cmbOperacaoES.Value = new OperacaoES().RetornarOperacaoDeEntrada();
+            cmbOperacaoES.Value = new ConfiguracaoES().RetornarOperacaoDeEntrada();
             AplicarOperacaoES();
             CalculaTotaNFe();
         }
@@ -362,16 +364,16 @@ namespace BrasaTec
         {
             if (cmbOperacaoES.Value == null || !int.TryParse(cmbOperacaoES.Value.ToString(), out int codigo) || codigo == 0) return;
             DataRow operacao = null;
-            new OperacaoES().RetornarOperacaoPorCodigo(codigo, ref operacao);
+            new ConfiguracaoES().RetornarOperacaoPorCodigo(codigo, ref operacao);
             if (operacao == null) return;
             bool dentroDoEstado = cmbUF.Text == "" || cmbUF.Text == new Empresa().UFEmpresa(_intEmpresa);
-            string cfop = operacao[dentroDoEstado ? "ope_cfopestado_IN" : "ope_cfopforaestado_IN"].ToString();
+            string cfop = operacao[dentroDoEstado ? "oes_cfopdentro_IN" : "oes_cfopfora_IN"].ToString();
             foreach (DataGridViewRow row in GridItens.Rows)
             {
                 row.Cells["CFOP"].Value = cfop;
-                if (operacao["ope_csosn_VC"].ToString() != "") row.Cells["CSOSN"].Value = operacao["ope_csosn_VC"].ToString();
+                if (operacao["oes_csosn_VC"].ToString() != "") row.Cells["CSOSN"].Value = operacao["oes_csosn_VC"].ToString();
             }
-            _ObrigaFinanceiro = Convert.ToBoolean(operacao["ope_obrigafinanceiro_BT"]);
+            _ObrigaFinanceiro = operacao["oes_gerafinanceiro_BT"].ToString() == "1";
         }
 
         /// <summary>Turns the editing on or off; an authorized or cancelled invoice is only viewed.</summary>

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Infragistics.Shared;
 using Infragistics.Win.UltraWinEditors;
 
 namespace BrasaTec

@@ -179,7 +179,7 @@ namespace BrasaTec
             Campo("infAdFisco_Z02", pAdicional);
             Campo("infCpl_Z03", pComplementar);
             _Tx2.Append("SALVAR\r\n");
-            File.WriteAllText(pArquivo, _Tx2.ToString(), Encoding.UTF8);
+            UtilGeral.GravarArquivo(pArquivo, Encoding.UTF8.GetBytes(_Tx2.ToString()));
         }
 
         private DataRow Emitente()
@@ -206,12 +206,12 @@ namespace BrasaTec
             pedido.RetornaDadosDoClientePorNFeSaida(CodigoNFe, ref cliente);
             pedido.RetornaEnderecoClientePorNFe(CodigoNFe, ref endereco);
             DataRow operacao = null;
-            new OperacaoES().RetornarOperacaoPorCodigo(Convert.ToInt32(nf["nfs_operacao_IN"]), ref operacao);
-            bool entrada = operacao != null && Convert.ToBoolean(operacao["ope_entrada_BT"]);
-            string natureza = operacao == null ? "VENDA" : operacao["ope_naturezaoperacao_VC"].ToString();
+            new ConfiguracaoES().RetornarOperacaoPorCodigo(Convert.ToInt32(nf["nfs_operacao_IN"]), ref operacao);
+            bool entrada = operacao != null && operacao["oes_tipo_CH"].ToString() == "E";
+            string natureza = operacao == null ? "VENDA" : operacao["oes_naturezaoperacao_VC"].ToString();
 
             Identificacao(nf["nfs_modelo_CH"].ToString() == "" ? "55" : nf["nfs_modelo_CH"].ToString(), Convert.ToInt32(nf["nfs_numero_IN"]), nf["nfs_serie_CH"].ToString(),
-                natureza, !entrada, nf["nfs_chavedevolucao_VC"].ToString(), operacao == null ? 1 : Convert.ToInt32(operacao["ope_finalidade_IN"]), Emitente());
+                natureza, !entrada, nf["nfs_chavedevolucao_VC"].ToString(), operacao == null ? 1 : Convert.ToInt32(operacao["oes_finalidade_IN"]), Emitente());
             Destinatario(cliente["Nome"].ToString(), cliente["CPF"].ToString(), cliente["CNPJ"].ToString(), cliente["IE"].ToString(), cliente["Email"].ToString(),
                 cliente["Telefone"].ToString(), endereco);
 

@@ -71,5 +71,13 @@ namespace BrasaTec.AcessoADados
         {
             CN.ExecutarQuery("SELECT emp_codigo_IN, CONCAT(emp_cnpj_VC, ' - ', emp_nomefantasia_VC) AS emp_cnpj_VC FROM empresa ORDER BY emp_codigo_IN", ref pDT);
         }
+
+        // Issue 11 (orders)
+
+        public int RetornaUFEmpresa(int pCodigo)
+        {
+            DataRow dr = RetornarEmpresaPorCodigo(pCodigo);
+            return dr == null || dr["emp_uf_IN"].ToString() == "" ? 0 : int.Parse(dr["emp_uf_IN"].ToString());
+        }
     }
 }

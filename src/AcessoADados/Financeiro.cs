@@ -294,6 +294,26 @@ namespace BrasaTec.AcessoADados
             return Convert.ToInt32(dr["codigo"]);
         }
 
+        // Issue 11 (orders)
+
+        /// <summary>The order's payment status from its receivable instalments: 1 paid, 2 part paid, 3 open (no title: open).</summary>
+        public void AtualizaStatusPagamentoPorPedido(long pPedido)
+        {
+            CN.ExecutarQuery("UPDATE pedido SET ped_pago_BT = IFNULL((SELECT IF(SUM(par_baixado_BT = 0) = 0, 1, IF(SUM(par_baixado_BT = 1) > 0, 2, 3)) " +
+                "FROM movimentacaofinanceira INNER JOIN parcelamovfinanceira ON par_movimentacaofinanceira_IN = mof_codigo_IN WHERE mof_pedido_IN = ped_codigo_IN " +
+                "AND mof_receber_BT = 1 AND par_ativo_BT = 1), 3) WHERE ped_codigo_IN = @pedido", new MySqlParameter("@pedido", pPedido));
+        }
+
+        /// <summary>The same for every order issued within the period.</summary>
+        public void AtualizarStatusPagamentoPedido(DateTime pDe, DateTime pAte)
+        {
+            DataTable dt = null;
+            CN.ExecutarQuery("SELECT ped_codigo_IN FROM pedido WHERE DATE(ped_datainclusao_DT) BETWEEN DATE(@de) AND DATE(@ate)", ref dt,
+                new MySqlParameter("@de", pDe), new MySqlParameter("@ate", pAte));
+            foreach (DataRow r in dt.Rows)
+                AtualizaStatusPagamentoPorPedido(long.Parse(r["ped_codigo_IN"].ToString()));
+        }
+
         /// <summary>Deletes a title with its instalments.</summary>
         public void Excluir(int pTitulo)
         {

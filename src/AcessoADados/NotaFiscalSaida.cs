@@ -142,9 +142,9 @@ namespace BrasaTec.AcessoADados
         /// <summary>The invoice with its client, operation and carrier names.</summary>
         public void RetornarNotaFiscalPorCodigo(int pCodigo, ref DataRow pDR)
         {
-            CN.ExecutarQuery("SELECT notafiscalsaida.*, IFNULL(cli_razao_VC, '') AS cli_razao_VC, IFNULL(ope_descricao_VC, '') AS ope_descricao_VC, " +
+            CN.ExecutarQuery("SELECT notafiscalsaida.*, IFNULL(cli_razao_VC, '') AS cli_razao_VC, IFNULL(oes_descricao_VC, '') AS oes_descricao_VC, " +
                 "IFNULL(tra_razaosocial_VC, '') AS tra_razaosocial_VC FROM notafiscalsaida LEFT JOIN cliente ON cli_codigo_IN = nfs_cliente_IN " +
-                "LEFT JOIN operacaoes ON ope_codigo_IN = nfs_operacao_IN LEFT JOIN transportadora ON tra_codigo_IN = nfs_transportadora_IN " +
+                "LEFT JOIN configuracaoes ON oes_codigo_IN = nfs_operacao_IN LEFT JOIN transportadora ON tra_codigo_IN = nfs_transportadora_IN " +
                 "WHERE nfs_codigo_IN = @codigo", ref pDR, P("@codigo", pCodigo));
         }
 
@@ -200,17 +200,20 @@ namespace BrasaTec.AcessoADados
                 P("@numero", pNumeroEstorno), P("@codigo", pCodigo));
         }
 
-        public void MarcarImpressa(int pCodigo)
-        {
-            CN.ExecutarQuery("UPDATE notafiscalsaida SET nfs_impressa_BT = 1 WHERE nfs_codigo_IN = @codigo", P("@codigo", pCodigo));
-        }
-
-        public string RetornaChaveEletronicaDePedidoAutorizadoPorCodigoPedido(int pPedido)
+        /// <summary>The key of the order's authorized invoice (number pNumero, or the last when 0).</summary>
+        public string RetornaChaveEletronicaDePedidoAutorizadoPorCodigoPedido(int pPedido, int pNumero)
         {
             DataRow dr = null;
-            CN.ExecutarQuery("SELECT nfs_chaveeletronica_VC FROM notafiscalsaida WHERE nfs_pedido_IN = @pedido AND nfs_status_IN = 2 ORDER BY nfs_codigo_IN DESC LIMIT 1",
-                ref dr, P("@pedido", pPedido));
+            CN.ExecutarQuery("SELECT nfs_chaveeletronica_VC FROM notafiscalsaida WHERE nfs_pedido_IN = @pedido AND nfs_status_IN = 2 AND (@numero = 0 OR nfs_numero_IN = @numero) " +
+                "ORDER BY nfs_codigo_IN DESC LIMIT 1", ref dr, P("@pedido", pPedido), P("@numero", pNumero));
             return dr == null ? "" : dr["nfs_chaveeletronica_VC"].ToString();
+        }
+
+        public int RetornaNumeroNFePorEletronica(string pChave)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT nfs_numero_IN FROM notafiscalsaida WHERE nfs_chaveeletronica_VC = @chave LIMIT 1", ref dr, P("@chave", pChave));
+            return dr == null ? 0 : Convert.ToInt32(dr["nfs_numero_IN"]);
         }
 
         private const string _ProdutoNFe = "SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC, IFNULL(pro_ncm_VC, '') AS pro_ncm_VC, IFNULL(pro_CEST_VC, '') AS pro_CEST_VC, " +

@@ -7,15 +7,15 @@ namespace BrasaTec.AcessoADados
     /// <summary>What the NF-e screens read and write through the order class: the outgoing invoice list, the client of an invoice, the order's key and the texts for the invoices.</summary>
     partial class Pedido
     {
-        private const string _ListaNotas = "SELECT nfs_status_IN, nfs_codigo_IN, IFNULL(nfs_impressa_BT, 0) + 0 AS NFeImpressa, IFNULL(nfs_status_VC, '') AS nfs_status_VC, " +
+        private const string _ListaNotas = "SELECT nfs_status_IN, nfs_codigo_IN, IFNULL(nfs_impresso_BT, 0) + 0 AS NFeImpressa, IFNULL(nfs_status_VC, '') AS nfs_status_VC, " +
             "IFNULL(nfs_pedido_IN, 0) AS ped_codigo_IN, nfs_serie_CH, nfs_numero_IN, nfs_enviosefaz_DT, nfs_dataemissao_DT, cli_codigo_IN, " +
             "IF(IFNULL(cli_razao_VC, '') = '', cli_nome_VC, cli_razao_VC) AS cli_razao_VC, IF(IFNULL(cli_cnpj_VC, '') = '', IFNULL(cli_cpf_VC, ''), cli_cnpj_VC) AS CNPJ_CPF, " +
-            "IFNULL(uf_abreviatura_CH, '') AS uf_abreviatura_CH, IFNULL(ope_descricao_VC, '') AS Operacao_VC, nfs_valorprodutos_DB, nfs_valordesconto_DB, nfs_valorfrete_DB, " +
+            "IFNULL(uf_abreviatura_CH, '') AS uf_abreviatura_CH, IFNULL(oes_descricao_VC, '') AS Operacao_VC, nfs_valorprodutos_DB, nfs_valordesconto_DB, nfs_valorfrete_DB, " +
             "nfs_valornota_DB, (SELECT IFNULL(SUM(ins_quantidade_DB), 0) FROM itemnotafiscalsaida WHERE ins_notafiscalsaida_IN = nfs_codigo_IN) AS qtdItens, " +
             "IFNULL(cli_email_VC, '') AS cli_email_VC, IFNULL(ped_VTEX_NumeroPedido_VC, '') AS VTEX_NumeroPedido_VC, IFNULL(nfs_chaveeletronica_VC, '') AS chaveeletronica_VC, " +
             "IFNULL(nfs_CNPJ_VC, '') AS nfs_CNPJ_VC, IFNULL(nfs_usuarioemissao_VC, '') AS nfs_usuarioemissao_VC " +
             "FROM notafiscalsaida INNER JOIN cliente ON cli_codigo_IN = nfs_cliente_IN LEFT JOIN enderecoentrega ON end_codigo_IN = nfs_endereco_IN " +
-            "LEFT JOIN uf ON uf_codigo_IN = IFNULL(end_uf_IN, cli_enduf_IN) LEFT JOIN operacaoes ON ope_codigo_IN = nfs_operacao_IN " +
+            "LEFT JOIN uf ON uf_codigo_IN = IFNULL(end_uf_IN, cli_enduf_IN) LEFT JOIN configuracaoes ON oes_codigo_IN = nfs_operacao_IN " +
             "LEFT JOIN pedido ON ped_codigo_IN = nfs_pedido_IN WHERE nfs_empresa_IN = @empresa";
 
         /// <summary>
@@ -26,8 +26,9 @@ namespace BrasaTec.AcessoADados
         public void RetornarNotasFiscaisDeSaida(ref DataTable pDT, string pCliente, string pPedido, bool pFiltrarData, DateTime pDe, DateTime pAte,
             string pNumeroNFe, int pOperacao, bool pAguardando, bool pAutorizada, bool pRejeitada, bool pCancelada, bool pNaoImpressas, int pEmpresa)
         {
+            pDT = null;
             CN.ExecutarQuery(_ListaNotas + FiltroNotas(pCliente, pPedido, pFiltrarData, pNumeroNFe, pOperacao, pAguardando, pAutorizada, pRejeitada, pCancelada) +
-                (pNaoImpressas ? " AND IFNULL(nfs_impressa_BT, 0) = 0" : "") + " ORDER BY nfs_numero_IN DESC", ref pDT,
+                (pNaoImpressas ? " AND IFNULL(nfs_impresso_BT, 0) = 0" : "") + " ORDER BY nfs_numero_IN DESC", ref pDT,
                 ParametrosNotas(pCliente, pPedido, pDe, pAte, pNumeroNFe, pOperacao, pEmpresa));
         }
 
@@ -35,6 +36,7 @@ namespace BrasaTec.AcessoADados
         public void RetornarPedidosComNotasGeradasAgrupadasPorUF(ref DataTable pDT, string pCliente, string pPedido, bool pFiltrarData, DateTime pDe, DateTime pAte,
             string pNumeroNFe, int pOperacao, bool pAguardando, bool pAutorizada, bool pRejeitada, bool pCancelada)
         {
+            pDT = null;
             CN.ExecutarQuery(_ListaNotas + FiltroNotas(pCliente, pPedido, pFiltrarData, pNumeroNFe, pOperacao, pAguardando, pAutorizada, pRejeitada, pCancelada) +
                 " ORDER BY uf_abreviatura_CH, nfs_numero_IN", ref pDT,
                 ParametrosNotas(pCliente, pPedido, pDe, pAte, pNumeroNFe, pOperacao, dllConexao.Ambiente.ObterInstancia().Empresa));

@@ -19,10 +19,5 @@ namespace BrasaTec.AcessoADados
                 "FROM transportadora LEFT JOIN cidade ON cid_codigo_IN = tra_cidade_IN LEFT JOIN uf ON uf_codigo_IN = cid_uf_IN WHERE tra_codigo_IN = @codigo",
                 ref pDR, P("@codigo", pCodigo));
         }
-
-        public void RetornarTodasTransportadoras(ref DataTable pDT)
-        {
-            CN.ExecutarQuery("SELECT tra_codigo_IN, tra_razaosocial_VC FROM transportadora ORDER BY tra_razaosocial_VC", ref pDT);
-        }
     }
 }

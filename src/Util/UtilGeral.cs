@@ -62,16 +62,21 @@ namespace BrasaTec.Util
 
         /// <summary>
         /// Sends a PDF to the named printer (the system's default when empty) through the system's
-        /// print command (lp), run from pPasta when that folder exists; false when it could not.
+        /// print command (lp); false when it could not. The file is named by its full path, so lp
+        /// needs no working folder (pPasta, which Mono would turn into another path).
         /// </summary>
         public static bool ImprimirPDF(string pArquivo, string pImpressora, string pPasta)
         {
             try
             {
-                ProcessStartInfo info = new ProcessStartInfo("lp", (string.IsNullOrEmpty(pImpressora) ? "" : "-d \"" + pImpressora + "\" ") + "\"" + pArquivo + "\"");
+                string arquivo = Path.IsPathRooted(pArquivo) ? pArquivo : Path.Combine(Environment.CurrentDirectory, pArquivo);
+                // Under MONO_IOMAP the file was written where the backslashes name folders.
+                if (!File.Exists(arquivo) && File.Exists(arquivo.Replace('\\', '/'))) arquivo = arquivo.Replace('\\', '/');
+                // Where '/' separates folders (Mono), the quoted argument is read as a shell word:
+                // a backslash of the file's name goes doubled.
+                if (Path.DirectorySeparatorChar == '/') arquivo = arquivo.Replace("\\", "\\\\");
+                ProcessStartInfo info = new ProcessStartInfo("lp", (string.IsNullOrEmpty(pImpressora) ? "" : "-d \"" + pImpressora + "\" ") + "\"" + arquivo + "\"");
                 info.UseShellExecute = false;
-                if (!string.IsNullOrEmpty(pPasta) && Directory.Exists(pPasta))
-                    info.WorkingDirectory = pPasta;
                 using (Process lp = Process.Start(info))
                 {
                     lp.WaitForExit();
@@ -91,6 +96,25 @@ namespace BrasaTec.Util
             foreach (char c in (pTexto ?? "").Normalize(System.Text.NormalizationForm.FormD))
                 if (c >= ' ' && c <= '~' && c != '|') s.Append(c);
             return s.ToString();
+        }
+
+        /// <summary>
+        /// Writes a file at a fixed Windows path so that Mono finds it both where it opens files
+        /// (MONO_IOMAP turns the backslashes into folders, made here) and where File.Exists and
+        /// the folder listings look (the path as one name, which a move keeps).
+        /// </summary>
+        public static void GravarArquivo(string pArquivo, byte[] pConteudo)
+        {
+            string pasta = Path.GetDirectoryName(pArquivo.Replace('\\', Path.DirectorySeparatorChar));
+            if (!string.IsNullOrEmpty(pasta)) Directory.CreateDirectory(pasta);
+            if (File.Exists(pArquivo)) File.Delete(pArquivo);
+            File.WriteAllBytes(pArquivo, pConteudo);
+            if (!File.Exists(pArquivo))
+            {
+                string temporario = Path.Combine(Environment.CurrentDirectory, Guid.NewGuid().ToString("N") + ".tmp");
+                File.WriteAllBytes(temporario, pConteudo);
+                File.Move(temporario, pArquivo);
+            }
         }
     }
 }

@@ -18,6 +18,10 @@ namespace Erp.Tests
         public CompraTestes()
         {
             BancoDeTeste.Recriar();
+            // CAMISETA (101) bought in units, with two more SKUs (PT/P with an EAN, PT/M) of minimum 5 and no stock.
+            BancoDeTeste.Executar("UPDATE produto SET pro_unidadecompra_IN = 1 WHERE pro_codigo_IN IN (101, 102);" +
+                "INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_codbarras_VC, pct_custo_DB, pct_preco_DB, pct_estoqueminimo_IN) VALUES " +
+                "(101, 1, 1, '7890000001011', 20, 49.9, 5), (101, 1, 2, '7890000001012', 20, 49.9, 5)");
             _Antes = Tela.Abertas();
         }
 
@@ -73,7 +77,7 @@ namespace Erp.Tests
 
             Assert.Equal(2, D("SELECT pcp_status_IN FROM pedidocompra WHERE pcp_codigo_IN = " + pedido));
             Assert.Equal(75, D("SELECT pcp_valoratendido_DB FROM pedidocompra WHERE pcp_codigo_IN = " + pedido));
-            Assert.Equal(6, D("SELECT SUM(mov_quantidade_DB) FROM movimentacaoestoque WHERE mov_tipo_CH = 'E' AND mov_armazem_IN = 1"));
+            Assert.Equal(6, D("SELECT SUM(mov_quantidade_DB) FROM movimentacaoestoque WHERE mov_tipo_CH = 'E' AND mov_armazem_IN = 1 AND mov_observacao_VC LIKE 'Compra%'"));
             // 75,00 in two instalments of the 30/60 condition, one payable title of the order.
             Assert.Equal(75, D("SELECT SUM(par_valor_DB) FROM parcelamovfinanceira INNER JOIN movimentacaofinanceira ON mof_codigo_IN = par_movimentacaofinanceira_IN " +
                 "WHERE mof_receber_BT = 0 AND mof_pedidocompra_IN = " + pedido));
@@ -140,13 +144,13 @@ namespace Erp.Tests
         [Fact]
         public void SugestaoSalvaEViraPedido()
         {
-            // CAMISETA PT/P and PT/M have minimum 5 and no stock: 5 each to buy.
+            // CAMISETA PT/P and PT/M have minimum 5 and no stock: 5 each to buy; the SKUs in stock are not listed.
             BancoDeTeste.Executar("INSERT INTO produtofornecedor_cadastro (pfc_fornecedor_IN, pfc_produto_IN, pfc_fatorconversao_DB) VALUES (1, 101, 12)");
             Browser_Compra lista = Abrir(new Browser_Compra { CompraProduto = true });
             C<TabControl>(lista, "tabPedido").SelectedTab = C<TabPage>(lista, "tabSugestaoCompra");
             Tela.Mensagens(() => Tela.Clicar(lista, "btAtualizar_Click"));
             DataGridView grid = C<DataGridView>(lista, "GridSugestaoCompra");
-            Assert.Equal(3, grid.Rows.Count);
+            Assert.Equal(2, grid.Rows.Count);
             DataGridViewRow camiseta = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["codProduto"].Value.ToString() == "101");
             Assert.Equal(5.0, Convert.ToDouble(camiseta.Cells["Comprar"].Value));
             camiseta.Cells[1].Value = true;
@@ -237,8 +241,8 @@ namespace Erp.Tests
             Tela.Mensagens(() => Tela.Invocar(frm, "IncluirProdutoDevolucao"));
             List<string> msgs = Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"), null, t => t.Contains("Imprimir") ? DialogResult.No : DialogResult.Yes);
             Assert.Contains("Operação realizada com sucesso.", msgs);
-            Assert.Equal(129.9, D("SELECT cli_credito_DB FROM cliente WHERE cli_codigo_IN = 1"));
-            Assert.Equal(1, D("SELECT mov_quantidade_DB FROM movimentacaoestoque WHERE mov_tipo_CH = 'E'"));
+            Assert.Equal(129.9, D("SELECT IFNULL(SUM(cre_valor_DB), 0) FROM credito WHERE cre_entrada_BT = 1 AND cre_cliente_IN = 1"));
+            Assert.Equal(1, D("SELECT mov_quantidade_DB FROM movimentacaoestoque WHERE mov_tipo_CH = 'E' AND mov_observacao_VC LIKE 'Devolução%'"));
             Assert.Equal(1, D("SELECT ved_devolvido_BT FROM vendabalcao WHERE ved_codigo_IN = 1"));
 
             // The same product of the same sale is not returned twice.
@@ -249,8 +253,8 @@ namespace Erp.Tests
             // Deleting the return takes back the credit and the stock.
             Browser_Devolucao lista = Abrir(new Browser_Devolucao());
             Tela.Mensagens(() => Tela.Invocar(lista, "Abrir", Acao.Acao_Excluir), f => Tela.Mensagens(() => Tela.Clicar(f, "btSalvar_Click")));
-            Assert.Equal(0, D("SELECT cli_credito_DB FROM cliente WHERE cli_codigo_IN = 1"));
-            Assert.Equal(0, D("SELECT SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)) FROM movimentacaoestoque"));
+            Assert.Equal(0, D("SELECT IFNULL(SUM(cre_valor_DB), 0) FROM credito WHERE cre_entrada_BT = 1 AND cre_cliente_IN = 1"));
+            Assert.Equal(0, D("SELECT SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)) FROM movimentacaoestoque WHERE mov_observacao_VC LIKE '%Devolução%'"));
         }
     }
 }

@@ -8,6 +8,9 @@ using BrasaTec.AcessoADados;
 using System.Data;
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
+    // The order data class, not the namespace BrasaTec.Forms.Pedido.
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     public partial class GerarArquivoNFe : Form
     {
         #region Montar Registro

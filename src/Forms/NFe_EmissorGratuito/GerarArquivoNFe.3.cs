@@ -16,6 +16,9 @@ using BrasaTec.Forms.Nota_Fiscal_Eletronica;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
+    // The order data class, not the namespace BrasaTec.Forms.Pedido.
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     public partial class GerarArquivoNFe : Form
     {
         private void txtCodigoDanfe_Validated(object sender, EventArgs e)

@@ -5,9 +5,13 @@ using System.Net;
 using System.Windows.Forms;
 using BrasaTec.AcessoADados;
 using BrasaTec.Forms.Utils;
+using BrasaTec.Util;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
+    // The order data class, not the namespace BrasaTec.Forms.Pedido.
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     /// <summary>The invoice manager's own members that the other parts call: loading, the checked rows, the DANFE batch and the buttons' state.</summary>
     public partial class GerarArquivoNFe
     {
@@ -60,6 +64,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             }
             lblAvisoAguardandoAutorizacao.Text = aguardando > 0 ? aguardando + " NFe(s) aguardando autorização" : "";
             lblAvisoRejeitada.Text = rejeitadas > 0 ? rejeitadas + " NFe(s) rejeitada(s)" : "";
+            HabilitaBotons();
         }
 
         /// <summary>The codes of the checked invoices, separated by commas, into _strNotasCheck.</summary>
@@ -89,8 +94,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                         continue;
                     string chave = dr.Cells["Chave Eletrônica"].Value.ToString();
                     string url = NFe.Executar("IMPRIME", "grupo=" + _strGrupo + "\r\ncnpj=" + _strCNPJ + "\r\nchavenota=" + chave + "\r\nurl=1");
-                    new WebClient().DownloadFile(url, Path.Combine(_strDiretorioNotas, "ENVIO_" + chave + ".pdf"));
-                    new NotaFiscalSaida().MarcarImpressa(int.Parse(dr.Cells["Cod."].Value.ToString()));
+                    UtilGeral.GravarArquivo(Path.Combine(_strDiretorioNotas, "ENVIO_" + chave + ".pdf"), new WebClient().DownloadData(url));
+                    new Pedido().AlterarStatusParaImpresso(int.Parse(dr.Cells["NFe"].Value.ToString()));
                     SetControlPropertyValue(pgbDownloadNFe, "Value", ++baixadas);
                 }
                 if (baixadas > 0)
@@ -102,16 +107,14 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             }
         }
 
-        /// <summary>The actions of an authorized invoice are on only for one; change and authorize only for one not authorized.</summary>
+        /// <summary>The current invoice is changed only before its authorization; correction letters are for an authorized one.</summary>
         private void HabilitaBotons()
         {
             if (GridPedido.CurrentRow == null || GridPedido.CurrentRow.Cells[0].Value == null)
                 return;
             string status = GridPedido.CurrentRow.Cells[0].Value.ToString();
-            bool autorizada = status == "2";
             btAlterar.Enabled = status == "1" || status == "3";
-            btCartaDeCorrecao.Enabled = btImprimirCCe.Enabled = btEnviarEmail.Enabled = btEstornoNFe.Enabled = autorizada;
-            btResolverRejeicao.Enabled = status == "1" || status == "3";
+            btCartaDeCorrecao.Enabled = btImprimirCCe.Enabled = status == "2";
         }
     }
 }

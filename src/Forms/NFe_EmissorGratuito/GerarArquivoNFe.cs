@@ -12,6 +12,9 @@ using Newtonsoft.Json.Linq;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
+    // The order data class, not the namespace BrasaTec.Forms.Pedido.
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     public partial class GerarArquivoNFe : Form
     {
         /// <summary>

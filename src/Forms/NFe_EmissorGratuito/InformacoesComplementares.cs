@@ -6,6 +6,9 @@ using BrasaTec.AcessoADados;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
+    // The order data class, not the namespace BrasaTec.Forms.Pedido.
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     public partial class InformacoesComplementares : Form
     {
         public InformacoesComplementares()
