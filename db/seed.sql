@@ -228,7 +228,8 @@ INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_V
   (9222, 1, 'Gerar Título de Venda Cartão de Débito | Crédito no Financeiro 1 = SIM 2 = NÃO', '1'),
   (9805, 1, 'Utiliza EAN em NFe|NCFe|CFe 1 = SIM 2 = NÃO', '2'),
   (9998, 1, 'Imprimir Comprovante de Movimentação de Caixa 1 = SIM 2 = NÃO', '1'),
-  (10000, 1, 'Utiliza Nova Importação de XML 1 = SIM  | 2 = NÂO', '2'),
+  (1039, 1, 'Pasta dos XML de NFe de entrada recebidos', 'NFe/Recebidos/'),
+  (10000, 1, 'Utiliza Nova Importação de XML 1 = SIM  | 2 = NÂO', '1'),
   (10001, 1, 'Imprimir Movimentação Estoque ao Fechar Caixa 1 = SIM  | 2 = NÂO', '2'),
   (10002, 1, 'Tipo de Impressão Relatório Controle de OS 1 A4 | 2 = Térmica', '2'),
   (10003, 1, 'Exibir Pedidos de Venda Cancelados 1 = SIM  | 2 = NÃO', '2'),
@@ -389,3 +390,4 @@ INSERT INTO informacoesnota (inf_descricao_VC, inf_tipo_IN, inf_percentual_DB) V
 UPDATE produto SET pro_ncm_VC = '61091000', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 101;
 
 UPDATE produto SET pro_ncm_VC = '62034200', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 102;
+

@@ -316,5 +316,11 @@ namespace BrasaTec.AcessoADados
                 ref dr, P("@cliente", pCliente));
             return double.Parse(dr["debito"].ToString());
         }
+
+        /// <summary>The client is the anonymous counter-sale client.</summary>
+        public bool EhVendaBalcao(int pCliente)
+        {
+            return Existe("SELECT cli_codigo_IN FROM cliente WHERE cli_codigo_IN = @cliente AND cli_ehvendabalcao_BT = 1", P("@cliente", pCliente));
+        }
     }
 }

@@ -50,5 +50,30 @@ namespace BrasaTec.AcessoADados
                 ref dr, P("@cliente", pCliente));
             return double.Parse(dr["saldo"].ToString());
         }
+
+        // The credits of returns
+
+        /// <summary>The code of the credit just written on this connection.</summary>
+        public int CodigoCredito()
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS codigo", ref dr);
+            return System.Convert.ToInt32(dr["codigo"]);
+        }
+
+        public void Excluir(int pCodigo)
+        {
+            CN.ExecutarQuery("DELETE FROM credito WHERE cre_codigo_IN = @codigo", P("@codigo", pCodigo));
+        }
+
+        public void AtualizarDevolucaoComCodigoDeCredito(int pDevolucao, int pCredito)
+        {
+            CN.ExecutarQuery("UPDATE devolucao SET dev_credito_IN = @credito WHERE dev_codigo_IN = @devolucao", P("@credito", pCredito), P("@devolucao", pDevolucao));
+        }
+
+        public void AtualizarDevolucaoComCodigoDeMovFinanceira(int pDevolucao, int pTitulo)
+        {
+            CN.ExecutarQuery("UPDATE devolucao SET dev_movimentacaofinanceira_IN = @titulo WHERE dev_codigo_IN = @devolucao", P("@titulo", pTitulo), P("@devolucao", pDevolucao));
+        }
     }
 }

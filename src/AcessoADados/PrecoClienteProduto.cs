@@ -1,3 +1,4 @@
+using System.Data;
 namespace BrasaTec.AcessoADados
 {
     /// <summary>The prices each client was sold each product at (by order or counter sale).</summary>
@@ -15,6 +16,16 @@ namespace BrasaTec.AcessoADados
                 "pcp_vendabalcao_IN, pcp_data_DT) VALUES (@produto, @cor, @tamanho, @cliente, @preco, @usuario, @pedido, @venda, NOW())",
                 P("@produto", pProduto), P("@cor", pCor), P("@tamanho", pTamanho), P("@cliente", pCliente), P("@preco", pPreco), P("@usuario", pUsuario),
                 P("@pedido", pPedido), P("@venda", pVendaBalcao));
+        }
+
+        /// <summary>The client's latest price of the SKU; the SKU's price when the client has none.</summary>
+        public double RetornoUltimoPrecoProdutoCliente(int pProduto, int pCor, int pTamanho, int pCliente)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL((SELECT pcp_preco_DB FROM precoclienteproduto WHERE pcp_cliente_IN = @cliente AND pcp_produto_IN = @produto AND pcp_cor_IN = @cor " +
+                "AND pcp_tamanho_IN = @tamanho ORDER BY pcp_data_DT DESC, pcp_codigo_IN DESC LIMIT 1), (SELECT pct_preco_DB FROM produtocortamanho WHERE pct_produto_IN = @produto " +
+                "AND pct_cor_IN = @cor AND pct_tamanho_IN = @tamanho LIMIT 1)) AS preco", ref dr, P("@cliente", pCliente), P("@produto", pProduto), P("@cor", pCor), P("@tamanho", pTamanho));
+            return dr == null || dr["preco"] == System.DBNull.Value ? 0 : System.Convert.ToDouble(dr["preco"]);
         }
     }
 }

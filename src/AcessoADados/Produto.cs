@@ -15,7 +15,7 @@ namespace BrasaTec.AcessoADados
         public void RetornaroProdutoPorCodigo_Basico(int pCodigo, ref DataRow pDR)
         {
             pDR = null;
-            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto WHERE pro_codigo_IN = @codigo", ref pDR,
+            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC, pro_unidadecompra_IN FROM produto WHERE pro_codigo_IN = @codigo", ref pDR,
                 new MySqlParameter("@codigo", pCodigo));
         }
 
@@ -320,10 +320,10 @@ namespace BrasaTec.AcessoADados
         /// <summary>The purchase orders (Tipo 1) that hold the product, with their suppliers.</summary>
         public void RetornarHistoricoDeComprasDoProduto(int pProduto, ref DataTable pDT)
         {
-            CN.ExecutarQuery("SELECT 'Compra' AS Origem, pco_codigo_IN, for_codigo_IN, for_nomefantasia_VC, pco_dataentrega_DT, pco_previsao_DT, ipc_quantidade_DB, ipc_custo_DB, " +
-                "IFNULL(ipc_custototal_DB, ipc_custo_DB) AS ipc_custototal_DB, pro_referencia_CH, pco_situacao_VC, 1 AS Tipo FROM itenspedidocompra " +
-                "INNER JOIN pedidocompra ON pco_codigo_IN = ipc_pedidocompra_IN INNER JOIN produto ON pro_codigo_IN = ipc_produto_IN LEFT JOIN fornecedor ON for_codigo_IN = pco_fornecedor_IN " +
-                "WHERE ipc_produto_IN = @produto ORDER BY pco_codigo_IN DESC", ref pDT, P("@produto", pProduto));
+            CN.ExecutarQuery("SELECT 'Compra' AS Origem, pcp_codigo_IN, for_codigo_IN, for_nomefantasia_VC, pcp_dataentrega_DT, pcp_previsao_DT, ipc_quantidade_DB, ipc_custo_DB, " +
+                "IFNULL(ipc_custototal_DB, ipc_custo_DB) AS ipc_custototal_DB, pro_referencia_CH, CASE pcp_status_IN WHEN 1 THEN 'ABERTO' WHEN 2 THEN 'FINALIZADO' WHEN 3 THEN 'EXCLUÍDO' ELSE '' END AS pcp_situacao_VC, 1 AS Tipo FROM itenspedidocompra " +
+                "INNER JOIN pedidocompra ON pcp_codigo_IN = ipc_pedidocompra_IN INNER JOIN produto ON pro_codigo_IN = ipc_produto_IN LEFT JOIN fornecedor ON for_codigo_IN = pcp_fornecedor_IN " +
+                "WHERE ipc_produto_IN = @produto ORDER BY pcp_codigo_IN DESC", ref pDT, P("@produto", pProduto));
         }
 
         /// <summary>The products whose name, reference or code holds pFiltro, for the product list.</summary>
@@ -443,6 +443,51 @@ namespace BrasaTec.AcessoADados
         public void AtualizaNCMPorReferenciaSite(string pNCM, string pReferencia)
         {
             CN.ExecutarQuery("UPDATE produto SET pro_ncm_VC = @ncm WHERE pro_referencia_CH = @referencia", P("@ncm", pNCM), P("@referencia", pReferencia));
+        }
+
+        // What the purchase and return forms ask of a product
+
+        public bool ProdutoEstaAtivo(int pProduto)
+        {
+            return Existe("SELECT pro_codigo_IN FROM produto WHERE pro_codigo_IN = @produto AND pro_ativo_BT = 1", P("@produto", pProduto));
+        }
+
+        public void AtivarProdutoPorCodigo(int pProduto)
+        {
+            CN.ExecutarQuery("UPDATE produto SET pro_ativo_BT = 1 WHERE pro_codigo_IN = @produto", P("@produto", pProduto));
+        }
+
+        public bool ProdutoPossuiValidade(int pProduto)
+        {
+            return Existe("SELECT pro_codigo_IN FROM produto WHERE pro_codigo_IN = @produto AND pro_possuivalidade_BT = 1", P("@produto", pProduto));
+        }
+
+        public bool ProdutoPossuiControleRegistro(int pProduto)
+        {
+            return Existe("SELECT pro_codigo_IN FROM produto WHERE pro_codigo_IN = @produto AND pro_controlanumeroregistro_BT = 1", P("@produto", pProduto));
+        }
+
+        /// <summary>How many stock units the supplier's purchase unit of the product holds (1 when the supplier has no row).</summary>
+        public double RetornaFatorConversaoPorFornecedorEProduto(int pFornecedor, int pProduto)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT pfc_fatorconversao_DB FROM produtofornecedor_cadastro WHERE pfc_fornecedor_IN = @fornecedor AND pfc_produto_IN = @produto " +
+                "AND pfc_fatorconversao_DB > 0 LIMIT 1", ref dr, P("@fornecedor", pFornecedor), P("@produto", pProduto));
+            return dr == null ? 1 : Convert.ToDouble(dr["pfc_fatorconversao_DB"]);
+        }
+
+        public void RetornarProdutosPorFornecedor(int pFornecedor, ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto WHERE pro_fornecedor_IN = @fornecedor OR pro_codigo_IN IN " +
+                "(SELECT pfc_produto_IN FROM produtofornecedor_cadastro WHERE pfc_fornecedor_IN = @fornecedor) ORDER BY pro_descricao_VC", ref pDT, P("@fornecedor", pFornecedor));
+        }
+
+        /// <summary>Deletes the SKU rows that repeat a product/colour/size and that nothing names, keeping the first.</summary>
+        public void RemoverDuplicidadeDeSku()
+        {
+            CN.ExecutarQuery("DELETE d FROM produtocortamanho d INNER JOIN produtocortamanho o ON o.pct_produto_IN = d.pct_produto_IN AND o.pct_cor_IN = d.pct_cor_IN " +
+                "AND o.pct_tamanho_IN = d.pct_tamanho_IN AND o.pct_codigo_IN < d.pct_codigo_IN WHERE NOT EXISTS (SELECT 1 FROM movimentacaoestoque WHERE mov_sku_IN = d.pct_codigo_IN) " +
+                "AND NOT EXISTS (SELECT 1 FROM itenspedidocompra WHERE ipc_sku_IN = d.pct_codigo_IN)");
         }
     }
 }

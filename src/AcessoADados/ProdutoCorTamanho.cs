@@ -212,5 +212,12 @@ namespace BrasaTec.AcessoADados
                 "LEFT JOIN tamanho ON tam_codigo_IN = pct_tamanho_IN WHERE pct_produto_IN = @produto AND pct_ativo_BT = 1 ORDER BY pct_codigo_IN",
                 ref pDT, new MySqlParameter("@produto", pProduto), new MySqlParameter("@armazem", pArmazem));
         }
+
+        /// <summary>The unit cost of the SKU; with pPrecoVenda its price follows the cost by the SKU's markup (when it has one).</summary>
+        public void AtualizarCustoPorSku(int pSku, double pCusto, bool pPrecoVenda)
+        {
+            CN.ExecutarQuery("UPDATE produtocortamanho SET pct_custo_DB = @custo, pct_preco_DB = IF(@preco = 1 AND pct_markup_DB > 0, ROUND(@custo * (1 + pct_markup_DB / 100), 2), pct_preco_DB) " +
+                "WHERE pct_codigo_IN = @sku", P("@custo", pCusto), P("@preco", pPrecoVenda), P("@sku", pSku));
+        }
     }
 }

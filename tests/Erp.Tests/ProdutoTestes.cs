@@ -403,7 +403,7 @@ namespace Erp.Tests
                 "INSERT INTO itempedido (ite_pedido_IN, ite_produto_IN, ite_cor_IN, ite_tamanho_IN, ite_quantidade_DB, ite_preco_DB) VALUES (50, " + codigo + ", 1, 2, 2, 25);" +
                 "INSERT INTO vendabalcao (ved_codigo_IN, ved_cliente_IN, ved_datainclusao_DT) VALUES (60, 1, NOW());" +
                 "INSERT INTO itemvendabalcao (ive_venda_IN, ive_produto_IN, ive_cor_IN, ive_tamanho_IN, ive_quantidade_DB, ive_preco_DB) VALUES (60, " + codigo + ", 1, 2, 1, 25);" +
-                "INSERT INTO pedidocompra (pco_codigo_IN, pco_fornecedor_IN, pco_situacao_VC) VALUES (70, 1, 'ENTREGUE');" +
+                "INSERT INTO pedidocompra (pcp_codigo_IN, pcp_fornecedor_IN, pcp_status_IN) VALUES (70, 1, 2);" +
                 "INSERT INTO itenspedidocompra (ipc_pedidocompra_IN, ipc_produto_IN, ipc_quantidade_DB, ipc_custo_DB) VALUES (70, " + codigo + ", 10, 12)");
 
             CadastroDeProduto frm = Abrir(Acao.Acao_Alterar, codigo);
