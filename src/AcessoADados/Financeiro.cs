@@ -84,7 +84,7 @@ namespace BrasaTec.AcessoADados
             }
 
             CN.ExecutarQuery("SELECT mof_codigo_IN, mof_receber_BT, mof_titulo_VC AS Titulo_VC, mof_dataemissao_DT, mof_valor_DB, mof_usuarioinclusao_VC, " +
-                "par_codigo_IN, par_parcela_IN, par_vencimento_DT, par_baixado_BT, par_databaixa_DT, " +
+                "par_codigo_IN, par_parcela_IN, par_vencimento_DT, par_baixado_BT, par_databaixa_DT, IFNULL(par_databaixa_DT, '') AS databaixa_DT, " +
                 "IFNULL(par_datageracaoboleto_DT, '0') AS datageracaoboleto_DT, par_valor_DB, par_acrescimo_DB, par_desconto_DB, par_valorliquido_DB, par_totalbaixa_DB, " +
                 "IFNULL(par_usuariobaixa_VC, '') AS par_usuariobaixa_VC, IFNULL(par_usuarioexclusao_VC, '') AS par_usuarioexclusao_VC, par_baixalote_BT, " +
                 "par_ativo_BT + 0 AS par_ativo_BT, IFNULL(par_trocado_BT, 0) + 0 AS trocado, IFNULL(par_bordero_IN, 0) AS bordero_IN, " +
@@ -292,6 +292,26 @@ namespace BrasaTec.AcessoADados
             DataRow dr = null;
             CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS codigo", ref dr);
             return Convert.ToInt32(dr["codigo"]);
+        }
+
+        // Issue 11 (orders)
+
+        /// <summary>The order's payment status from its receivable instalments: 1 paid, 2 part paid, 3 open (no title: open).</summary>
+        public void AtualizaStatusPagamentoPorPedido(long pPedido)
+        {
+            CN.ExecutarQuery("UPDATE pedido SET ped_pago_BT = IFNULL((SELECT IF(SUM(par_baixado_BT = 0) = 0, 1, IF(SUM(par_baixado_BT = 1) > 0, 2, 3)) " +
+                "FROM movimentacaofinanceira INNER JOIN parcelamovfinanceira ON par_movimentacaofinanceira_IN = mof_codigo_IN WHERE mof_pedido_IN = ped_codigo_IN " +
+                "AND mof_receber_BT = 1 AND par_ativo_BT = 1), 3) WHERE ped_codigo_IN = @pedido", new MySqlParameter("@pedido", pPedido));
+        }
+
+        /// <summary>The same for every order issued within the period.</summary>
+        public void AtualizarStatusPagamentoPedido(DateTime pDe, DateTime pAte)
+        {
+            DataTable dt = null;
+            CN.ExecutarQuery("SELECT ped_codigo_IN FROM pedido WHERE DATE(ped_datainclusao_DT) BETWEEN DATE(@de) AND DATE(@ate)", ref dt,
+                new MySqlParameter("@de", pDe), new MySqlParameter("@ate", pAte));
+            foreach (DataRow r in dt.Rows)
+                AtualizaStatusPagamentoPorPedido(long.Parse(r["ped_codigo_IN"].ToString()));
         }
     }
 }

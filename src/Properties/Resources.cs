@@ -26,5 +26,10 @@ namespace BrasaTec.Properties
         internal static Bitmap trianguloazul { get { return Vazia(); } }
         internal static Bitmap trianguloverde { get { return Vazia(); } }
         internal static Bitmap triangulovermelho { get { return Vazia(); } }
+
+        // Issue 11 (orders)
+        internal static Bitmap bolaamarela { get { return Vazia(); } }
+        internal static Bitmap quadradoamarelo { get { return Vazia(); } }
+        internal static Bitmap quadradoverde { get { return Vazia(); } }
     }
 }

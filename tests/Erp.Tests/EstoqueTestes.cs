@@ -20,7 +20,8 @@ namespace Erp.Tests
         public EstoqueTestes()
         {
             BancoDeTeste.Recriar();
-            // Two products of the seed with SKUs: 1 and 2 of CAM001, 3 of CAL002.
+            // Two products of the seed with SKUs: 1 and 2 of CAM001, 3 of CAL002 (in place of the seed's own SKUs, stock and lots).
+            BancoDeTeste.Executar("DELETE FROM loteproduto; DELETE FROM movimentacaoestoque; DELETE FROM produtocortamanho");
             BancoDeTeste.Executar("INSERT INTO produtocortamanho (pct_codigo_IN, pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_codbarras_VC, pct_custo_DB, " +
                 "pct_preco_DB, pct_referenciasku_VC, pct_descricaosku_VC) VALUES (1, 101, 1, 1, '7890001', 50, 100, 'CAM001-PT-P', 'CAMISETA PRETA P'), " +
                 "(2, 101, 2, 2, '7890002', 50, 100, 'CAM001-BR-M', 'CAMISETA BRANCA M'), (3, 102, 1, 3, '7890003', 80, 120, 'CAL002-PT-G', 'CALÇA PRETA G')");

@@ -49,13 +49,15 @@ namespace Erp.Tests
             frm.Show();
             Application.DoEvents();
             Tela.Clicar(frm, "CadastroDeProduto_Activated");
+            // The SKUs and their photos load when their tab is shown.
+            if (pAcao == Acao.Acao_Alterar) SelecionarAba(frm, "tabSKU");
             return frm;
         }
 
         private static void SelecionarAba(CadastroDeProduto pFrm, string pAba)
         {
-            TabPage aba = C<TabPage>(pFrm, pAba);
-            Tela.Invocar(pFrm, "tbCadProduto_Selected", pFrm, new TabControlEventArgs(aba, 0, TabControlAction.Selected));
+            C<TabControl>(pFrm, "tabCadProduto").SelectedTab = C<TabPage>(pFrm, pAba);
+            Application.DoEvents();
         }
 
         /// <summary>Adds a SKU of colour pCor and size pTamanho through the SKU tab's fields.</summary>
@@ -479,6 +481,14 @@ namespace Erp.Tests
 
             int categoria = NovaCategoria("DIVERSOS", 0, "0");
             CadastroDeProduto frm = Abrir(Acao.Acao_Novo);
+            // A new purchase unit is recorded and chosen.
+            Responder(() => Tela.Clicar(frm, "btUnidadeCompra_Click"), null, janela =>
+            {
+                janela.Controls.OfType<TextBox>().Single().Text = "dz";
+                janela.Controls.OfType<Button>().Single().PerformClick();
+            });
+            Assert.Equal("DZ", C<ComboBox>(frm, "cmbUnidadeCompra").Text);
+            Assert.Equal(1, N("SELECT COUNT(*) FROM unidade WHERE uni_referencia_CH = 'DZ'"));
             C<TextBox>(frm, "txtDescricao").Text = "CINTO";
             C<TextBox>(frm, "txtReferencia").Text = "CIN01";
             C<ComboBox>(frm, "cmbUnidadeVenda").SelectedValue = 1;
