@@ -337,7 +337,7 @@ INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_V
 -- Issue 11: ES operations, a carrier, the SKUs of the seed products with stock and a lot, the order-list parameters
 INSERT INTO configuracaoes (oes_descricao_VC, oes_tipo_CH, oes_cfopdentro_IN, oes_cfopfora_IN, oes_cfopdentrost_IN, oes_cfopforast_IN, oes_gerafinanceiro_BT, oes_movimentaestoque_BT) VALUES
   ('VENDA DE MERCADORIA', 'S', 5102, 6102, 5405, 6404, 1, 1), ('REMESSA EM BONIFICAÇÃO', 'S', 5910, 6910, 5910, 6910, 0, 1);
-INSERT INTO transportadora (tra_nome_VC) VALUES ('TRANSPORTES RÁPIDO LTDA');
+INSERT INTO transportadora (tra_razaosocial_VC) VALUES ('TRANSPORTES RÁPIDO LTDA');
 INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_custo_DB, pct_preco_DB, pct_ativo_BT, pct_peso_DB)
   SELECT 101, cor_codigo_IN, tam_codigo_IN, 20, 44.9, 1, 200 FROM cor, tamanho WHERE cor_descricao_VC = '*UN' AND tam_descricao_VC = '*UN';
 INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_custo_DB, pct_preco_DB, pct_ativo_BT, pct_peso_DB)
@@ -353,3 +353,24 @@ UPDATE itempedido SET ite_conferido_DB = ite_quantidade_DB, ite_total_DB = ite_q
 INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
   (16, 1, 'Exibe Custo e Lucro no Browser de Pedidos 1 = SIM', '1'),
   (1102, 1, 'Ocultar Cor e Tamanho nos Pedidos x Produtos 1 = SIM', '2');
+-- Issue 12: the issuer's city and UF, the NF-e numbering and paths, the operations' and the
+-- carrier's fiscal data and the texts for invoices
+UPDATE empresa SET emp_uf_IN = 35, emp_cidade_IN = (SELECT cid_codigo_IN FROM cidade WHERE cid_codigoIBGE_CH = '3550308'),
+  emp_grupotecnospeed_VC = 'torvelia', emp_servidortecnospeed_VC = 'localhost', emp_porta_VC = '0' WHERE emp_codigo_IN = 1;
+INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
+  (9, 1, 'Regime Simples Nacional 1 = SIM', '1'),
+  (10, 1, 'Pasta de origem dos arquivos de importação de NFe', 'NFe/Importar/'),
+  (11, 1, 'Pasta de geração dos arquivos de NFe', 'NFe/Gerados/'),
+  (13, 1, 'Próximo número de NFe', '1'),
+  (1006, 1, 'Gerar NFe direto pelo sistema 1 = SIM', '1');
+UPDATE configuracaoes SET oes_naturezaoperacao_VC = 'VENDA', oes_csosn_VC = '102', oes_finalidade_IN = 1 WHERE oes_descricao_VC = 'VENDA DE MERCADORIA';
+INSERT INTO configuracaoes (oes_descricao_VC, oes_tipo_CH, oes_cfopdentro_IN, oes_cfopfora_IN, oes_cfopdentrost_IN, oes_cfopforast_IN, oes_gerafinanceiro_BT,
+  oes_movimentaestoque_BT, oes_naturezaoperacao_VC, oes_csosn_VC, oes_finalidade_IN) VALUES
+  ('DEVOLUÇÃO DE VENDA', 'E', 1202, 2202, 1411, 2411, 0, 1, 'DEVOLUCAO DE VENDA', '900', 4);
+UPDATE transportadora SET tra_CNPJ_VC = '33444555000172', tra_IE_VC = '112233445', tra_endereco_VC = 'AV. DO ESTADO, 500',
+  tra_cidade_IN = (SELECT cid_codigo_IN FROM cidade WHERE cid_codigoIBGE_CH = '3550308');
+INSERT INTO informacoesnota (inf_descricao_VC, inf_tipo_IN, inf_percentual_DB) VALUES
+  ('DOCUMENTO EMITIDO POR ME OU EPP OPTANTE PELO SIMPLES NACIONAL', 2, 0),
+  ('MERCADORIA SUJEITA A CONFERÊNCIA NA ENTREGA', 3, 0);
+UPDATE produto SET pro_ncm_VC = '61091000', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 101;
+UPDATE produto SET pro_ncm_VC = '62034200', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 102;

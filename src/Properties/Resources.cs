@@ -26,6 +26,8 @@ namespace BrasaTec.Properties
         internal static Bitmap trianguloazul { get { return Vazia(); } }
         internal static Bitmap trianguloverde { get { return Vazia(); } }
         internal static Bitmap triangulovermelho { get { return Vazia(); } }
+        internal static Bitmap confirma_pequeno { get { return Vazia(); } }
+        internal static Bitmap exclamacao_menor { get { return Vazia(); } }
 
         // Issue 11 (orders)
         internal static Bitmap bolaamarela { get { return Vazia(); } }

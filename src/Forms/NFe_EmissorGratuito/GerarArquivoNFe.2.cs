@@ -8,6 +8,9 @@ using BrasaTec.AcessoADados;
 using System.Data;
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
+    // The order data class, not the namespace BrasaTec.Forms.Pedido.
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     public partial class GerarArquivoNFe : Form
     {
         #region Montar Registro
@@ -989,10 +992,10 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
         public bool IsConnected()
         {
-            // Reachability is tested with a real request to a public site. Any exception counts as
+            // Reachability is tested with a request to the address of the setting UrlTesteConexao. Any exception counts as
             // offline, including HTTP error statuses, which GetResponse raises. The call runs on
             // the UI thread and waits up to the request's timeout.
-            Uri url = new Uri("http://www.google.com.br/");
+            Uri url = new Uri(UtilGeral.Configuracao("UrlTesteConexao"));
             WebRequest requestPing = WebRequest.Create(url);
             try
             {

@@ -8,11 +8,13 @@ using System.Drawing.Imaging;
 using BrasaTec.AcessoADados;
 using BrasaTec.Util;
 using Newtonsoft.Json;
-using System.ServiceModel;
 using Newtonsoft.Json.Linq;
 
 namespace BrasaTec.Forms.NFe_EmissorGratuito
 {
+    // The order data class, not the namespace BrasaTec.Forms.Pedido.
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     public partial class GerarArquivoNFe : Form
     {
         /// <summary>
@@ -420,11 +422,13 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
         }
 
         /// <summary>
-        /// Rebuilds the grid from scratch. Clearing the columns also removes every row, so each
-        /// reload starts empty, even when the caller then returns early on a validation message.
+        /// Rebuilds the grid from scratch. The rows are cleared with the columns (Mono keeps them
+        /// when only the columns go), so each reload starts empty, even when the caller then
+        /// returns early on a validation message.
         /// </summary>
         private void CriarGrid()
         {
+            GridPedido.Rows.Clear();
             GridPedido.Columns.Clear();
 
             try
