@@ -1243,3 +1243,93 @@ ALTER TABLE pedido
   ADD COLUMN IF NOT EXISTS ped_informacaocomplementar_VC TEXT,
   ADD COLUMN IF NOT EXISTS ped_precodescontonfe_DB DOUBLE DEFAULT 0;
 ALTER TABLE itempedido ADD COLUMN IF NOT EXISTS ite_precodescontonfe_DB DOUBLE DEFAULT 0;
+
+-- Issue 16: e-commerce orders, the carriers' shipments and their log, postal contracts, the store's reservations
+ALTER TABLE empresa
+  ADD COLUMN IF NOT EXISTS emp_VTEX_baseurl_VC VARCHAR(200),
+  ADD COLUMN IF NOT EXISTS emp_VTEX_chave_VC VARCHAR(100),
+  ADD COLUMN IF NOT EXISTS emp_VTEX_token_VC VARCHAR(300),
+  ADD COLUMN IF NOT EXISTS emp_VTEX_emailMapping_VC VARCHAR(100);
+ALTER TABLE armazem ADD COLUMN IF NOT EXISTS arm_VTEX_ID_VC VARCHAR(50);
+ALTER TABLE transportadora
+  ADD COLUMN IF NOT EXISTS tra_ativo_BT TINYINT(1) DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS tra_integracao_VC VARCHAR(20),
+  ADD COLUMN IF NOT EXISTS tra_urlws_VC VARCHAR(200),
+  ADD COLUMN IF NOT EXISTS tra_token_VC VARCHAR(200),
+  ADD COLUMN IF NOT EXISTS tra_customerid_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS tra_prefixo_VC VARCHAR(10),
+  ADD COLUMN IF NOT EXISTS tra_urlrastreamento_VC VARCHAR(200);
+ALTER TABLE pedido
+  ADD COLUMN IF NOT EXISTS ped_VTEX_tipoenvio_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_VTEX_tipopagamento_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_VTEX_status_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_VTEX_statusdescricao_VC VARCHAR(100),
+  ADD COLUMN IF NOT EXISTS ped_codigorastreamento_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ped_urlrastreamento_VC VARCHAR(300),
+  ADD COLUMN IF NOT EXISTS ped_datadespacho_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS ped_motivocongelamento_VC VARCHAR(500),
+  ADD COLUMN IF NOT EXISTS ped_statuscongelamento_IN INT NULL;
+
+CREATE TABLE coleta_totalexpress_servico (
+  cts_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  cts_transportadora_IN INT NOT NULL,
+  cts_nomeservico_VC VARCHAR(100),
+  cts_servicovtex_VC VARCHAR(50)
+);
+
+CREATE TABLE coleta_totalexpress (
+  ctx_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ctx_empresa_IN INT DEFAULT 1,
+  ctx_transportadora_IN INT,
+  ctx_servico_IN INT,
+  ctx_integracao_VC VARCHAR(20),
+  ctx_status_IN INT DEFAULT 0,
+  ctx_datainclusao_DT DATETIME,
+  ctx_dataenvio_DT DATETIME NULL,
+  ctx_idretorno_VC VARCHAR(50),
+  ctx_numeroretorno_VC VARCHAR(50),
+  ctx_linkretorno_VC VARCHAR(300),
+  ctx_retorno_TX TEXT
+);
+
+CREATE TABLE itens_coleta_totalexpress (
+  icx_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  icx_coleta_IN INT NOT NULL,
+  icx_pedido_IN INT NOT NULL,
+  icx_volume_IN INT DEFAULT 1,
+  icx_servico_IN INT,
+  icx_nfe_VC VARCHAR(20),
+  icx_transportadora_IN INT,
+  icx_integracao_VC VARCHAR(20)
+);
+
+CREATE TABLE logenvioremessa (
+  ler_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ler_remessa_IN INT NOT NULL,
+  ler_retorno_TX TEXT,
+  ler_data_DT DATETIME
+);
+
+CREATE TABLE sigepcontrato (
+  sig_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  sig_descricao_VC VARCHAR(100),
+  sig_cartaopostagem_VC VARCHAR(20),
+  sig_ativo_BT TINYINT(1) DEFAULT 1,
+  sig_padrao_BT TINYINT(1) DEFAULT 0,
+  sig_prefixo_CH CHAR(2),
+  sig_proximonumero_IN INT,
+  sig_numerofinal_IN INT
+);
+
+CREATE TABLE itensreservaecommerce (
+  ire_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  ire_lockid_VC VARCHAR(100),
+  ire_sku_IN INT,
+  ire_quantidade_DB DOUBLE DEFAULT 0,
+  ire_canal_VC VARCHAR(20),
+  ire_datareserva_DT DATETIME,
+  ire_dataconfirmacaomaxima_DT DATETIME,
+  ire_dataconfirmacao_VC VARCHAR(50),
+  ire_status_VC VARCHAR(50),
+  ire_datareconhecimento_VC VARCHAR(50)
+);

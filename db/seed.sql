@@ -374,3 +374,16 @@ INSERT INTO informacoesnota (inf_descricao_VC, inf_tipo_IN, inf_percentual_DB) V
   ('MERCADORIA SUJEITA A CONFERÊNCIA NA ENTREGA', 3, 0);
 UPDATE produto SET pro_ncm_VC = '61091000', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 101;
 UPDATE produto SET pro_ncm_VC = '62034200', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 102;
+
+-- Issue 16: the store and the carriers on the local service stand-in (stubs/servicos), a postal contract, labels through the carriers' integration
+UPDATE empresa SET emp_VTEX_baseurl_VC = 'http://127.0.0.1:8094/api', emp_VTEX_chave_VC = 'vtexappkey-torvelia', emp_VTEX_token_VC = 'TOKEN-LOJA',
+  emp_VTEX_emailMapping_VC = '' WHERE emp_codigo_IN = 1;
+UPDATE armazem SET arm_VTEX_ID_VC = '1_1' WHERE arm_descricao_VC = 'Loja';
+INSERT INTO transportadora (tra_razaosocial_VC, tra_integracao_VC) VALUES ('EMPRESA BRASILEIRA DE CORREIOS E TELÉGRAFOS', 'CORREIOS');
+INSERT INTO transportadora (tra_razaosocial_VC, tra_integracao_VC, tra_urlws_VC, tra_token_VC, tra_customerid_VC, tra_prefixo_VC, tra_urlrastreamento_VC)
+  VALUES ('MANDAÊ SERVIÇOS DE LOGÍSTICA', 'MANDAE', 'http://127.0.0.1:8094/mandae/', 'TOKEN-MANDAE', 'C1001', 'TV', 'http://127.0.0.1:8094/mandae/rastreio/');
+INSERT INTO coleta_totalexpress_servico (cts_transportadora_IN, cts_nomeservico_VC, cts_servicovtex_VC)
+  SELECT tra_codigo_IN, 'Econômico', 'Normal' FROM transportadora WHERE tra_integracao_VC = 'MANDAE';
+INSERT INTO sigepcontrato (sig_descricao_VC, sig_cartaopostagem_VC, sig_ativo_BT, sig_padrao_BT, sig_prefixo_CH, sig_proximonumero_IN, sig_numerofinal_IN)
+  VALUES ('CONTRATO SEDEX/PAC', '0067599079', 1, 0, 'SS', 12345678, 12346677);
+INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES (2050, 1, 'Etiquetas pela integração da transportadora 1 = SIM', '1');

@@ -24,5 +24,15 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT COUNT(*) AS armazens FROM armazem", ref dr);
             return int.Parse(dr["armazens"].ToString()) > 1;
         }
+
+        // Issue 16 (e-commerce)
+
+        /// <summary>The warehouse's ID in the store, "" when it has none.</summary>
+        public string RetornaIDArmazem(int pCodigo)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(arm_VTEX_ID_VC, '') AS id FROM armazem WHERE arm_codigo_IN = @codigo", ref dr, P("@codigo", pCodigo));
+            return dr == null ? "" : dr["id"].ToString();
+        }
     }
 }

@@ -79,5 +79,13 @@ namespace BrasaTec.AcessoADados
             DataRow dr = RetornarEmpresaPorCodigo(pCodigo);
             return dr == null || dr["emp_uf_IN"].ToString() == "" ? 0 : int.Parse(dr["emp_uf_IN"].ToString());
         }
+
+        // Issue 16 (e-commerce)
+
+        /// <summary>The company's row, with the store's base URL and credentials.</summary>
+        public void RetornaDadosDaEmpresa(int pCodigo, ref DataTable pDT)
+        {
+            RetornaDadosEmpresaPorCodigo(ref pDT, pCodigo);
+        }
     }
 }

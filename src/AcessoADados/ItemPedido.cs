@@ -160,5 +160,16 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@pedido", pPedido), new MySqlParameter("@sku", pSku), new MySqlParameter("@referencia", pReferencia),
                 new MySqlParameter("@nome", pNome), new MySqlParameter("@qtd", pQuantidade), new MySqlParameter("@preco", pPreco));
         }
+
+        // Issue 16 (e-commerce)
+
+        /// <summary>The order's items with their SKU's store code, description and EAN, for the carrier.</summary>
+        public void RetornarTodosProdutosPorPedido(int pPedido, ref DataTable pDT, bool pSomenteNaoConferidos)
+        {
+            CN.ExecutarQuery("SELECT IFNULL(pct_VTEX_sku_IN, pct_codigo_IN) AS pct_VTEX_sku_IN, pro_descricao_VC, IFNULL(pct_descricaosku_VC, '') AS pct_VTEX_descricaosku_VC, " +
+                "IFNULL(pct_codbarras_VC, '') AS pct_codbarras_VC, ite_preco_DB, ite_conferido_DB FROM itempedido INNER JOIN produto ON pro_codigo_IN = ite_produto_IN " +
+                "LEFT JOIN produtocortamanho ON pct_codigo_IN = ite_sku_IN WHERE ite_pedido_IN = @pedido AND (@naoconferidos = 0 OR ite_conferido_DB < ite_quantidade_DB) " +
+                "ORDER BY ite_codigo_IN", ref pDT, new MySqlParameter("@pedido", pPedido), new MySqlParameter("@naoconferidos", pSomenteNaoConferidos));
+        }
     }
 }

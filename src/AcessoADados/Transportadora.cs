@@ -19,5 +19,20 @@ namespace BrasaTec.AcessoADados
                 "FROM transportadora LEFT JOIN cidade ON cid_codigo_IN = tra_cidade_IN LEFT JOIN uf ON uf_codigo_IN = cid_uf_IN WHERE tra_codigo_IN = @codigo",
                 ref pDR, P("@codigo", pCodigo));
         }
+
+        // Issue 16 (e-commerce)
+
+        public void RetornarTodastransportadorasAtivas(ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT tra_codigo_IN, tra_razaosocial_VC FROM transportadora WHERE IFNULL(tra_ativo_BT, 1) = 1 ORDER BY tra_razaosocial_VC", ref pDT);
+        }
+
+        /// <summary>The carrier's integration: CORREIOS, TOTALEXPRESS, MANDAE, JADLOG or "" (none).</summary>
+        public string RetornaTipoIntegracao(int pCodigo)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(tra_integracao_VC, '') AS integracao FROM transportadora WHERE tra_codigo_IN = @codigo", ref dr, P("@codigo", pCodigo));
+            return dr == null ? "" : dr["integracao"].ToString().ToUpper();
+        }
     }
 }

@@ -72,7 +72,7 @@ namespace BrasaTec.REST
 
 
                 // Create REST Request            
-                string parameter = "[{\"wareHouseId\":\"" + pWareHouseID + "\",\"itemId\":\"" + ID_SKU + "\",\"quantity\":" + pQuantidade + "}]";
+                string parameter = "[{\"wareHouseId\":\"" + pWareHouseID + "\",\"itemId\":\"" + ID_SKU + "\",\"quantity\":" + pQuantidade.ToString(System.Globalization.CultureInfo.InvariantCulture) + "}]";
 
                 RestSharp.RestRequest request = new RestSharp.RestRequest(resource, RestSharp.Method.POST);
                 request.AddHeader("X-VTEX-API-AppKey", _Chave);

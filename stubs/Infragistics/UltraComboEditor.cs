@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.Win.UltraWinEditors.UltraComboEditor used as a multi-check list: a
 // read-only box with a drop-down of check boxes; its Text is the ticked items joined by ';', and
-// AfterCloseUp is raised when the drop-down closes.
+// AfterCloseUp is raised when the drop-down closes, SelectionChanged once a tick has changed.
 // Also the grid's InitializeLayoutEventArgs, which a handler names.
 using System;
 using System.Collections.Generic;
@@ -16,6 +16,7 @@ namespace Infragistics.Win.UltraWinEditors
         private readonly ToolStripDropDown _Popup = new ToolStripDropDown();
 
         public event EventHandler AfterCloseUp;
+        public event EventHandler SelectionChanged;
 
         public UltraComboEditor()
         {
@@ -25,7 +26,12 @@ namespace Infragistics.Win.UltraWinEditors
             _Popup.Items.Add(new ToolStripControlHost(_Lista) { AutoSize = false, Size = new System.Drawing.Size(250, 120) });
             _Abrir.Click += (s, e) => _Popup.Show(this, 0, Height);
             _Texto.Click += (s, e) => _Popup.Show(this, 0, Height);
-            _Lista.ItemCheck += (s, e) => _Texto.Text = Marcados(e.Index, e.NewValue == CheckState.Checked);
+            _Lista.ItemCheck += (s, e) =>
+            {
+                _Texto.Text = Marcados(e.Index, e.NewValue == CheckState.Checked);
+                // After the list has applied the tick, so a handler may set Text.
+                if (SelectionChanged != null && IsHandleCreated) BeginInvoke((Action)(() => SelectionChanged(this, EventArgs.Empty)));
+            };
             _Popup.Closed += (s, e) => AfterCloseUp?.Invoke(this, EventArgs.Empty);
         }
 

@@ -13,6 +13,8 @@ using BrasaTec;
 
 namespace BrasaTec.Forms.Principal
 {
+    using Pedido = BrasaTec.AcessoADados.Pedido;
+
     public partial class VTex_Browser_Pedido : Form
     {
         private bool ImprimirEtiquetaTransporte()
@@ -654,8 +656,7 @@ namespace BrasaTec.Forms.Principal
                 
                 MessageBox.Show("Remessa Incluída com Sucesso.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-                // The item is recorded with "JADLOG" regardless of strIntegracao.
-                new itens_coleta_totalexpress().Incluir(intCodigoColeta, pPedido, pVolume, intCodigoServico, pNFe, ptransportadora, "JADLOG");
+                new itens_coleta_totalexpress().Incluir(intCodigoColeta, pPedido, pVolume, intCodigoServico, pNFe, ptransportadora, strIntegracao);
             }
             catch (Exception)
             {

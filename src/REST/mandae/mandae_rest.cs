@@ -197,7 +197,7 @@ namespace BrasaTec.REST.mandae
                             mandae_retorno retorno_mandae = new mandae_retorno();
                             retorno_mandae = JsonConvert.DeserializeObject<mandae_retorno>(strXMLRetorno);
                             // A missing or zero id throws or skips the update, and the inner catch
-                            // writes pstrRetorno, which is still the caller's value at that point.
+                            // logs the exception's message.
                             if (int.Parse(retorno_mandae.id.ToString()) > 0)
                             {
                                 new AcessoADados.coleta_totalexpress().AtualizarRetornoEnvioRemessa_Mandae(this.CodigoRemessa, "ID: " + retorno_mandae.id.ToString());
@@ -226,9 +226,9 @@ namespace BrasaTec.REST.mandae
 
                             
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-                            new AcessoADados.coleta_totalexpress().AtualizarRetornoEnvioRemessa_Mandae(this.CodigoRemessa, pstrRetorno);
+                            new AcessoADados.coleta_totalexpress().AtualizarRetornoEnvioRemessa_Mandae(this.CodigoRemessa, ex.Message);
                         }
                     }
                     catch (WebException ex)
