@@ -26,7 +26,6 @@ namespace BrasaTec.Forms.Principal
             new Pedido().RetornarFormasDePagamentoEcommerce(ref _DTFormaDePagamento);
             foreach (DataRow row in _DTFormaDePagamento.Rows)
                 cmbFormaDePagamento.Items.Add(row["ped_VTEX_tipopagamento_VC"].ToString());
-            GridPedidos.ContextMenuStrip = mnuGrid;
             CarregaGrids();
         }
 
