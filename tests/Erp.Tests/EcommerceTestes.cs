@@ -256,6 +256,32 @@ namespace Erp.Tests
         }
 
         [Fact]
+        public void VendaDiretaRecusadaQuandoOSaldoNaoCobreAsReservasDaLoja()
+        {
+            int sku = Convert.ToInt32(BancoDeTeste.Valor("SELECT MIN(pct_codigo_IN) FROM produtocortamanho WHERE pct_produto_IN = 101"));
+            Directory.CreateDirectory(Path.Combine(_Dados, "vtex", "reservas", "1_1"));
+            File.WriteAllText(Path.Combine(_Dados, "vtex", "reservas", "1_1", sku + ".json"), "{\"items\": [{\"LockId\": \"L9\", \"ItemId\": \"" + sku + "\", " +
+                "\"Quantity\": 2, \"SalesChannel\": \"1\", \"ReservationDateUtc\": \"2026-12-17T10:00:00\", \"MaximumConfirmationDateUtc\": \"2026-12-20T10:00:00\"}]}");
+            BrasaTec.GerarPedido frm = new BrasaTec.GerarPedido { Acao = BrasaTec.Util_Ambiente.Enu_AcaoForm.Acao_Novo };
+            frm.Show();
+            C<Infragistics.Win.UltraWinGrid.UltraCombo>(frm, "cmbCliente").Value = 1;
+            C<Infragistics.Win.UltraWinGrid.UltraCombo>(frm, "cmbOperacaoES").Value = 1;
+            C<TextBox>(frm, "txtCodigoProduto").Text = "101";
+            Tela.Invocar(frm, "CarregarProduto", 101);
+            C<TextBox>(frm, "txtQtd").Text = "9";
+            Tela.Clicar(frm, "btAdicionarItem_Click");
+            C<ComboBox>(frm, "cmbBanco").SelectedValue = 1;
+            C<ComboBox>(frm, "cmbFormaPagamento").SelectedValue = 1;
+            C<ComboBox>(frm, "cmbCondicaoPagamento").SelectedValue = 2;
+            C<TextBox>(frm, "txtVolume").Text = "1";
+            C<CheckBox>(frm, "chkVendaDireta").Checked = true;
+            int antes = Convert.ToInt32(BancoDeTeste.Valor("SELECT COUNT(*) FROM pedido"));
+            // 10 in stock less the 9 sold leave less than the 2 the store holds.
+            Assert.Contains(Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"), null, t => DialogResult.Yes), t => t.Contains("2 unidade(s) reservada(s). Pedido(s):  | L9"));
+            Assert.Equal(antes, Convert.ToInt32(BancoDeTeste.Valor("SELECT COUNT(*) FROM pedido")));
+        }
+
+        [Fact]
         public void ImprimeOPdfDaNFeAutorizadaDoPedido()
         {
             BancoDeTeste.Executar("INSERT INTO notafiscalsaida (nfs_numero_IN, nfs_pedido_IN, nfs_status_IN, nfs_chaveeletronica_VC) VALUES (77, 2, 2, '35261200000000000000550010000000771000000770')");
