@@ -15,7 +15,8 @@ namespace BrasaTec.PDF
         public void GerarEtiquetaCorreio_NAO_Integrado(string pCEP, string pObjeto, int pPedido, string pPasta, ref string pCaminhoPDF, bool pCodigoBarrasCEP,
             double pAlturaCm, double pLarguraCm)
         {
-            Directory.CreateDirectory(pPasta);
+            // Under Mono with MONO_IOMAP the file is written where the backslashes name folders.
+            Directory.CreateDirectory(pPasta.Replace('\\', Path.DirectorySeparatorChar));
             pCaminhoPDF = pPasta + "Etiqueta" + (pPedido == 0 ? "" : "_" + pPedido) + ".pdf";
             float cm = 72f / 2.54f;
             Font normal = FontFactory.GetFont("Helvetica", 9), negrito = FontFactory.GetFont("Helvetica-Bold", 10);

@@ -69,6 +69,9 @@ namespace Erp.Tests
 
         private static string V(string pSQL) { return Convert.ToString(BancoDeTeste.Valor(pSQL)); }
 
+        /// <summary>The file at a fixed Windows path, as one name or (MONO_IOMAP) in folders.</summary>
+        private static bool Existe(string pArquivo) { return File.Exists(pArquivo) || File.Exists(pArquivo.Replace('\\', '/')); }
+
         private static VTex_Browser_Pedido Abrir()
         {
             VTex_Browser_Pedido frm = new VTex_Browser_Pedido();
@@ -163,7 +166,7 @@ namespace Erp.Tests
             Assert.Equal("TV2", (string)coleta["items"][0]["trackingId"]);
             Assert.Equal("129.9", (string)coleta["items"][0]["valueAddedServices"][0]["value"]);
             Assert.Equal("01310100", (string)coleta["items"][0]["recipient"]["address"]["postalCode"]);
-            Assert.True(File.Exists("C:\\Torvelia\\Relatorios\\Etiqueta.pdf"));
+            Assert.True(Existe("C:\\Torvelia\\Relatorios\\Etiqueta.pdf"));
 
             List<string> log = new List<string>();
             DataGridView remessas = C<DataGridView>(frm, "GridRemessas");
@@ -201,7 +204,8 @@ namespace Erp.Tests
             // The store still has the order as ready for handling: the user is asked, answers yes, and the labels are printed.
             List<string> textos = NaJanela(() => Tela.Clicar(frm, "btGerarEtiquetaCorreio_Click"), "btImprimir");
             Assert.Contains(textos, t => t.Contains("DIVERGÊNCIA DE STATUS") && t.Contains("Pronto para o manuseio"));
-            Assert.True(File.Exists("C:\\Torvelia\\Relatorios\\SIGEP\\Etiqueta_2.pdf"));
+            Assert.Contains("Etiquetas geradas.", textos);
+            Assert.True(Existe("C:\\Torvelia\\Relatorios\\SIGEP\\Etiqueta_2.pdf"));
             Assert.NotEqual("", V("SELECT IFNULL(ped_dataimpressaoetiqueta_DT, '') FROM pedido WHERE ped_codigo_IN = 2"));
         }
 
@@ -285,8 +289,8 @@ namespace Erp.Tests
         public void ImprimeOPdfDaNFeAutorizadaDoPedido()
         {
             BancoDeTeste.Executar("INSERT INTO notafiscalsaida (nfs_numero_IN, nfs_pedido_IN, nfs_status_IN, nfs_chaveeletronica_VC) VALUES (77, 2, 2, '35261200000000000000550010000000771000000770')");
-            File.WriteAllText("C:\\Torvelia\\Print_NFE.txt", "EXPEDICAO");
-            File.WriteAllText("C:\\Torvelia\\Sefaz\\Notas\\ENVIO_35261200000000000000550010000000771000000770.pdf", "%PDF-1.4");
+            BrasaTec.Util.UtilGeral.GravarArquivo("C:\\Torvelia\\Print_NFE.txt", System.Text.Encoding.ASCII.GetBytes("EXPEDICAO"));
+            BrasaTec.Util.UtilGeral.GravarArquivo("C:\\Torvelia\\Sefaz\\Notas\\ENVIO_35261200000000000000550010000000771000000770.pdf", System.Text.Encoding.ASCII.GetBytes("%PDF-1.4"));
             VTex_Browser_Pedido frm = Abrir();
             Marcar(frm, 2);
             Tela.Clicar(frm, "mnuImprimirNFe_Click");

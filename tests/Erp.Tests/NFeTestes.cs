@@ -198,7 +198,8 @@ namespace Erp.Tests
 
             var mensagens = Botao(frm, "btPrevisualizar_Click");
 
-            string pdf = Directory.GetFiles(Directory.GetCurrentDirectory(), "*Prever*7_*.pdf").SingleOrDefault(f => File.GetLastWriteTime(f) >= inicio);
+            string pdf = Directory.GetFiles(Directory.GetCurrentDirectory(), "*7_*.pdf", SearchOption.AllDirectories)
+                .SingleOrDefault(f => f.Contains("Prever") && File.GetLastWriteTime(f) >= inicio);
             Assert.True(pdf != null, string.Join(" | ", mensagens));
             string texto = TextoPDF(pdf);
             Assert.Contains("SEM VALOR FISCAL", texto);
@@ -360,13 +361,13 @@ namespace Erp.Tests
         public void PedidoFinalizadoSomaAQuantidadeConferidaQueMostra()
         {
             BancoDeTeste.Executar("UPDATE itempedido SET ite_quantidade_DB = 7, ite_conferido_DB = 3 WHERE ite_pedido_IN = 1");
-            File.Copy(Path.Combine(BancoDeTeste.Raiz, "db", "Logo.png"), @"C:\Torvelia\Relatorios\Logo.png", true);
+            BrasaTec.Util.UtilGeral.GravarArquivo(@"C:\Torvelia\Relatorios\Logo.png", File.ReadAllBytes(Path.Combine(BancoDeTeste.Raiz, "db", "Logo.png")));
             DateTime inicio = DateTime.Now.AddSeconds(-1);
 
             try { new BrasaTec.PDF.GerarEtiquetaCorreio().RelatorioPedidoDeVenda(1, 1, DateTime.Today.ToString("dd/MM/yyyy"), DateTime.Today.ToString("dd/MM/yyyy"), 3); }
             catch (System.ComponentModel.Win32Exception) { }
 
-            string texto = TextoPDF(Directory.GetFiles(Directory.GetCurrentDirectory(), "*PV_*.PDF").Single(f => File.GetLastWriteTime(f) >= inicio));
+            string texto = TextoPDF(Directory.GetFiles(Directory.GetCurrentDirectory(), "*PV_*.PDF", SearchOption.AllDirectories).Single(f => File.GetLastWriteTime(f) >= inicio));
             Assert.Contains("(3)", texto);
             Assert.DoesNotContain("(7)", texto);
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
@@ -33,6 +34,19 @@ namespace BrasaTec.Forms.SIGEP
         private void ImprimirEtiquetas()
         {
             if (!ImpressaoExterna || DTPedidoExterno == null) return;
+            try
+            {
+                Imprimir();
+                MessageBox.Show("Etiquetas geradas.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Problemas ao gerar a etiqueta. " + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        private void Imprimir()
+        {
             DataRow empresa = null;
             new AcessoADados.Empresa().RetornaEmpresaPorCodigo(1, ref empresa);
             foreach (DataRow pedido in DTPedidoExterno.Rows)
@@ -60,7 +74,6 @@ namespace BrasaTec.Forms.SIGEP
                 // Mono's Process.Start on a document does not reach the system's opener.
                 Process.Start(new ProcessStartInfo("xdg-open", "\"" + arquivo + "\"") { UseShellExecute = false });
             }
-            MessageBox.Show("Etiquetas geradas.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
     }
 }
