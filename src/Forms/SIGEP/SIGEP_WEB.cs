@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using BrasaTec.PDF;
 
@@ -71,7 +72,9 @@ namespace BrasaTec.Forms.SIGEP
                 etiqueta.GerarEtiquetaCorreio_NAO_Integrado(dr["end_cep_VC"].ToString().Replace("-", ""), dr["ped_codigorastreamento_VC"].ToString().ToUpper(), codigo,
                     "C:\\Torvelia\\Relatorios\\SIGEP\\", ref arquivo, true, 14, 10.2);
                 new AcessoADados.Pedido().AtualizaDataImpressaoEtiqueta(codigo);
-                // Mono's Process.Start on a document does not reach the system's opener.
+                // Mono's Process.Start on a document does not reach the system's opener; under
+                // MONO_IOMAP the file is where the backslashes name folders.
+                if (!File.Exists(arquivo)) arquivo = arquivo.Replace('\\', '/');
                 Process.Start(new ProcessStartInfo("xdg-open", "\"" + arquivo + "\"") { UseShellExecute = false });
             }
         }
