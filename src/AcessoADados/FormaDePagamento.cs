@@ -12,6 +12,16 @@ namespace BrasaTec.AcessoADados
             _CampoPK = "fop_codigo_IN";
         }
 
+        public void RetornarTodasFormas(ref DataTable pDT)
+        {
+            CN.ExecutarQuery("SELECT fop_codigo_IN, fop_descricao_VC FROM formapagamento ORDER BY fop_descricao_VC", ref pDT);
+        }
+
+        public void Incluir(string pDescricao)
+        {
+            CN.ExecutarQuery("INSERT INTO formapagamento (fop_descricao_VC) VALUES (@descricao)", new MySqlParameter("@descricao", pDescricao));
+        }
+
         /// <summary>Every payment form of the company gets the product's sale price.</summary>
         public void Incluir_Atualizar_Preco_FormadePagamento_Por_Produto(int pProduto)
         {
@@ -22,16 +32,6 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@produto", pProduto), new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa));
         }
 
-        public void RetornarTodasFormas(ref DataTable pDT)
-        {
-            CN.ExecutarQuery("SELECT fop_codigo_IN, fop_descricao_VC FROM formapagamento ORDER BY fop_descricao_VC", ref pDT);
-        }
-
-        public void Incluir(string pDescricao)
-        {
-            CN.ExecutarQuery("INSERT INTO formapagamento (fop_descricao_VC) VALUES (@descricao)", new MySqlParameter("@descricao", pDescricao));
-        }
-    
 
         /// <summary>The code of the payment form of this description, recorded first when there is none.</summary>
         public int RetornaOuIncluiFormaPagamentoPorDescricao(string pDescricao)

@@ -654,8 +654,7 @@ namespace BrasaTec.Forms.Principal
                 
                 MessageBox.Show("Remessa Incluída com Sucesso.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-                // The item is recorded with "JADLOG" regardless of strIntegracao.
-                new itens_coleta_totalexpress().Incluir(intCodigoColeta, pPedido, pVolume, intCodigoServico, pNFe, ptransportadora, "JADLOG");
+                new itens_coleta_totalexpress().Incluir(intCodigoColeta, pPedido, pVolume, intCodigoServico, pNFe, ptransportadora, strIntegracao);
             }
             catch (Exception)
             {
