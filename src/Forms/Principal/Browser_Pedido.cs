@@ -12,11 +12,8 @@ using System.Threading;
 using Infragistics.Win.UltraWinGrid;
 using System.Collections.Generic;
 using System.Linq;
-using RestSharp;
-using BrasaTec.Fiscal.NFe;
 using BrasaTec.Forms.Utils;
 using BrasaTec.Util;
-using BarcodeLib;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
@@ -419,7 +416,7 @@ namespace BrasaTec.Forms.Principal
                     }
 
                     // An order linked to an outgoing NFe is refused before the delete form opens.
-                    if (new Pedido().VerificaSePedidoPossuiNFe(int.Parse(GridPedidos.CurrentRow.Cells["Código"].Value.ToString())))
+                    if (new AcessoADados.Pedido().VerificaSePedidoPossuiNFe(int.Parse(GridPedidos.CurrentRow.Cells["Código"].Value.ToString())))
                     {
                         MessageBox.Show("O pedido não poderá ser excluído, pois existe uma NFe de Saída, vinculada a ele.", "Cancelar NFe", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -481,7 +478,7 @@ namespace BrasaTec.Forms.Principal
                 {
                     // Payment status is updated for the emission date range before the suggestion
                     // grid is built, so the grid reads the updated status.
-                    new Financeiro().AtualizarStatusPagamentoPedido(DtDaEmissao.Value, dtAteEmissao.Value);
+                    new AcessoADados.Financeiro().AtualizarStatusPagamentoPedido(DtDaEmissao.Value, dtAteEmissao.Value);
                     CriarGridSugestaoProducao();
                 }
 
@@ -625,14 +622,14 @@ namespace BrasaTec.Forms.Principal
                 if (new Usuario().VerificaPermissao("PEDIDO_PRODUCAO", "EXIBIRLUCRO", false))
                 {
                     txtTotalCusto.Visible = true;
-                    txtTotalCusto.Visible = true;
+                    lblCusto.Visible = true;
                     txtTotalLucro.Visible = true;
                     lblLucro.Visible = true;
                 }
                 else
                 {
                     txtTotalCusto.Visible = false;
-                    txtTotalCusto.Visible = false;
+                    lblCusto.Visible = false;
                     txtTotalLucro.Visible = false;
                     lblLucro.Visible = false;
 
