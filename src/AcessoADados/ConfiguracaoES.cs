@@ -21,5 +21,15 @@ namespace BrasaTec.AcessoADados
         {
             CN.ExecutarQuery("SELECT oes_codigo_IN, oes_descricao_VC FROM configuracaoes ORDER BY oes_descricao_VC", ref pDT);
         }
+
+        // Issue 12 (NF-e)
+
+        /// <summary>The first entry operation (returns and reversals), 0 when there is none.</summary>
+        public int RetornarOperacaoDeEntrada()
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT oes_codigo_IN FROM configuracaoes WHERE oes_tipo_CH = 'E' ORDER BY oes_codigo_IN LIMIT 1", ref dr);
+            return dr == null ? 0 : System.Convert.ToInt32(dr["oes_codigo_IN"]);
+        }
     }
 }

@@ -240,7 +240,7 @@ namespace BrasaTec.AcessoADados
                 "IFNULL(end_cep_VC, '') AS end_cep_VC, IFNULL(uf_abreviatura_CH, '') AS uf_abreviatura_CH, IFNULL(end_cidade_VC, '') AS end_cidade_VC, " +
                 "IFNULL(ped_usuario_VC, '') AS ped_usuario_VC, IFNULL(ped_tipoenvio_VC, '') AS ped_tipoenvio_VC, " +
                 "CASE ped_tipodefrete_IN WHEN 0 THEN 'Emitente' WHEN 1 THEN 'Destinatário' WHEN 2 THEN 'Terceiros' ELSE 'Sem Frete' END AS tipofrete, " +
-                "IFNULL(tra_nome_VC, '') AS tra_nome_VC " +
+                "IFNULL(tra_razaosocial_VC, '') AS tra_nome_VC " +
                 "FROM pedido INNER JOIN cliente ON cli_codigo_IN = ped_cliente_IN LEFT JOIN vendedor ON ven_codigo_IN = ped_vendedor_IN " +
                 "LEFT JOIN itempedido ON ite_pedido_IN = ped_codigo_IN LEFT JOIN enderecoentrega ON end_codigo_IN = ped_endereco_IN " +
                 "LEFT JOIN uf ON uf_codigo_IN = end_uf_IN LEFT JOIN transportadora ON tra_codigo_IN = ped_transportadora_IN " +

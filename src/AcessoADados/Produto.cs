@@ -429,5 +429,13 @@ namespace BrasaTec.AcessoADados
                 P("@tabela", pTabela), P("@produto", pProduto), P("@preco", pPreco));
         }
         #endregion
+
+        // Issue 12 (NF-e)
+
+        /// <summary>The NCM typed on an invoice item becomes the product's NCM.</summary>
+        public void AtualizaNCMPorReferenciaSite(string pNCM, string pReferencia)
+        {
+            CN.ExecutarQuery("UPDATE produto SET pro_ncm_VC = @ncm WHERE pro_referencia_CH = @referencia", P("@ncm", pNCM), P("@referencia", pReferencia));
+        }
     }
 }
