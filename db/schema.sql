@@ -1243,3 +1243,77 @@ ALTER TABLE pedido
   ADD COLUMN IF NOT EXISTS ped_informacaocomplementar_VC TEXT,
   ADD COLUMN IF NOT EXISTS ped_precodescontonfe_DB DOUBLE DEFAULT 0;
 ALTER TABLE itempedido ADD COLUMN IF NOT EXISTS ite_precodescontonfe_DB DOUBLE DEFAULT 0;
+
+-- Issue 13: the counter sale (Venda_Rapida): its header, items, card instalments and serial numbers; kits
+ALTER TABLE vendabalcao
+  ADD COLUMN IF NOT EXISTS ved_empresa_IN INT DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS ved_caixa_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_usuario_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ved_percentualdescontocliente_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_percentualcomissaovendedor_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_valorcomissao_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_valordinheiro_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_valorcheque_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_valorcartao_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_valorcredito_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_qtdprodutos_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_orcamento_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_volume_IN INT DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS ved_NFCeRejeitada_BT TINYINT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_tabelapreco_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_percentualdesconto_DB DOUBLE DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_armazem_IN INT DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS ved_operacao_VC VARCHAR(20),
+  ADD COLUMN IF NOT EXISTS ved_formadepagamento_IN INT NULL,
+  ADD COLUMN IF NOT EXISTS ved_observacao_VC VARCHAR(2000),
+  ADD COLUMN IF NOT EXISTS ved_finalizada_BT TINYINT(1) DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_datafinalizacao_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS ved_usuariofinalizacao_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ved_dataexclusao_DT DATETIME NULL,
+  ADD COLUMN IF NOT EXISTS ved_usuarioexclusao_VC VARCHAR(50),
+  ADD COLUMN IF NOT EXISTS ved_credito_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_status_IN INT NULL,
+  ADD COLUMN IF NOT EXISTS ved_descricaostatus_IN VARCHAR(100) NULL,
+  ADD COLUMN IF NOT EXISTS ved_chaveeletronica_VC VARCHAR(60),
+  ADD COLUMN IF NOT EXISTS ved_numeronfce_IN INT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_retornonfce_VC VARCHAR(2000),
+  ADD COLUMN IF NOT EXISTS ved_gerounfe_BT TINYINT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ved_notafiscalsaida_IN INT NULL;
+
+ALTER TABLE itemvendabalcao
+  ADD COLUMN IF NOT EXISTS ive_sequencia_IN INT DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS ive_ncm_VC VARCHAR(10),
+  ADD COLUMN IF NOT EXISTS ive_armazem_IN INT DEFAULT 1,
+  ADD COLUMN IF NOT EXISTS ive_controlaregistro_BT TINYINT DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS ive_imei_registro_VC VARCHAR(200),
+  ADD COLUMN IF NOT EXISTS ive_vtex_SKU_IN INT DEFAULT 0;
+
+CREATE TABLE parcelacartaovendabalcao (
+  pca_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  pca_sequencia_IN INT,
+  pca_venda_IN INT NOT NULL,
+  pca_bandeira_IN INT,
+  pca_valorparcela_DB DOUBLE DEFAULT 0,
+  pca_parcela_IN INT,
+  pca_debito_BT TINYINT DEFAULT 0,
+  pca_valorcartao_DB DOUBLE DEFAULT 0,
+  pca_qtdparcelas_IN INT DEFAULT 1,
+  pca_valorbandeira_DB DOUBLE DEFAULT 0
+);
+
+CREATE TABLE vendabalcao_registro (
+  nrv_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  nrv_vendabalcao_IN INT,
+  nrv_sku_IN INT,
+  nrv_produto_IN INT,
+  nrv_numeroregistro_VC VARCHAR(200),
+  nrv_item_IN INT
+);
+
+CREATE TABLE kitproduto (
+  kit_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  kit_produtopai_IN INT NOT NULL,
+  kit_produtofilho_IN INT NOT NULL,
+  kit_skukitfilho_IN INT DEFAULT 0,
+  kit_quantidade_IN DOUBLE DEFAULT 1
+);

@@ -374,3 +374,14 @@ INSERT INTO informacoesnota (inf_descricao_VC, inf_tipo_IN, inf_percentual_DB) V
   ('MERCADORIA SUJEITA A CONFERÊNCIA NA ENTREGA', 3, 0);
 UPDATE produto SET pro_ncm_VC = '61091000', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 101;
 UPDATE produto SET pro_ncm_VC = '62034200', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 102;
+
+-- Issue 13: the sale's settings (SAT, pre-sale, price change, stock only), the next NFC-e number, the PDV warehouse; the seed sale finalized
+INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
+  (1015, 1, 'Próximo Número NFC-e', '1'),
+  (1041, 1, 'Utiliza SAT (CF-e) na Venda Balcão 1 = SIM | 2 = NÃO', '2'),
+  (1042, 1, 'Utiliza Pré-Venda na Venda Balcão 1 = SIM | 2 = NÃO', '2'),
+  (1043, 1, 'Pode Alterar Preço na Venda Balcão 1 = SIM | 2 = NÃO', '1'),
+  (1044, 1, 'Venda Balcão Somente Com Estoque 1 = SIM | 2 = NÃO', '1');
+UPDATE global SET glo_valor_VC = '1' WHERE glo_codigo_IN = 3081;
+UPDATE vendabalcao SET ved_finalizada_BT = 1, ved_valorliquido_DB = 129.9, ved_valorpago_DB = 129.9, ved_valordinheiro_DB = 129.9, ved_qtdprodutos_DB = 1, ved_vendedor_IN = 1 WHERE ved_codigo_IN = 1;
+UPDATE itemvendabalcao INNER JOIN produtocortamanho ON pct_produto_IN = ive_produto_IN SET ive_vtex_SKU_IN = pct_codigo_IN, ive_cor_IN = pct_cor_IN, ive_tamanho_IN = pct_tamanho_IN WHERE ive_venda_IN = 1;

@@ -316,5 +316,47 @@ namespace BrasaTec.AcessoADados
                 ref dr, P("@cliente", pCliente));
             return double.Parse(dr["debito"].ToString());
         }
+
+        #region Venda balcão (issue 13)
+        public enum Enu_TipoDeBusca { TB_CODIGO, TB_NOME, TB_CNPJ_CPF }
+
+        /// <summary>The active clients by code, by part of the name, or by the start of the CNPJ or CPF.</summary>
+        public void RetornaClientes_Like(Enu_TipoDeBusca pTipo, string pTexto, out DataTable pDT)
+        {
+            string condicao = pTipo == Enu_TipoDeBusca.TB_CODIGO ? "CAST(cli_codigo_IN AS CHAR) = @texto"
+                : pTipo == Enu_TipoDeBusca.TB_NOME ? "cli_nome_VC LIKE CONCAT('%', @texto, '%')"
+                : "(cli_cnpj_VC LIKE CONCAT(@texto, '%') OR cli_cpf_VC LIKE CONCAT(@texto, '%'))";
+            pDT = new DataTable();
+            CN.ExecutarQuery("SELECT cli_codigo_IN, cli_nome_VC, IF(IFNULL(cli_cnpj_VC, '') <> '', cli_cnpj_VC, IFNULL(cli_cpf_VC, '')) AS cnpj_cpf_VC FROM cliente " +
+                "WHERE IFNULL(cli_excluido_BT, 0) = 0 AND " + condicao + " ORDER BY cli_nome_VC", ref pDT, P("@texto", pTexto));
+        }
+
+        /// <summary>The client with its credit, birthday (dd/MM/yyyy), price table and seller, as the sale reads them.</summary>
+        public void RetornaroClientePorCodigo_Novo(int pCliente, ref DataRow pDR)
+        {
+            CN.ExecutarQuery("SELECT cli_codigo_IN, cli_nome_VC, IFNULL(cli_bloqueado_BT, 0) + 0 AS cli_bloqueado_BT, IFNULL(cli_credito_DB, 0) AS cli_credito_DB, " +
+                "IFNULL(DATE_FORMAT(cli_dataaniversario_DT, '%d/%m/%Y'), '') AS cli_dataaniversario_DT, IFNULL(cli_trataraniversario_BT, 0) + 0 AS cli_trataraniversario_BT, " +
+                "IFNULL(cli_tabelapreco_IN, 0) AS tabpreco_IN, IFNULL(cli_vendedor_IN, 0) AS vendedor_IN FROM cliente WHERE cli_codigo_IN = @cliente", ref pDR, P("@cliente", pCliente));
+        }
+
+        /// <summary>The code of the counter-sale client ("" when none is marked).</summary>
+        public string SelecionarClienteVendaBalcao()
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT cli_codigo_IN FROM cliente WHERE cli_ehvendabalcao_BT = 1 ORDER BY cli_codigo_IN LIMIT 1", ref dr);
+            return dr == null ? "" : dr["cli_codigo_IN"].ToString();
+        }
+
+        public bool PossuiCPFouCNPJ(int pCliente)
+        {
+            return Existe("SELECT cli_codigo_IN FROM cliente WHERE cli_codigo_IN = @cliente AND (IFNULL(cli_cnpj_VC, '') <> '' OR IFNULL(cli_cpf_VC, '') <> '')", P("@cliente", pCliente));
+        }
+
+        public bool CadastroCompletoParaNFe(int pCliente)
+        {
+            return Existe("SELECT cli_codigo_IN FROM cliente WHERE cli_codigo_IN = @cliente AND IFNULL(cli_endcep_VC, '') <> '' AND IFNULL(cli_endcidade_VC, '') <> '' " +
+                "AND IFNULL(cli_enduf_IN, 0) > 0 AND IFNULL(cli_endlogradouro_VC, '') <> ''", P("@cliente", pCliente));
+        }
+        #endregion
     }
 }

@@ -32,5 +32,23 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@descricao", pDescricao), new MySqlParameter("@dias", pDias),
                 new MySqlParameter("@parcelas", pDias.Split(';').Length));
         }
+
+        #region Venda balcão (issue 13)
+        /// <summary>The condition of pParcelas monthly instalments, created ("3X", "30;60;90") when missing.</summary>
+        public int RetornaOuIncluiCondicaoPagamento(int pParcelas)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT con_codigo_IN FROM condicaopagamento WHERE con_parcelas_IN = @parcelas ORDER BY con_codigo_IN LIMIT 1", ref dr, new MySqlParameter("@parcelas", pParcelas));
+            if (dr == null)
+            {
+                string[] dias = new string[pParcelas];
+                for (int i = 0; i < pParcelas; i++) dias[i] = (30 * (i + 1)).ToString();
+                CN.ExecutarQuery("INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) VALUES (@descricao, @dias, @parcelas)",
+                    new MySqlParameter("@descricao", pParcelas + "X"), new MySqlParameter("@dias", string.Join(";", dias)), new MySqlParameter("@parcelas", pParcelas));
+                CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS con_codigo_IN", ref dr);
+            }
+            return System.Convert.ToInt32(dr["con_codigo_IN"]);
+        }
+        #endregion
     }
 }

@@ -160,5 +160,25 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@tamanho", pTamanho), new MySqlParameter("@armazem", pArmazem), new MySqlParameter("@pedido", pPedido));
             return double.Parse(dr["saldo"].ToString());
         }
+
+        #region Venda balcão (issue 13)
+        /// <summary>
+        /// One movement of the product's colour and size (or of pSku when above zero): an exit of
+        /// pSaida or an entry of pEntrada, with its document and registration number.
+        /// </summary>
+        public void IncluirMovimentacaoEstoque(int pProduto, int pMateriaPrima, int pTamanho, int pCor, int pArmazem, double pSaida, double pEntrada,
+            string pDocumento, double pCusto, bool pProducao, int pPedido, bool pCompra, int pSku, string pNumeroRegistro)
+        {
+            if (pSku == 0) pSku = new ProdutoCorTamanho().RetornaCodigoProdutoCorTamanho(pProduto, pTamanho, pCor);
+            Movimentar(pProduto, pSku, pArmazem, pSaida > 0 ? "S" : "E", pSaida > 0 ? pSaida : pEntrada, dllConexao.Ambiente.ObterInstancia().LoginUsuario, pDocumento);
+            if (!string.IsNullOrEmpty(pNumeroRegistro))
+                CN.ExecutarQuery("UPDATE movimentacaoestoque SET mov_numeroregistro_VC = @numero WHERE mov_codigo_IN = LAST_INSERT_ID()", P("@numero", pNumeroRegistro));
+        }
+
+        public double RetornarSaldoEstoqueProdutoCorTamanhoArmazem_NOVO(int pProduto, int pCor, int pTamanho, int pArmazem)
+        {
+            return RetornarSaldoDisponivelEstoquePorProdutoCorTamanho_Novo(pProduto, pCor, pTamanho, pArmazem);
+        }
+        #endregion
     }
 }

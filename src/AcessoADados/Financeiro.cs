@@ -313,5 +313,19 @@ namespace BrasaTec.AcessoADados
             foreach (DataRow r in dt.Rows)
                 AtualizaStatusPagamentoPorPedido(long.Parse(r["ped_codigo_IN"].ToString()));
         }
+
+        #region Venda balcão (issue 13)
+        public void AtualizarObservacaoTitulo(int pTitulo, string pObservacao)
+        {
+            CN.ExecutarQuery("UPDATE movimentacaofinanceira SET mof_observacao_VC = @obs WHERE mof_codigo_IN = @titulo", P("@obs", pObservacao), P("@titulo", pTitulo));
+        }
+
+        /// <summary>The instalment is paid in full now (a sale paid at the counter).</summary>
+        public void BaixarParcela(int pParcela, string pUsuario)
+        {
+            CN.ExecutarQuery("UPDATE parcelamovfinanceira SET par_baixado_BT = 1, par_databaixa_DT = NOW(), par_totalbaixa_DB = par_valorliquido_DB, par_usuariobaixa_VC = @usuario " +
+                "WHERE par_codigo_IN = @parcela", P("@usuario", pUsuario), P("@parcela", pParcela));
+        }
+        #endregion
     }
 }

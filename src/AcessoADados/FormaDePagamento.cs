@@ -31,5 +31,36 @@ namespace BrasaTec.AcessoADados
                 "IFNULL((SELECT MIN(pct_preco_DB) FROM produtocortamanho WHERE pct_produto_IN = @produto AND pct_ativo_BT = 1), 0), @empresa FROM formapagamento WHERE fop_empresa_IN = @empresa",
                 new MySqlParameter("@produto", pProduto), new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa));
         }
+
+        #region Venda balcão (issue 13)
+        /// <summary>The payment form with this description, created when missing.</summary>
+        public int RetornaOuIncluiFormaPagamentoPorReferencia(string pDescricao)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT fop_codigo_IN FROM formapagamento WHERE fop_descricao_VC = @descricao LIMIT 1", ref dr, new MySqlParameter("@descricao", pDescricao));
+            if (dr == null)
+            {
+                Incluir(pDescricao);
+                CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS fop_codigo_IN", ref dr);
+            }
+            return System.Convert.ToInt32(dr["fop_codigo_IN"]);
+        }
+
+        public int RetornaNumeroMaximoParcelas(int pFormaPagamento)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(fop_numeroparcelas_IN, 0) AS parcelas FROM formapagamento WHERE fop_codigo_IN = @forma", ref dr, new MySqlParameter("@forma", pFormaPagamento));
+            return dr == null ? 0 : System.Convert.ToInt32(dr["parcelas"]);
+        }
+
+        /// <summary>The product's price for the payment form (0 when none is set).</summary>
+        public double RetornaPrecoPorProduto(int pProduto, int pFormaPagamento)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT fpp_preco_DB FROM formadepagamentoproduto WHERE fpp_produto_IN = @produto AND fpp_formapagamento_IN = @forma LIMIT 1", ref dr,
+                new MySqlParameter("@produto", pProduto), new MySqlParameter("@forma", pFormaPagamento));
+            return dr == null ? 0 : System.Convert.ToDouble(dr["fpp_preco_DB"]);
+        }
+        #endregion
     }
 }

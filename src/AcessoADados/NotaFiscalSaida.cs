@@ -239,5 +239,31 @@ namespace BrasaTec.AcessoADados
                 P("@produto", pProduto), P("@cor", pCor), P("@tamanho", pTamanho));
             return dr;
         }
+
+        #region Venda balcão (issue 13)
+        /// <summary>
+        /// An NF-e (model 55, series 1, not yet sent) of the counter sale with its client, totals and
+        /// items (CFOP 5102, the products' NCM, CSOSN and origin); pCodigo gets the invoice's code and
+        /// the sale is marked as having one.
+        /// </summary>
+        public bool IncluirNotaFiscalLote_PDV(int pVenda, int pNotaFiscal, int pSerie, ref int pCodigo, string pCNPJ)
+        {
+            CN.ExecutarQuery("INSERT INTO notafiscalsaida (nfs_modelo_CH, nfs_serie_CH, nfs_pedido_IN, nfs_cliente_IN, nfs_valornota_DB, nfs_valordesconto_DB, nfs_valorprodutos_DB, " +
+                "nfs_valoroutrasdespesas_DB, nfs_usuarioemissao_VC, nfs_volume_IN, nfs_operacao_IN, nfs_tipofrete_IN, nfs_status_IN, nfs_status_VC, nfs_vendabalcao_IN, nfs_devolucao_IN, " +
+                "nfs_CNPJ_VC, nfs_empresa_IN, nfs_dataemissao_DT) SELECT '55', @serie, 0, ved_cliente_IN, ved_valorliquido_DB, ved_valordesconto_DB, ved_valorprodutos_DB, " +
+                "ved_valoracrescimo_DB, @usuario, IFNULL(ved_volume_IN, 1), 1, 9, 1, 'DIGITADA', ved_codigo_IN, 0, @cnpj, @empresa, NOW() FROM vendabalcao WHERE ved_codigo_IN = @venda",
+                P("@serie", pSerie.ToString()), P("@usuario", dllConexao.Ambiente.ObterInstancia().LoginUsuario), P("@cnpj", pCNPJ),
+                P("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa), P("@venda", pVenda));
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS codigo", ref dr);
+            pCodigo = Convert.ToInt32(dr["codigo"]);
+            CN.ExecutarQuery("INSERT INTO itemnotafiscalsaida (ins_notafiscalsaida_IN, ins_produto_IN, ins_cor_IN, ins_tamanho_IN, ins_quantidade_DB, ins_preco_DB, ins_total_DB, " +
+                "ins_cfop_IN, ins_ncm_VC, ins_csosn_VC, ins_item_IN, ins_origem_IN) SELECT @nota, ive_produto_IN, ive_cor_IN, ive_tamanho_IN, ive_quantidade_DB, ive_preco_DB, " +
+                "ive_totalitem_DB, 5102, IFNULL(pro_ncm_VC, ''), IFNULL(pro_CSOSN_IN, 102), ive_sequencia_IN, IFNULL(pro_origem_IN, 0) FROM itemvendabalcao " +
+                "INNER JOIN produto ON pro_codigo_IN = ive_produto_IN WHERE ive_venda_IN = @venda ORDER BY ive_sequencia_IN", P("@nota", pCodigo), P("@venda", pVenda));
+            CN.ExecutarQuery("UPDATE vendabalcao SET ved_gerounfe_BT = 1, ved_notafiscalsaida_IN = @nota WHERE ved_codigo_IN = @venda", P("@nota", pCodigo), P("@venda", pVenda));
+            return pCodigo > 0;
+        }
+        #endregion
     }
 }

@@ -15,7 +15,9 @@ namespace BrasaTec.AcessoADados
         public void RetornaroProdutoPorCodigo_Basico(int pCodigo, ref DataRow pDR)
         {
             pDR = null;
-            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto WHERE pro_codigo_IN = @codigo", ref pDR,
+            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC, IFNULL(pro_ncm_VC, '') AS pro_NCM_VC, pro_insumo_BT + 0 AS ehinsumo_BT, " +
+                "IFNULL(pro_controlanumeroregistro_BT, 0) + 0 AS controlanumeroregistro, IFNULL((SELECT fpc_imagem_VC FROM imagemprodutocortamanho WHERE fpc_produto_IN = pro_codigo_IN ORDER BY fpc_codigo_IN LIMIT 1), '') AS Imagem, " +
+                "IFNULL((SELECT fpc_url_VC FROM imagemprodutocortamanho WHERE fpc_produto_IN = pro_codigo_IN ORDER BY fpc_codigo_IN LIMIT 1), '') AS URLImage FROM produto WHERE pro_codigo_IN = @codigo", ref pDR,
                 new MySqlParameter("@codigo", pCodigo));
         }
 
@@ -26,7 +28,7 @@ namespace BrasaTec.AcessoADados
         public void RetornaroProdutoPorReferencia(string pReferencia, ref DataRow pDR, string pCor, string pTamanho, bool pSomenteAtivos, int pFornecedor)
         {
             pDR = null;
-            CN.ExecutarQuery("SELECT * FROM produto WHERE pro_referencia_CH = @referencia AND (@fornecedor = 0 OR pro_fornecedor_IN = @fornecedor) LIMIT 1",
+            CN.ExecutarQuery("SELECT *, pro_insumo_BT + 0 AS ehinsumo_BT FROM produto WHERE pro_referencia_CH = @referencia AND (@fornecedor = 0 OR pro_fornecedor_IN = @fornecedor) LIMIT 1",
                 ref pDR, new MySqlParameter("@referencia", pReferencia), new MySqlParameter("@fornecedor", pFornecedor));
         }
 
@@ -437,5 +439,55 @@ namespace BrasaTec.AcessoADados
         {
             CN.ExecutarQuery("UPDATE produto SET pro_ncm_VC = @ncm WHERE pro_referencia_CH = @referencia", P("@ncm", pNCM), P("@referencia", pReferencia));
         }
+
+        #region Venda balcão (issue 13)
+        public enum Enu_TipoDeBusca { TB_REFERENCIA, TB_REFERENCIA_SKU, TB_EAN, TB_NOME, TB_CODIGO, TB_SKU }
+
+        /// <summary>The products matching the text by the kind of search: reference or name by their start or part, the rest exactly.</summary>
+        public void RetornaProduto_Like(Enu_TipoDeBusca pTipo, string pTexto, out DataTable pDT)
+        {
+            string condicao = pTipo == Enu_TipoDeBusca.TB_REFERENCIA ? "pro_referencia_CH LIKE CONCAT(@texto, '%')"
+                : pTipo == Enu_TipoDeBusca.TB_REFERENCIA_SKU ? "pct_referenciasku_VC = @texto"
+                : pTipo == Enu_TipoDeBusca.TB_EAN ? "pct_codbarras_VC = @texto"
+                : pTipo == Enu_TipoDeBusca.TB_NOME ? "pro_descricao_VC LIKE CONCAT('%', @texto, '%')"
+                : pTipo == Enu_TipoDeBusca.TB_CODIGO ? "CAST(pro_codigo_IN AS CHAR) = @texto" : "CAST(pct_codigo_IN AS CHAR) = @texto";
+            pDT = new DataTable();
+            CN.ExecutarQuery("SELECT DISTINCT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto LEFT JOIN produtocortamanho ON pct_produto_IN = pro_codigo_IN " +
+                "WHERE IFNULL(pro_ativo_BT, 1) = 1 AND " + condicao + " ORDER BY pro_descricao_VC", ref pDT, P("@texto", pTexto));
+        }
+
+        private const string CamposSkuVenda = "SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC, IFNULL(pro_ncm_VC, '') AS pro_NCM_VC, pro_insumo_BT + 0 AS ehinsumo_BT, " +
+            "pct_codigo_IN, pct_cor_IN, IFNULL(cor_abreviatura_VC, '') AS cor_abreviatura_VC, tam_codigo_IN, IFNULL(tam_abreviatura_VC, '') AS tam_abreviatura_VC " +
+            "FROM produtocortamanho INNER JOIN produto ON pro_codigo_IN = pct_produto_IN LEFT JOIN cor ON cor_codigo_IN = pct_cor_IN LEFT JOIN tamanho ON tam_codigo_IN = pct_tamanho_IN ";
+
+        /// <summary>The product and colour and size of the SKU with this bar code.</summary>
+        public void RetornaroProdutoPorCodBarras(out DataRow pDR, string pCodigoBarras)
+        {
+            pDR = null;
+            CN.ExecutarQuery(CamposSkuVenda + "WHERE pct_codbarras_VC = @codigo LIMIT 1", ref pDR, P("@codigo", pCodigoBarras));
+        }
+
+        /// <summary>The product and colour and size of the SKU with this SKU reference.</summary>
+        public void RetornaroProdutoPorRefSKU(out DataRow pDR, string pReferencia)
+        {
+            pDR = null;
+            CN.ExecutarQuery(CamposSkuVenda + "WHERE pct_referenciasku_VC = @referencia LIMIT 1", ref pDR, P("@referencia", pReferencia));
+        }
+
+        /// <summary>The product's SKU with this bar code or SKU reference.</summary>
+        public void RetornaProdutoCorTamanhoPorEAN_REFERENCIA(int pProduto, string pCodigoBarras, string pReferencia, out DataRow pDR)
+        {
+            pDR = null;
+            CN.ExecutarQuery(CamposSkuVenda + "WHERE pct_produto_IN = @produto AND ((@ean <> '' AND pct_codbarras_VC = @ean) OR (@referencia <> '' AND pct_referenciasku_VC = @referencia)) LIMIT 1",
+                ref pDR, P("@produto", pProduto), P("@ean", pCodigoBarras), P("@referencia", pReferencia));
+        }
+
+        /// <summary>The items of the kit the product is (none for a product that is no kit).</summary>
+        public void RetornarKitsPorCodigoPai(int pProduto, ref DataTable pDT)
+        {
+            pDT = new DataTable();
+            CN.ExecutarQuery("SELECT kit_produtofilho_IN, kit_skukitfilho_IN, kit_quantidade_IN FROM kitproduto WHERE kit_produtopai_IN = @produto", ref pDT, P("@produto", pProduto));
+        }
+        #endregion
     }
 }

@@ -202,5 +202,24 @@ namespace BrasaTec.AcessoADados
                 "LEFT JOIN tamanho ON tam_codigo_IN = pct_tamanho_IN WHERE pct_produto_IN = @produto AND pct_ativo_BT = 1 ORDER BY pct_codigo_IN",
                 ref pDT, new MySqlParameter("@produto", pProduto), new MySqlParameter("@armazem", pArmazem));
         }
+
+        #region Venda balcão (issue 13)
+        /// <summary>The sale price of the product's colour and size; with colour and size 0 that of its first active SKU.</summary>
+        public double RetornaPrecoVendaPorProdutoCorTamanho(int pProduto, int pCor, int pTamanho)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT pct_preco_DB FROM produtocortamanho WHERE pct_produto_IN = @produto AND ((pct_cor_IN = @cor AND pct_tamanho_IN = @tamanho) " +
+                "OR (@cor = 0 AND @tamanho = 0 AND pct_ativo_BT = 1)) ORDER BY pct_codigo_IN LIMIT 1", ref dr, P("@produto", pProduto), P("@cor", pCor), P("@tamanho", pTamanho));
+            return dr == null ? 0 : double.Parse(dr["pct_preco_DB"].ToString());
+        }
+
+        /// <summary>The colour of the product's first SKU.</summary>
+        public int RetornaCorProduto(int pProduto)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT pct_cor_IN FROM produtocortamanho WHERE pct_produto_IN = @produto ORDER BY pct_codigo_IN LIMIT 1", ref dr, P("@produto", pProduto));
+            return dr == null ? 0 : int.Parse(dr["pct_cor_IN"].ToString());
+        }
+        #endregion
     }
 }

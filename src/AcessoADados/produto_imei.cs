@@ -50,5 +50,60 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT nrv_codigo_IN, nrv_numeroregistro_VC FROM pedidovenda_registro WHERE nrv_pedidodevenda_IN = @pedido AND nrv_produto_IN = @produto ORDER BY nrv_codigo_IN",
                 ref pDT, new MySqlParameter("@pedido", pPedido), new MySqlParameter("@produto", pProduto));
         }
+
+        #region Venda balcão (issue 13)
+        /// <summary>The balance of the registration number in the warehouse: the movements of the product that name it.</summary>
+        public double RetornaSaldoNumeroRegistro(int pProduto, string pNumero, int pArmazem)
+        {
+            DataRow dr = null;
+            CN.ExecutarQuery("SELECT IFNULL(SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)), 0) AS saldo FROM movimentacaoestoque " +
+                "WHERE mov_produto_IN = @produto AND mov_numeroregistro_VC = @numero AND mov_armazem_IN = @armazem", ref dr, P("@produto", pProduto), P("@numero", pNumero), P("@armazem", pArmazem));
+            return double.Parse(dr["saldo"].ToString());
+        }
+
+        /// <summary>The products registered under the number.</summary>
+        public void RetornarTodosRegistrosPorNumero(out DataTable pDT, string pNumero)
+        {
+            pDT = new DataTable();
+            CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC, IFNULL(pro_ncm_VC, '') AS pro_NCM_VC FROM produto_registro " +
+                "INNER JOIN produto ON pro_codigo_IN = rep_produto_IN WHERE rep_IMEI_REGISTRO_VC = @numero", ref pDT, P("@numero", pNumero));
+        }
+
+        public void Excluir_Registro_VendaBalca(int pVenda)
+        {
+            CN.ExecutarQuery("DELETE FROM vendabalcao_registro WHERE nrv_vendabalcao_IN = @venda", P("@venda", pVenda));
+        }
+
+        public void Incluir_Registro_VendaBalcao(int pVenda, int pProduto, int pSku, string pNumero)
+        {
+            CN.ExecutarQuery("INSERT INTO vendabalcao_registro (nrv_vendabalcao_IN, nrv_produto_IN, nrv_sku_IN, nrv_numeroregistro_VC, nrv_item_IN) VALUES (@venda, @produto, @sku, @numero, 0)",
+                P("@venda", pVenda), P("@produto", pProduto), P("@sku", pSku), P("@numero", pNumero));
+        }
+
+        /// <summary>The numbers of the sale (of one product when pProduto is above zero).</summary>
+        public void Retornar_Registro_VendaBalcao(int pVenda, ref DataTable pDT, int pProduto)
+        {
+            pDT = new DataTable();
+            CN.ExecutarQuery("SELECT nrv_codigo_IN, nrv_produto_IN, nrv_sku_IN, nrv_numeroregistro_VC, IFNULL(nrv_item_IN, 0) AS nrv_item_IN FROM vendabalcao_registro " +
+                "WHERE nrv_vendabalcao_IN = @venda AND (@produto = 0 OR nrv_produto_IN = @produto) ORDER BY nrv_codigo_IN", ref pDT, P("@venda", pVenda), P("@produto", pProduto));
+        }
+
+        public bool Existe_NumeroRegistroVendaBalcao(int pVenda, string pNumero)
+        {
+            return Existe("SELECT nrv_codigo_IN FROM vendabalcao_registro WHERE nrv_vendabalcao_IN = @venda AND nrv_numeroregistro_VC = @numero", P("@venda", pVenda), P("@numero", pNumero));
+        }
+
+        public bool VerificaSeNumeroDeSeriaEstaRegistradoEmControleDeInventario(int pInventario, string pNumero)
+        {
+            return Existe("SELECT nrc_codigo_IN FROM pedidocompra_registro WHERE nrc_controleinventario_IN = @inventario AND nrc_numeroregistro_VC = @numero",
+                P("@inventario", pInventario), P("@numero", pNumero));
+        }
+
+        public bool VerificaSe_Numero_De_SeriePertence_A_Produto_INVENTARIO(int pProduto, string pNumero, int pInventario)
+        {
+            return Existe("SELECT nrc_codigo_IN FROM pedidocompra_registro WHERE nrc_controleinventario_IN = @inventario AND nrc_numeroregistro_VC = @numero AND nrc_produto_IN = @produto",
+                P("@inventario", pInventario), P("@numero", pNumero), P("@produto", pProduto));
+        }
+        #endregion
     }
 }

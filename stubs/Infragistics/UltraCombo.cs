@@ -88,6 +88,9 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
+        /// <summary>The rows of the list (their Count).</summary>
+        public ObjectCollection Rows { get { return Items; } }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);

@@ -184,7 +184,7 @@ namespace BrasaTec.Forms.Estoque
                 // example, with Qtd. 3 and 3 entered, the limit message is shown.
                 if (int.Parse(GridProdutos.CurrentRow.Cells["Qtd.Registros"].Value.ToString()) < int.Parse(GridProdutos.CurrentRow.Cells["Qtd."].Value.ToString()))
                 {
-                    LocalizaRegistrosPorProduto(intProduto);
+                    LocalizaRegistrosPorProduto(intSku);
                     // Serials are trimmed and uppercased, so every comparison below ignores case.
                     string strRegistro = txtNumeroRegistro.Text.Trim().ToUpper();
 
@@ -267,7 +267,7 @@ namespace BrasaTec.Forms.Estoque
                             int intCodigoVenda = 0;
                             // A sale code returned above zero means the serial is already linked
                             // to that sale.
-                            new VendaBalcao().NumeroDeSerieUtilizado(strRegistro.ToUpper(), _CodigoVendaBalcao, _CodigoVenda, ref intCodigoVenda);
+                            new VendaBalcao().NumeroDeSerieUtilizado(strRegistro.ToUpper(), _CodigoVendaBalcao, _CodigoVenda, out intCodigoVenda);
                             if (intCodigoVenda > 0)
                             {
                                 MessageBox.Show("O Nº Registro " + strRegistro + " está vinculado a venda Nº: " + intCodigoVenda.ToString(), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -324,7 +324,7 @@ namespace BrasaTec.Forms.Estoque
         }
 
         /// <summary>
-        /// Recounts entries per product and sets the marker: "0" when none are entered, "1" when
+        /// Recounts entries per SKU and sets the marker: "0" when none are entered, "1" when
         /// the count equals Qtd., and "2" otherwise. For example, Qtd. 3 with 2 entered gives "2".
         /// </summary>
         private void DefinirStatus()
@@ -338,7 +338,7 @@ namespace BrasaTec.Forms.Estoque
                     {
                         // Both sides are compared as strings because the cell holds the caller's
                         // value while _DTRegistros stores text.
-                        if (drReg["Produto"].ToString() == dgrProdutos.Cells["Produto"].Value.ToString())
+                        if (drReg["Sku"].ToString() == dgrProdutos.Cells["Sku"].Value.ToString())
                         {
                             intCounter++;
                         }
@@ -508,7 +508,7 @@ namespace BrasaTec.Forms.Estoque
 
         private void GridProdutos_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            LocalizaRegistrosPorProduto(int.Parse(GridProdutos.CurrentRow.Cells["Produto"].Value.ToString()));
+            LocalizaRegistrosPorProduto(int.Parse(GridProdutos.CurrentRow.Cells["Sku"].Value.ToString()));
         }
 
         private void LocalizaRegistrosPorProduto(int intpProduto)
@@ -517,9 +517,9 @@ namespace BrasaTec.Forms.Estoque
             {
                 if (GridRegistros.Rows.Count > 0)
                 {
-                    // Produto is a string column, so both sides are compared as text. For example,
-                    // product 15 gives "Convert([Produto], 'System.String') = '15'".
-                    _DTRegistros.DefaultView.RowFilter = string.Format("Convert([{0}], 'System.String') = '{1}'", "Produto", intpProduto);
+                    // Sku is a string column, so both sides are compared as text. For example,
+                    // SKU 15 gives "Convert([Sku], 'System.String') = '15'".
+                    _DTRegistros.DefaultView.RowFilter = string.Format("Convert([{0}], 'System.String') = '{1}'", "Sku", intpProduto);
                     GridRegistros.DataSource = _DTRegistros;
                 }
             }
@@ -539,7 +539,9 @@ namespace BrasaTec.Forms.Estoque
         /// </summary>
         private void GridProdutos_SelectionChanged(object sender, EventArgs e)
         {
-            LocalizaRegistrosPorProduto(int.Parse(GridProdutos.CurrentRow.Cells["Produto"].Value.ToString()));
+            // Under Mono the first row raises this while it is being added, before it is current and holds its values.
+            if (GridProdutos.CurrentRow == null || GridProdutos.CurrentRow.Cells["Sku"].Value == null) return;
+            LocalizaRegistrosPorProduto(int.Parse(GridProdutos.CurrentRow.Cells["Sku"].Value.ToString()));
         }
     }
 }

@@ -222,5 +222,29 @@ namespace BrasaTec.Forms.Utils
             Vincular(pCombo, dt, "tam_codigo_IN", "tam_abreviatura_VC", pAdicionarSelecione);
         }
         #endregion
+
+        #region Venda balcão (issue 13)
+        public void PreencherComboCorPorProdutoNovo(ref UltraCombo pCombo, int pProduto)
+        {
+            DataTable dt = new DataTable();
+            new ProdutoCorTamanho().RetornarCoresPorProduto(pProduto, ref dt);
+            Vincular(pCombo, dt, "cor_codigo_IN", "cor_abreviatura_VC", false);
+        }
+
+        public void PreencherComboTamanhoPorProdutoCorNovo(ref UltraCombo pCombo, int pProduto, int pCor)
+        {
+            DataTable dt = new DataTable();
+            new ProdutoCorTamanho().RetornarTamanhosPorProdutoPorCor(pProduto, ref dt, pCor);
+            Vincular(pCombo, dt, "tam_codigo_IN", "tam_abreviatura_VC", false);
+        }
+
+        /// <summary>The tills: the company's banks.</summary>
+        public void PreencherComboCaixaNovo(ref UltraCombo pCombo)
+        {
+            DataTable dt = new DataTable();
+            new Banco().RetornarBancosParaCombo(ref dt);
+            Vincular(pCombo, dt, "ban_codigo_IN", "ban_codigonome_VC", false);
+        }
+        #endregion
     }
 }

@@ -107,10 +107,10 @@ namespace BrasaTec.Forms.VendaRapida
                             // The title total is VALORBANDEIRA, not the sum of the row values.
                             // intCodigoTitulo receives the new title code and is reused by the
                             // following rows of the same operator.
-                            new Financeiro().Incluir(strBandeira + " VED: " + _pCodigoVenda.ToString(), d_valor_bandeira, int.Parse(cmbCaixa.Value.ToString()), intFormaDePagamento, 1, intCodigocliente, " Bandeira: " + strBandeira + " Venda: " + _pCodigoVenda.ToString() + " Taxa: " + dTaxa + "%", true, 0, 0, tooUsuario.Text, DateTime.Parse(dtDataVenda.Text), 0, "", "", out intCodigoTitulo, 0, 0, _pCodigoVenda, 0, 1, 0, intOrigemMovimentacaoFinanceira, intParcelaOrigemMovimentacao, 0, 0, 0, 0, 0,"Manual",0);
+                            new AcessoADados.Financeiro().Incluir(strBandeira + " VED: " + _pCodigoVenda.ToString(), d_valor_bandeira, int.Parse(cmbCaixa.Value.ToString()), intFormaDePagamento, 1, intCodigocliente, " Bandeira: " + strBandeira + " Venda: " + _pCodigoVenda.ToString() + " Taxa: " + dTaxa + "%", true, 0, 0, tooUsuario.Text, DateTime.Parse(dtDataVenda.Text), 0, "", "", ref intCodigoTitulo, 0, 0, _pCodigoVenda, 0, 1, 0, intOrigemMovimentacaoFinanceira, intParcelaOrigemMovimentacao, 0, 0, 0, 0, 0,"Manual",0);
 
                             string strObs = DTRowCartao["BANDEIRA"].ToString() + " PARCELAS: " + int.Parse(DTRowCartao["QTDPARCELAS"].ToString()) + " Taxa: " + dTaxa + " % " + Environment.NewLine + "R$ Original: " + double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")).ToString("C");
-                            new Financeiro().AtualizarObservacaoTitulo(intCodigoTitulo, strObs);
+                            new AcessoADados.Financeiro().AtualizarObservacaoTitulo(intCodigoTitulo, strObs);
 
                         }
                         // Kept for the comparison on the next row.
@@ -120,7 +120,7 @@ namespace BrasaTec.Forms.VendaRapida
 
                         // Each installment is stored net of the fee, with the gross value and the
                         // fee alongside. 200,00 with a 7,00 fee stores 193,00.
-                        new Financeiro().IncluirParcela(intCodigoTitulo, double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")) - dValorFatura, dtVencimento, NumeroDaParcela, dTaxa, intFormaDePagamento, out intCodigoParcelaAux, blnOreacheque, "", 1, double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")), dValorFatura, 0, 0, 0, 0);
+                        new AcessoADados.Financeiro().IncluirParcela(intCodigoTitulo, double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")) - dValorFatura, dtVencimento, NumeroDaParcela, dTaxa, intFormaDePagamento, ref intCodigoParcelaAux, blnOreacheque, "", 1, double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")), dValorFatura, 0, 0, 0, 0);
                         // Every row stored here carries the whole card amount from txtValorCartao,
                         // not just its own value.
                         _VendaBalcao.IncluirParcelasVendaBalcao(intCodigoParcela, _pCodigoVenda, int.Parse(DTRowCartao["CODIGOBANDEIRA"].ToString()), double.Parse(DTRowCartao["VALOR"].ToString().Replace("R$", "")), int.Parse(DTRowCartao["PARCELA"].ToString()), DTRowCartao["DEBITO"].ToString() == "1" ? true : false, double.Parse(txtValorCartao.Text.Replace("R$", "")), int.Parse(DTRowCartao["QTDPARCELAS"].ToString()), double.Parse(DTRowCartao["VALORBANDEIRA"].ToString().Replace("R$", "").Replace("R", "").Replace("$", "")));
@@ -701,7 +701,7 @@ namespace BrasaTec.Forms.VendaRapida
                 CriarGridBuscaProduto();
                 // Search order is reference, reference SKU, EAN, name, code, SKU. Each step runs
                 // only when all earlier ones found nothing.
-                _Produto.RetornaProduto_Like(Produto.Enu_TipoDeBusca.TB_REFERENCIA, txtBuscarProduto.Text, out DTBusca);
+                _Produto.RetornaProduto_Like(AcessoADados.Produto.Enu_TipoDeBusca.TB_REFERENCIA, txtBuscarProduto.Text, out DTBusca);
 
                 
 
@@ -709,17 +709,18 @@ namespace BrasaTec.Forms.VendaRapida
                     blnBuscalByCodigo = false;
                 if (DTBusca.Rows.Count == 0)
                 {
-                    _Produto.RetornaProduto_Like(Produto.Enu_TipoDeBusca.TB_REFERENCIA_SKU, txtBuscarProduto.Text, out DTBusca);
+                    _Produto.RetornaProduto_Like(AcessoADados.Produto.Enu_TipoDeBusca.TB_REFERENCIA_SKU, txtBuscarProduto.Text, out DTBusca);
                     if (DTBusca.Rows.Count == 1)
                     {
                          _pCodigoReferenciaPesquisa = txtBuscarProduto.Text;
                         blnBuscaPorCodigo = true;
+                        blnBuscalByCodigo = false;
                     }
                 }
                 if (DTBusca.Rows.Count == 0)
                 {
                     blnBuscalByCodigo = false;
-                    _Produto.RetornaProduto_Like(Produto.Enu_TipoDeBusca.TB_EAN, txtBuscarProduto.Text, out DTBusca);
+                    _Produto.RetornaProduto_Like(AcessoADados.Produto.Enu_TipoDeBusca.TB_EAN, txtBuscarProduto.Text, out DTBusca);
                     if (DTBusca.Rows.Count == 1)
                     {
                         _pCodigoBarrasPESQUSA = txtBuscarProduto.Text;
@@ -728,17 +729,17 @@ namespace BrasaTec.Forms.VendaRapida
                 }
                 if (DTBusca.Rows.Count == 0)
                 {
-                    _Produto.RetornaProduto_Like(Produto.Enu_TipoDeBusca.TB_NOME, txtBuscarProduto.Text, out DTBusca);
+                    _Produto.RetornaProduto_Like(AcessoADados.Produto.Enu_TipoDeBusca.TB_NOME, txtBuscarProduto.Text, out DTBusca);
                 }
                 if (DTBusca.Rows.Count == 0)
                 {
                     blnBuscalByCodigo = false;
-                    _Produto.RetornaProduto_Like(Produto.Enu_TipoDeBusca.TB_CODIGO, txtBuscarProduto.Text, out DTBusca);
+                    _Produto.RetornaProduto_Like(AcessoADados.Produto.Enu_TipoDeBusca.TB_CODIGO, txtBuscarProduto.Text, out DTBusca);
                 }
                 if (DTBusca.Rows.Count == 0)
                 {
                     blnBuscalByCodigo = false;
-                    _Produto.RetornaProduto_Like(Produto.Enu_TipoDeBusca.TB_SKU, txtBuscarProduto.Text, out DTBusca);
+                    _Produto.RetornaProduto_Like(AcessoADados.Produto.Enu_TipoDeBusca.TB_SKU, txtBuscarProduto.Text, out DTBusca);
                     if (DTBusca.Rows.Count == 1)
                         blnBuscaPorCodigo = true;
                 }
@@ -747,11 +748,9 @@ namespace BrasaTec.Forms.VendaRapida
                 {
 
 
-                    // With exactly one match the product is loaded straight into the entry fields.
-                    // The exception is when blnBuscalByCodigo is still true, which happens only
-                    // when the match came from the TB_REFERENCIA_SKU step; that single row is then
-                    // listed instead. Either way the method returns here, so the visibility code
-                    // after the loop does not run.
+                    // With exactly one match the product is loaded straight into the entry fields;
+                    // blnBuscalByCodigo is false for every single match. Either way the method
+                    // returns here, so the visibility code after the loop does not run.
                     if (DTBusca.Rows.Count == 1)
                     {
                         if (blnBuscalByCodigo)

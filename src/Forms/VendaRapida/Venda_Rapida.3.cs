@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using BrasaTec.AcessoADados;
 
-using DirectX.Capture;
 using Infragistics.Win.UltraWinGrid;
 using BrasaTec.Forms.Utils;
 using BrasaTec.Forms.VendaRapida;
@@ -111,7 +110,7 @@ namespace BrasaTec.Forms.VendaRapida
 
                     // Parameter 3081 must be set to a non-zero value before any sale starts. The
                     // action and operation chosen above are already set when this returns.
-                    if (_global.RetornarValorPorCodigo(3081) == "0" || _global.RetornarValorPorCodigo(3081) == "")
+                    if (_global.RetornarValorPorCodigo(3081) == "0" || _global.RetornarValorPorCodigo(3081) == "" || _global.RetornarValorPorCodigo(3081) == "NULL")
                     {
                         MessageBox.Show("Entre em contato com suporte. Parametro: 3081", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -295,8 +294,8 @@ namespace BrasaTec.Forms.VendaRapida
                 if (double.Parse(txtValorCartao.Text.Replace("R$", "")) > double.Parse(txtTotalVenda.Text.Replace("R$", "")))
                 {
                     MessageBox.Show("O valor em cartão não poderá ser maior que o valor da venda.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    _DTParcelasCartao = null;
                     _DTParcelasCartao.Clear();
+                    _DTParcelasCartao = null;
                     return;
                 }
 
@@ -311,8 +310,8 @@ namespace BrasaTec.Forms.VendaRapida
                 }
                 else
                 {
-                    _DTParcelasCartao = null;
                     _DTParcelasCartao.Clear();
+                    _DTParcelasCartao = null;
                 }
             }
             catch { }
@@ -838,7 +837,7 @@ namespace BrasaTec.Forms.VendaRapida
                         {
                             // On a sale the quantity goes in the argument right after the
                             // warehouse. The reversal uses the next argument instead.
-                            new Estoque().IncluirMovimentacaoEstoque(int.Parse(row.Cells["codigoproduto"].Value.ToString()), 0,
+                            new AcessoADados.Estoque().IncluirMovimentacaoEstoque(int.Parse(row.Cells["codigoproduto"].Value.ToString()), 0,
                                                                                int.Parse(row.Cells["codigotamanho"].Value.ToString()),
                                                                                int.Parse(row.Cells["codigocor"].Value.ToString()),
                                                                                int.Parse(cmbArmazemNovo.Value.ToString()),
@@ -848,7 +847,7 @@ namespace BrasaTec.Forms.VendaRapida
                         else
                         {
                             strDocumento = "Saída de Produtos Nº Venda: " + _pCodigoVenda;
-                            new Estoque().IncluirMovimentacaoEstoque(int.Parse(row.Cells["codigoproduto"].Value.ToString()), 0,
+                            new AcessoADados.Estoque().IncluirMovimentacaoEstoque(int.Parse(row.Cells["codigoproduto"].Value.ToString()), 0,
                                                                                int.Parse(row.Cells["codigotamanho"].Value.ToString()),
                                                                                int.Parse(row.Cells["codigocor"].Value.ToString()),
                                                                                int.Parse(cmbArmazemNovo.Value.ToString()),
@@ -857,14 +856,14 @@ namespace BrasaTec.Forms.VendaRapida
                     }
 
                     //Gerar estoque para kits
-                    new Produto().RetornarKitsPorCodigoPai(int.Parse(row.Cells["codigoproduto"].Value.ToString()), ref dt);
+                    new AcessoADados.Produto().RetornarKitsPorCodigoPai(int.Parse(row.Cells["codigoproduto"].Value.ToString()), ref dt);
                     if (dt.Rows.Count > 0)
                     {
                         foreach (DataRow drProduto in dt.Rows)
                         {
                             double kit_quantidade_IN = double.Parse(drProduto["kit_quantidade_IN"].ToString());
                             strDocumento = "Saída de Produtos Nº Venda: " + _pCodigoVenda;
-                            new Estoque().IncluirMovimentacaoEstoque(int.Parse(drProduto["kit_produtofilho_IN"].ToString()), 0,
+                            new AcessoADados.Estoque().IncluirMovimentacaoEstoque(int.Parse(drProduto["kit_produtofilho_IN"].ToString()), 0,
                                                                      0,
                                                                      0,
                                                                      int.Parse(cmbArmazemNovo.Value.ToString()),
@@ -918,7 +917,7 @@ namespace BrasaTec.Forms.VendaRapida
                         {
                             // Here the quantity goes in the argument after the one used on sale,
                             // mirroring MovimentarEstoque.
-                            new Estoque().IncluirMovimentacaoEstoque(int.Parse(row["ive_produto_IN"].ToString()), 0,
+                            new AcessoADados.Estoque().IncluirMovimentacaoEstoque(int.Parse(row["ive_produto_IN"].ToString()), 0,
                                                                             int.Parse(row["ive_tamanho_IN"].ToString()),
                                                                             int.Parse(row["ive_cor_IN"].ToString()),
                                                                             int.Parse(cmbArmazemNovo.Value.ToString()),
@@ -926,7 +925,7 @@ namespace BrasaTec.Forms.VendaRapida
                         }
                         else
                         {
-                            new Estoque().IncluirMovimentacaoEstoque(int.Parse(row["ive_produto_IN"].ToString()), 0,
+                            new AcessoADados.Estoque().IncluirMovimentacaoEstoque(int.Parse(row["ive_produto_IN"].ToString()), 0,
                                                                             int.Parse(row["ive_tamanho_IN"].ToString()),
                                                                             int.Parse(row["ive_cor_IN"].ToString()),
                                                                             int.Parse(cmbArmazemNovo.Value.ToString()),
@@ -935,7 +934,7 @@ namespace BrasaTec.Forms.VendaRapida
                     }
 
                     //Gerar estoque para kits
-                    new Produto().RetornarKitsPorCodigoPai(int.Parse(row["ive_produto_IN"].ToString()), ref dt);
+                    new AcessoADados.Produto().RetornarKitsPorCodigoPai(int.Parse(row["ive_produto_IN"].ToString()), ref dt);
                     if (dt.Rows.Count > 0)
                     {
                         foreach (DataRow drProduto in dt.Rows)
@@ -943,7 +942,7 @@ namespace BrasaTec.Forms.VendaRapida
                             double kit_quantidade_IN = double.Parse(drProduto["kit_quantidade_IN"].ToString());
                             // Kit children are returned in the same proportion they were taken
                             // out, row quantity times kit quantity.
-                            new Estoque().IncluirMovimentacaoEstoque(int.Parse(drProduto["kit_produtofilho_IN"].ToString()), 0,
+                            new AcessoADados.Estoque().IncluirMovimentacaoEstoque(int.Parse(drProduto["kit_produtofilho_IN"].ToString()), 0,
                                                                      0,
                                                                      0,
                                                                      int.Parse(cmbArmazemNovo.Value.ToString()),

@@ -1,10 +1,5 @@
 using BrasaTec.AcessoADados;
-using BrasaTec.Classes;
 using BrasaTec.Forms.Estoque;
-using BrasaTec.ModuloFNC.RemessaRetorno;
-using BrasaTec.Sistema.TextBoxFNC;
-using BrasaTec.Sistema.UltraComboFNC;
-using BrasaTec.Sistema.UltraGridFNC;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System;
@@ -137,7 +132,7 @@ namespace BrasaTec.Forms.VendaRapida
                     double dQuantidadeEnviar = Convert.ToDouble(Linha.Cells["Qtd."].Value.ToString());
                     // The balance is read per product, colour and size in the warehouse chosen in
                     // cmbArmazemNovo.
-                    dQuantidadeDisponivel = new Estoque().RetornarSaldoDisponivelEstoquePorProdutoCorTamanho_Novo(Convert.ToInt32(Linha.Cells["codigoproduto"].Value.ToString()),
+                    dQuantidadeDisponivel = new AcessoADados.Estoque().RetornarSaldoDisponivelEstoquePorProdutoCorTamanho_Novo(Convert.ToInt32(Linha.Cells["codigoproduto"].Value.ToString()),
                                                                                                                   Convert.ToInt32(Linha.Cells["codigocor"].Value.ToString()),
                                                                                                                   Convert.ToInt32(Linha.Cells["codigotamanho"].Value.ToString()),
                                                                                                                   Convert.ToInt32(cmbArmazemNovo.Value.ToString()));
@@ -157,7 +152,7 @@ namespace BrasaTec.Forms.VendaRapida
                             // Other lines pass sku 0 and an empty serial.
                             if (Linha.Cells["controlanumeroregistro"].Value.ToString() == "1")
                             {
-                                new Estoque().IncluirMovimentacaoEstoque(Convert.ToInt32(Linha.Cells["codigoproduto"].Value.ToString()),
+                                new AcessoADados.Estoque().IncluirMovimentacaoEstoque(Convert.ToInt32(Linha.Cells["codigoproduto"].Value.ToString()),
                                                                          0,
                                                                          Convert.ToInt32(Linha.Cells["codigotamanho"].Value.ToString()),
                                                                          Convert.ToInt32(Linha.Cells["codigocor"].Value.ToString()),
@@ -174,7 +169,7 @@ namespace BrasaTec.Forms.VendaRapida
                             }
                             else
                             {
-                                new Estoque().IncluirMovimentacaoEstoque(Convert.ToInt32(Linha.Cells["codigoproduto"].Value.ToString()),
+                                new AcessoADados.Estoque().IncluirMovimentacaoEstoque(Convert.ToInt32(Linha.Cells["codigoproduto"].Value.ToString()),
                                                                          0,
                                                                          Convert.ToInt32(Linha.Cells["codigotamanho"].Value.ToString()),
                                                                          Convert.ToInt32(Linha.Cells["codigocor"].Value.ToString()),

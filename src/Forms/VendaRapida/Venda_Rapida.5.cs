@@ -38,8 +38,6 @@ namespace BrasaTec.Forms.VendaRapida
                         // With the ESTORNAR permission, Save on a pre-sale being finalized does
                         // not save. It loads the sale and switches the action to Acao_GravarVenda,
                         // and the return below ends the click either way, so a second click saves.
-                        // Without the permission, the click goes on to the validations as a plain
-                        // sale.
                         if (new Usuario().VerificaPermissao("VENDA_RAPIDA", "ESTORNAR", true))
                         {
                             // Only a sale with no NFC-e key may be reopened here. Unlike
@@ -79,6 +77,8 @@ namespace BrasaTec.Forms.VendaRapida
                         }
                         #endregion
                     }
+                    // Without the permission the pre-sale is finalized as it stands.
+                    _EnuAcao = Util_Ambiente.Enu_AcaoForm.Acao_GravarVenda;
                 }
 
                 //---
@@ -235,7 +235,7 @@ namespace BrasaTec.Forms.VendaRapida
                                 //---
                                 foreach (DataGridViewRow linha in GridProdutos.Rows)
                                 {
-                                    if (double.Parse(linha.Cells["Qtd."].Value.ToString()) > new Estoque().RetornarSaldoDisponivelEstoquePorProdutoCorTamanho_Novo(int.Parse(linha.Cells["codigoproduto"].Value.ToString()), int.Parse(linha.Cells["codigocor"].Value.ToString()), int.Parse(linha.Cells["codigotamanho"].Value.ToString()), int.Parse(cmbArmazemNovo.Value.ToString())))
+                                    if (double.Parse(linha.Cells["Qtd."].Value.ToString()) > new AcessoADados.Estoque().RetornarSaldoDisponivelEstoquePorProdutoCorTamanho_Novo(int.Parse(linha.Cells["codigoproduto"].Value.ToString()), int.Parse(linha.Cells["codigocor"].Value.ToString()), int.Parse(linha.Cells["codigotamanho"].Value.ToString()), int.Parse(cmbArmazemNovo.Value.ToString())))
                                     {
                                         strValidarEstoque = strValidarEstoque + linha.Cells["Descrição Produto"].Value.ToString() + Environment.NewLine;
                                     }
@@ -273,7 +273,7 @@ namespace BrasaTec.Forms.VendaRapida
                                     rk.RetornaQtdReservadaPorSKU(int.Parse(linha.Cells["Sku"].Value.ToString()), int.Parse(cmbArmazemNovo.Value.ToString()), ref dblQtdReservadaAPI, ref codigoReservaAPI, ref strCodigosPedido);
                                     if (dblQtdReservadaAPI > 0)
                                     {
-                                        if (new Estoque().RetornarSaldoDisponivelEstoquePorProdutoCorTamanho_Novo(int.Parse(linha.Cells["codigoproduto"].Value.ToString()), int.Parse(linha.Cells["codigocor"].Value.ToString()), int.Parse(linha.Cells["codigotamanho"].Value.ToString()), int.Parse(cmbArmazemNovo.Value.ToString())) - double.Parse(linha.Cells["Qtd."].Value.ToString()) < dblQtdReservadaAPI)
+                                        if (new AcessoADados.Estoque().RetornarSaldoDisponivelEstoquePorProdutoCorTamanho_Novo(int.Parse(linha.Cells["codigoproduto"].Value.ToString()), int.Parse(linha.Cells["codigocor"].Value.ToString()), int.Parse(linha.Cells["codigotamanho"].Value.ToString()), int.Parse(cmbArmazemNovo.Value.ToString())) - double.Parse(linha.Cells["Qtd."].Value.ToString()) < dblQtdReservadaAPI)
                                         {
                                             strValidarEstoque = strValidarEstoque + linha.Cells["Descrição Produto"].Value.ToString() + Environment.NewLine;
                                             bolRetornoFaturarComReservaParaOutroPedido = true;

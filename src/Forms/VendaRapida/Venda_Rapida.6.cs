@@ -22,7 +22,7 @@ namespace BrasaTec.Forms.VendaRapida
                     return;
                 }
 
-                _EnuAcao = Util.Util_Ambiente.Enu_AcaoForm.Acao_Excluir;
+                _EnuAcao = Util_Ambiente.Enu_AcaoForm.Acao_Excluir;
 
                 if (txtNumeroVenda.Text == "")
                 {
@@ -226,6 +226,11 @@ namespace BrasaTec.Forms.VendaRapida
                         if (EstornarMovimentacaoEstoque(true))
                         {
                             _VendaBalcao.Excluir(int.Parse(txtNumeroVenda.Text), int.Parse(cmbArmazemNovo.Value.ToString()));
+                        }
+                        else
+                        {
+                            MessageBox.Show("Erro ao estornar.", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
                         }
 
 
@@ -511,7 +516,7 @@ namespace BrasaTec.Forms.VendaRapida
                     btEstornar.Enabled = false;
                     btImprimir.Enabled = false;
                     btAlterar.Enabled = true;
-                    _EnuAcao = Util.Util_Ambiente.Enu_AcaoForm.Acao_FinalizarVenda;
+                    _EnuAcao = Util_Ambiente.Enu_AcaoForm.Acao_FinalizarVenda;
                 }
                 else
                 {
@@ -541,9 +546,9 @@ namespace BrasaTec.Forms.VendaRapida
                 btNovo.Enabled = true;
 
                 if (_blnQtdIgualANumeroSerie == false)
-                    GridProdutos.Columns[7].ReadOnly = true;
-                else
                     GridProdutos.Columns[7].ReadOnly = false;
+                else
+                    GridProdutos.Columns[7].ReadOnly = true;
 
                 _strArquivoImagem = "";
                 CalculaTotalProdutos();

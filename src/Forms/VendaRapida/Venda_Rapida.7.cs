@@ -17,7 +17,7 @@ using Boolean = System.Boolean;
 using System.Drawing.Printing;
 using System.Data.SqlClient;
 using BrasaTec.Util;
-using Util_Ambiente;
+using static BrasaTec.Util_Ambiente;
 using BrasaTec.PDF;
 
 namespace BrasaTec.Forms.VendaRapida {
@@ -241,8 +241,8 @@ namespace BrasaTec.Forms.VendaRapida {
                 // null cell throws and shows the placeholder.
                 if (GridProdutos.CurrentRow.Cells["imagem"].Value.ToString() != "") {
                     CarregaImagem(GridProdutos.CurrentRow.Cells["imagem"].Value.ToString());
-                } else if (GridProdutos.CurrentRow.Cells["URLImage"].Value.ToString() != "") {
-                    CarregaImagem(GridProdutos.CurrentRow.Cells["URLImage"].Value.ToString());
+                } else if (GridProdutos.CurrentRow.Cells["imagem"].Value.ToString() != "") {
+                    CarregaImagem(GridProdutos.CurrentRow.Cells["imagem"].Value.ToString());
                 } else {
                     SemImagem();
                 }

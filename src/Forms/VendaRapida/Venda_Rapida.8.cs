@@ -3,17 +3,12 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using BrasaTec.AcessoADados;
-using BrasaTec.Forms.Follow_Up;
 using Util = BrasaTec.Forms.Utils;
 using Infragistics.Win.UltraWinGrid;
-using RestSharp;
 using spdManagerClientX;
 using System.Windows.Forms.DataVisualization.Charting;
-using BrasaTec.Forms.EnvioDePrecosPorEmail;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using BrasaTec.Forms.CadastroDeCa;
-using BrasaTec.Forms.PosVenda;
 
 namespace BrasaTec.Forms.VendaRapida
 {
@@ -32,7 +27,7 @@ namespace BrasaTec.Forms.VendaRapida
                 if (int.Parse(cmbCor.Value.ToString()) == 0) return;
                 if (int.Parse(cmbTam.Value.ToString()) == 0) return;
 
-                Estoque e = new Estoque();
+                AcessoADados.Estoque e = new AcessoADados.Estoque();
 
                 // Stock is per product, colour, size and warehouse. A failure, such as no
                 // warehouse selected, is shown to the user rather than thrown.
@@ -163,7 +158,7 @@ namespace BrasaTec.Forms.VendaRapida
                     {
                         DataRow DR = null;
 
-                        _Produto.RetornaroProdutoPorReferencia(txtReferencia.Text, out DR, "", "", false, 0);
+                        _Produto.RetornaroProdutoPorReferencia(txtReferencia.Text, ref DR, "", "", false, 0);
 
                         if (DR == null)
                         {
@@ -215,7 +210,7 @@ namespace BrasaTec.Forms.VendaRapida
                                 }
                                 else
                                 {
-                                    precoDeVenda = new TabPreco().RetornaPrecoProdutoPorTabelaEProduto(int.Parse(cmbTabelaPreco.SelectedValue.ToString()), _pCodigoProduto, 0,0);
+                                    precoDeVenda = new AcessoADados.TabPreco().RetornaPrecoProdutoPorTabelaEProduto(int.Parse(cmbTabelaPreco.SelectedValue.ToString()), _pCodigoProduto, 0,0);
                                 }
                             }
                             else
@@ -299,7 +294,9 @@ namespace BrasaTec.Forms.VendaRapida
 
                     CarregarProdutoAntigo();
 
-                    CarregarProduto(0, 0);
+                    // Only a product found, and not by its bar code (whose colour and size are set), loads again.
+                    if (_pCodigoProduto > 0 && !_blnCodigoDeBarras)
+                        CarregarProduto(0, 0);
 
                     PreenchePrecoProduto();
                 }
@@ -510,7 +507,7 @@ namespace BrasaTec.Forms.VendaRapida
 
                         String caminho = "";
 
-                        caminho = new Estoque().RetornarurlImagemPorProduto(int.Parse(DR["CodProduto"].ToString())).Replace("|", "\\"); ;
+                        caminho = new AcessoADados.Estoque().RetornarurlImagemPorProduto(int.Parse(DR["CodProduto"].ToString())).Replace("|", "\\"); ;
 
                         valor = Double.Parse(DR["Preco"].ToString());
 
@@ -542,7 +539,7 @@ namespace BrasaTec.Forms.VendaRapida
                             DR["ControlaNumeroSerie"].ToString(), 
                             valor.ToString("C"));
 
-                        String strurlimagem = new Estoque().RetornarurlImagemPorProduto(int.Parse(DR["CodProduto"].ToString())).Replace("|", "\\"); ;
+                        String strurlimagem = new AcessoADados.Estoque().RetornarurlImagemPorProduto(int.Parse(DR["CodProduto"].ToString())).Replace("|", "\\"); ;
 
                         CarregaURLSKU(strurlimagem);
                     }

@@ -90,7 +90,7 @@ namespace BrasaTec.Forms.VendaRapida
         private BrasaTec.AcessoADados.VendaBalcao _VendaBalcao = new VendaBalcao();
         private BrasaTec.Util.UtilGeral _UtilGeral = new UtilGeral();
         private BrasaTec.AcessoADados.Global _global = new Global();
-        private BrasaTec.AcessoADados.Produto _Produto = new Produto();
+        private BrasaTec.AcessoADados.Produto _Produto = new AcessoADados.Produto();
         private BrasaTec.AcessoADados.Cliente _Cliente = new Cliente();
         private BrasaTec.AcessoADados.ItemPedido _ItemPedido = new ItemPedido();
         private int _pCodigoProduto = 0;
@@ -742,6 +742,9 @@ namespace BrasaTec.Forms.VendaRapida
 
         private void cmbCor_SelectedValueChanged(object sender, EventArgs e)
         {
+            int cor;
+            if (_pCodigoProduto > 0 && cmbCor.Value != null && int.TryParse(cmbCor.Value.ToString(), out cor))
+                new BrasaTec.Forms.Utils.UtilForms().PreencherComboTamanhoPorProdutoCorNovo(ref cmbTam, _pCodigoProduto, cor);
         }
         private void PreenchePrecoProduto()
         {
@@ -776,7 +779,7 @@ namespace BrasaTec.Forms.VendaRapida
 
                 if (int.Parse(cmbCor.Value.ToString()) > 0 && int.Parse(cmbTam.Value.ToString()) > 0)
                 {
-                    Estoque _Estoque = new Estoque();
+                    AcessoADados.Estoque _Estoque = new AcessoADados.Estoque();
                     // Stock is per product, colour, size and the warehouse in cmbArmazemNovo. That
                     // combo must hold an integer value, or the outer catch ends the method before
                     // any price is written.
