@@ -307,7 +307,8 @@ namespace BrasaTec
                     DataGridViewRow linha = NovaLinha(Convert.ToInt32(i["ite_produto_IN"]), Convert.ToInt32(i["ite_sku_IN"]), i["pro_referencia_CH"].ToString(),
                         i["pro_descricao_VC"].ToString(), Convert.ToInt32(i["ite_cor_IN"]), i["cor_descricao_VC"].ToString(), Convert.ToInt32(i["ite_tamanho_IN"]),
                         i["tam_descricao_VC"].ToString(), Convert.ToDouble(i["ite_quantidade_DB"]), Convert.ToDouble(i["ite_conferido_DB"]),
-                        Convert.ToDouble(i["ite_preco_DB"]), Convert.ToDouble(i["ite_custoitem_DB"] == DBNull.Value ? 0 : i["ite_custoitem_DB"]),
+                        Convert.ToDouble(i["ite_preco_DB"]), i["ite_custoitem_DB"] == DBNull.Value ? new ProdutoCorTamanho().RetornaCustoProProdutoCorTamanho(
+                        Convert.ToInt32(i["ite_produto_IN"]), Convert.ToInt32(i["ite_cor_IN"]), Convert.ToInt32(i["ite_tamanho_IN"])) : Convert.ToDouble(i["ite_custoitem_DB"]),
                         Convert.ToDouble(i["ite_estoque_DB"]), Convert.ToString(i["ite_imei_registro_VC"]), Sim(i["controlaregistro"]));
                     linha.Cells["CFOP"].Value = Convert.ToString(i["ite_cfop_VC"]);
                     linha.Cells["CSOSN"].Value = Convert.ToString(i["ite_CSOSN_VC"]);
@@ -412,11 +413,7 @@ namespace BrasaTec
             cmbProduto.Value = pProduto;
             _DTSkus = null;
             new ProdutoCorTamanho().RetornarSkusParaVenda(pProduto, Convert.ToInt32(cmbArmazemNovo.Value ?? 1), ref _DTSkus);
-            DataTable cores = _DTSkus.DefaultView.ToTable(true, "pct_cor_IN", "cor_descricao_VC");
-            cmbCor.DataSource = null;
-            cmbCor.ValueMember = "pct_cor_IN";
-            cmbCor.DisplayMember = "cor_descricao_VC";
-            cmbCor.DataSource = cores;
+            UtilForms.PreencherCoresDosSkus(_DTSkus, cmbCor);
             _Carregando = false;
             CarregarTamanhos();
         }
@@ -424,20 +421,14 @@ namespace BrasaTec
         private void CarregarTamanhos()
         {
             if (_DTSkus == null || cmbCor.SelectedValue == null) return;
-            DataView tamanhos = new DataView(_DTSkus, "pct_cor_IN = " + Convert.ToInt32(cmbCor.SelectedValue), "pct_codigo_IN", DataViewRowState.CurrentRows);
-            cmbTamanho.DataSource = null;
-            cmbTamanho.ValueMember = "pct_tamanho_IN";
-            cmbTamanho.DisplayMember = "tam_descricao_VC";
-            cmbTamanho.DataSource = tamanhos.ToTable();
+            UtilForms.PreencherTamanhosDaCor(_DTSkus, cmbCor, cmbTamanho);
             RetornaInformacoesTamanho();
         }
 
         /// <summary>The SKU of the chosen colour and size: its price and stock.</summary>
         private DataRow SkuSelecionado()
         {
-            if (_DTSkus == null || cmbCor.SelectedValue == null || cmbTamanho.SelectedValue == null) return null;
-            DataRow[] r = _DTSkus.Select("pct_cor_IN = " + Convert.ToInt32(cmbCor.SelectedValue) + " AND pct_tamanho_IN = " + Convert.ToInt32(cmbTamanho.SelectedValue));
-            return r.Length == 0 ? null : r[0];
+            return UtilForms.SkuDaCorETamanho(_DTSkus, cmbCor, cmbTamanho);
         }
 
         private void RetornaInformacoesTamanho()
@@ -706,10 +697,10 @@ namespace BrasaTec
             return true;
         }
 
-        /// <summary>Opens InformarLoteSaida with the order's products that have lots and the quantities confirmed.</summary>
+        /// <summary>Opens InformarLoteSaida with the order's products that have lots and the quantities confirmed (not for an order deleted or reopened).</summary>
         private void InformarLotes()
         {
-            if (_pCodigoPedido == 0) return;
+            if (_pCodigoPedido == 0 || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Em_FinalizacaoEstornar) return;
             DataTable dt = new DataTable();
             foreach (string c in new[] { "CodProduto", "sku", "NomeProduto", "Qtd" }) dt.Columns.Add(c);
             LoteProduto lotes = new LoteProduto();

@@ -84,7 +84,7 @@ namespace BrasaTec.AcessoADados
             }
 
             CN.ExecutarQuery("SELECT mof_codigo_IN, mof_receber_BT, mof_titulo_VC AS Titulo_VC, mof_dataemissao_DT, mof_valor_DB, mof_usuarioinclusao_VC, " +
-                "par_codigo_IN, par_parcela_IN, par_vencimento_DT, par_baixado_BT, par_databaixa_DT, IFNULL(par_databaixa_DT, '') AS databaixa_DT, " +
+                "par_codigo_IN, par_parcela_IN, par_vencimento_DT, par_baixado_BT, par_databaixa_DT, " +
                 "IFNULL(par_datageracaoboleto_DT, '0') AS datageracaoboleto_DT, par_valor_DB, par_acrescimo_DB, par_desconto_DB, par_valorliquido_DB, par_totalbaixa_DB, " +
                 "IFNULL(par_usuariobaixa_VC, '') AS par_usuariobaixa_VC, IFNULL(par_usuarioexclusao_VC, '') AS par_usuarioexclusao_VC, par_baixalote_BT, " +
                 "par_ativo_BT + 0 AS par_ativo_BT, IFNULL(par_trocado_BT, 0) + 0 AS trocado, IFNULL(par_bordero_IN, 0) AS bordero_IN, " +
