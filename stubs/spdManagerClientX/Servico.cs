@@ -153,6 +153,8 @@ namespace spdManagerClientX
             File.WriteAllText(Arquivo(chave, ".tx2"), pTx2);
             GravarSituacao(chave, situacao);
             ret.Itens.Add(new spdRetEnvioItemX { Chave = chave, Mensagem = situacao["mensagem"], Situacao = situacao["situacao"] });
+            // An NFC-e batch that was processed carries no message of its own: the sale screen reads one as a failure.
+            if (pModelo == "65") ret.Mensagem = null;
             return ret;
         }
 

@@ -129,6 +129,25 @@ namespace Erp.Tests
         }
 
         [Fact]
+        public void NfceDaVendaGuardaChaveEPdf()
+        {
+            AbrirCaixa();
+            string sefaz = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "erp-sefaz-vendabalcao");
+            Environment.SetEnvironmentVariable("ERP_SEFAZ", sefaz);
+            if (System.IO.Directory.Exists(sefaz)) System.IO.Directory.Delete(sefaz, true);
+            int venda = VendaGravada();
+            Venda_Rapida frm = Abrir(null, venda);
+            Tela.Mensagens(() => Tela.Clicar(frm, "btImprimir_Click"), f => { if (f is TipoRelatorioVenda) Tela.Clicar(f, "btConfirmar_Click"); }, t => DialogResult.Yes);
+            string chave = Convert.ToString(BancoDeTeste.Valor("SELECT ved_chaveeletronica_VC FROM vendabalcao WHERE ved_codigo_IN = " + venda));
+            Assert.Equal(44, chave.Length);
+            Assert.Equal("65", chave.Substring(20, 2));
+            Assert.Equal(1, N("SELECT ved_numeronfce_IN FROM vendabalcao WHERE ved_codigo_IN = " + venda));
+            Assert.Equal("2", Convert.ToString(BancoDeTeste.Valor("SELECT glo_valor_VC FROM global WHERE glo_codigo_IN = 1015")));
+            // The DANFE as WebClient writes it (folders C:/Torvelia/Sefaz/NFCe under MONO_IOMAP).
+            Assert.True(System.IO.File.Exists(System.IO.Path.Combine("C:", "Torvelia", "Sefaz", "NFCe", "ENVIO_" + chave + ".pdf")));
+        }
+
+        [Fact]
         public void PreVendaGravaSemEstoqueNemFinanceiro()
         {
             BancoDeTeste.Executar("UPDATE global SET glo_valor_VC = '1' WHERE glo_codigo_IN = 1042");

@@ -24,11 +24,17 @@ namespace BrasaTec.Forms.VendaRapida
             ClientSize = new Size(320, 170);
             StartPosition = FormStartPosition.CenterParent;
             Button btConfirmar = new Button { Text = "Confirmar", Location = new Point(16, 132), Width = 120 };
-            btConfirmar.Click += (s, e) => { Confirmou = true; Close(); };
+            btConfirmar.Click += btConfirmar_Click;
             Button btCancelar = new Button { Text = "Cancelar", Location = new Point(180, 132), Width = 120 };
             btCancelar.Click += (s, e) => Close();
             Controls.AddRange(new Control[] { rbCupom, rbRomaneio, rbNFe, chkDireto, btConfirmar, btCancelar });
             AcceptButton = btConfirmar;
+        }
+
+        private void btConfirmar_Click(object sender, EventArgs e)
+        {
+            Confirmou = true;
+            Close();
         }
     }
 }
