@@ -18,6 +18,7 @@ namespace Erp.Tests
         public VendaBalcaoTestes()
         {
             BancoDeTeste.Recriar();
+            Environment.SetEnvironmentVariable("ERP_SERVICOS", "http://127.0.0.1:8095");
             BancoDeTeste.Executar("INSERT INTO cliente (cli_codigo_IN, cli_nome_VC, cli_razao_VC, cli_ehvendabalcao_BT) VALUES (3, 'CONSUMIDOR FINAL', 'CONSUMIDOR FINAL', 1)");
             _Antes = Tela.Abertas();
         }
@@ -111,6 +112,52 @@ namespace Erp.Tests
             BancoDeTeste.Executar("INSERT INTO movimentacaoestoque (mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB, mov_data_DT, mov_numeroregistro_VC) VALUES " +
                 "(103, " + sku + ", 1, 'E', 1, NOW(), 'IMEI1'), (103, " + sku + ", 1, 'E', 1, NOW(), 'IMEI2')");
             return sku;
+        }
+
+        [Fact]
+        public void VendaEmDinheiroGravaItensEstoqueFinanceiroETroco()
+        {
+            AbrirCaixa();
+            Venda_Rapida frm = Abrir();
+            Assert.Equal("CONSUMIDOR FINAL", C<TextBox>(frm, "txtBuscarCliente").Text);
+            Item(frm, "CAM001", 2);
+            Pagar(frm, "txtValorDinheiro", "100");
+            Assert.Equal("R$ 10,20", C<TextBox>(frm, "txtValorTroco").Text);
+            string troco = null;
+            List<string> m = Salvar(frm, f => { if (f is Troco) troco = ((Troco)f).ValorTroco.ToString("N2"); });
+            Assert.Contains("Venda finalizada com sucesso.", m);
+            Assert.Equal("10,20", troco);
+
+            int venda = Convert.ToInt32(BancoDeTeste.Valor("SELECT MAX(ved_codigo_IN) FROM vendabalcao"));
+            Assert.Equal(venda.ToString(), C<TextBox>(frm, "txtNumeroVenda").Text);
+            Assert.Equal(1, N("SELECT ved_finalizada_BT FROM vendabalcao WHERE ved_codigo_IN = " + venda));
+            Assert.Equal(89.8, N("SELECT ved_valorliquido_DB FROM vendabalcao WHERE ved_codigo_IN = " + venda));
+            Assert.Equal(2, N("SELECT SUM(ive_quantidade_DB) FROM itemvendabalcao WHERE ive_venda_IN = " + venda));
+            Assert.Equal(8, Saldo(101));
+            Assert.Equal(89.8, N("SELECT SUM(par_valorliquido_DB) FROM parcelamovfinanceira INNER JOIN movimentacaofinanceira ON mof_codigo_IN = par_movimentacaofinanceira_IN " +
+                "WHERE par_baixado_BT = 1 AND mof_vendabalcao_IN = " + venda), 2);
+        }
+
+        [Fact]
+        public void CartaoParceladoGeraTitulosDaAdministradoraLiquidosDaTaxa()
+        {
+            AbrirCaixa();
+            Venda_Rapida frm = Abrir();
+            Item(frm, "CAL002", 1);
+            C<TextBox>(frm, "txtValorCartao").Text = "129,90";
+            Tela.Mensagens(() => Tela.Invocar(frm, "InformarDadosCartao"), f =>
+            {
+                C<NumericUpDown>(f, "numParcelas").Value = 2;
+                Tela.Clicar(f, "btAdicionar_Click");
+                Tela.Clicar(f, "btConfirmar_Click");
+            });
+            Tela.Invocar(frm, "CalcularTotalPago");
+            Assert.Contains("Venda finalizada com sucesso.", Salvar(frm));
+            int venda = Convert.ToInt32(BancoDeTeste.Valor("SELECT MAX(ved_codigo_IN) FROM vendabalcao"));
+            Assert.Equal(2, N("SELECT COUNT(*) FROM parcelacartaovendabalcao WHERE pca_venda_IN = " + venda));
+            // VISA takes 2.5 %: each instalment of 64,95 is recorded less its fee of 1,62.
+            Assert.Equal(126.66, N("SELECT SUM(par_valorliquido_DB) FROM parcelamovfinanceira INNER JOIN movimentacaofinanceira ON mof_codigo_IN = par_movimentacaofinanceira_IN " +
+                "WHERE mof_titulo_VC LIKE 'VISA VED%' AND mof_vendabalcao_IN = " + venda), 2);
         }
 
         [Fact]
