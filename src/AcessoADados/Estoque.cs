@@ -203,5 +203,13 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@tamanho", pTamanho), new MySqlParameter("@armazem", pArmazem), new MySqlParameter("@pedido", pPedido));
             return double.Parse(dr["saldo"].ToString());
         }
+
+        #region Venda balcão (issue 13)
+
+        public double RetornarSaldoEstoqueProdutoCorTamanhoArmazem_NOVO(int pProduto, int pCor, int pTamanho, int pArmazem)
+        {
+            return RetornarSaldoDisponivelEstoquePorProdutoCorTamanho_Novo(pProduto, pCor, pTamanho, pArmazem);
+        }
+        #endregion
     }
 }
