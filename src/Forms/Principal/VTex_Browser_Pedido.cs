@@ -290,7 +290,7 @@ namespace BrasaTec.Forms.Principal
 
                             if (_strNomeImpressora == "")
                             {
-                                System.Diagnostics.Process.Start(strCaminhoPDF);
+                                System.Diagnostics.Process.Start("xdg-open", "\"" + strCaminhoPDF + "\"");
                                 Cursor = Cursors.Default;
                             }
                         }
@@ -424,7 +424,7 @@ namespace BrasaTec.Forms.Principal
 
                         if (_strNomeImpressora == "")
                         {
-                            System.Diagnostics.Process.Start(strCaminhoPDF);
+                            System.Diagnostics.Process.Start("xdg-open", "\"" + strCaminhoPDF + "\"");
                             Cursor = Cursors.Default;
                         }
                     }

@@ -684,7 +684,7 @@ namespace BrasaTec.Forms.VendaRapida {
 
                                 string pdf = "C:\\Torvelia\\Sefaz\\NFCe\\ENVIO_" + retDownload + ".pdf";
 
-                                System.Diagnostics.Process.Start(pdf);
+                                System.Diagnostics.Process.Start("xdg-open", "\"" + pdf + "\"");
                                 return;
                             }
                         }
@@ -751,7 +751,7 @@ namespace BrasaTec.Forms.VendaRapida {
                                     return;
                                 }
                             }
-                            System.Diagnostics.Process.Start(pdf);
+                            System.Diagnostics.Process.Start("xdg-open", "\"" + pdf + "\"");
 
                         } else {
                             new VendaBalcao().AtualizaVendaBalcaoRetornoNFCe(int.Parse(txtNumeroVenda.Text), retNuvemFiscal, 1);
@@ -791,7 +791,7 @@ namespace BrasaTec.Forms.VendaRapida {
                             return;
                         }
                     }
-                    System.Diagnostics.Process.Start(pdf);
+                    System.Diagnostics.Process.Start("xdg-open", "\"" + pdf + "\"");
                 }
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, "Entre em contato com o suporte. Erro em: EnviarPedidoNFC-e", MessageBoxButtons.OK, MessageBoxIcon.Error);
