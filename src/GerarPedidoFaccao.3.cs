@@ -1103,20 +1103,7 @@ namespace BrasaTec
         /// <summary>Keeps only the digits, for example "R$ 12,50" gives "1250"; a null input gives "".</summary>
         public string RetornaSomenteNumeros(string Texto)
         {
-            string retorno = "";
-            try
-            {
-                for (int i = 0; i < Texto.Length; i++)
-                {
-                    if (char.IsNumber(Texto, i))
-                        retorno += Texto.Substring(i, 1);
-                }
-                return retorno;
-            }
-            catch
-            {
-                return "";
-            }
+            return new UtilForms().RetornaSomenteNumeros(Texto);
         }
         #endregion
 
