@@ -138,6 +138,25 @@ namespace Erp.Tests
         }
 
         [Fact]
+        public void ImportaRastreamentoDaPlanilhaPulandoLinhaSemCep()
+        {
+            string arquivo = Path.Combine(Path.GetTempPath(), "rastreamento.xlsx");
+            using (ClosedXML.Excel.XLWorkbook pasta = new ClosedXML.Excel.XLWorkbook())
+            {
+                ClosedXML.Excel.IXLWorksheet folha = pasta.AddWorksheet("RASTREAMENTO");
+                string[][] linhas = { new[] { "cep", "destinatario", "registro", "obs" }, new[] { "01310-100", "MARIA DA SILVA", "BR123456785BR", "v1001-01" },
+                    new[] { "", "LOJA DEVEDORA LTDA", "BR000000000BR", "" } };
+                for (int l = 0; l < linhas.Length; l++)
+                    for (int c = 0; c < 4; c++) folha.Cell(l + 1, c + 1).Value = linhas[l][c];
+                pasta.SaveAs(arquivo);
+            }
+            VTex_Browser_Pedido frm = Abrir();
+            C<OpenFileDialog>(frm, "ofdLocalizarXML").FileName = arquivo;
+            Assert.Contains("Atualização de Rastreamento, realizada com sucesso.", Tela.Mensagens(() => Tela.Clicar(frm, "btImportarPlanilhaRastreamento_Click")));
+            Assert.Equal("BR123456785BR", V("SELECT ped_codigorastreamento_VC FROM pedido WHERE ped_codigo_IN = 2"));
+        }
+
+        [Fact]
         public void FormaDePagamentoTodosMarcaCadaForma()
         {
             BancoDeTeste.Executar("UPDATE pedido SET ped_pedidosite_BT = 1, ped_VTEX_tipopagamento_VC = 'Boleto' WHERE ped_codigo_IN = 1");

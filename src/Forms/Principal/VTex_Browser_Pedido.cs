@@ -457,19 +457,20 @@ namespace BrasaTec.Forms.Principal
                 // pick survives, so a cancel can re-import the previous file.
                 if (ofdLocalizarXML.FileName == "") { return; }
 
-                System.Data.OleDb.OleDbConnection MyConnection;
-                System.Data.OleDb.OleDbDataAdapter MyCommand;
-                // Reads the workbook through the ACE OLE DB provider with the first row as
-                // headers; the sheet must be named RASTREAMENTO.
-                MyConnection = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + ofdLocalizarXML.FileName + ";Extended Properties='Excel 12.0 Xml;HDR=YES';");
-
-                MyCommand = new System.Data.OleDb.OleDbDataAdapter("select * from [RASTREAMENTO$]", MyConnection);
-
                 DataSet DT = new DataSet();
                 string strcep, strdestinatario, strRegistro, strObs;
 
-                MyConnection.Open();
-                MyCommand.Fill(DT);
+                // Reads the workbook (ClosedXML) with the first row as headers; the sheet must be
+                // named RASTREAMENTO.
+                using (ClosedXML.Excel.XLWorkbook MyWorkbook = new ClosedXML.Excel.XLWorkbook(ofdLocalizarXML.FileName))
+                {
+                    ClosedXML.Excel.IXLWorksheet MySheet = MyWorkbook.Worksheet("RASTREAMENTO");
+                    var MyHeaders = MySheet.FirstRowUsed().CellsUsed().ToList();
+                    DataTable MyTable = DT.Tables.Add("RASTREAMENTO");
+                    foreach (var celula in MyHeaders) MyTable.Columns.Add(celula.GetString());
+                    foreach (var linha in MySheet.RowsUsed().Skip(1))
+                        MyTable.Rows.Add(MyHeaders.Select(c => (object)linha.Cell(c.Address.ColumnNumber).GetString()).ToArray());
+                }
 
                 foreach (DataRow item in DT.Tables[0].Rows)
                 {
