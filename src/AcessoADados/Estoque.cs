@@ -14,12 +14,13 @@ namespace BrasaTec.AcessoADados
         }
 
         /// <summary>With pMateriaPrima the item is a raw material (pProduto) and its colour and size (pSku).</summary>
-        public void Movimentar(int pProduto, int pSku, int pArmazem, string pTipo, double pQuantidade, string pUsuario, string pObservacao, bool pMateriaPrima = false)
+        public void Movimentar(int pProduto, int pSku, int pArmazem, string pTipo, double pQuantidade, string pUsuario, string pObservacao, bool pMateriaPrima = false, string pNumeroRegistro = null)
         {
-            CN.ExecutarQuery("INSERT INTO movimentacaoestoque (mov_empresa_IN, mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB, mov_data_DT, mov_usuario_VC, mov_observacao_VC, mov_materiaprima_BT) " +
-                "VALUES (@empresa, @produto, @sku, @armazem, @tipo, @quantidade, NOW(), @usuario, @observacao, @materiaprima)", new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa),
+            CN.ExecutarQuery("INSERT INTO movimentacaoestoque (mov_empresa_IN, mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB, mov_data_DT, mov_usuario_VC, mov_observacao_VC, mov_materiaprima_BT, mov_numeroregistro_VC) " +
+                "VALUES (@empresa, @produto, @sku, @armazem, @tipo, @quantidade, NOW(), @usuario, @observacao, @materiaprima, @registro)", new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa),
                 new MySqlParameter("@produto", pProduto), new MySqlParameter("@sku", pSku), new MySqlParameter("@armazem", pArmazem), new MySqlParameter("@tipo", pTipo),
-                new MySqlParameter("@quantidade", pQuantidade), new MySqlParameter("@usuario", pUsuario ?? ""), new MySqlParameter("@observacao", pObservacao ?? ""), P("@materiaprima", pMateriaPrima));
+                new MySqlParameter("@quantidade", pQuantidade), new MySqlParameter("@usuario", pUsuario ?? ""), new MySqlParameter("@observacao", pObservacao ?? ""), P("@materiaprima", pMateriaPrima),
+                new MySqlParameter("@registro", pNumeroRegistro));
             // The balance after the movement goes with it, as the stock browser shows it.
             CN.ExecutarQuery("UPDATE movimentacaoestoque SET mov_saldo_DB = @saldo WHERE mov_codigo_IN = LAST_INSERT_ID()", P("@saldo", RetornarSaldo(pSku, pArmazem, pMateriaPrima)));
         }
@@ -144,14 +145,9 @@ namespace BrasaTec.AcessoADados
         public void IncluirMovimentacaoEstoque(int pProduto, int pMateriaPrima, int pTamanho, int pCor, int pArmazem, double pQtdSaida, double pQtdEntrada,
             string pDescricao, double pCusto, bool pCompra, int pPedidoFaccao, bool pVenda, int pSku, string pNumeroRegistro)
         {
-            CN.ExecutarQuery("INSERT INTO movimentacaoestoque (mov_empresa_IN, mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB, mov_data_DT, " +
-                "mov_usuario_VC, mov_observacao_VC, mov_numeroregistro_VC) SELECT @empresa, @produto, IF(@sku > 0, @sku, IFNULL((SELECT pct_codigo_IN FROM produtocortamanho " +
-                "WHERE pct_produto_IN = @produto AND pct_cor_IN = @cor AND pct_tamanho_IN = @tamanho LIMIT 1), 0)), @armazem, @tipo, @quantidade, NOW(), @usuario, @observacao, @registro",
-                new MySqlParameter("@empresa", dllConexao.Ambiente.ObterInstancia().Empresa), new MySqlParameter("@produto", pProduto), new MySqlParameter("@sku", pSku),
-                new MySqlParameter("@cor", pCor), new MySqlParameter("@tamanho", pTamanho), new MySqlParameter("@armazem", pArmazem),
-                new MySqlParameter("@tipo", pQtdEntrada > 0 ? "E" : "S"), new MySqlParameter("@quantidade", pQtdEntrada > 0 ? pQtdEntrada : pQtdSaida),
-                new MySqlParameter("@usuario", dllConexao.Ambiente.ObterInstancia().LoginUsuario ?? ""), new MySqlParameter("@observacao", pDescricao ?? ""),
-                new MySqlParameter("@registro", pNumeroRegistro ?? ""));
+            int sku = pSku > 0 ? pSku : new ProdutoCorTamanho().RetornaCodigoProdutoCorTamanho(pProduto, pTamanho, pCor);
+            Movimentar(pProduto, sku, pArmazem, pQtdEntrada > 0 ? "E" : "S", pQtdEntrada > 0 ? pQtdEntrada : pQtdSaida, dllConexao.Ambiente.ObterInstancia().LoginUsuario,
+                pDescricao, false, pNumeroRegistro ?? "");
         }
 
         /// <summary>What a workshop order has already entered of this product, colour and size.</summary>

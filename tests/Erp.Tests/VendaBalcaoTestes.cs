@@ -296,5 +296,40 @@ namespace Erp.Tests
             Abrir(m);
             Assert.Contains("Entre em contato com suporte. Parametro: 3081", m);
         }
+            [Fact]
+        public void ClienteBuscadoDuasVezesListadoEVendaFechaComSair()
+        {
+            AbrirCaixa();
+            Venda_Rapida frm = Abrir();
+            DataGridView clientes = C<DataGridView>(frm, "GridBuscaCliente");
+            foreach (string nome in new[] { "MARIA", "LOJA" })
+            {
+                C<TextBox>(frm, "txtBuscarCliente").Text = nome;
+                Tecla(frm, "txtBuscarCliente_KeyPress", '\r');
+                Assert.True(clientes.Visible);
+                Assert.StartsWith(nome, clientes.Rows[0].Cells["Nome Cliente"].Value.ToString());
+                Assert.Equal(clientes.Rows[0].Cells["Cod."].Value.ToString(), C<TextBox>(frm, "txtBuscarCliente").Tag);
+            }
+            Tela.Mensagens(() => Tela.Clicar(frm, "btSair_Click"));
+            Assert.True(frm.IsDisposed);
+        }
+
+        [Fact]
+        public void SaidaDaVendaMostraNoEstoqueOSaldoDepoisDela()
+        {
+            AbrirCaixa();
+            Venda_Rapida frm = Abrir();
+            Item(frm, "CAM001", 2);
+            Pagar(frm, "txtValorDinheiro", "89,80");
+            Assert.Contains("Venda finalizada com sucesso.", Salvar(frm));
+            BrasaTec.Forms.Principal.Browser_Estoque estoque = new BrasaTec.Forms.Principal.Browser_Estoque { MovimentarProdutos = true };
+            estoque.Show();
+            C<UltraCombo>(estoque, "cmbArmazem").Value = 1;
+            C<TextBox>(estoque, "txtBuscarPor").Text = "CAM001";
+            Tela.Mensagens(() => Tela.Invocar(estoque, "txtReferencia_KeyPress", null, new KeyPressEventArgs('\r')));
+            DataGridViewRow saida = C<DataGridView>(estoque, "GridMovimentacao").Rows.Cast<DataGridViewRow>().Last();
+            Assert.Equal(2d, saida.Cells["Saída"].Value);
+            Assert.Equal(8d, saida.Cells["Estoque"].Value);
+        }
     }
 }

@@ -669,6 +669,8 @@ namespace BrasaTec.Forms.VendaRapida
                 {
                     GridBuscaCliente.Rows.Add(DR["cli_codigo_IN"], DR["cli_nome_VC"], DR["cnpj_cpf_VC"]);
                 }
+                // Mono selects a row as it adds it, before its values: the selected client is read again once they are in.
+                GridBuscaCliente_SelectionChanged(GridBuscaCliente, EventArgs.Empty);
 
                 if (DTBusca.Rows.Count > 0)
                 {

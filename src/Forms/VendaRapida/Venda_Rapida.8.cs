@@ -582,9 +582,9 @@ namespace BrasaTec.Forms.VendaRapida
 
         private void GridBuscaCliente_SelectionChanged(object sender, EventArgs e)
         {
-            if (GridBuscaCliente.Rows.Count > 0)
+            if (GridBuscaCliente.SelectedRows.Count > 0)
             {
-                txtBuscarCliente.Tag = GridBuscaCliente.CurrentRow.Cells["Cod."].Value.ToString();
+                txtBuscarCliente.Tag = Convert.ToString(GridBuscaCliente.SelectedRows[0].Cells["Cod."].Value);
                 }
         }
 
