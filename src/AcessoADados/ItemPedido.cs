@@ -58,7 +58,7 @@ namespace BrasaTec.AcessoADados
 
         // Issue 11: the order's items
 
-        /// <summary>Writes one item of the order with its taxes; the e-commerce SKU is taken from the SKU.</summary>
+        /// <summary>Writes one item of the order with its taxes; the e-commerce SKU is taken from the SKU, which takes its own code as that ID when it has none (as the cost update matches them).</summary>
         public void Incluir(long pPedido, int pSerie, int pProduto, double pQuantidade, double pPreco, double pTotal, int pArmazem, double pEstoque,
             double pCusto, int pCor, int pTamanho, double pReservado, double pConferido, int pSku, string pRegistro, string pCFOP, double pIPI, double pICMS,
             double pICMSST, double pPIS, double pCOFINS, double pIRPJ, double pCSLL, double pValorIPI, double pValorICMS, double pValorICMSST, double pValorPIS,
@@ -66,6 +66,7 @@ namespace BrasaTec.AcessoADados
             double pValorICMSIntra, double pValorICMSInterestadual, double pReducaoBase, double pBaseIPI, double pBaseICMS, double pBaseICMSST,
             double pBasePIS, double pBaseCOFINS, double pBaseIRPJ, double pBaseCSLL, double pMVAOriginal, double pFCP, string pCSOSN)
         {
+            CN.ExecutarQuery("UPDATE produtocortamanho SET pct_VTEX_sku_IN = pct_codigo_IN WHERE pct_codigo_IN = @sku AND pct_VTEX_sku_IN IS NULL", P("@sku", pSku));
             CN.ExecutarQuery("INSERT INTO itempedido (ite_pedido_IN, ite_serie_IN, ite_produto_IN, ite_quantidade_DB, ite_preco_DB, ite_total_DB, ite_armazem_IN, " +
                 "ite_estoque_DB, ite_custoitem_DB, ite_cor_IN, ite_tamanho_IN, ite_reservado_DB, ite_conferido_DB, ite_sku_IN, ite_VTEX_SKU_IN, ite_imei_registro_VC, " +
                 "ite_cfop_VC, ite_ipi_DB, ite_icms_DB, ite_icmsst_DB, ite_pis_DB, ite_cofins_DB, ite_irpj_DB, ite_csll_DB, ite_valoripi_DB, ite_valoricms_DB, " +

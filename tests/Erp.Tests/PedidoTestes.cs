@@ -111,6 +111,16 @@ namespace Erp.Tests
         }
 
         [Fact]
+        public void PedidoGravadoTemOCustoDosSkusDosItens()
+        {
+            Assert.Contains("Pedido gravado com sucesso.", Salvar(Preencher(1, 3, 1)));
+            int pedido = UltimoPedido();
+            // The seed's SKUs cost 20 (CAM001) and 60 (CAL002).
+            Assert.Equal("20;60", V("SELECT GROUP_CONCAT(ite_custoitem_DB ORDER BY ite_produto_IN SEPARATOR ';') FROM itempedido WHERE ite_pedido_IN = " + pedido));
+            Assert.Equal("120", V("SELECT ped_custo_DB FROM pedido WHERE ped_codigo_IN = " + pedido));
+        }
+
+        [Fact]
         public void PedidoSemClienteOperacaoItensOuComClienteBloqueadoLimiteOuSemEstoqueERecusado()
         {
             GerarPedido frm = Abrir(Acao.Acao_Novo);
