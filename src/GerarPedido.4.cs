@@ -348,7 +348,7 @@ namespace BrasaTec
             if (r == null) return;
             _dblDebitoCliente = new Cliente().RetornaDebitoCliente(cliente);
             txtLimiteCreditoCliente.Text = Valor(r["cli_limitecredito_DB"]).ToString("C");
-            txtCreditoCliente.Text = new Credito().RetornaSaldo(cliente).ToString("C");
+            txtCreditoCliente.Text = new Credito().RetornarSaldo(cliente).ToString("C");
             lblClienteBloqueado.Visible = Sim(r["cli_bloqueado_BT"]);
             _blnPessoaFisica = Convert.ToString(r["cli_tipopessoa_IN"]) == "1";
             _blnEhContribuinteICMS = Sim(r["cli_ehcontribuinteicms_BT"]);

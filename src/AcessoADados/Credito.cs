@@ -42,15 +42,6 @@ namespace BrasaTec.AcessoADados
             return dr == null ? 0 : Convert.ToDouble(dr["saldo"]);
         }
 
-        /// <summary>The client's balance summed from the credit entries.</summary>
-        public double RetornaSaldo(int pCliente)
-        {
-            DataRow dr = null;
-            CN.ExecutarQuery("SELECT IFNULL(SUM(IF(cre_entrada_BT = 1, cre_valor_DB, -cre_valor_DB)), 0) AS saldo FROM credito WHERE cre_cliente_IN = @cliente",
-                ref dr, P("@cliente", pCliente));
-            return double.Parse(dr["saldo"].ToString());
-        }
-
         // The credits of returns
 
         /// <summary>The code of the credit just written on this connection.</summary>

@@ -45,19 +45,6 @@ namespace BrasaTec.AcessoADados
             return System.Convert.ToInt32(dr["fop_codigo_IN"]);
         }
 
-        /// <summary>The payment form with this description, created when missing.</summary>
-        public int RetornaOuIncluiFormaPagamentoPorReferencia(string pDescricao)
-        {
-            DataRow dr = null;
-            CN.ExecutarQuery("SELECT fop_codigo_IN FROM formapagamento WHERE fop_descricao_VC = @descricao LIMIT 1", ref dr, new MySqlParameter("@descricao", pDescricao));
-            if (dr == null)
-            {
-                Incluir(pDescricao);
-                CN.ExecutarQuery("SELECT LAST_INSERT_ID() AS fop_codigo_IN", ref dr);
-            }
-            return System.Convert.ToInt32(dr["fop_codigo_IN"]);
-        }
-
         public int RetornaNumeroMaximoParcelas(int pFormaPagamento)
         {
             DataRow dr = null;

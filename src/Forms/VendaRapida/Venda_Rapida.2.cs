@@ -83,7 +83,7 @@ namespace BrasaTec.Forms.VendaRapida
 
                         // Every installment uses the "Depósito" payment form, looked up or created
                         // by that reference.
-                        intFormaDePagamento = new FormaDePagamento().RetornaOuIncluiFormaPagamentoPorReferencia("Depósito");
+                        intFormaDePagamento = new FormaDePagamento().RetornaOuIncluiFormaPagamentoPorDescricao("Depósito");
 
                         dTaxa = new AdministradoraFinanceira().RetornaTaxaAdministradoraFinanceira(int.Parse(DTRowCartao["CODIGOBANDEIRA"].ToString()), intParcelas);
 

@@ -216,16 +216,16 @@ namespace BrasaTec.Forms.VendaRapida
                 {
                     FormaDePagamento formas = new FormaDePagamento();
                     AcessoADados.Financeiro financeiro = new AcessoADados.Financeiro();
-                    financeiro.Incluir("VED: " + _pCodigoVenda, dinheiro + cheque, caixa, formas.RetornaOuIncluiFormaPagamentoPorReferencia("Dinheiro"), 1, cliente,
+                    financeiro.Incluir("VED: " + _pCodigoVenda, dinheiro + cheque, caixa, formas.RetornaOuIncluiFormaPagamentoPorDescricao("Dinheiro"), 1, cliente,
                         "Venda Balcão: " + _pCodigoVenda, true, 0, 0, usuario, dtDataVenda.Value, int.Parse(txtVendedor.Text), "", "", ref titulo, 0, 0, _pCodigoVenda,
                         0, 1, 0, 0, 0, 0, 0, 0, 0, 0, "Manual", 0);
                     if (dinheiro > 0)
                     {
-                        financeiro.IncluirParcela(titulo, dinheiro, DateTime.Now, numero++, 0, formas.RetornaOuIncluiFormaPagamentoPorReferencia("Dinheiro"), ref parcela, false, "", 1, dinheiro, 0, 0, 0, 0, 0);
+                        financeiro.IncluirParcela(titulo, dinheiro, DateTime.Now, numero++, 0, formas.RetornaOuIncluiFormaPagamentoPorDescricao("Dinheiro"), ref parcela, false, "", 1, dinheiro, 0, 0, 0, 0, 0);
                         financeiro.BaixarParcela(parcela, usuario);
                     }
                     if (cheque > 0)
-                        financeiro.IncluirParcela(titulo, cheque, DateTime.Now, numero++, 0, formas.RetornaOuIncluiFormaPagamentoPorReferencia("Cheque"), ref parcela, true, "", 1, cheque, 0, 0, 0, 0, 0);
+                        financeiro.IncluirParcela(titulo, cheque, DateTime.Now, numero++, 0, formas.RetornaOuIncluiFormaPagamentoPorDescricao("Cheque"), ref parcela, true, "", 1, cheque, 0, 0, 0, 0, 0);
                 }
                 if (Valor(txtValorCartao.Text) > 0 && _GerarTituloCartaoCreditoDebito && !CriarParcelasParaAdministradora(titulo, parcela)) return false;
                 if (credito > 0)
