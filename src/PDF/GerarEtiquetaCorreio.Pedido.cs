@@ -26,9 +26,7 @@ namespace BrasaTec.PDF
 
             Font fonte = FontFactory.GetFont("Arial", 9);
             Font negrito = FontFactory.GetFont("Arial", 9, Font.BOLD);
-            // The folder the caller names with '\' is made with '/', which both systems take (under Mono
-            // the file streams turn '\' into '/', while the folder calls keep it as a plain character).
-            string pasta = pPasta.Replace('\\', '/');
+            string pasta = Util.UtilGeral.Pasta(pPasta);
             Directory.CreateDirectory(pasta);
             using (FileStream fs = new FileStream(Path.Combine(pasta, "ROMANEIO_" + pPedido + ".pdf"), FileMode.Create, FileAccess.Write))
             using (Document doc = new Document(PageSize.A4, 25f, 25f, 25f, 25f))

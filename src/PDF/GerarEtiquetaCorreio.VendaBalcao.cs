@@ -26,7 +26,7 @@ namespace BrasaTec.PDF
 
             Font fonte = FontFactory.GetFont("Courier", 7);
             Font negrito = FontFactory.GetFont("Courier", 7, Font.BOLD);
-            Directory.CreateDirectory(pPastaPDF);
+            Directory.CreateDirectory(Util.UtilGeral.Pasta(pPastaPDF));
             using (FileStream fs = new FileStream(Path.Combine(pPastaPDF, "ROMANEIO_80_" + pCodigo + ".pdf"), FileMode.Create, FileAccess.Write))
             using (Document doc = new Document(new Rectangle(226f, 200f + 24f * dt.Rows.Count), 8f, 8f, 8f, 8f))
             {

@@ -99,13 +99,23 @@ namespace BrasaTec.Util
         }
 
         /// <summary>
+        /// A fixed Windows folder (C:\Torvelia\...) as the folder the files opened in it land in:
+        /// under Mono (MONO_IOMAP) the file streams turn its backslashes into folders while
+        /// CreateDirectory and GetFiles keep them as plain characters; on Windows the same path.
+        /// </summary>
+        public static string Pasta(string pPasta)
+        {
+            return pPasta.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>
         /// Writes a file at a fixed Windows path so that Mono finds it both where it opens files
         /// (MONO_IOMAP turns the backslashes into folders, made here) and where File.Exists and
         /// the folder listings look (the path as one name, which a move keeps).
         /// </summary>
         public static void GravarArquivo(string pArquivo, byte[] pConteudo)
         {
-            string pasta = Path.GetDirectoryName(pArquivo.Replace('\\', Path.DirectorySeparatorChar));
+            string pasta = Path.GetDirectoryName(Pasta(pArquivo));
             if (!string.IsNullOrEmpty(pasta)) Directory.CreateDirectory(pasta);
             if (File.Exists(pArquivo)) File.Delete(pArquivo);
             File.WriteAllBytes(pArquivo, pConteudo);

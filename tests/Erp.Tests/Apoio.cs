@@ -174,5 +174,50 @@ namespace Erp.Tests
         {
             return Application.OpenForms.Cast<Form>().ToList();
         }
+
+        /// <summary>Runs the form messages until the condition holds (20 s at most); returns it.</summary>
+        public static bool Esperar(Func<bool> pCondicao)
+        {
+            for (int i = 0; i < 200 && !pCondicao(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
+            }
+            return pCondicao();
+        }
+    }
+
+    /// <summary>
+    /// The printer and viewer stand-ins (stubs/impressora/lp, stubs/visualizador/xdg-open) writing
+    /// into new folders under the temporary folder ($ERP_SPOOL, $ERP_VISUALIZADOS).
+    /// </summary>
+    public static class Saida
+    {
+        static readonly string Pasta = Path.Combine(Path.GetTempPath(), "erp-saida");
+
+        /// <summary>Empties the folders and points the stand-ins at them.</summary>
+        public static void Limpar()
+        {
+            if (Directory.Exists(Pasta)) Directory.Delete(Pasta, true);
+            Environment.SetEnvironmentVariable("ERP_SPOOL", Path.Combine(Pasta, "spool"));
+            Environment.SetEnvironmentVariable("ERP_VISUALIZADOS", Path.Combine(Pasta, "visualizados"));
+        }
+
+        /// <summary>The PDFs the printer got since Limpar.</summary>
+        public static string[] Impressos(string pImpressora)
+        {
+            return Pdfs(Path.Combine(Pasta, "spool", pImpressora));
+        }
+
+        /// <summary>The PDFs the viewer was handed since Limpar.</summary>
+        public static string[] Visualizados()
+        {
+            return Pdfs(Path.Combine(Pasta, "visualizados"));
+        }
+
+        static string[] Pdfs(string pPasta)
+        {
+            return Directory.Exists(pPasta) ? Directory.GetFiles(pPasta, "*.pdf") : new string[0];
+        }
     }
 }

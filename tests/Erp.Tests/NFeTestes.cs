@@ -371,5 +371,34 @@ namespace Erp.Tests
             Assert.Contains("(3)", texto);
             Assert.DoesNotContain("(7)", texto);
         }
+
+        /// <summary>These invoices authorized and ticked; the folder of single DANFEs (C:\Torvelia\Sefaz\Notas\) without PDFs.</summary>
+        private static GerarArquivoNFe Autorizadas(params int[] pNotas)
+        {
+            GerarArquivoNFe frm = Gerenciador();
+            Marcar(frm, pNotas);
+            Botao(frm, "btFinalizar_Click");
+            Marcar(frm, pNotas);
+            foreach (string pdf in Directory.GetFiles(Directory.CreateDirectory(Path.Combine("C:", "Torvelia", "Sefaz", "Notas")).FullName, "*.pdf")) File.Delete(pdf);
+            return frm;
+        }
+
+        [Fact]
+        public void DanfeDeUmaNotaVaiAoVisualizador()
+        {
+            GerarArquivoNFe frm = Autorizadas(Nota(1));
+            Saida.Limpar();
+            Assert.Empty(Botao(frm, "btImprimir_Click", f => Tela.Clicar(f, "btConfirmar_Click")));
+            Assert.True(Tela.Esperar(() => Saida.Visualizados().Any(a => a.EndsWith("NFe.pdf"))));
+        }
+
+        [Fact]
+        public void DanfesDeDuasNotasVaoJuntosAImpressora()
+        {
+            GerarArquivoNFe frm = Autorizadas(Nota(1), Nota(2));
+            Saida.Limpar();
+            Assert.Empty(Botao(frm, "btImprimir_Click", f => { if (f is BrasaTec.Forms.Nota_Fiscal_Eletronica.TipoDeRelatorio) Tela.Clicar(f, "btConfirmar_Click"); else f.AcceptButton.PerformClick(); }));
+            Assert.True(Tela.Esperar(() => Saida.Impressos("padrao").Any(a => a.EndsWith("NFe.pdf"))));
+        }
     }
 }

@@ -351,5 +351,40 @@ namespace Erp.Tests
             Assert.Equal("44.9", V("SELECT CONCAT(mof_valor_DB) FROM movimentacaofinanceira WHERE mof_pedido_IN = " + pedido));
             Assert.Equal(10.0, Saldo(101));
         }
+
+        /// <summary>The list with this order ticked, its printer named in the file pArquivo.</summary>
+        private static Browser_Pedido ListaComImpressora(int pPedido, string pArquivo, string pImpressora)
+        {
+            BrasaTec.Util.UtilGeral.GravarArquivo(pArquivo, System.Text.Encoding.ASCII.GetBytes(pImpressora));
+            Browser_Pedido lista = new Browser_Pedido();
+            lista.Show();
+            DataGridView pedidos = C<DataGridView>(lista, "GridPedidos");
+            DataGridViewRow linha = pedidos.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Código"].Value.ToString() == pPedido.ToString());
+            linha.Cells[0].Value = true;
+            pedidos.CurrentCell = linha.Cells["Código"];
+            return lista;
+        }
+
+        [Fact]
+        public void RomaneioDosMarcadosVaiAImpressoraEPoeEmSeparacao()
+        {
+            Salvar(Preencher(1, 2, 0));
+            int pedido = UltimoPedido();
+            Browser_Pedido lista = ListaComImpressora(pedido, @"C:\Torvelia\Print_Packing.txt", "SEPARACAO");
+            Saida.Limpar();
+            Assert.Empty(Tela.Mensagens(() => Tela.Clicar(lista, "btImprimirTermicaCodBarras_Click")));
+            Assert.Single(Saida.Impressos("SEPARACAO"));
+            Assert.Equal("2", V("SELECT ped_status_IN FROM pedido WHERE ped_codigo_IN = " + pedido));
+        }
+
+        [Fact]
+        public void ImprimirMandaORomaneioDe80ColunasDoPedidoAtual()
+        {
+            Salvar(Preencher(1, 2, 0));
+            Browser_Pedido lista = ListaComImpressora(UltimoPedido(), @"C:\Torvelia\Print_PEDIDO.txt", "PEDIDO80");
+            Saida.Limpar();
+            Assert.Empty(Tela.Mensagens(() => Tela.Clicar(lista, "btImprimir_Click")));
+            Assert.Single(Saida.Impressos("PEDIDO80"));
+        }
     }
 }

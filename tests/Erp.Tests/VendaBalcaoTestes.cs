@@ -296,5 +296,20 @@ namespace Erp.Tests
             Abrir(m);
             Assert.Contains("Entre em contato com suporte. Parametro: 3081", m);
         }
+
+        [Fact]
+        public void RomaneioDe80ColunasDaVendaVaiAImpressora()
+        {
+            AbrirCaixa();
+            int venda = VendaGravada();
+            BrasaTec.Util.UtilGeral.GravarArquivo(@"C:\Torvelia\Print_PDV.txt", System.Text.Encoding.ASCII.GetBytes("BALCAO"));
+            Venda_Rapida frm = Abrir(null, venda);
+            Saida.Limpar();
+            Assert.Empty(Tela.Mensagens(() => Tela.Clicar(frm, "btImprimir_Click"), f =>
+            {
+                if (f is TipoRelatorioVenda) { C<RadioButton>(f, "rbRomaneio").Checked = true; Tela.Clicar(f, "btConfirmar_Click"); }
+            }));
+            Assert.Single(Saida.Impressos("BALCAO"));
+        }
     }
 }

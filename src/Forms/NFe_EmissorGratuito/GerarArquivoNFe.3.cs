@@ -765,7 +765,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                     // File.Exists is false for a directory, so CreateDirectory runs every time. It
                     // does nothing when the folder already exists.
                     if (!File.Exists(_strDiretorioNotas))
-                        Directory.CreateDirectory(_strDiretorioNotas);
+                        Directory.CreateDirectory(BrasaTec.Util.UtilGeral.Pasta(_strDiretorioNotas));
                 }
                 else
                 {

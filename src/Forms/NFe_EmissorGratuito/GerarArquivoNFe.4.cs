@@ -54,7 +54,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
             // This also picks up an NFe.pdf left by an earlier run, because the output is written
             // to the same folder. Pages follow the order GetFiles returns.
-            string[] ArquivosPDFDaNFe = Directory.GetFiles(_strDiretorioNotas, "*.pdf");
+            string[] ArquivosPDFDaNFe = Directory.GetFiles(UtilGeral.Pasta(_strDiretorioNotas), "*.pdf");
             List<byte[]> pdfFiles = new List<byte[]>();
 
             foreach (string tempFile in ArquivosPDFDaNFe)
@@ -71,7 +71,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 UtilGeral.ImprimirPDF(_strDiretorioNotas + "\\NFe.pdf", _strNomeImpressora, _strDiretorioNotas);           
            
             else
-                Process.Start("xdg-open", "\"" + _strDiretorioNotas + "\\NFe.pdf" + "\"");
+                // In single quotes the name's doubled backslash reaches the viewer as it was written.
+                Process.Start("xdg-open", "'" + _strDiretorioNotas + "\\NFe.pdf" + "'");
         }
 
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)

@@ -87,7 +87,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             int baixadas = 0;
             try
             {
-                Directory.CreateDirectory(_strDiretorioNotas);
+                Directory.CreateDirectory(UtilGeral.Pasta(_strDiretorioNotas));
                 foreach (DataGridViewRow dr in GridPedido.Rows)
                 {
                     if (!bool.Parse(dr.Cells[1].Value.ToString()) || dr.Cells[0].Value.ToString() != "2")

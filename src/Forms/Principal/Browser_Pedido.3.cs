@@ -301,7 +301,7 @@ namespace BrasaTec.Forms.Principal
                         _strDiretorioRelatorio = @"C:\Torvelia\Relatorios\Separacao_" + DateTime.Now.Date.ToString().Replace("/", "").Replace("00:", "").Replace(" 00", "") + @"\Packing_" + DateTime.Now.Date.ToString().Replace("/", "").Replace("00:", "").Replace(" 00", "") + "_" + DateTime.Now.Hour.ToString() + "_" + DateTime.Now.Minute.ToString() + "_" + DateTime.Now.Second.ToString() + "_" + int.Parse(dtr.Cells["Código"].Value.ToString()) + @"\";
 
                         if (!File.Exists(_strDiretorioRelatorio))
-                            Directory.CreateDirectory(_strDiretorioRelatorio);
+                            Directory.CreateDirectory(UtilGeral.Pasta(_strDiretorioRelatorio));
 
                         if (EtiquetaCorreio.GerarRomaneiro_Separacao(int.Parse(dtr.Cells["Código"].Value.ToString())
                                                                     , _strDiretorioRelatorio))
@@ -309,7 +309,7 @@ namespace BrasaTec.Forms.Principal
                             // Every PDF the generator left in the folder is merged, in the order
                             // GetFiles returns them. The merged file is written after the list is
                             // read, so it is not merged into itself.
-                            string[] arquivosPDF = Directory.GetFiles(_strDiretorioRelatorio, "*.pdf");
+                            string[] arquivosPDF = Directory.GetFiles(UtilGeral.Pasta(_strDiretorioRelatorio), "*.pdf");
                             List<byte[]> lstArquivosPDF = new List<byte[]>();
                             foreach (string strArquivo in arquivosPDF)
                             {

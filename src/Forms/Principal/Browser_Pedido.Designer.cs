@@ -1430,6 +1430,7 @@ namespace BrasaTec.Forms.Principal
             this.btImprimir.Size = new System.Drawing.Size(114, 32);
             this.btImprimir.TabIndex = 15;
             this.btImprimir.Text = "Imprimir";
+            this.btImprimir.Click += new System.EventHandler(this.btImprimir_Click);
             // 
             // btImprimirTermicaCodBarras
             // 

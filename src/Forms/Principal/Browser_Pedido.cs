@@ -537,6 +537,13 @@ namespace BrasaTec.Forms.Principal
             catch { }
         }
 
+        /// <summary>Prints the current order's 80-column slip.</summary>
+        private void btImprimir_Click(object sender, EventArgs e)
+        {
+            if (GridPedidos.CurrentRow != null)
+                ImprimirRomaneio_80_Colunas(int.Parse(GridPedidos.CurrentRow.Cells["Código"].Value.ToString()));
+        }
+
         public void ImprimirRomaneio_80_Colunas(int pCodigo)
         {
             try
@@ -552,7 +559,7 @@ namespace BrasaTec.Forms.Principal
                 string folderName = @"C:\Torvelia\Relatorios\" + "PEDIDO_" + DateTime.Now.Date.ToString().Replace("/", "").Replace("00:", "").Replace(" 00", "") + "\\PEDIDO_" + DateTime.Now.Date.ToString().Replace("/", "").Replace("00:", "").Replace(" 00", "") + "_" + DateTime.Now.Hour + "_" + DateTime.Now.Minute + "_" + DateTime.Now.Second + "_" + pCodigo + "\\";
 
                 if (!System.IO.Directory.Exists(folderName))
-                    System.IO.Directory.CreateDirectory(folderName);
+                    System.IO.Directory.CreateDirectory(UtilGeral.Pasta(folderName));
 
                 #endregion
 
@@ -597,7 +604,7 @@ namespace BrasaTec.Forms.Principal
                     if (string.IsNullOrEmpty(folderName + "\\" + pCodigo + ".PDF"))
                         throw new System.ArgumentNullException("Destination file");
                     // select only .pdf files 
-                    string[] fileEntries = System.IO.Directory.GetFiles(folderName, "*.pdf");
+                    string[] fileEntries = System.IO.Directory.GetFiles(UtilGeral.Pasta(folderName), "*.pdf");
                     List<byte[]> files = new List<byte[]>();
                     foreach (string fileName in fileEntries)
                     {

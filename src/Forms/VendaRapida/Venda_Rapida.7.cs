@@ -37,7 +37,7 @@ namespace BrasaTec.Forms.VendaRapida {
                 // minute, second and sale code, so each print gets its own folder.
                 string strPathXML = @"C:\Torvelia\Relatorios\PDV_" + DateTime.Now.Date.ToString().Replace("/", "").Replace("00:", "").Replace(" 00", "") + @"\PDV_" + DateTime.Now.Date.ToString().Replace("/", "").Replace("00:", "").Replace(" 00", "") + "_" + DateTime.Now.Hour.ToString() + "_" + DateTime.Now.Minute.ToString() + "_" + DateTime.Now.Second.ToString() + "_" + _pCodigoVenda + "\\";
                 if (!Directory.Exists(strPathXML)) {
-                    Directory.CreateDirectory(strPathXML);
+                    Directory.CreateDirectory(UtilGeral.Pasta(strPathXML));
                 }
 
                 var geraPdf = new GerarEtiquetaCorreio();
@@ -76,7 +76,7 @@ namespace BrasaTec.Forms.VendaRapida {
 
                     // Every PDF in the folder is merged into one file. That is why the folder is
                     // unique to this print and sale.
-                    string[] pdfFiles = Directory.GetFiles(strPathXML, "*.pdf");
+                    string[] pdfFiles = Directory.GetFiles(UtilGeral.Pasta(strPathXML), "*.pdf");
 
                     List<byte[]> arquivos = new List<byte[]>();
                     foreach (string f in pdfFiles) {
