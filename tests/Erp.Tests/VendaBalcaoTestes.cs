@@ -296,7 +296,8 @@ namespace Erp.Tests
             Abrir(m);
             Assert.Contains("Entre em contato com suporte. Parametro: 3081", m);
         }
-            [Fact]
+
+        [Fact]
         public void ClienteBuscadoDuasVezesListadoEVendaFechaComSair()
         {
             AbrirCaixa();
@@ -330,6 +331,21 @@ namespace Erp.Tests
             DataGridViewRow saida = C<DataGridView>(estoque, "GridMovimentacao").Rows.Cast<DataGridViewRow>().Last();
             Assert.Equal(2d, saida.Cells["Saída"].Value);
             Assert.Equal(8d, saida.Cells["Estoque"].Value);
+        }
+
+        [Fact]
+        public void RomaneioDe80ColunasDaVendaVaiAImpressora()
+        {
+            AbrirCaixa();
+            int venda = VendaGravada();
+            BrasaTec.Util.UtilGeral.GravarArquivo(@"C:\Torvelia\Print_PDV.txt", System.Text.Encoding.ASCII.GetBytes("BALCAO"));
+            Venda_Rapida frm = Abrir(null, venda);
+            Saida.Limpar();
+            Assert.Empty(Tela.Mensagens(() => Tela.Clicar(frm, "btImprimir_Click"), f =>
+            {
+                if (f is TipoRelatorioVenda) { C<RadioButton>(f, "rbRomaneio").Checked = true; Tela.Clicar(f, "btConfirmar_Click"); }
+            }));
+            Assert.Single(Saida.Impressos("BALCAO"));
         }
     }
 }
