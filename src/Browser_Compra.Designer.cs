@@ -243,6 +243,8 @@ namespace BrasaTec
             this.tabSolicitarProdutos.TabIndex = 2;
             this.tabSolicitarProdutos.UseVisualStyleBackColor = true;
             this.tabPedido.Controls.Add(this.tabSolicitarProdutos);
+            // The pages take the tab control's inner size before their controls are laid on them (Mono sizes them later).
+            this.tabPedidoCompra.Size = this.tabSugestaoCompra.Size = this.tabSolicitarProdutos.Size = new Size(1160, 589);
             this.label7.Name = "label7";
             this.label7.Location = new Point(8, 8);
             this.label7.AutoSize = true;

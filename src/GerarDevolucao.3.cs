@@ -22,6 +22,8 @@ namespace BrasaTec
         private int _intCodigoCredito;
         private int _CodigoPedidoDeVenda;
         private int _CodigoVendaBalcao;
+        /// <summary>The supplier and entry invoice of a supplier's return (from its draft), 0 for a client's.</summary>
+        private int _intCodigoFornecedor, _intCodigoNotaEntrada;
         private int _NumeroNFe;
         private int _pCodigoProduto;
         private bool _DevolucaoDeFornecedor;
@@ -98,6 +100,8 @@ namespace BrasaTec
             cmbClientes.Text = dev["cli_nome_VC"].ToString();
             _CodigoPedidoDeVenda = Convert.ToInt32(dev["dev_pedido_IN"]);
             _CodigoVendaBalcao = Convert.ToInt32(dev["dev_vendabalcao_IN"]);
+            _intCodigoFornecedor = Convert.ToInt32(dev["dev_fornecedor_IN"]);
+            _intCodigoNotaEntrada = Convert.ToInt32(dev["dev_notaentrada_IN"]);
             cmbTipoSaida.Text = _CodigoVendaBalcao > 0 ? "Venda balcão" : "Pedido de venda";
             txtNumeroRomaneio.Text = (_CodigoVendaBalcao > 0 ? _CodigoVendaBalcao : _CodigoPedidoDeVenda).ToString();
             _intCodigoCredito = Convert.ToInt32(dev["dev_credito_IN"]);

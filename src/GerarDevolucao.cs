@@ -180,7 +180,7 @@ namespace BrasaTec
                                             double.Parse(txtQtdItensDevolucao.Text), txtObservacao.Text, intCodigoPedido, intCodigoVendaBalcao, optTroca.Checked,
                                             tooUsuario.Text, chkDevolverDinheiro.Checked, chkGerarCredito.Checked, chkMovimentaEstoque.Checked,
                                             int.Parse(cmbArmazem.Value.ToString()), double.Parse(txtPercentualDesconto.Text.Replace("%", "")),
-                                            double.Parse(txtCreditoUsado.Text.Replace("R$", "")));
+                                            double.Parse(txtCreditoUsado.Text.Replace("R$", "")), _intCodigoFornecedor, _intCodigoNotaEntrada);
 
                     // The return code must be read right after Incluir, because the items, credit,
                     // payable and serial records below are all keyed by it.
@@ -346,7 +346,7 @@ namespace BrasaTec
                 {
                     // Incluir devolução na tabela da financeira 
                     _Financeiro.Incluir("DEV:" + _intCodigoDevolucao, double.Parse(txtTotalDevolucaoPedido.Text.Replace("R$", "")),
-                        1, 1, 1, int.Parse(txtCliente.Text), "Débito Gerado Referente a devolução do dinheiro. Devolução Nº " + _intCodigoDevolucao, false, 0, 0,
+                        1, 1, 1, int.Parse(txtCliente.Text), "Débito Gerado Referente a devolução do dinheiro. Devolução Nº " + _intCodigoDevolucao, false, _intCodigoFornecedor, 0,
                         dllConexao.Ambiente.ObterInstancia().LoginUsuario, dtDataInclusao.Value, 0, "", "", ref _intCodigoFinanceiro, 0, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0, 0,
                         "Manual", 0);
 

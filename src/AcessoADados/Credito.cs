@@ -61,9 +61,11 @@ namespace BrasaTec.AcessoADados
             return System.Convert.ToInt32(dr["codigo"]);
         }
 
+        /// <summary>Deletes the entry and takes its value back off the client's balance, as Incluir added it.</summary>
         public void Excluir(int pCodigo)
         {
-            CN.ExecutarQuery("DELETE FROM credito WHERE cre_codigo_IN = @codigo", P("@codigo", pCodigo));
+            CN.ExecutarQuery("UPDATE cliente INNER JOIN credito ON cre_cliente_IN = cli_codigo_IN SET cli_credito_DB = IFNULL(cli_credito_DB, 0) - IF(cre_entrada_BT, cre_valor_DB, -cre_valor_DB) " +
+                "WHERE cre_codigo_IN = @codigo; DELETE FROM credito WHERE cre_codigo_IN = @codigo", P("@codigo", pCodigo));
         }
 
         public void AtualizarDevolucaoComCodigoDeCredito(int pDevolucao, int pCredito)

@@ -30,15 +30,15 @@ namespace BrasaTec.AcessoADados
 
         public void Incluir(int pCliente, double pTotalProdutos, double pTotalDevolucao, double pQtdItens, double pQtdDevolucao, string pObservacao, int pPedido,
             int pVendaBalcao, bool pTroca, string pUsuario, bool pDevolverDinheiro, bool pGerarCredito, bool pMovimentaEstoque, int pArmazem,
-            double pPercentualDesconto, double pCreditoUsado)
+            double pPercentualDesconto, double pCreditoUsado, int pFornecedor, int pNotaEntrada)
         {
             CN.ExecutarQuery("INSERT INTO devolucao (dev_cliente_IN, dev_totalprodutos_DB, dev_totaldevolucao_DB, dev_qtditens_DB, dev_qtddevolucao_DB, dev_observacao_VC, dev_pedido_IN, " +
                 "dev_vendabalcao_IN, dev_troca_BT, dev_usuario_VC, dev_devolverdinheiro_BT, dev_gerarcredito_BT, dev_movimentaestoque_BT, dev_armazem_IN, dev_percentualdesconto_DB, " +
-                "dev_creditousado_DB, dev_data_DT) VALUES (@cliente, @produtos, @devolucao, @qtditens, @qtddev, @obs, @pedido, @venda, @troca, @usuario, @dinheiro, @credito, @estoque, " +
-                "@armazem, @desconto, @creditousado, NOW())", P("@cliente", pCliente), P("@produtos", pTotalProdutos), P("@devolucao", pTotalDevolucao), P("@qtditens", pQtdItens),
-                P("@qtddev", pQtdDevolucao), P("@obs", pObservacao), P("@pedido", pPedido), P("@venda", pVendaBalcao), P("@troca", pTroca), P("@usuario", pUsuario),
+                "dev_creditousado_DB, dev_fornecedor_IN, dev_notaentrada_IN, dev_data_DT) VALUES (@cliente, @produtos, @devolucao, @qtditens, @qtddev, @obs, @pedido, @venda, @troca, @usuario, " +
+                "@dinheiro, @credito, @estoque, @armazem, @desconto, @creditousado, @fornecedor, @nota, NOW())", P("@cliente", pCliente), P("@produtos", pTotalProdutos),
+                P("@devolucao", pTotalDevolucao), P("@qtditens", pQtdItens), P("@qtddev", pQtdDevolucao), P("@obs", pObservacao), P("@pedido", pPedido), P("@venda", pVendaBalcao), P("@troca", pTroca), P("@usuario", pUsuario),
                 P("@dinheiro", pDevolverDinheiro), P("@credito", pGerarCredito), P("@estoque", pMovimentaEstoque), P("@armazem", pArmazem), P("@desconto", pPercentualDesconto),
-                P("@creditousado", pCreditoUsado));
+                P("@creditousado", pCreditoUsado), P("@fornecedor", pFornecedor), P("@nota", pNotaEntrada));
         }
 
         /// <summary>The code of the return just written on this connection.</summary>

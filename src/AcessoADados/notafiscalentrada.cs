@@ -37,6 +37,8 @@ namespace BrasaTec.AcessoADados
             {
                 new Fornecedor().Incluir(pRazaoSocial, pFantasia, pCNPJ, 0, pEndereco, pNumeroEndereco, pComplemento, pBairro, pCEP, pCidade, pFone, "");
                 CN.ExecutarQuery("SELECT MAX(for_codigo_IN) AS for_codigo_IN FROM fornecedor", ref dr);
+                // The UF by its abbreviation, as the client form keeps it.
+                CN.ExecutarQuery("UPDATE fornecedor SET for_enduf_IN = @uf WHERE for_codigo_IN = @codigo", P("@uf", new UF().RetornaCodigoUFPorReferencia(pUF)), P("@codigo", dr["for_codigo_IN"]));
             }
             pFornecedor = Convert.ToInt32(dr["for_codigo_IN"]);
             CN.ExecutarQuery("INSERT INTO notafiscalentrada (nfe_fornecedor_IN, nfe_emissao_DT, nfe_numero_VC, nfe_naturezaoperacao_VC, nfe_modelo_VC, nfe_serie_VC, " +

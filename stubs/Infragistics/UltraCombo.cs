@@ -21,6 +21,7 @@ namespace Infragistics.Win.UltraWinGrid
         public event EventHandler AfterDropDown;
         public event EventHandler AfterCloseUp;
 
+        /// <summary>The list is being bound, or the selection cleared from code: no RowSelected.</summary>
         private bool _Vinculando;
 
         public UltraGridLayout DisplayLayout { get; } = new UltraGridLayout();
@@ -65,18 +66,18 @@ namespace Infragistics.Win.UltraWinGrid
             }
             set
             {
-                if (value == null) { SelectedIndex = -1; base.Text = ""; return; }
+                if (value == null) { Desmarcar(); base.Text = ""; return; }
                 for (int i = 0; i < Items.Count; i++)
                 {
                     object v = string.IsNullOrEmpty(ValueMember) ? Items[i] : FilterItemOnProperty(Items[i], ValueMember);
                     if (v != null && v.ToString() == value.ToString()) { SelectedIndex = i; return; }
                 }
-                SelectedIndex = -1;
+                Desmarcar();
                 base.Text = value.ToString();
             }
         }
 
-        /// <summary>Setting the text picks the row shown with that text, if any.</summary>
+        /// <summary>Setting the text picks the row shown with that text, if any, and no other.</summary>
         public override string Text
         {
             get { return base.Text; }
@@ -84,8 +85,19 @@ namespace Infragistics.Win.UltraWinGrid
             {
                 int i = value == null || value == "" ? -1 : FindStringExact(value);
                 if (i >= 0) { if (SelectedIndex != i) SelectedIndex = i; }
-                else { if (SelectedIndex != -1) SelectedIndex = -1; base.Text = value; }
+                else { if (SelectedIndex != -1) Desmarcar(); base.Text = value; }
             }
+        }
+
+        /// <summary>
+        /// Chooses no row, raising no RowSelected. Under Mono a bound list taken off a row falls
+        /// back to its first row, so the empty choice is set again.
+        /// </summary>
+        private void Desmarcar()
+        {
+            _Vinculando = true;
+            try { SelectedIndex = -1; if (SelectedIndex != -1) SelectedIndex = -1; }
+            finally { _Vinculando = false; }
         }
 
         /// <summary>The rows of the list (their Count).</summary>

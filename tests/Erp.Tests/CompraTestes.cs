@@ -55,6 +55,37 @@ namespace Erp.Tests
             return Convert.ToInt32(BancoDeTeste.Valor("SELECT MAX(pcp_codigo_IN) FROM pedidocompra"));
         }
 
+        /// <summary>Types the reference and leaves the box (Tab), then adds pQtd at pPreco with Enter.</summary>
+        private static void Item(Gerar_Compra pForm, string pReferencia, double pQtd, string pPreco)
+        {
+            C<TextBox>(pForm, "txtReferencia").Text = pReferencia;
+            Tela.Mensagens(() => Tela.Clicar(pForm, "txtReferencia_Validated"));
+            C<TextBox>(pForm, "txtQtd").Text = pQtd.ToString();
+            C<TextBox>(pForm, "txtPrecoCompra").Text = pPreco;
+            Assert.Empty(Tela.Mensagens(() => Tela.Invocar(pForm, "txtPrecoCompra_KeyPress", null, new KeyPressEventArgs('\r'))));
+        }
+
+        [Fact]
+        public void FornecedorEscolhidoNaListaESegundoItemPorReferencia()
+        {
+            BancoDeTeste.Executar("INSERT INTO fornecedor (for_codigo_IN, for_razaosocial_VC, for_nomefantasia_VC) VALUES (4, 'V5 FORN COMPRAS LTDA', 'V5 FORN COMPRAS');" +
+                "INSERT INTO produto (pro_codigo_IN, pro_descricao_VC, pro_referencia_CH, pro_unidadecompra_IN) VALUES (103, 'VESTIDO', 'VES003', 1);" +
+                "INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN) VALUES (103, 1, 1)");
+            Gerar_Compra frm = Abrir(new Gerar_Compra { Acao = Acao.Acao_Novo, CompraProduto = true });
+            // The user picks V5, the last row of the list, and leaves the combo.
+            Infragistics.Win.UltraWinGrid.UltraCombo fornecedor = C<Infragistics.Win.UltraWinGrid.UltraCombo>(frm, "cmbFornecedor");
+            fornecedor.SelectedIndex = fornecedor.Items.Count - 1;
+            Assert.Empty(Tela.Mensagens(() => Tela.Clicar(frm, "cmbFornecedor_Validated")));
+            Assert.Equal("4", C<TextBox>(frm, "txtFornecedor").Text);
+
+            // After CAMISETA, VES003 typed loads VESTIDO, not CALÇA JEANS, the first product of the list.
+            Item(frm, "CAM001", 2, "12");
+            Item(frm, "VES003", 1, "30");
+            Assert.Contains("Operação realizada com sucesso.", Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"), null, t => DialogResult.Yes));
+            Assert.Equal(4, D("SELECT pcp_fornecedor_IN FROM pedidocompra"));
+            Assert.Equal("101,103", BancoDeTeste.Valor("SELECT GROUP_CONCAT(ipc_produto_IN ORDER BY ipc_codigo_IN) FROM itenspedidocompra"));
+        }
+
         [Fact]
         public void PedidoIncluidoEFinalizadoComEntregaParcial()
         {
@@ -182,20 +213,37 @@ namespace Erp.Tests
                 "<qCom>5.0000</qCom><vUnCom>15.00</vUnCom><vProd>75.00</vProd></prod><imposto><ICMS>" + pIcms + "</ICMS>" + pIpi + "</imposto></det>";
         }
 
-        [Fact]
-        public void XmlDeEntradaImportadoUmaVezComImpostosDeCadaItem()
+        /// <summary>The list of entry invoices after importing pXml pVezes from a folder of its own.</summary>
+        private static Browser_NotaFiscalentrada ImportarNota(string pXml, int pVezes)
         {
             string pasta = Path.Combine(Path.GetTempPath(), "erp-xml-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(pasta);
-            File.WriteAllText(Path.Combine(pasta, "nota.XML"), Xml(
+            File.WriteAllText(Path.Combine(pasta, "nota.XML"), pXml);
+            Browser_NotaFiscalentrada frm = Abrir(new Browser_NotaFiscalentrada());
+            for (int vez = 0; vez < pVezes; vez++)
+                Tela.Mensagens(() => Tela.Invocar(frm, "NovaImportacaoXML_01", pasta));
+            Directory.Delete(pasta, true);
+            return frm;
+        }
+
+        /// <summary>"Gerar Devolução" (Yes) on the list's current invoice; the return form it opens.</summary>
+        private static GerarDevolucao GerarDevolucaoDaNota(Browser_NotaFiscalentrada pLista)
+        {
+            Tela.Mensagens(() => Tela.Clicar(pLista, "btAtualizar_Click"));
+            Tela.Mensagens(() => Tela.Clicar(pLista, "btGerarDevolucao_Click"), null, t => DialogResult.Yes);
+            GerarDevolucao dev = Application.OpenForms.OfType<GerarDevolucao>().Single();
+            Application.DoEvents();
+            return dev;
+        }
+
+        [Fact]
+        public void XmlDeEntradaImportadoUmaVezComImpostosDeCadaItem()
+        {
+            Browser_NotaFiscalentrada frm = ImportarNota(Xml(
                 Det("A1", "7890000001011", "<ICMS00><orig>0</orig><CST>00</CST><modBC>3</modBC><vBC>100.00</vBC><pICMS>18.00</pICMS><vICMS>18.00</vICMS></ICMS00>",
                     "<IPI><IPITrib><CST>50</CST><vBC>100.00</vBC><pIPI>5.00</pIPI><vIPI>5.00</vIPI></IPITrib></IPI>") +
                 Det("B2", "", "<ICMS20><orig>2</orig><CST>20</CST><modBC>3</modBC><pRedBC>10.00</pRedBC><vBC>50.00</vBC><pICMS>12.00</pICMS><vICMS>6.00</vICMS></ICMS20>", ""),
-                "35261211222333000181550010000003451000003450"));
-
-            Browser_NotaFiscalentrada frm = Abrir(new Browser_NotaFiscalentrada());
-            for (int vez = 0; vez < 2; vez++)
-                Tela.Mensagens(() => Tela.Invocar(frm, "NovaImportacaoXML_01", pasta));
+                "35261211222333000181550010000003451000003450"), 2);
 
             Assert.Equal(1, D("SELECT COUNT(*) FROM notafiscalentrada"));
             Assert.Equal(155, D("SELECT nfe_valornota_DB FROM notafiscalentrada"));
@@ -210,12 +258,27 @@ namespace Erp.Tests
             Assert.Equal(1, D("SELECT nfe_fornecedor_IN FROM notafiscalentrada"));
 
             // The return to the supplier takes the items whose EAN names a SKU.
-            Tela.Mensagens(() => Tela.Clicar(frm, "btAtualizar_Click"));
-            Tela.Mensagens(() => Tela.Clicar(frm, "btGerarDevolucao_Click"), null, t => DialogResult.Yes);
-            GerarDevolucao dev = Application.OpenForms.OfType<GerarDevolucao>().Single();
-            Application.DoEvents();
-            Assert.Equal(1, C<DataGridView>(dev, "GridProdutosDevolucao").Rows.Count);
-            Directory.Delete(pasta, true);
+            Assert.Equal(1, C<DataGridView>(GerarDevolucaoDaNota(frm), "GridProdutosDevolucao").Rows.Count);
+        }
+
+        [Fact]
+        public void DevolucaoAoFornecedorGuardaFornecedorENotaEOTituloOFornecedor()
+        {
+            GerarDevolucao dev = GerarDevolucaoDaNota(ImportarNota(Xml(Det("A1", "7890000001011", "", ""), "35261211222333000181550010000003451000003450"), 1));
+            C<DataGridView>(dev, "GridProdutosDevolucao").Rows[0].Cells["Qtd. Dev."].Value = 2;
+            Tela.Invocar(dev, "CalculaTotaDevolucao");
+            C<CheckBox>(dev, "chkDevolverDinheiro").Checked = true;
+            Assert.Contains("Operação realizada com sucesso.", Tela.Mensagens(() => Tela.Clicar(dev, "btSalvar_Click"), null, t => DialogResult.No));
+            Assert.Equal("1|" + BancoDeTeste.Valor("SELECT nfe_codigo_IN FROM notafiscalentrada"),
+                BancoDeTeste.Valor("SELECT CONCAT(dev_fornecedor_IN, '|', dev_notaentrada_IN) FROM devolucao WHERE dev_excluido_BT = 0"));
+            Assert.Equal(1, D("SELECT mof_fornecedor_IN FROM movimentacaofinanceira WHERE mof_titulo_VC LIKE 'DEV:%'"));
+        }
+
+        [Fact]
+        public void EmitenteNovoDoXmlGuardaSuaUF()
+        {
+            ImportarNota(Xml(Det("A1", "", "", ""), "41261255666777000190550010000003451000003450").Replace("11222333000181", "55666777000190").Replace("<UF>SP</UF>", "<UF>PR</UF>"), 1);
+            Assert.Equal(41, D("SELECT for_enduf_IN FROM fornecedor WHERE for_cnpj_VC = '55666777000190'"));
         }
 
         /// <summary>A new return of counter sale 1 of client 1, with CALÇA JEANS (CAL002) typed, crediting the client.</summary>
@@ -232,15 +295,27 @@ namespace Erp.Tests
             return frm;
         }
 
+        /// <summary>Saves the return of DevolucaoDaVenda1 at 129,90, printing declined; its messages.</summary>
+        private static List<string> SalvarDevolucaoDaVenda1()
+        {
+            GerarDevolucao frm = DevolucaoDaVenda1();
+            C<TextBox>(frm, "txtPrecoDevolucao").Text = "129,90";
+            Tela.Mensagens(() => Tela.Invocar(frm, "IncluirProdutoDevolucao"));
+            return Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"), null, t => t.Contains("Imprimir") ? DialogResult.No : DialogResult.Yes);
+        }
+
+        /// <summary>Excluir on the current return of the list, confirmed in its form.</summary>
+        private static void ExcluirDevolucao()
+        {
+            Browser_Devolucao lista = Abrir(new Browser_Devolucao());
+            Tela.Mensagens(() => Tela.Invocar(lista, "Abrir", Acao.Acao_Excluir), f => Tela.Mensagens(() => Tela.Clicar(f, "btSalvar_Click")));
+        }
+
         [Fact]
         public void DevolucaoDeVendaComCreditoEEstorno()
         {
             // Counter sale 1 (seed) sold one CALÇA JEANS to client 1.
-            GerarDevolucao frm = DevolucaoDaVenda1();
-            C<TextBox>(frm, "txtPrecoDevolucao").Text = "129,90";
-            Tela.Mensagens(() => Tela.Invocar(frm, "IncluirProdutoDevolucao"));
-            List<string> msgs = Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"), null, t => t.Contains("Imprimir") ? DialogResult.No : DialogResult.Yes);
-            Assert.Contains("Operação realizada com sucesso.", msgs);
+            Assert.Contains("Operação realizada com sucesso.", SalvarDevolucaoDaVenda1());
             Assert.Equal(129.9, D("SELECT IFNULL(SUM(cre_valor_DB), 0) FROM credito WHERE cre_entrada_BT = 1 AND cre_cliente_IN = 1"));
             Assert.Equal(1, D("SELECT mov_quantidade_DB FROM movimentacaoestoque WHERE mov_tipo_CH = 'E' AND mov_observacao_VC LIKE 'Devolução%'"));
             Assert.Equal(1, D("SELECT ved_devolvido_BT FROM vendabalcao WHERE ved_codigo_IN = 1"));
@@ -251,10 +326,18 @@ namespace Erp.Tests
             Assert.Contains(Tela.Mensagens(() => Tela.Clicar(outra, "btSalvar_Click"), null, t => DialogResult.Yes), m => m.Contains("encontra-se devolvido na Devolução Nº: 1"));
 
             // Deleting the return takes back the credit and the stock.
-            Browser_Devolucao lista = Abrir(new Browser_Devolucao());
-            Tela.Mensagens(() => Tela.Invocar(lista, "Abrir", Acao.Acao_Excluir), f => Tela.Mensagens(() => Tela.Clicar(f, "btSalvar_Click")));
+            ExcluirDevolucao();
             Assert.Equal(0, D("SELECT IFNULL(SUM(cre_valor_DB), 0) FROM credito WHERE cre_entrada_BT = 1 AND cre_cliente_IN = 1"));
             Assert.Equal(0, D("SELECT SUM(IF(mov_tipo_CH = 'E', mov_quantidade_DB, -mov_quantidade_DB)) FROM movimentacaoestoque WHERE mov_observacao_VC LIKE '%Devolução%'"));
+        }
+
+        [Fact]
+        public void ExcluirDevolucaoComCreditoTiraODoSaldoDoCliente()
+        {
+            SalvarDevolucaoDaVenda1();
+            Assert.Equal(129.9, D("SELECT cli_credito_DB FROM cliente WHERE cli_codigo_IN = 1"));
+            ExcluirDevolucao();
+            Assert.Equal(0, D("SELECT cli_credito_DB FROM cliente WHERE cli_codigo_IN = 1"));
         }
     }
 }

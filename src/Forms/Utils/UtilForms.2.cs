@@ -139,10 +139,10 @@ namespace BrasaTec.Forms.Utils
             Vincular(pCombo, dt, "tam_codigo_IN", "tam_descricao_VC", false);
         }
 
-        /// <summary>The suppliers by trade name; with pAdicionarSelecione a first empty row, and pFornecedor (not 0) chosen.</summary>
+        /// <summary>The suppliers by company name (the text the forms set); with pAdicionarSelecione a first empty row, and pFornecedor (not 0) chosen.</summary>
         public void PreencherComboFornecedor(ref UltraCombo pCombo, bool pAdicionarSelecione, int pFornecedor)
         {
-            Vincular(pCombo, Consultar("SELECT for_codigo_IN, for_nomefantasia_VC FROM fornecedor ORDER BY for_nomefantasia_VC"), "for_codigo_IN", "for_nomefantasia_VC", pAdicionarSelecione);
+            Vincular(pCombo, Consultar("SELECT for_codigo_IN, for_razaosocial_VC FROM fornecedor ORDER BY for_razaosocial_VC"), "for_codigo_IN", "for_razaosocial_VC", pAdicionarSelecione);
             if (pFornecedor != 0) pCombo.Value = pFornecedor;
         }
 
