@@ -57,10 +57,13 @@ namespace Infragistics.Win.UltraWinGrid
         {
             get
             {
-                if (SelectedIndex >= 0)
+                // Mono drops the index of a row picked with the keyboard when the focus leaves,
+                // keeping its text: the row shown with that text is the one chosen.
+                int i = SelectedIndex >= 0 ? SelectedIndex : Text == "" ? -1 : FindStringExact(Text);
+                if (i >= 0)
                 {
-                    if (!string.IsNullOrEmpty(ValueMember) && SelectedValue != null) return SelectedValue;
-                    return Items[SelectedIndex] is System.Data.DataRowView ? GetItemText(Items[SelectedIndex]) : Items[SelectedIndex];
+                    if (!string.IsNullOrEmpty(ValueMember)) return FilterItemOnProperty(Items[i], ValueMember);
+                    return Items[i] is System.Data.DataRowView ? GetItemText(Items[i]) : Items[i];
                 }
                 return Text == "" ? null : Text;
             }

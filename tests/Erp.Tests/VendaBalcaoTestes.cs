@@ -298,6 +298,26 @@ namespace Erp.Tests
         }
 
         [Fact]
+        public void PrecoDoCadastroComCorETamanhoEscolhidosPeloTeclado()
+        {
+            AbrirCaixa();
+            BancoDeTeste.Executar("INSERT INTO produtocortamanho (pct_produto_IN, pct_cor_IN, pct_tamanho_IN, pct_custo_DB, pct_preco_DB, pct_ativo_BT) VALUES (101, 1, 2, 20, 59.9, 1)");
+            Venda_Rapida frm = Abrir();
+            frm.Activate();
+            C<ComboBox>(frm, "cmbTabelaPreco").SelectedIndex = 1;
+            C<TextBox>(frm, "txtReferencia").Text = "CAM001";
+            Tela.Mensagens(() => Tecla(frm, "txtReferencia_KeyPress", '\r'));
+            UltraCombo cor = C<UltraCombo>(frm, "cmbCor");
+            cor.Focus();
+            for (int i = 0; i < 3 && cor.Text != "PT"; i++) SendKeys.SendWait("{DOWN}");
+            SendKeys.SendWait("{ENTER}");
+            for (int i = 0; i < 10; i++) Application.DoEvents();
+            C<UltraCombo>(frm, "cmbTam").Text = "M";
+            Tecla(frm, "cmbTam_KeyPress", '\r');
+            Assert.Equal(59.9.ToString("C"), C<TextBox>(frm, "txtPrecoVenda").Text);
+        }
+
+        [Fact]
         public void ClienteBuscadoDuasVezesListadoEVendaFechaComSair()
         {
             AbrirCaixa();
