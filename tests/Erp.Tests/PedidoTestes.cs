@@ -90,6 +90,9 @@ namespace Erp.Tests
             Assert.Equal("101|3|44.9|5102|0;102|1|129.9|5102|0", V("SELECT GROUP_CONCAT(CONCAT(ite_produto_IN, '|', ite_quantidade_DB, '|', ite_preco_DB, '|', ite_cfop_VC, '|', ite_calculast_BT) ORDER BY ite_produto_IN SEPARATOR ';') FROM itempedido WHERE ite_pedido_IN = " + pedido));
             Assert.Equal("132.3;132.3", V("SELECT GROUP_CONCAT(ppe_valor_DB ORDER BY ppe_parcela_IN SEPARATOR ';') FROM parcelapedido WHERE ppe_pedido_IN = " + pedido));
             Assert.Equal(10.0, Saldo(101));
+            // The order's cost is its SKUs' costs: the seed's SKUs cost 20 (CAM001) and 60 (CAL002).
+            Assert.Equal("20;60", V("SELECT GROUP_CONCAT(ite_custoitem_DB ORDER BY ite_produto_IN SEPARATOR ';') FROM itempedido WHERE ite_pedido_IN = " + pedido));
+            Assert.Equal("120", V("SELECT ped_custo_DB FROM pedido WHERE ped_codigo_IN = " + pedido));
 
             GerarPedido alterar = Abrir(Acao.Acao_Alterar, pedido);
             DataGridViewRow camiseta = C<DataGridView>(alterar, "GridProduto").Rows[0];
@@ -108,16 +111,6 @@ namespace Erp.Tests
             C<Infragistics.Win.UltraWinEditors.UltraComboEditor>(lista, "cmbStatus").Text = "Finalizado";
             Tela.Invocar(lista, "CarregarPedidos", false);
             Assert.Empty(grid.Rows);
-        }
-
-        [Fact]
-        public void PedidoGravadoTemOCustoDosSkusDosItens()
-        {
-            Assert.Contains("Pedido gravado com sucesso.", Salvar(Preencher(1, 3, 1)));
-            int pedido = UltimoPedido();
-            // The seed's SKUs cost 20 (CAM001) and 60 (CAL002).
-            Assert.Equal("20;60", V("SELECT GROUP_CONCAT(ite_custoitem_DB ORDER BY ite_produto_IN SEPARATOR ';') FROM itempedido WHERE ite_pedido_IN = " + pedido));
-            Assert.Equal("120", V("SELECT ped_custo_DB FROM pedido WHERE ped_codigo_IN = " + pedido));
         }
 
         [Fact]
