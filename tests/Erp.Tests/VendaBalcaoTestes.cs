@@ -318,6 +318,26 @@ namespace Erp.Tests
         }
 
         [Fact]
+        public void TabelaDePrecoEscolhidaPeloTecladoDaOPrecoDoProduto()
+        {
+            AbrirCaixa();
+            BancoDeTeste.Executar("INSERT INTO tabelaprecoproduto (tpp_tabelapreco_IN, tpp_produto_IN, tpp_preco_DB) VALUES (1, 101, 39.9)");
+            Venda_Rapida frm = Abrir();
+            frm.Activate();
+            ComboBox tabela = C<ComboBox>(frm, "cmbTabelaPreco");
+            tabela.Focus();
+            for (int i = 0; i < 3 && tabela.Text != "VAREJO"; i++) SendKeys.SendWait("{DOWN}");
+            SendKeys.SendWait("{ENTER}");
+            C<TextBox>(frm, "txtReferencia").Focus();
+            for (int i = 0; i < 10; i++) Application.DoEvents();
+            C<TextBox>(frm, "txtReferencia").Text = "CAM001";
+            Tela.Mensagens(() => Tecla(frm, "txtReferencia_KeyPress", '\r'));
+            C<UltraCombo>(frm, "cmbTam").Text = "*UN";
+            Tecla(frm, "cmbTam_KeyPress", '\r');
+            Assert.Equal(39.9.ToString("C"), C<TextBox>(frm, "txtPrecoVenda").Text);
+        }
+
+        [Fact]
         public void ClienteBuscadoDuasVezesListadoEVendaFechaComSair()
         {
             AbrirCaixa();
