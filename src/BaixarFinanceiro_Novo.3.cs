@@ -287,7 +287,7 @@ namespace BrasaTec
                     bool credito = forma == "CRÉDITO";
                     falta = Math.Round(falta - parte, 2);
                     restoPagamento = Math.Round(restoPagamento - parte, 2);
-                    bool primeira = i == 0;
+                    bool primeira = i == 0 && j == 0;
                     _Financeiro.BaixarParcela(p.Codigo, p.Titulo, p.Parcela, banco, parte, Convert.ToInt32(pagamentos[j].Cells["codigoformadepagamento"].Value),
                         txtObsBaixa.Text, dtDataBaixa.Value.Date, cliente, usuario, "", "", chkMovCaixa.Checked, "", "",
                         primeira ? juros : 0, primeira ? multa : 0, primeira ? desconto : 0, primeira ? acrescimo : 0, Numero(txtPercentualDesconto.Text), credito,

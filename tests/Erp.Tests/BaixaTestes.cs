@@ -109,7 +109,7 @@ namespace Erp.Tests
         }
 
         [Fact]
-        public void JurosEDescontoPeloPercentualEValorPagoDiferenteRecusado()
+        public void JurosEDescontoPeloPercentualSoNoPrimeiroPagamentoEValorPagoDiferenteRecusado()
         {
             int titulo = Titulo(DateTime.Today.AddDays(-10));
             var frm = Dialogo(Acao.Acao_Baixar, titulo, 1);
@@ -120,9 +120,15 @@ namespace Erp.Tests
             Assert.Equal("R$ 2,00", Tela.Campo<TextBox>(frm, "txtValorDesconto").Text);
             Assert.Equal("R$ 99,00", Tela.Campo<TextBox>(frm, "txtValorParcelaLiquido").Text);
 
-            Pagar(frm, "txtDinheiro", "90");
+            Pagar(frm, "txtDinheiro", "50");
+            Pagar(frm, "txtCartao", "40");
             Assert.Contains("O valor pago (R$ 90,00) deve ser igual ao valor líquido (R$ 99,00).", Salvar(frm));
             Assert.Equal(0, Numero("SELECT COUNT(*) FROM baixaparcela"));
+
+            // Interest and discount go with the first payment alone.
+            Pagar(frm, "txtDinheiro", "9");
+            Assert.Contains("Baixa realizada com sucesso.", Salvar(frm));
+            Assert.Equal("1 2|0 0|0 0", BancoDeTeste.Valor("SELECT GROUP_CONCAT(bap_juros_DB, ' ', bap_desconto_DB ORDER BY bap_codigo_IN SEPARATOR '|') FROM baixaparcela"));
         }
 
         [Fact]
