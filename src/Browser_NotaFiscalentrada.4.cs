@@ -21,6 +21,7 @@ namespace BrasaTec
         {
             DataTable dt = null;
             new notafiscalentrada().RetornarNotas(ref dt, cmbStatus.Text);
+            GridPedidos.Rows.Clear();
             GridPedidos.Columns.Clear();
             GridPedidos.AllowUserToAddRows = false;
             GridPedidos.ReadOnly = true;

@@ -87,6 +87,17 @@ namespace Erp.Tests
         }
 
         [Fact]
+        public void ReferenciaRedigitadaComTabCarregaSeuProduto()
+        {
+            Gerar_Compra frm = Abrir(new Gerar_Compra { Acao = Acao.Acao_Novo, CompraProduto = true });
+            C<TextBox>(frm, "txtReferencia").Text = "CAM001";
+            Tela.Mensagens(() => Tela.Clicar(frm, "txtReferencia_Validated"));
+            C<TextBox>(frm, "txtReferencia").Text = "CAL002";
+            Tela.Mensagens(() => Tela.Clicar(frm, "txtReferencia_Validated"));
+            Assert.Equal("CALÇA JEANS", C<Infragistics.Win.UltraWinGrid.UltraCombo>(frm, "cmbProdutos_MateriaPrima").Text);
+        }
+
+        [Fact]
         public void PedidoIncluidoEFinalizadoComEntregaParcial()
         {
             int pedido = NovoPedido(10, "12,50");
@@ -275,6 +286,32 @@ namespace Erp.Tests
         }
 
         [Fact]
+        public void ListaDeNotasComLinhasAtualizada()
+        {
+            Browser_NotaFiscalentrada frm = ImportarNota(Xml(Det("A1", "7890000001011", "", ""), "35261211222333000181550010000003451000003450"), 1);
+            Tela.Mensagens(() => Tela.Clicar(frm, "btAtualizar_Click"));
+            Tela.Mensagens(() => Tela.Clicar(frm, "btAtualizar_Click"));
+            C<DataGridView>(frm, "GridPedidos").Refresh();
+            Assert.Single(C<DataGridView>(frm, "GridPedidos").Rows.Cast<DataGridViewRow>());
+            Assert.True(C<Button>(frm, "btGerarDevolucao").Enabled);
+        }
+
+        [Fact]
+        public void DevolucaoAoFornecedorAbandonadaDeixaANotaADevolver()
+        {
+            Browser_NotaFiscalentrada lista = ImportarNota(Xml(Det("A1", "7890000001011", "", ""), "35261211222333000181550010000003451000003450"), 1);
+            GerarDevolucaoDaNota(lista).Close();
+            Tela.Mensagens(() => Tela.Clicar(lista, "btAtualizar_Click"));
+            Assert.True(C<Button>(lista, "btGerarDevolucao").Enabled);
+
+            GerarDevolucao dev = GerarDevolucaoDaNota(lista);
+            C<DataGridView>(dev, "GridProdutosDevolucao").Rows[0].Cells["Qtd. Dev."].Value = 1;
+            Tela.Invocar(dev, "CalculaTotaDevolucao");
+            Tela.Mensagens(() => Tela.Clicar(dev, "btSalvar_Click"), null, t => DialogResult.No);
+            Assert.Equal(D("SELECT dev_codigo_IN FROM devolucao WHERE dev_excluido_BT = 0"), D("SELECT nfe_devolucao_IN FROM notafiscalentrada"));
+        }
+
+        [Fact]
         public void EmitenteNovoDoXmlGuardaSuaUF()
         {
             ImportarNota(Xml(Det("A1", "", "", ""), "41261255666777000190550010000003451000003450").Replace("11222333000181", "55666777000190").Replace("<UF>SP</UF>", "<UF>PR</UF>"), 1);
@@ -282,33 +319,35 @@ namespace Erp.Tests
         }
 
         /// <summary>A new return of counter sale 1 of client 1, with CALÇA JEANS (CAL002) typed, crediting the client.</summary>
-        private static GerarDevolucao DevolucaoDaVenda1()
+        private static GerarDevolucao DevolucaoDaVenda1(string pTipo = "Venda balcão", string pReferencia = "CAL002")
         {
             GerarDevolucao frm = Abrir(new GerarDevolucao { Acao = Acao.Acao_Novo });
-            C<ComboBox>(frm, "cmbTipoSaida").Text = "Venda balcão";
+            C<ComboBox>(frm, "cmbTipoSaida").Text = pTipo;
             C<TextBox>(frm, "txtNumeroRomaneio").Text = "1";
             Tela.Invocar(frm, "CarregarVenda");
             C<TextBox>(frm, "txtCliente").Text = "1";
-            C<TextBox>(frm, "txtReferenciaDevolucao").Text = "CAL002";
+            C<TextBox>(frm, "txtReferenciaDevolucao").Text = pReferencia;
             Tela.Mensagens(() => Tela.Invocar(frm, "CarregarProdutoDevolucao"));
             C<CheckBox>(frm, "chkGerarCredito").Checked = true;
             return frm;
         }
 
-        /// <summary>Saves the return of DevolucaoDaVenda1 at 129,90, printing declined; its messages.</summary>
-        private static List<string> SalvarDevolucaoDaVenda1()
+        /// <summary>Saves the return of DevolucaoDaVenda1 at pPreco, printing declined; its messages.</summary>
+        private static List<string> SalvarDevolucaoDaVenda1(string pTipo = "Venda balcão", string pReferencia = "CAL002", string pPreco = "129,90")
         {
-            GerarDevolucao frm = DevolucaoDaVenda1();
-            C<TextBox>(frm, "txtPrecoDevolucao").Text = "129,90";
+            GerarDevolucao frm = DevolucaoDaVenda1(pTipo, pReferencia);
+            C<TextBox>(frm, "txtPrecoDevolucao").Text = pPreco;
             Tela.Mensagens(() => Tela.Invocar(frm, "IncluirProdutoDevolucao"));
             return Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"), null, t => t.Contains("Imprimir") ? DialogResult.No : DialogResult.Yes);
         }
 
-        /// <summary>Excluir on the current return of the list, confirmed in its form.</summary>
-        private static void ExcluirDevolucao()
+        /// <summary>Excluir on the current return of the list, confirmed in its form; the number the form showed.</summary>
+        private static string ExcluirDevolucao()
         {
             Browser_Devolucao lista = Abrir(new Browser_Devolucao());
-            Tela.Mensagens(() => Tela.Invocar(lista, "Abrir", Acao.Acao_Excluir), f => Tela.Mensagens(() => Tela.Clicar(f, "btSalvar_Click")));
+            string numero = null;
+            Tela.Mensagens(() => Tela.Invocar(lista, "Abrir", Acao.Acao_Excluir), f => { numero = C<TextBox>(f, "txtNumeroRomaneio").Text; Tela.Mensagens(() => Tela.Clicar(f, "btSalvar_Click")); });
+            return numero;
         }
 
         [Fact]
@@ -338,6 +377,16 @@ namespace Erp.Tests
             Assert.Equal(129.9, D("SELECT cli_credito_DB FROM cliente WHERE cli_codigo_IN = 1"));
             ExcluirDevolucao();
             Assert.Equal(0, D("SELECT cli_credito_DB FROM cliente WHERE cli_codigo_IN = 1"));
+        }
+
+        [Fact]
+        public void DevolucaoDePedidoReabertaComSeuNumeroEExcluidaDesmarcaOPedido()
+        {
+            // Order 1 (seed) sold two CAMISETA BÁSICA to client 1.
+            Assert.Contains("Operação realizada com sucesso.", SalvarDevolucaoDaVenda1("Pedido de venda", "CAM001", "44,90"));
+            Assert.Equal(1, D("SELECT ped_devolvido_BT FROM pedido WHERE ped_codigo_IN = 1"));
+            Assert.Equal("1", ExcluirDevolucao());
+            Assert.Equal(0, D("SELECT ped_devolvido_BT FROM pedido WHERE ped_codigo_IN = 1"));
         }
     }
 }
