@@ -137,10 +137,10 @@ namespace BrasaTec
         private void CarregarProduto()
         {
             DataRow linha = null;
-            if (_pCodigoProdutoMateiraPrima > 0)
-                _Produto.RetornaroProdutoPorCodigo_Basico(_pCodigoProdutoMateiraPrima, ref linha);
-            else if (txtReferencia.Text != "")
+            if (txtReferencia.Text != "")
                 _Produto.RetornaroProdutoPorReferencia(txtReferencia.Text, ref linha, "", "", false, 0);
+            else if (_pCodigoProdutoMateiraPrima > 0)
+                _Produto.RetornaroProdutoPorCodigo_Basico(_pCodigoProdutoMateiraPrima, ref linha);
             if (linha == null)
             {
                 if (txtReferencia.Text != "" || _pCodigoProdutoMateiraPrima > 0)
