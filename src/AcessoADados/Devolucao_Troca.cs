@@ -35,7 +35,8 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("INSERT INTO devolucao (dev_cliente_IN, dev_totalprodutos_DB, dev_totaldevolucao_DB, dev_qtditens_DB, dev_qtddevolucao_DB, dev_observacao_VC, dev_pedido_IN, " +
                 "dev_vendabalcao_IN, dev_troca_BT, dev_usuario_VC, dev_devolverdinheiro_BT, dev_gerarcredito_BT, dev_movimentaestoque_BT, dev_armazem_IN, dev_percentualdesconto_DB, " +
                 "dev_creditousado_DB, dev_fornecedor_IN, dev_notaentrada_IN, dev_data_DT) VALUES (@cliente, @produtos, @devolucao, @qtditens, @qtddev, @obs, @pedido, @venda, @troca, @usuario, " +
-                "@dinheiro, @credito, @estoque, @armazem, @desconto, @creditousado, @fornecedor, @nota, NOW())", P("@cliente", pCliente), P("@produtos", pTotalProdutos),
+                "@dinheiro, @credito, @estoque, @armazem, @desconto, @creditousado, @fornecedor, @nota, NOW()); " +
+                "UPDATE notafiscalentrada SET nfe_devolucao_IN = LAST_INSERT_ID() WHERE nfe_codigo_IN = @nota", P("@cliente", pCliente), P("@produtos", pTotalProdutos),
                 P("@devolucao", pTotalDevolucao), P("@qtditens", pQtdItens), P("@qtddev", pQtdDevolucao), P("@obs", pObservacao), P("@pedido", pPedido), P("@venda", pVendaBalcao), P("@troca", pTroca), P("@usuario", pUsuario),
                 P("@dinheiro", pDevolverDinheiro), P("@credito", pGerarCredito), P("@estoque", pMovimentaEstoque), P("@armazem", pArmazem), P("@desconto", pPercentualDesconto),
                 P("@creditousado", pCreditoUsado), P("@fornecedor", pFornecedor), P("@nota", pNotaEntrada));
@@ -93,8 +94,7 @@ namespace BrasaTec.AcessoADados
             pDevolucao = CodigoDevolucao();
             CN.ExecutarQuery("INSERT INTO itemdevolucao (idv_devolucao_IN, idv_produto_IN, idv_cor_IN, idv_tamanho_IN, idv_quantidade_DB, idv_total_DB, idv_preco_DB) " +
                 "SELECT @devolucao, pct_produto_IN, pct_cor_IN, pct_tamanho_IN, nfi_quantidade_DB, nfi_valorproduto_DB, nfi_valorunitario_DB FROM itemnotafiscalentrada " +
-                "INNER JOIN produtocortamanho ON pct_codbarras_VC = nfi_ean_VC AND nfi_ean_VC <> '' WHERE nfi_nota_IN = @nota; " +
-                "UPDATE notafiscalentrada SET nfe_devolucao_IN = @devolucao WHERE nfe_codigo_IN = @nota", P("@devolucao", pDevolucao), P("@nota", pNotaEntrada));
+                "INNER JOIN produtocortamanho ON pct_codbarras_VC = nfi_ean_VC AND nfi_ean_VC <> '' WHERE nfi_nota_IN = @nota", P("@devolucao", pDevolucao), P("@nota", pNotaEntrada));
             pPedidoDeVenda = 0;
         }
 
