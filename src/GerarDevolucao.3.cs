@@ -102,8 +102,8 @@ namespace BrasaTec
             _CodigoVendaBalcao = Convert.ToInt32(dev["dev_vendabalcao_IN"]);
             _intCodigoFornecedor = Convert.ToInt32(dev["dev_fornecedor_IN"]);
             _intCodigoNotaEntrada = Convert.ToInt32(dev["dev_notaentrada_IN"]);
-            cmbTipoSaida.Text = _CodigoVendaBalcao > 0 ? "Venda balcão" : "Pedido de venda";
             txtNumeroRomaneio.Text = (_CodigoVendaBalcao > 0 ? _CodigoVendaBalcao : _CodigoPedidoDeVenda).ToString();
+            cmbTipoSaida.Text = _CodigoVendaBalcao > 0 ? "Venda balcão" : "Pedido de venda";
             _intCodigoCredito = Convert.ToInt32(dev["dev_credito_IN"]);
             _intCodigoFinanceiro = Convert.ToInt32(dev["dev_movimentacaofinanceira_IN"]);
             if (_ChaveEletronica_REFDevFornecedor == "") _ChaveEletronica_REFDevFornecedor = dev["nfe_chave_VC"].ToString();
