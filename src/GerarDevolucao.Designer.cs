@@ -230,7 +230,7 @@ namespace BrasaTec
             this.optTroca.TabIndex = 8;
             this.groupBox1.Controls.Add(this.optTroca);
             this.chkDevolverDinheiro.Name = "chkDevolverDinheiro";
-            this.chkDevolverDinheiro.Location = new Point(200, 72);
+            this.chkDevolverDinheiro.Location = new Point(220, 72);
             this.chkDevolverDinheiro.AutoSize = true;
             this.chkDevolverDinheiro.Text = "Devolver em Dinheiro";
             this.chkDevolverDinheiro.TabIndex = 9;
