@@ -297,6 +297,15 @@ namespace Erp.Tests
             Assert.Contains("Entre em contato com suporte. Parametro: 3081", m);
         }
 
+        /// <summary>Picks the row pTexto of a list with the arrow keys and Enter, as a user does.</summary>
+        private static void EscolherPeloTeclado(Control pLista, string pTexto)
+        {
+            pLista.Focus();
+            for (int i = 0; i < 3 && pLista.Text != pTexto; i++) SendKeys.SendWait("{DOWN}");
+            SendKeys.SendWait("{ENTER}");
+            for (int i = 0; i < 10; i++) Application.DoEvents();
+        }
+
         [Fact]
         public void PrecoDoCadastroComCorETamanhoEscolhidosPeloTeclado()
         {
@@ -307,11 +316,7 @@ namespace Erp.Tests
             C<ComboBox>(frm, "cmbTabelaPreco").SelectedIndex = 1;
             C<TextBox>(frm, "txtReferencia").Text = "CAM001";
             Tela.Mensagens(() => Tecla(frm, "txtReferencia_KeyPress", '\r'));
-            UltraCombo cor = C<UltraCombo>(frm, "cmbCor");
-            cor.Focus();
-            for (int i = 0; i < 3 && cor.Text != "PT"; i++) SendKeys.SendWait("{DOWN}");
-            SendKeys.SendWait("{ENTER}");
-            for (int i = 0; i < 10; i++) Application.DoEvents();
+            EscolherPeloTeclado(C<UltraCombo>(frm, "cmbCor"), "PT");
             C<UltraCombo>(frm, "cmbTam").Text = "M";
             Tecla(frm, "cmbTam_KeyPress", '\r');
             Assert.Equal(59.9.ToString("C"), C<TextBox>(frm, "txtPrecoVenda").Text);
@@ -324,12 +329,9 @@ namespace Erp.Tests
             BancoDeTeste.Executar("INSERT INTO tabelaprecoproduto (tpp_tabelapreco_IN, tpp_produto_IN, tpp_preco_DB) VALUES (1, 101, 39.9)");
             Venda_Rapida frm = Abrir();
             frm.Activate();
-            ComboBox tabela = C<ComboBox>(frm, "cmbTabelaPreco");
-            tabela.Focus();
-            for (int i = 0; i < 3 && tabela.Text != "VAREJO"; i++) SendKeys.SendWait("{DOWN}");
-            SendKeys.SendWait("{ENTER}");
+            EscolherPeloTeclado(C<ComboBox>(frm, "cmbTabelaPreco"), "VAREJO");
             C<TextBox>(frm, "txtReferencia").Focus();
-            for (int i = 0; i < 10; i++) Application.DoEvents();
+            Application.DoEvents();
             C<TextBox>(frm, "txtReferencia").Text = "CAM001";
             Tela.Mensagens(() => Tecla(frm, "txtReferencia_KeyPress", '\r'));
             C<UltraCombo>(frm, "cmbTam").Text = "*UN";
