@@ -96,12 +96,16 @@ namespace Erp.Tests
         /// <summary>Clicks the button of the modal window that opens during pAcao, after pAntes(window).</summary>
         private static List<string> NaJanela(Action pAcao, string pBotao, Action<Form> pAntes = null)
         {
-            return Tela.Mensagens(pAcao, f =>
+            // The messages the button raises may be caught by the inner or the outer watcher: both count.
+            List<string> dentro = new List<string>();
+            List<string> textos = Tela.Mensagens(pAcao, f =>
             {
                 pAntes?.Invoke(f);
                 Button bt = f.Controls.Find(pBotao, true).OfType<Button>().FirstOrDefault();
-                if (bt != null) Tela.Mensagens(() => bt.PerformClick());
+                if (bt != null) dentro.AddRange(Tela.Mensagens(() => bt.PerformClick(), null, t => DialogResult.Yes));
             }, t => DialogResult.Yes);
+            textos.AddRange(dentro);
+            return textos;
         }
 
         [Fact]
