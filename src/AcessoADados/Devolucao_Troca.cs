@@ -64,11 +64,12 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("DELETE FROM itemdevolucao WHERE idv_devolucao_IN = @devolucao", P("@devolucao", pDevolucao));
         }
 
-        /// <summary>The return is marked deleted and its sale or order counts as not returned again.</summary>
+        /// <summary>The return is marked deleted and its sale, order or entry invoice counts as not returned again.</summary>
         public void Excluir(int pDevolucao, int pPedido, int pVendaBalcao)
         {
             CN.ExecutarQuery("UPDATE devolucao SET dev_excluido_BT = 1 WHERE dev_codigo_IN = @devolucao; " +
-                "UPDATE pedido SET ped_devolvido_BT = 0 WHERE ped_codigo_IN = @pedido; UPDATE vendabalcao SET ved_devolvido_BT = 0 WHERE ved_codigo_IN = @venda",
+                "UPDATE pedido SET ped_devolvido_BT = 0 WHERE ped_codigo_IN = @pedido; UPDATE vendabalcao SET ved_devolvido_BT = 0 WHERE ved_codigo_IN = @venda; " +
+                "UPDATE notafiscalentrada SET nfe_devolucao_IN = 0 WHERE nfe_devolucao_IN = @devolucao",
                 P("@devolucao", pDevolucao), P("@pedido", pPedido), P("@venda", pVendaBalcao));
         }
 

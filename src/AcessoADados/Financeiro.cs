@@ -365,9 +365,9 @@ namespace BrasaTec.AcessoADados
 
         /// <summary>
         /// Records one payment of pValorPago in the payment form pFormaPagamento for an instalment
-        /// (by its code pCodigoParcela, or by title pCodigo and sequence pParcela), adds it to the
-        /// instalment's total settled, keeps the settlement's interest, fine, discount, surcharge
-        /// and percentages, and with pQuitar marks the instalment settled on pDataBaixa. With
+        /// (by its code pCodigoParcela, or by title pCodigo and sequence pParcela), adds it and its
+        /// interest, fine, discount and surcharge to what the instalment holds, keeps the
+        /// percentages, and with pQuitar marks the instalment settled on pDataBaixa. With
         /// pMovimentaCaixa the payment enters (receivable) or leaves (payable) the cash flow of
         /// pBanco, unless it is the client's credit (pUsouCredito), which is drawn by
         /// pCreditoUtilizado instead.
@@ -390,8 +390,8 @@ namespace BrasaTec.AcessoADados
                 "bap_data_DT, bap_usuario_VC, bap_documento_VC, bap_numerocheque_VC, bap_obs_VC) VALUES (@cp, @lote, @forma, @valor, @juros, @desconto, @data, " +
                 "@usuario, @documento, @numerocheque, @obspag); " +
                 "UPDATE parcelamovfinanceira SET par_totalbaixa_DB = par_totalbaixa_DB + @valor, par_baixado_BT = IF(@quitar, 1, par_baixado_BT), " +
-                "par_databaixa_DT = @data, par_usuariobaixa_VC = @usuario, par_banco_IN = IF(@banco > 0, @banco, par_banco_IN), par_juros_DB = @juros, " +
-                "par_multa_DB = @multa, par_descontobaixa_DB = @desconto, par_acrescimobaixa_DB = @acrescimo, par_percentualjuros_DB = @pjuros, " +
+                "par_databaixa_DT = @data, par_usuariobaixa_VC = @usuario, par_banco_IN = IF(@banco > 0, @banco, par_banco_IN), par_juros_DB = par_juros_DB + @juros, " +
+                "par_multa_DB = par_multa_DB + @multa, par_descontobaixa_DB = par_descontobaixa_DB + @desconto, par_acrescimobaixa_DB = par_acrescimobaixa_DB + @acrescimo, par_percentualjuros_DB = @pjuros, " +
                 "par_percentualdesconto_DB = @pdesconto, par_percentualdescontocheque_DB = @pdescontocheque, par_valordescontocheque_DB = @descontocheque, " +
                 "par_creditoutilizado_DB = par_creditoutilizado_DB + @credito, par_movimentacaixa_BT = @movcaixa, par_obsbaixa_VC = @obs, " +
                 "par_baixalote_IN = @lote, par_vendedorbaixa_IN = @vendedor WHERE par_codigo_IN = @cp",

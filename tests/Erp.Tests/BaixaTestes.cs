@@ -129,6 +129,8 @@ namespace Erp.Tests
             Pagar(frm, "txtDinheiro", "9");
             Assert.Contains("Baixa realizada com sucesso.", Salvar(frm));
             Assert.Equal("1 2|0 0|0 0", BancoDeTeste.Valor("SELECT GROUP_CONCAT(bap_juros_DB, ' ', bap_desconto_DB ORDER BY bap_codigo_IN SEPARATOR '|') FROM baixaparcela"));
+            // The instalment keeps them.
+            Assert.Equal("1 2", BancoDeTeste.Valor("SELECT CONCAT(par_juros_DB, ' ', par_descontobaixa_DB) FROM parcelamovfinanceira WHERE par_codigo_IN = " + CodigoParcela(titulo, 1)));
         }
 
         [Fact]

@@ -297,18 +297,31 @@ namespace Erp.Tests
         }
 
         [Fact]
-        public void DevolucaoAoFornecedorAbandonadaDeixaANotaADevolver()
+        public void DevolucaoAoFornecedorAbandonadaOuExcluidaDeixaANotaADevolver()
         {
             Browser_NotaFiscalentrada lista = ImportarNota(Xml(Det("A1", "7890000001011", "", ""), "35261211222333000181550010000003451000003450"), 1);
             GerarDevolucaoDaNota(lista).Close();
             Tela.Mensagens(() => Tela.Clicar(lista, "btAtualizar_Click"));
             Assert.True(C<Button>(lista, "btGerarDevolucao").Enabled);
 
-            GerarDevolucao dev = GerarDevolucaoDaNota(lista);
-            C<DataGridView>(dev, "GridProdutosDevolucao").Rows[0].Cells["Qtd. Dev."].Value = 1;
-            Tela.Invocar(dev, "CalculaTotaDevolucao");
-            Tela.Mensagens(() => Tela.Clicar(dev, "btSalvar_Click"), null, t => DialogResult.No);
-            Assert.Equal(D("SELECT dev_codigo_IN FROM devolucao WHERE dev_excluido_BT = 0"), D("SELECT nfe_devolucao_IN FROM notafiscalentrada"));
+            // Saved, the invoice points at the return; deleted from the list of returns, the
+            // invoice is to return again, and a new return of it is saved.
+            Action salvar = () =>
+            {
+                GerarDevolucao dev = GerarDevolucaoDaNota(lista);
+                C<DataGridView>(dev, "GridProdutosDevolucao").Rows[0].Cells["Qtd. Dev."].Value = 1;
+                Tela.Invocar(dev, "CalculaTotaDevolucao");
+                C<CheckBox>(dev, "chkDevolverDinheiro").Checked = true;
+                Assert.Contains("Operação realizada com sucesso.", Tela.Mensagens(() => Tela.Clicar(dev, "btSalvar_Click"), null, t => DialogResult.No));
+                Assert.Equal(1, D("SELECT COUNT(*) FROM devolucao WHERE dev_excluido_BT = 0"));
+                Assert.Equal(D("SELECT dev_codigo_IN FROM devolucao WHERE dev_excluido_BT = 0"), D("SELECT nfe_devolucao_IN FROM notafiscalentrada"));
+            };
+            salvar();
+            ExcluirDevolucao();
+            Assert.Equal(0, D("SELECT nfe_devolucao_IN FROM notafiscalentrada"));
+            Tela.Mensagens(() => Tela.Clicar(lista, "btAtualizar_Click"));
+            Assert.True(C<Button>(lista, "btGerarDevolucao").Enabled);
+            salvar();
         }
 
         [Fact]
