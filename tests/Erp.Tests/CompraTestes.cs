@@ -247,6 +247,16 @@ namespace Erp.Tests
             return dev;
         }
 
+        /// <summary>A return of pQtd of the first item of the list's current invoice, the money given back, saved (printing declined); its messages.</summary>
+        private static List<string> SalvarDevolucaoDaNota(Browser_NotaFiscalentrada pLista, int pQtd)
+        {
+            GerarDevolucao dev = GerarDevolucaoDaNota(pLista);
+            C<DataGridView>(dev, "GridProdutosDevolucao").Rows[0].Cells["Qtd. Dev."].Value = pQtd;
+            Tela.Invocar(dev, "CalculaTotaDevolucao");
+            C<CheckBox>(dev, "chkDevolverDinheiro").Checked = true;
+            return Tela.Mensagens(() => Tela.Clicar(dev, "btSalvar_Click"), null, t => DialogResult.No);
+        }
+
         [Fact]
         public void XmlDeEntradaImportadoUmaVezComImpostosDeCadaItem()
         {
@@ -275,11 +285,7 @@ namespace Erp.Tests
         [Fact]
         public void DevolucaoAoFornecedorGuardaFornecedorENotaEOTituloOFornecedor()
         {
-            GerarDevolucao dev = GerarDevolucaoDaNota(ImportarNota(Xml(Det("A1", "7890000001011", "", ""), "35261211222333000181550010000003451000003450"), 1));
-            C<DataGridView>(dev, "GridProdutosDevolucao").Rows[0].Cells["Qtd. Dev."].Value = 2;
-            Tela.Invocar(dev, "CalculaTotaDevolucao");
-            C<CheckBox>(dev, "chkDevolverDinheiro").Checked = true;
-            Assert.Contains("Operação realizada com sucesso.", Tela.Mensagens(() => Tela.Clicar(dev, "btSalvar_Click"), null, t => DialogResult.No));
+            Assert.Contains("Operação realizada com sucesso.", SalvarDevolucaoDaNota(ImportarNota(Xml(Det("A1", "7890000001011", "", ""), "35261211222333000181550010000003451000003450"), 1), 2));
             Assert.Equal("1|" + BancoDeTeste.Valor("SELECT nfe_codigo_IN FROM notafiscalentrada"),
                 BancoDeTeste.Valor("SELECT CONCAT(dev_fornecedor_IN, '|', dev_notaentrada_IN) FROM devolucao WHERE dev_excluido_BT = 0"));
             Assert.Equal(1, D("SELECT mof_fornecedor_IN FROM movimentacaofinanceira WHERE mof_titulo_VC LIKE 'DEV:%'"));
@@ -308,11 +314,7 @@ namespace Erp.Tests
             // invoice is to return again, and a new return of it is saved.
             Action salvar = () =>
             {
-                GerarDevolucao dev = GerarDevolucaoDaNota(lista);
-                C<DataGridView>(dev, "GridProdutosDevolucao").Rows[0].Cells["Qtd. Dev."].Value = 1;
-                Tela.Invocar(dev, "CalculaTotaDevolucao");
-                C<CheckBox>(dev, "chkDevolverDinheiro").Checked = true;
-                Assert.Contains("Operação realizada com sucesso.", Tela.Mensagens(() => Tela.Clicar(dev, "btSalvar_Click"), null, t => DialogResult.No));
+                Assert.Contains("Operação realizada com sucesso.", SalvarDevolucaoDaNota(lista, 1));
                 Assert.Equal(1, D("SELECT COUNT(*) FROM devolucao WHERE dev_excluido_BT = 0"));
                 Assert.Equal(D("SELECT dev_codigo_IN FROM devolucao WHERE dev_excluido_BT = 0"), D("SELECT nfe_devolucao_IN FROM notafiscalentrada"));
             };
