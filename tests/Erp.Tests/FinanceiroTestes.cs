@@ -333,7 +333,7 @@ namespace Erp.Tests
         {
             BancoDeTeste.Executar("INSERT INTO banco (ban_nome_VC) VALUES ('BANCO DOIS'); " +
                 "INSERT INTO fluxocaixaparcelas (flp_banco_IN, flp_descricao_VC, flp_entrada_DB, flp_saida_DB, flp_saldo_DB, flp_data_DT, flp_usuario_VC, flp_empresa_IN) VALUES " +
-                "(1, 'Venda', 500, 0, 500, NOW() - INTERVAL 1 HOUR, 'adm', 1), (1, 'Transferência', 0, 200, 300, '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 'adm', 1), " +
+                "(1, 'Venda', 500, 0, 500, CURDATE(), 'adm', 1), (1, 'Transferência', 0, 200, 300, '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 'adm', 1), " +
                 "(2, 'Transferência', 200, 0, 200, '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', 'adm', 1)");
             frmBrowser_Financeiro b = Browser();
             C<TabControl>(b, "tabPrincipal").SelectedTab = C<TabPage>(b, "tabFluxoCaixa");
