@@ -73,10 +73,14 @@ namespace Erp.Tests
 
         private static string Rotulo(Form pForm, string pNome) { return C<Label>(pForm, pNome).Text; }
 
-        /// <summary>The text of the one grid report written since pInicio.</summary>
-        private static string Relatorio(DateTime pInicio)
+        /// <summary>The text of the one grid report that pAcao writes (an earlier test's report of the same second is not taken for it).</summary>
+        private static string Relatorio(Action pAcao)
         {
-            string arquivo = Directory.GetFiles(Path.Combine(Path.GetTempPath(), "erp-relatorios"), "REL_*.pdf").Single(f => File.GetLastWriteTime(f) >= pInicio);
+            string pasta = Path.Combine(Path.GetTempPath(), "erp-relatorios");
+            Func<string[]> relatorios = () => Directory.Exists(pasta) ? Directory.GetFiles(pasta, "REL_*.pdf") : new string[0];
+            string[] antes = relatorios();
+            pAcao();
+            string arquivo = relatorios().Except(antes).Single();
             iTextSharp.text.pdf.PdfReader leitor = new iTextSharp.text.pdf.PdfReader(arquivo);
             return string.Concat(Enumerable.Range(1, leitor.NumberOfPages).Select(p => Encoding.GetEncoding(1252).GetString(leitor.GetPageContent(p))));
         }
@@ -118,8 +122,7 @@ namespace Erp.Tests
             Tela.Clicar(browser, "btExportarGrid_Click");
             Assert.Contains(Directory.GetFiles(pasta, "*.xlsx"), f => File.GetLastWriteTime(f) >= inicio);
 
-            Tela.Clicar(browser, "button1_Click");
-            string texto = Relatorio(inicio);
+            string texto = Relatorio(() => Tela.Clicar(browser, "button1_Click"));
             Assert.Contains("Controle de Estoque", texto);
             Assert.Contains("CAMISETA BÁSICA", texto);
             Assert.Contains("Total: 6", texto);
@@ -265,9 +268,7 @@ namespace Erp.Tests
             Assert.Equal(0.5, (double)tabela.Rows[1].Cells["Margem L."].Value, 6);
 
             // The list printed is still the product list, not the last product's prices.
-            DateTime inicio = DateTime.Now.AddSeconds(-1);
-            Tela.Clicar(frm, "btImprimir_Click");
-            string texto = Relatorio(inicio);
+            string texto = Relatorio(() => Tela.Clicar(frm, "btImprimir_Click"));
             Assert.Contains("CAMISETA BÁSICA", texto);
             Assert.Contains("CALÇA JEANS", texto);
         }
