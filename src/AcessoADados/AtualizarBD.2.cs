@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Windows.Forms;
 
 
@@ -1162,7 +1163,7 @@ namespace BrasaTec.AcessoADados
 
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("marca", "mar_title_VC")) CN.ExecutarQuery(query);
                     AtualizarVersao("11.0.6");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -1179,7 +1180,7 @@ namespace BrasaTec.AcessoADados
 
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("marca", "mar_detalhes_VC")) CN.ExecutarQuery(query);
                     AtualizarVersao("11.0.7");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -1196,7 +1197,7 @@ namespace BrasaTec.AcessoADados
 
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("marca", "mar_adwords_VC")) CN.ExecutarQuery(query);
                     AtualizarVersao("11.0.8");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -1693,7 +1694,7 @@ namespace BrasaTec.AcessoADados
             if (vVersao == "11.3.6")
             {
                 query = @"ALTER TABLE `vendabalcao` 
-                                  ADD COLUMN `ved_datahoraconferencia_BT` DATETIME NULL,";
+                                  ADD COLUMN `ved_datahoraconferencia_BT` DATETIME NULL;";
 
                 try
                 {
@@ -1903,7 +1904,7 @@ namespace BrasaTec.AcessoADados
 
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("vendabalcao", "ved_datahoraconferencia_BT")) CN.ExecutarQuery(query);
                     AtualizarVersao("11.4.9");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -1920,7 +1921,7 @@ namespace BrasaTec.AcessoADados
 
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("vendabalcao", "ved_usuarioconferencia_VC")) CN.ExecutarQuery(query);
                     AtualizarVersao("11.5.0");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -1937,7 +1938,7 @@ namespace BrasaTec.AcessoADados
 
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("vendabalcao", "ved_conferenciaobs_VC")) CN.ExecutarQuery(query);
                     AtualizarVersao("11.5.1");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -2151,7 +2152,7 @@ namespace BrasaTec.AcessoADados
 
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("produtocortamanho", "pct_precosite_DB")) CN.ExecutarQuery(query);
                     AtualizarVersao("11.6.2");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -2484,14 +2485,14 @@ namespace BrasaTec.AcessoADados
 
             if (vVersao == "11.8.1")
             {
-                // Same statement as the 11.8.0 step. It only succeeds when that column is still
-                // missing, so a database that already has it stops at 11.8.1.
+                // Same statement as the 11.8.0 step. It runs only when that column is still
+                // missing, so a database that already has it moves on to 11.8.2.
                 query = @"ALTER TABLE `boletobancario` 
                                     ADD COLUMN `bol_convenio_IN` INT NULL;";
 
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("boletobancario", "bol_convenio_IN")) CN.ExecutarQuery(query);
                     AtualizarVersao("11.8.2");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -3929,9 +3930,9 @@ namespace BrasaTec.AcessoADados
                     CN.ExecutarQuery(query);
                 }
 
-                // The try runs the last statement built in the loop a second time. Only that
-                // outcome decides whether 12.5.7 is recorded. With no NCM rows it reruns the
-                // SELECT instead.
+                // The try reruns the NCM SELECT. Only that outcome decides whether 12.5.7 is
+                // recorded.
+                query = @"SELECT ncm_codigo_IN FROM ncm";
                 try
                 {
                     CN.ExecutarQuery(query);
@@ -4034,7 +4035,7 @@ namespace BrasaTec.AcessoADados
                                     ADD COLUMN `ces_mva_DB` DOUBLE DEFAULT '0'";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("ncm_cest", "ces_mva_DB")) CN.ExecutarQuery(query);
                     AtualizarVersao("12.6.2");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -4244,8 +4245,8 @@ namespace BrasaTec.AcessoADados
                 foreach (DataRow vrowN in vtableN.Rows)
                 {
                     // Updates all NCM rows for that state with the same rate. Numbers are
-                    // concatenated as text in the current culture's format.
-                    query = @" UPDATE ncm_mva_icms SET enc_ST_icms_Interestadual_DB = " + vrowN["iod_icms_DB"] + @" where enc_uf_IN = " + vrowN["uf_codigo_IN"];
+                    // concatenated as text in the invariant culture's format.
+                    query = @" UPDATE ncm_mva_icms SET enc_ST_icms_Interestadual_DB = " + Convert.ToString(vrowN["iod_icms_DB"], CultureInfo.InvariantCulture) + @" where enc_uf_IN = " + vrowN["uf_codigo_IN"];
 
                     try
                     {
@@ -4447,7 +4448,7 @@ namespace BrasaTec.AcessoADados
                                     ADD COLUMN `cli_CRO_VC` VARCHAR(15) NULL;";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("cliente", "cli_CRO_VC")) CN.ExecutarQuery(query);
                     AtualizarVersao("12.8.0");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -4939,7 +4940,7 @@ namespace BrasaTec.AcessoADados
                                     ADD COLUMN `ito_fcp_DB` double default '0'";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("itemorcamento", "ito_fcp_DB")) CN.ExecutarQuery(query);
                     AtualizarVersao("13.0.7");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -5292,7 +5293,7 @@ namespace BrasaTec.AcessoADados
                 query = @"ALTER TABLE notafiscalentrada ADD nfe_cnpjdestino_VC VARCHAR(20)";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("notafiscalentrada", "nfe_cnpjdestino_VC")) CN.ExecutarQuery(query);
                     AtualizarVersao("13.2.7");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -5410,7 +5411,7 @@ namespace BrasaTec.AcessoADados
                 ADD COLUMN `emp_XTECH_URL_VC` VARCHAR(500) NULL ";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("empresa", "emp_XTECH_URL_VC")) CN.ExecutarQuery(query);
                     AtualizarVersao("13.3.3");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -5516,7 +5517,7 @@ namespace BrasaTec.AcessoADados
                    ADD COLUMN `orc_tipodefrete_IN` INT DEFAULT '0' NULL ";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("orcamento", "orc_tipodefrete_IN")) CN.ExecutarQuery(query);
                     AtualizarVersao("13.3.9");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -5533,7 +5534,7 @@ namespace BrasaTec.AcessoADados
                    ADD COLUMN `orc_pesoliquido_DB` INT DEFAULT '0' NULL ";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("orcamento", "orc_pesoliquido_DB")) CN.ExecutarQuery(query);
                     AtualizarVersao("13.4.0");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -5550,7 +5551,7 @@ namespace BrasaTec.AcessoADados
                    ADD COLUMN `orc_pesobruto_DB` INT DEFAULT '0' NULL ";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("orcamento", "orc_pesobruto_DB")) CN.ExecutarQuery(query);
                     AtualizarVersao("13.4.1");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -5849,7 +5850,7 @@ namespace BrasaTec.AcessoADados
                                     ADD COLUMN `cam_VTEX_sincronizado_BT` TINYINT DEFAULT '0';";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("vtex_campo", "cam_VTEX_sincronizado_BT")) CN.ExecutarQuery(query);
                     AtualizarVersao("13.5.7");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -6283,7 +6284,7 @@ namespace BrasaTec.AcessoADados
                                     ADD COLUMN `ped_plataforma_IN` INT NULL COMMENT '1 = VTEX , 2 = XTECH' ;";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("pedido", "ped_plataforma_IN")) CN.ExecutarQuery(query);
                     AtualizarVersao("13.7.8");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -6398,7 +6399,7 @@ namespace BrasaTec.AcessoADados
                                     ADD COLUMN `pct_XTECH_ID_IN` INT DEFAULT '0' NULL;";
                 try
                 {
-                    CN.ExecutarQuery(query);
+                    if (!ColunaExiste("produtocortamanho", "pct_XTECH_ID_IN")) CN.ExecutarQuery(query);
                     AtualizarVersao("13.8.4");
                     vVersao = RetornaVersao();
                     vRetorno = true;
@@ -7642,6 +7643,13 @@ namespace BrasaTec.AcessoADados
             dllConexao.Ambiente.ObterInstancia().VersaoAtual = vVersao;
 
             return vRetorno;
+        }
+
+        private bool ColunaExiste(string pTabela, string pColuna)
+        {
+            DataTable vtable = null;
+            CN.ExecutarQuery("SHOW COLUMNS FROM `" + pTabela + "` WHERE Field = @coluna", ref vtable, new MySqlConnector.MySqlParameter("@coluna", pColuna));
+            return vtable != null && vtable.Rows.Count > 0;
         }
     }
 }
