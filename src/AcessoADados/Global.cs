@@ -168,7 +168,7 @@ namespace BrasaTec.AcessoADados
         public bool VerificaSeProgramaEstaHabilitado(string pNomePrograma)
         {
             DataRow DR = null;
-            string SQL = "SELECT distinct prp_nome_VC  FROM programas WHERE prp_ativo_BT = 1 AND prp_nome_VC = '"+ (pNomePrograma ?? "").Replace("\\", "\\\\").Replace("'", "''") + "'ASC LIMIT 1 ";
+            string SQL = "SELECT distinct prp_nome_VC  FROM programas WHERE prp_ativo_BT = 1 AND prp_nome_VC = '"+ (pNomePrograma ?? "").Replace("\\", "\\\\").Replace("'", "''") + "' LIMIT 1 ";
 
 
 
