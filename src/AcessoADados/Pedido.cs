@@ -75,6 +75,7 @@ namespace BrasaTec.AcessoADados
             // rows with an empty VTEX order number. Site orders, where ped_pedidosite_BT is 1, are
             // always left out.
             string spSQL = "SELECT   DISTINCT ven_nome_VC,  (SELECT count(*) FROM pedido AS P2  WHERE P2.ped_vendedor_IN = P.ped_vendedor_IN AND  "
+               + "P2.ped_empresa_IN = " + dllConexao.Ambiente.ObterInstancia().Empresa + " AND  "
                + "if(" + pPedidoFeitoManualmente.ToString().ToUpper() + " = TRUE, if(isnull(P2.ped_VTEX_NumeroPedido_VC),'',P2.ped_VTEX_NumeroPedido_VC) = '' , 1=1 ) AND  "
                + "if(" + pExibirAgrupados.ToString().ToUpper() + " = TRUE, P2.ped_ativo_BT = 0 , P2.ped_ativo_BT = 1 ) AND  "
                + "if('" + pOperacao.ToString() + "' = '0', 1=1,P2.ped_operacao_IN= '" + pOperacao + "') AND  "
@@ -118,6 +119,7 @@ namespace BrasaTec.AcessoADados
             // has to stay identical to that copy, or the sort key will not match the Qtd column
             // shown.
             spSQL = spSQL + " ORDER BY  (SELECT COUNT(*) FROM pedido AS P2  WHERE P2.ped_vendedor_IN = P.ped_vendedor_IN AND  "
+               + "P2.ped_empresa_IN = " + dllConexao.Ambiente.ObterInstancia().Empresa + " AND  "
                + "if(" + pPedidoFeitoManualmente.ToString().ToUpper() + " = TRUE, if(isnull(P2.ped_VTEX_NumeroPedido_VC),'',P2.ped_VTEX_NumeroPedido_VC) = '' , 1=1 ) AND  "
                + "if(" + pExibirAgrupados.ToString().ToUpper() + " = TRUE, P2.ped_ativo_BT = 0 , P2.ped_ativo_BT = 1 ) AND  "
                + "if('" + pOperacao.ToString() + "' = '0', 1=1,P2.ped_operacao_IN= '" + pOperacao + "') AND  "
@@ -195,7 +197,8 @@ namespace BrasaTec.AcessoADados
             // not depend on the outer row, so every outer row carries the same three totals and
             // DISTINCT reduces them to one row.
             string spSQL = "SELECT DISTINCT  (SELECT SUM(IF(ISNULL(ped_valor_DB),0,ped_valor_DB))  FROM pedido AS PEDA  "
-               + "WHERE PEDA.ped_status_IN = 1 AND  "
+               + "WHERE  PEDA.ped_empresa_IN = " + dllConexao.Ambiente.ObterInstancia().Empresa + " and  "
+               + "PEDA.ped_status_IN = 1 AND  "
                + "if(" + pPedidoFeitoManualmente.ToString().ToUpper() + " = TRUE, if(isnull(PEDA.ped_VTEX_NumeroPedido_VC),'',PEDA.ped_VTEX_NumeroPedido_VC) = '' , 1=1 ) AND  "
                + "if(" + pExibirAgrupados.ToString().ToUpper() + " = TRUE, PEDA.ped_ativo_BT = 0 , PEDA.ped_ativo_BT = 1 ) AND  "
                + "if('" + pOperacao.ToString() + "' = '0', 1=1,PEDA.ped_operacao_IN= '" + pOperacao + "') AND  "
@@ -212,7 +215,8 @@ namespace BrasaTec.AcessoADados
                + "IF('" + pPagamento + "' = 'Todos' ,1=1,IF(IF(isnull(PEDA.ped_pago_BT),0,PEDA.ped_pago_BT) = 1 ,'SIM',if(IF(isnull(PEDA.ped_pago_BT),0,PEDA.ped_pago_BT) =2,'PARCIAL', 'NÃO')) = '" + pPagamento + "')) AS ValorAberto, "
 
                 + "(SELECT SUM(IF(ISNULL(ped_valor_DB),0,ped_valor_DB))  FROM pedido AS PEDA  "
-               + "WHERE PEDA.ped_status_IN = 2 AND  "
+               + "WHERE  PEDA.ped_empresa_IN = " + dllConexao.Ambiente.ObterInstancia().Empresa + " and  "
+               + "PEDA.ped_status_IN = 2 AND  "
                + "if(" + pPedidoFeitoManualmente.ToString().ToUpper() + " = TRUE, if(isnull(PEDA.ped_VTEX_NumeroPedido_VC),'',PEDA.ped_VTEX_NumeroPedido_VC) = '' , 1=1 ) AND  "
                + "if(" + pExibirAgrupados.ToString().ToUpper() + " = TRUE, PEDA.ped_ativo_BT = 0 , PEDA.ped_ativo_BT = 1 ) AND  "
                + "if('" + pOperacao.ToString() + "' = '0', 1=1,PEDA.ped_operacao_IN= '" + pOperacao + "') AND  "
