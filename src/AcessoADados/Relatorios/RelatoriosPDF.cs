@@ -401,10 +401,11 @@ namespace BrasaTec.AcessoADados.Relatorios
                                                                             0,
                                                                             0);
 
-            // With direct printing the file is only generated and no preview opens.
+            // With direct printing the file is generated and printed, and no preview opens.
             if (pEnviarDiretoImpressora)
             {
                 RelatorioEndereco.Gerar();
+                UtilGeral.ImprimirPDF(RelatorioEndereco.Arquivo, "", "");
             }
             else
                 new VisualizaRelatorio(RelatorioEndereco).Show();
@@ -766,6 +767,7 @@ namespace BrasaTec.AcessoADados.Relatorios
             if (pEnviarImpressora)
             {
                 RelatorioEndereco.Gerar();
+                UtilGeral.ImprimirPDF(RelatorioEndereco.Arquivo, "", "");
             }
             else
             {
