@@ -37,9 +37,11 @@ namespace BrasaTec
         private void btVisualizarCredito_Click(object sender, EventArgs e)
         {
             Browser_Credito frm = new Browser_Credito();
-            // Needs a numeric client code in txtCliente. An empty box throws before the dialog
-            // opens.
-            frm.CodigoCliente = Int32.Parse(txtCliente.Text);
+            // Needs a numeric client code in txtCliente. Without one, the dialog does not
+            // open.
+            int intCodigoCliente;
+            if (!Int32.TryParse(txtCliente.Text, out intCodigoCliente)) return;
+            frm.CodigoCliente = intCodigoCliente;
             frm.ShowDialog();
         }
 
@@ -183,7 +185,11 @@ namespace BrasaTec
             // KeyPress fires before the typed character reaches the text box, so this
             // recalculation uses the text as it was before the keystroke. The new digit only
             // counts at the next key or on validation.
-            if (txtJurosCheque.Text == "") txtJurosCheque.Text = "0";
+            if (txtJurosCheque.Text == "")
+            {
+                txtJurosCheque.Text = "0";
+                txtJurosCheque.SelectionStart = txtJurosCheque.Text.Length;
+            }
 
             CalcularJurosCheque();
         }
@@ -240,7 +246,11 @@ namespace BrasaTec
                     else
                         e.KeyChar = (char)(0);
 
-            if (txtPercentualDescontoCheque.Text == "") txtPercentualDescontoCheque.Text = "0";
+            if (txtPercentualDescontoCheque.Text == "")
+            {
+                txtPercentualDescontoCheque.Text = "0";
+                txtPercentualDescontoCheque.SelectionStart = txtPercentualDescontoCheque.Text.Length;
+            }
 
             // As with the cheque interest field, the total is recalculated from the text before
             // this keystroke is applied.
@@ -778,6 +788,13 @@ namespace BrasaTec
 
             int intCodigoPagamento = 0;
 
+            if (double.Parse(txtOutros.Text.Replace("R$", "")) > 0 && cmbFormaPagamento.Text == "")
+            {
+                MessageBox.Show("Informe a forma de pagamento.", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                cmbFormaPagamento.Focus();
+                return;
+            }
+
             // The amount fields are parsed after removing "R$". This relies on the current culture
             // using a comma for decimals. An empty field throws, and this handler does not catch
             // the exception.
@@ -855,9 +872,8 @@ namespace BrasaTec
                 {
                     MessageBox.Show("Informe a forma de pagamento.", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     cmbFormaPagamento.Focus();
-                    // By this point, rows for cash, credit, cheque and card have already been
-                    // added to GridBaixas. The amount fields are cleared only further down, so
-                    // after this return a second click adds those rows again.
+                    // The same check runs before any row is added, so no row for cash, credit,
+                    // cheque or card is in GridBaixas when this return is reached.
                     return;
                 }
 
