@@ -139,6 +139,8 @@ namespace BrasaTec
             {
                 // The status images are loaded before the columns exist. If loading fails, a
                 // message is shown and the grid is still built.
+                if (aberto != null) aberto.Dispose();
+                if (baixado != null) baixado.Dispose();
                 aberto = new Bitmap(Properties.Resources.tituloaberto);
                 baixado = new Bitmap(Properties.Resources.titulobaixado);
             }
@@ -243,6 +245,7 @@ namespace BrasaTec
             GridCheque.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
             // Lets the status column show images instead of the "0"/"1" strings.
+            GridCheque.CellFormatting -= GridCheque_CellFormatting;
             GridCheque.CellFormatting += GridCheque_CellFormatting;
         }
 
