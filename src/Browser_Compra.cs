@@ -362,6 +362,7 @@ namespace BrasaTec
                     // form has closed and shows its result. New, edit, view and finalize open
                     // non-modal forms and do not refresh the grid themselves.
                     frmExcluirCompra.ShowDialog();
+                    frmExcluirCompra.Dispose();
                     GridPedidos.Focus();
                     btAtualizar_Click(sender, e);
                 }
