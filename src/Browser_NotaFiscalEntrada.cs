@@ -417,26 +417,26 @@ namespace BrasaTec
                             {
                                 objnota.IncluirItemNotaFiscalEntrada(codigo, codigoproduto_xml.Replace("'", ""), descricaoproduto.Replace("'", ""),
                                     cEAN.Replace("'", ""), NCM.Replace("'", ""), CFOP, uCom, qCOM, vUN, vprod, CEST, codigofornecedor, orig, CST, modBC,
-                                    double.Parse(pRedBC.ToString().Replace(".", ",")),
-                                    double.Parse(vBC.ToString().Replace(".", ",")),
-                                    double.Parse(pICMS.ToString().Replace(".", ",")),
-                                    double.Parse(vICMS.ToString().Replace(".", ",")),
-                                    double.Parse(pMVAST.ToString().Replace(".", ",")),
-                                    double.Parse(pRedBCST.ToString().Replace(".", ",")),
-                                    double.Parse(vBCST.ToString().Replace(".", ",")),
-                                    double.Parse(pICMSST.ToString().Replace(".", ",")),
-                                    double.Parse(vICMSST.ToString().Replace(".", ",")),
-                                    double.Parse(vICMSSTRet.ToString().Replace(".", ",")),
-                                    double.Parse(vBCSTRet.ToString().Replace(".", ",")),
-                                    double.Parse(vICMSDif.ToString().Replace(".", ",")),
-                                    double.Parse(pDif.ToString().Replace(".", ",")),
-                                    double.Parse(vICMSOp.ToString().Replace(".", ",")),
+                                    double.Parse((pRedBC ?? "0").Replace(".", ",")),
+                                    double.Parse((vBC ?? "0").Replace(".", ",")),
+                                    double.Parse((pICMS ?? "0").Replace(".", ",")),
+                                    double.Parse((vICMS ?? "0").Replace(".", ",")),
+                                    double.Parse((pMVAST ?? "0").Replace(".", ",")),
+                                    double.Parse((pRedBCST ?? "0").Replace(".", ",")),
+                                    double.Parse((vBCST ?? "0").Replace(".", ",")),
+                                    double.Parse((pICMSST ?? "0").Replace(".", ",")),
+                                    double.Parse((vICMSST ?? "0").Replace(".", ",")),
+                                    double.Parse((vICMSSTRet ?? "0").Replace(".", ",")),
+                                    double.Parse((vBCSTRet ?? "0").Replace(".", ",")),
+                                    double.Parse((vICMSDif ?? "0").Replace(".", ",")),
+                                    double.Parse((pDif ?? "0").Replace(".", ",")),
+                                    double.Parse((vICMSOp ?? "0").Replace(".", ",")),
                                     motDesICMS,
-                                    double.Parse(vICMSDeson.ToString().Replace(".", ",")),
+                                    double.Parse((vICMSDeson ?? "0").Replace(".", ",")),
                                     IPI_CST,
-                                    double.Parse(IPI_pIPI.ToString().Replace(".", ",")),
-                                    double.Parse(IPI_vIPI.ToString().Replace(".", ",")),
-                                    double.Parse(IPI_vBC.ToString().Replace(".", ",")));
+                                    double.Parse((IPI_pIPI ?? "0").Replace(".", ",")),
+                                    double.Parse((IPI_vIPI ?? "0").Replace(".", ",")),
+                                    double.Parse((IPI_vBC ?? "0").Replace(".", ",")));
                             }
                         }
 
@@ -464,6 +464,7 @@ namespace BrasaTec
                     }
                     catch
                     {
+                        throw;
                     }
                 }
                 this.Cursor = Cursors.Default;
