@@ -122,11 +122,12 @@ namespace BrasaTec
                         XmlNodeList xnListProtoco = doc.GetElementsByTagName("infProt");
 
                        
+                        chaveEletronica = "";
                         for (int i = 0; i < xnListProtoco.Count; i++)
                         {
                             // The key is taken from the last infProt element, with any "CHAVE:"
                             // prefix removed. When the file has no infProt, the loop runs zero
-                            // times and the key is not assigned for this file.
+                            // times and the key stays empty for this file.
                             chaveEletronica = xnListProtoco[i]["chNFe"].InnerText.Replace("CHAVE:", "");
                         }
                         try
@@ -140,7 +141,7 @@ namespace BrasaTec
                             }
                             catch (Exception)
                             {
-                                return;
+                                throw;
                             }
 
                             // A file without an nfeProc root is handed to NovaImportacaoXML_300
@@ -148,7 +149,7 @@ namespace BrasaTec
                             if (rootObjectTeste.nfeProc == null)
                             {
                                 NovaImportacaoXML_300(file);
-                                return;
+                                continue;
                             }
                             // When nNF is null, an empty document number is used. The same
                             // null-to-empty rule applies to the header and supplier fields that
@@ -530,11 +531,11 @@ namespace BrasaTec
                                 // parse. For example, a pICMS of "18.00" becomes 18.
                                 int Itens = notaFiscalEntrada.IncluirItemNotaFiscalEntrada(notaFiscal, prod_cProd.Replace("'", ""), prod_xProd.Replace("'", ""), prod_cEAN.Replace("'", ""), prod_NCM.Replace("'", ""), prod_CFOP,
                                                              prod_uCom, prod_qCom, prod_vUnCom, prod_vProd, prod_CEST, Fornecedor,
-                                                             ICMS_orig, ICMS_CST, ICMS_modBC, double.Parse(ICMS_pRedBC.ToString().Replace(".", ",")), double.Parse(ICMS_vBC.ToString().Replace(".", ",")), double.Parse(ICMS_pICMS.ToString().Replace(".", ",")), double.Parse(ICMS_vICMS.ToString().Replace(".", ",")), double.Parse(ICMS_pMVAST.ToString().Replace(".", ",")),
-                                                             double.Parse(ICMS_pRedBCST.ToString().Replace(".", ",")), double.Parse(ICMS_vBCST.ToString().Replace(".", ",")), double.Parse(ICMS_pICMSST.ToString().Replace(".", ",")), double.Parse(ICMS_vICMSST.ToString().Replace(".", ",")),
-                                                             double.Parse(ICMS_vICMSSTRet.ToString().Replace(".", ",")), double.Parse(ICMS_vBCSTRet.ToString().Replace(".", ",")), double.Parse(ICMS_vICMSDif.ToString().Replace(".", ",")), double.Parse(ICMS_pDif.ToString().Replace(".", ",")),
-                                                             double.Parse(ICMS_vICMSOp.ToString().Replace(".", ",")), ICMS_motDesICMS, double.Parse(ICMS_vICMSDeson.ToString().Replace(".", ",")), IPICST, double.Parse(IPIpIPI.ToString().Replace(".", ",")),
-                                                             double.Parse(IPIvIPI.ToString().Replace(".", ",")), double.Parse(IPIvBC.ToString().Replace(".", ",")));
+                                                             ICMS_orig, ICMS_CST, ICMS_modBC, double.Parse((ICMS_pRedBC ?? "0").Replace(".", ",")), double.Parse((ICMS_vBC ?? "0").Replace(".", ",")), double.Parse((ICMS_pICMS ?? "0").Replace(".", ",")), double.Parse((ICMS_vICMS ?? "0").Replace(".", ",")), double.Parse((ICMS_pMVAST ?? "0").Replace(".", ",")),
+                                                             double.Parse((ICMS_pRedBCST ?? "0").Replace(".", ",")), double.Parse((ICMS_vBCST ?? "0").Replace(".", ",")), double.Parse((ICMS_pICMSST ?? "0").Replace(".", ",")), double.Parse((ICMS_vICMSST ?? "0").Replace(".", ",")),
+                                                             double.Parse((ICMS_vICMSSTRet ?? "0").Replace(".", ",")), double.Parse((ICMS_vBCSTRet ?? "0").Replace(".", ",")), double.Parse((ICMS_vICMSDif ?? "0").Replace(".", ",")), double.Parse((ICMS_pDif ?? "0").Replace(".", ",")),
+                                                             double.Parse((ICMS_vICMSOp ?? "0").Replace(".", ",")), ICMS_motDesICMS, double.Parse((ICMS_vICMSDeson ?? "0").Replace(".", ",")), IPICST, double.Parse((IPIpIPI ?? "0").Replace(".", ",")),
+                                                             double.Parse((IPIvIPI ?? "0").Replace(".", ",")), double.Parse((IPIvBC ?? "0").Replace(".", ",")));
                             }
 
                             #endregion ITENS
@@ -742,8 +743,10 @@ namespace BrasaTec
 
                 this.Cursor = Cursors.Default;
             }
-            catch
+            catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message);
             }
         }
 
