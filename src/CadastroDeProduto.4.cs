@@ -314,9 +314,9 @@ namespace BrasaTec
                             return;
                         }
                     }
-                    // When chkNaoUtilizoEAN is checked, an EAN and a width are also required. Only
+                    // When chkNaoUtilizoEAN is unchecked, an EAN and a width are also required. Only
                     // "" and the literal "0" are refused, so "0,0" passes.
-                    if (chkNaoUtilizoEAN.Checked)
+                    if (!chkNaoUtilizoEAN.Checked)
                     {
                         if (txtEan.Text == "")
                         {
@@ -388,12 +388,12 @@ namespace BrasaTec
                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
                         }
-                        if (new ProdutoCorTamanho().VerificaSeExixteCorTamanho(int.Parse(cmbTamanho.Value.ToString()), int.Parse(cmbCor.Value.ToString()), _intCodigo))
-                        {
-                            MessageBox.Show("Cor e Tamanho já cadastrado, verifique se encontra-se inativa.", "Cadastro de Produto",
-                                        MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                            return;
-                        }
+                    }
+                    if (new ProdutoCorTamanho().VerificaSeExixteCorTamanho(int.Parse(cmbTamanho.Value.ToString()), int.Parse(cmbCor.Value.ToString()), _intCodigo))
+                    {
+                        MessageBox.Show("Cor e Tamanho já cadastrado, verifique se encontra-se inativa.", "Cadastro de Produto",
+                                    MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
                     }
                 }
                 // Values are positional and must follow the column order set in CriarGrid.
