@@ -296,8 +296,10 @@ namespace BrasaTec
 
             try
             {
-                imgOK = new Bitmap(Properties.Resources.confirma_pequeno);
-                imgErro = new Bitmap(Properties.Resources.exclamacao_menor);
+                using (var origemOK = Properties.Resources.confirma_pequeno)
+                    imgOK = new Bitmap(origemOK);
+                using (var origemErro = Properties.Resources.exclamacao_menor)
+                    imgErro = new Bitmap(origemErro);
             }
             catch (ArgumentException)
             {
@@ -1169,6 +1171,11 @@ namespace BrasaTec
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                imgOK?.Dispose();
+                imgErro?.Dispose();
+            }
         }
 
         private void InitializeComponent()
