@@ -175,7 +175,7 @@ namespace BrasaTec.Forms.Estoque
         {
             try
             {
-                if (txtNumeroRegistro.Text == "") return;
+                if (txtNumeroRegistro.Text.Trim() == "") return;
                 int intProduto = int.Parse(GridProdutos.CurrentRow.Cells["Produto"].Value.ToString());
                 int intSku = int.Parse(GridProdutos.CurrentRow.Cells["Sku"].Value.ToString());
                 int intItem = int.Parse(GridProdutos.CurrentRow.Cells["Item"].Value.ToString());
@@ -318,8 +318,9 @@ namespace BrasaTec.Forms.Estoque
                     MessageBox.Show("O Total de registros para o item já foi informado.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -515,7 +516,7 @@ namespace BrasaTec.Forms.Estoque
         {
             try
             {
-                if (GridRegistros.Rows.Count > 0)
+                if (_DTRegistros.Rows.Count > 0)
                 {
                     // Sku is a string column, so both sides are compared as text. For example,
                     // SKU 15 gives "Convert([Sku], 'System.String') = '15'".
