@@ -57,13 +57,16 @@ namespace BrasaTec.Forms.ExibirImagemProduto
             {
                 if (File.Exists(pArquivo))
                 {
-                    var fs = new FileStream(pArquivo, FileMode.Open, FileAccess.Read);
+                    using (var fs = new FileStream(pArquivo, FileMode.Open, FileAccess.Read))
+                    {
                     // StretchImage fills 396x354, the designer size, without keeping aspect ratio.
                     pctImagemSKU.Height = 354;
                     pctImagemSKU.Width = 396;
                     pctImagemSKU.SizeMode = PictureBoxSizeMode.StretchImage;
-                    pctImagemSKU.Image = Image.FromStream(fs);
+                    using (var img = Image.FromStream(fs))
+                        pctImagemSKU.Image = new Bitmap(img);
                     fs.Close();
+                    }
                 }
 
                 // A missing file also returns true and leaves the picture box empty.
