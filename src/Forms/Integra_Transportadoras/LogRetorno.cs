@@ -30,8 +30,8 @@ namespace BrasaTec.Forms.Integra_Transportadoras
 
                 coleta_totalexpress oColeta = new coleta_totalexpress();
 
-                // Any failure, including no table being returned, is swallowed and leaves the tree
-                // empty.
+                // Any failure, including no table being returned, is reported to the user and leaves
+                // the tree empty.
                 oColeta.RetornaLogTransmissao(CodigoRemessa, ref Registros);
                 tvRetornos.Nodes.Clear();
 
@@ -41,9 +41,9 @@ namespace BrasaTec.Forms.Integra_Transportadoras
                     tvRetornos.Nodes.Add(dr["ler_retorno_TX"].ToString());
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void btAbandonar_Click(object sender, EventArgs e)
