@@ -27,8 +27,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 // Issuer data always come from company code 1; the order number is not used here.
                 objEmpresa.RetornaDadosEmpresaPorEmpresa(ref Row, 1);
 
-                // The phone is cut to its first 8 characters before cleanup, so punctuation counts
-                // toward them. A phone of 7 characters or fewer is left empty.
+                // The phone is written whole after cleanup. A phone of 7 characters or fewer is
+                // left empty.
                 strRetorno = ("C05"
                                             + Separador()
                                             + Row["emp_logradouro_VC"]
@@ -51,7 +51,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                                             + Separador()
                                             + Row["pai_nome_VC"]
                                             + Separador()
-                                            + (Row["emp_telefone_VC"].ToString().Length > 7 ? RECE(Row["emp_telefone_VC"].ToString().Substring(0, 8)) : "")
+                                            + (Row["emp_telefone_VC"].ToString().Length > 7 ? RECE(Row["emp_telefone_VC"].ToString()) : "")
                                             + Separador());
 
                 return strRetorno;
@@ -179,11 +179,11 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 string strNomePais = Row["pai_nome_VC"].ToString();
 
                 // The country code must have at least 4 characters. The phone follows the same
-                // 8-character rule as C05.
+                // rule as C05.
                 strRetorno = "E05" + Separador() + strLogradouro + Separador() + strNumero + Separador()
                       + strComplemento + Separador() + strBairro + Separador() + strCodigoIBGE + Separador()
                       + strNomeCidade + Separador() + strNomeEstado + Separador() + strCEP + Separador()
-                      + strCodigoPais.ToString().Substring(0, 4) + Separador() + strNomePais + Separador() + (Row["cli_telefone_VC"].ToString().Length > 7 ? RECE(Row["cli_telefone_VC"].ToString().Substring(0, 8)) : "") + Separador();
+                      + strCodigoPais.ToString().Substring(0, 4) + Separador() + strNomePais + Separador() + (Row["cli_telefone_VC"].ToString().Length > 7 ? RECE(Row["cli_telefone_VC"].ToString()) : "") + Separador();
 
                 return strRetorno;
 
@@ -308,6 +308,13 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
                 if (DTItensPedido != null)
                 {
+                    int intTotalItens = 0;
+                    foreach (DataRow DrConta in DTItensPedido.Rows)
+                    {
+                        if ((new Global().RetornarValorPorCodigo(9) == "0" ? int.Parse(DrConta["ite_conferido_DB"].ToString()) : int.Parse(DrConta["ite_quantidade_DB"].ToString())) > 0)
+                            intTotalItens++;
+                    }
+
                     foreach (DataRow DrItem in DTItensPedido.Rows)
                     {
                         strRetorno = strRetorno + MontaRegistro_H(ContadorItem) + Environment.NewLine;
@@ -317,6 +324,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                         // to the description when "0" and turns on the discount distribution when
                         // "1".
                         int intQtdItem = new Global().RetornarValorPorCodigo(9) == "0" ? int.Parse(DrItem["ite_conferido_DB"].ToString()) : int.Parse(DrItem["ite_quantidade_DB"].ToString());
+
+                        bool blnUltimoItem = intQtdItem > 0 && ContadorItem == intTotalItens;
 
 
                         if (_DescontoNFe == 0)
@@ -332,7 +341,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                             dblTotalItem = Math.Round(dblValorUnitarioItem * intQtdItem, 2);
                         }
 
-                        if (ContadorItem == DTItensPedido.Rows.Count)
+                        if (blnUltimoItem)
                         {
                             // On the last item, the gap between the invoice total and the summed
                             // item totals is pushed into this item. The header discount is added
@@ -352,7 +361,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                             }
                             else if (dblDiferenca < 0)
                             {
-                                dblValorUnitarioItem = (Math.Round(dblValorUnitarioItem - (dblDiferenca / intQtdItem), 2));
+                                dblValorUnitarioItem = (Math.Round(dblValorUnitarioItem + (dblDiferenca / intQtdItem), 2));
 
                                 dblTotalItem = Math.Round(dblValorUnitarioItem * intQtdItem, 2);
                             }
@@ -360,7 +369,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
                         // Freight is reported only on the last item line; every other item line
                         // leaves that field empty.
-                        if (ContadorItem == DTItensPedido.Rows.Count)
+                        if (blnUltimoItem)
                         {
                             dblForamDescontadosTodos = dblFrete;
                         }
@@ -374,7 +383,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                                 // gives 6.00.
                                 dblVulnerabilidade = Math.Round(dblPercentualDescontoRateio / 100 * dblTotalItem, 2);
 
-                                if (DTItensPedido.Rows.Count == ContadorItem)
+                                if (blnUltimoItem)
                                 {
                                     // On the last item, any difference between the summed net
                                     // values and the invoice total is folded into this item's
@@ -447,8 +456,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
                             // The description is cut at 120 characters, and the color and size
                             // suffix is appended after the cut, so the field can be longer. A
-                            // non-empty NCM needs at least 8 characters or Substring throws. The
-                            // NCM is cut before RECE, so punctuation counts toward those 8.
+                            // non-empty NCM is cleaned by RECE first and then cut to at most 8
+                            // characters.
                             strRetorno = strRetorno + "I" + Separador()
                                       + DrItem["pro_referencia_CH"] // CODIGO DO PRODUTO
                                       + Separador()
@@ -457,7 +466,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                                       + (DrItem["pro_descricao_VC"].ToString().Length > 120 ? DrItem["pro_descricao_VC"].ToString().Substring(0, 120) : DrItem["pro_descricao_VC"])
                                       + (new Global().RetornarValorPorCodigo(9) == "0" ? " - " + DrItem["cor_abreviatura_VC"].ToString() + " - " + DrItem["tam_abreviatura_VC"].ToString() : "")
                                       + Separador()
-                                      + (DrItem["NCM_VC"].ToString() != "" ? RECE(DrItem["NCM_VC"].ToString().Substring(0, 8)) : "")
+                                      + (DrItem["NCM_VC"].ToString() != "" ? (RECE(DrItem["NCM_VC"].ToString()).Length > 8 ? RECE(DrItem["NCM_VC"].ToString()).Substring(0, 8) : RECE(DrItem["NCM_VC"].ToString())) : "")
                                       + Separador()
                                       + Separador()
                                       + strCodigoCFOP
@@ -515,11 +524,11 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                             // once per order, or this total carries into the next order.
                             pTotalTributos += pTotalTributosItem;
 
-                            strRetorno = strRetorno + MontaRegistro_MN(pTotalTributosItem, intPedido, int.Parse(DrItem["pro_codigo_IN"].ToString()), int.Parse(DrItem["ite_cor_IN"].ToString()), int.Parse(DrItem["ite_tamanho_IN"].ToString())) + (DTItensPedido.Rows.Count == ContadorItem ? "" : Environment.NewLine);
+                            strRetorno = strRetorno + MontaRegistro_MN(pTotalTributosItem, intPedido, int.Parse(DrItem["pro_codigo_IN"].ToString()), int.Parse(DrItem["ite_cor_IN"].ToString()), int.Parse(DrItem["ite_tamanho_IN"].ToString())) + (blnUltimoItem ? "" : Environment.NewLine);
 
-                            // The counter only advances for items written out. It reaches
-                            // Rows.Count on the final row only when no row had zero quantity, and
-                            // the last-item steps above depend on that.
+                            // The counter only advances for items written out. The last-item
+                            // steps above compare it with the number of items that have a
+                            // positive quantity.
                             ContadorItem = ContadorItem + 1;
                         }
                     }
@@ -935,7 +944,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                                 + MontaRegistro_X(intPedido) + Environment.NewLine
                                 + MontaRegistro_X_Tres(intPedido) + (_Transportadora <= 0 && !_ClienteTransportadora ? "" : Environment.NewLine)
                                 + MontaRegistro_X_Quadro(intPedido) + (_Transportadora <= 0 && !_ClienteTransportadora ? "" : Environment.NewLine)
-                                + MontaRegistro_X_VinteSeis(intPedido) + (_Transportadora <= 0 && !_ClienteTransportadora ? "" : Environment.NewLine)
+                                + MontaRegistro_X_VinteSeis(intPedido) + (_Transportadora <= 0 ? "" : Environment.NewLine)
                                 + MontaRegistro_Z(intPedido, intPedidoSite) + Environment.NewLine;
                 #endregion
             }
