@@ -33,6 +33,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
         
         private void GeneratePdfWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                MessageBox.Show(e.Error.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
             
         }
 
@@ -44,6 +46,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
         private void btnGenerate_Click(object sender, EventArgs e)
         {
             // RunWorkerAsync throws InvalidOperationException if the worker is still busy.
+            if (GeneratePdfWorker.IsBusy) return;
             GeneratePdfWorker.RunWorkerAsync();
         }
 
@@ -52,13 +55,14 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             if (string.IsNullOrEmpty(_strDiretorioNotas)) throw new ArgumentNullException("Folder");
             if (string.IsNullOrEmpty(_strDiretorioNotas + "\\NFe.PDF")) throw new ArgumentNullException("Destination file");
 
-            // This also picks up an NFe.pdf left by an earlier run, because the output is written
-            // to the same folder. Pages follow the order GetFiles returns.
+            // An NFe.pdf left by an earlier run in the same folder is skipped below. Pages follow
+            // the order GetFiles returns.
             string[] ArquivosPDFDaNFe = Directory.GetFiles(UtilGeral.Pasta(_strDiretorioNotas), "*.pdf");
             List<byte[]> pdfFiles = new List<byte[]>();
 
             foreach (string tempFile in ArquivosPDFDaNFe)
             {
+                if (Path.GetFileName(tempFile).Equals("NFe.pdf", StringComparison.OrdinalIgnoreCase)) continue;
                 pdfFiles.Add(File.ReadAllBytes(tempFile));
             }
             // Any previous merged file is overwritten.
@@ -104,6 +108,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 SetControlValueCallback d = new SetControlValueCallback(SetControlPropertyValue);
 
                 oControl.Invoke(d, new object[] { oControl, propName, propValue });
+                return;
             }
             else
             {
@@ -124,7 +129,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             }
             try 
             {
-                // This check runs on every call, including the one forwarded through Invoke. Once
+                // This check runs on the UI thread, including the call forwarded through Invoke. Once
                 // the bar's Value reaches Maximum, the status label and the passed control are
                 // both hidden. Any exception here is swallowed.
                 if (pgbDownloadNFe.Maximum == pgbDownloadNFe.Value)
@@ -165,6 +170,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 if (!Directory.Exists(@"C:\Torvelia\Sefaz\Notas\Prever"))
                     Directory.CreateDirectory(@"C:\Torvelia\Sefaz\Notas\Prever");
                 CriarDataTableNotasSelecionadas();
+                DataGridViewRow linhaSelecionada = null;
                 
                 foreach (DataGridViewRow dr in GridPedido.Rows)
                 {
@@ -174,19 +180,21 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                     {
                         DataRow drr = _DTNotasSelecionadas.NewRow();
                         drr["Codigo"] =  int.Parse(dr.Cells["Cod."].Value.ToString());
-                        if (_Transportadora > 0)
-                            new BrasaTec.AcessoADados.Pedido().VincularATransportadoraAoPedido(int.Parse(dr.Cells["Pedido"].Value.ToString()), _Transportadora);                            
+                        linhaSelecionada = dr;
                         _DTNotasSelecionadas.Rows.Add(drr);
                     }
                 }
 
-                // The count is checked only after the loop. When a carrier is set, every checked
-                // order has already been linked to it before a multiple selection is refused.
+                // The count is checked after the loop. When a carrier is set, the order is linked
+                // to it only once a single selection has been accepted.
                 if (_DTNotasSelecionadas.Rows.Count > 1)
                 {
                     MessageBox.Show("Essa operação só pode ser realizada individualmente.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
+
+                if (_Transportadora > 0 && linhaSelecionada != null)
+                    new BrasaTec.AcessoADados.Pedido().VincularATransportadoraAoPedido(int.Parse(linhaSelecionada.Cells["Pedido"].Value.ToString()), _Transportadora);
 
                 EnviarNFe FrmEnviaNFe = new EnviarNFe();
                 FrmEnviaNFe.DTNotasFiscais = _DTNotasSelecionadas;
@@ -220,9 +228,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 {
                     if (System.IO.File.Exists(@"C:\Torvelia\Sefaz\Notas\Prever\prever.tx2") == true)
                     {
-                        // The file name takes the "NFe" cell of the grid's current row, which may
-                        // differ from the checked row that was sent.
-                        int pedido = Int32.Parse(GridPedido.CurrentRow.Cells["NFe"].Value.ToString());
+                        // The file name takes the "NFe" cell of the checked row that was sent.
+                        int pedido = Int32.Parse((linhaSelecionada ?? GridPedido.CurrentRow).Cells["NFe"].Value.ToString());
                         string caminho = @"C:\Torvelia\Sefaz\Notas\Prever\";
 
                         string xmlnfe = System.IO.File.ReadAllText(@"C:\Torvelia\Sefaz\Notas\Prever\prever.tx2"); ;
@@ -242,7 +249,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                             // different names, for example 1234_57.pdf, so an already open file is
                             // not overwritten in most cases.
                             int ale = aletorio.Next(0, 1000);
-                            client.DownloadFile(url, caminho + pedido.ToString() + "_" + ale + ".pdf");
+                            using (client)
+                                client.DownloadFile(url, caminho + pedido.ToString() + "_" + ale + ".pdf");
                             System.Diagnostics.Process.Start("xdg-open", "\"" + caminho + pedido.ToString() + "_" + ale + ".pdf" + "\"");
                             
                             // prever.tx2 is removed only after the download and open succeed. On
@@ -261,8 +269,9 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
         }
