@@ -327,8 +327,6 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                     return;
                 }
 
-                this.Cursor = Cursors.WaitCursor;
-
                 // An empty or non-positive operation leaves intOperacao at 0, which is passed as
                 // "no operation chosen". A non-numeric value throws and is reported by the outer
                 // catch.
@@ -363,6 +361,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                     cmbCNPJEmpresa.Focus();
                     return;
                 }
+
+                this.Cursor = Cursors.WaitCursor;
 
                 // Both dates are parsed from the pickers' text in the current culture. They are
                 // passed even when chkDataEmissao is unchecked, and the flag tells the query
@@ -431,6 +431,15 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
             try
             {
+                if (aberto != null) aberto.Dispose();
+                if (baixado != null) baixado.Dispose();
+                if (quadradoAzul != null) quadradoAzul.Dispose();
+                if (quadradoAmarelo != null) quadradoAmarelo.Dispose();
+                if (quadradoVerde != null) quadradoVerde.Dispose();
+                if (quadradoVermelho != null) quadradoVermelho.Dispose();
+                if (BolinhaVermelha != null) BolinhaVermelha.Dispose();
+                if (bolinhaAzul != null) bolinhaAzul.Dispose();
+
                 aberto = new Bitmap(Properties.Resources.tituloaberto);
                 baixado = new Bitmap(Properties.Resources.titulobaixado);
 
@@ -585,11 +594,14 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             GridPedido.Columns[21].ReadOnly = true;
             GridPedido.Columns[22].ReadOnly = true;
             GridPedido.Columns[23].ReadOnly = true;
+            GridPedido.Columns[24].ReadOnly = true;
+            GridPedido.Columns[25].ReadOnly = true;
 
             GridPedido.AllowUserToAddRows = false;
             GridPedido.AllowUserToDeleteRows = false;
             GridPedido.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
+            GridPedido.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridPedido_CellFormatting);
             GridPedido.CellFormatting += new DataGridViewCellFormattingEventHandler(GridPedido_CellFormatting);
 
         }
