@@ -137,9 +137,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             GridComplementar.AllowUserToAddRows = false;
             GridComplementar.Columns.AddRange(new DataGridViewColumn[] { new DataGridViewCheckBoxColumn(), new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn() });
             GridComplementar.Columns[0].Name = "";
-            // This depends on _TipoDeIformacao, so the caller must set TipoDeIformacao before the
-            // form loads.
-            GridComplementar.Columns[1].Name = _TipoDeIformacao == Enu_TipoDeInformacao.Enu_Natureza ? "Natureza de Operação" : _TipoDeIformacao == Enu_TipoDeInformacao.Enu_Complementar ? "Informação Complementar" : "Informação Adicional";
+            GridComplementar.Columns[1].Name = "Informação Complementar";
             GridComplementar.Columns[2].Name = "%";
             GridComplementar.Columns[3].Name = "codigo";
             GridComplementar.Columns[0].Width = 40;
@@ -156,7 +154,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
             GridAdicional.AllowUserToAddRows = false;
             GridAdicional.Columns.AddRange(new DataGridViewColumn[] { new DataGridViewCheckBoxColumn(), new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn(), new DataGridViewTextBoxColumn() });
             GridAdicional.Columns[0].Name = "";
-            GridAdicional.Columns[1].Name = _TipoDeIformacao == Enu_TipoDeInformacao.Enu_Natureza ? "Natureza de Operação" : _TipoDeIformacao == Enu_TipoDeInformacao.Enu_Complementar ? "Informação Complementar" : "Informação Adicional";
+            GridAdicional.Columns[1].Name = "Informação Adicional";
             GridAdicional.Columns[2].Name = "%";
             GridAdicional.Columns[3].Name = "codigo";
             GridAdicional.Columns[0].Width = 40;
