@@ -147,9 +147,12 @@ namespace BrasaTec.Forms.Pedido
             GridLotesProdutos.Columns.Clear();
             try
             {
-                ValidoMais30DeDias = new Bitmap(BrasaTec.Properties.Resources.quadradoverde);
-                ValidoMenosDe30Dias = new Bitmap(BrasaTec.Properties.Resources.quadradoamarelo);
-                Vencido = new Bitmap(BrasaTec.Properties.Resources.quadradovermelho);
+                if (Vencido == null)
+                {
+                    ValidoMais30DeDias = new Bitmap(BrasaTec.Properties.Resources.quadradoverde);
+                    ValidoMenosDe30Dias = new Bitmap(BrasaTec.Properties.Resources.quadradoamarelo);
+                    Vencido = new Bitmap(BrasaTec.Properties.Resources.quadradovermelho);
+                }
             }
             catch (System.ArgumentException)
             {
@@ -217,6 +220,7 @@ namespace BrasaTec.Forms.Pedido
             GridLotesProdutos.AllowUserToAddRows = false;
             GridLotesProdutos.AllowUserToDeleteRows = false;
             GridLotesProdutos.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            GridLotesProdutos.CellFormatting -= new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.GridLotesProdutos_CellFormatting);
             GridLotesProdutos.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.GridLotesProdutos_CellFormatting);
 
 
@@ -368,7 +372,10 @@ namespace BrasaTec.Forms.Pedido
                 _Confirmou = true;
                 Close();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
 
