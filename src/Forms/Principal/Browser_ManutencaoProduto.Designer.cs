@@ -64,12 +64,15 @@ namespace BrasaTec.Forms.Principal
                     if (vImagem != "")
                     {
                         Application.DoEvents();
-                        System.IO.FileStream fs = new System.IO.FileStream(vImagem, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                        pctImagem.Height = 165;
-                        pctImagem.Width = 229;
-                        pctImagem.SizeMode = PictureBoxSizeMode.StretchImage;
-                        pctImagem.Image = Image.FromStream(fs);
-                        fs.Close();
+                        using (System.IO.FileStream fs = new System.IO.FileStream(vImagem, System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                        using (Image vImagemArquivo = Image.FromStream(fs))
+                        {
+                            pctImagem.Height = 165;
+                            pctImagem.Width = 229;
+                            pctImagem.SizeMode = PictureBoxSizeMode.StretchImage;
+                            pctImagem.Image = new Bitmap(vImagemArquivo);
+                            fs.Close();
+                        }
                         Application.DoEvents();
                     }
                 }
@@ -83,7 +86,12 @@ namespace BrasaTec.Forms.Principal
             }
             catch (Exception ex)
             {
+                SemImagem();
             }
+        }
+        private void OcultarCarregandoImagem(object sender, AsyncCompletedEventArgs e)
+        {
+            this.lblcarregandoimagem.Visible = false;
         }
         private bool CarregaURLSKU(string pURL)
         {
@@ -98,8 +106,9 @@ namespace BrasaTec.Forms.Principal
                     pctImagem.Height = 165;
                     pctImagem.Width = 229;
                     pctImagem.SizeMode = PictureBoxSizeMode.StretchImage;
+                    pctImagem.LoadCompleted -= OcultarCarregandoImagem;
+                    pctImagem.LoadCompleted += OcultarCarregandoImagem;
                     pctImagem.LoadAsync(pURL);
-                    this.lblcarregandoimagem.Visible = false;
                     return true;
                 }
                 else
@@ -230,8 +239,11 @@ namespace BrasaTec.Forms.Principal
                 Form_MontaKitProduto.CodSku = new BrasaTec.AcessoADados.Produto().RetornaCodigoSkuKit(vIDProdutoEcommerce);
                 Form_MontaKitProduto.Show();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, this.Text,
+                    System.Windows.Forms.MessageBoxButtons.OK,
+                    System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
