@@ -309,6 +309,9 @@ namespace BrasaTec.Forms.Principal
         {
             try
             {
+                if (_CarregandoDados)
+                    return;
+
                 int intIDDesejado = 0;
 
                 // Remember the current row's code before the reload so LocalizaRegistro can put
@@ -340,7 +343,7 @@ namespace BrasaTec.Forms.Principal
 
                 // The price and cost boxes are parsed with the current culture after stripping
                 // "R$". Empty or non-numeric text throws here, before Grid.Rows.Clear, so the
-                // previous list stays on screen and no message is shown.
+                // previous list stays on screen and the error message is shown.
                 objProduto.RetornarTodosProdutos_VTEX(ref _DT, _CodigoProduto, _CodigoCategoria, _CodigoSubCategoria, intFornecedor, chkPrecoVenda.Checked, Double.Parse(txtDoPreco.Text.Replace("R$", "")), Double.Parse(txtAtePreco.Text.Replace("R$", "")), chkCusto.Checked, Double.Parse(txtDoCusto.Text.Replace("R$", "")), Double.Parse(txtAteCusto.Text.Replace("R$", "")), cmbSituacao.Text, txtDescricaoCategoria.Text, cmbProduto.Text, cmbBucarPor.Text, txtBuscarPor.Text, cmbMarca.Text, chkOffLine.Checked, chkOnLine.Checked, chkExibirSomenteKits.Checked, txtLimiteRegistros.Text, cmbOrdenar.Text);
 
                 // Rows are cleared only after the query has succeeded, so a failing query leaves
@@ -389,7 +392,7 @@ namespace BrasaTec.Forms.Principal
                     // twice, as the sale price and again near the end.
                     Grid.Rows.Add(false, bteninitva, campo["online"].ToString(), campo["TIPO"].ToString(), Int32.Parse(campo["pro_codigo_IN"].ToString()), campo["pro_referencia_CH"].ToString(),
                     campo["pro_descricao_VC"].ToString(), Double.Parse(campo["Custo"].ToString()), Double.Parse(campo["DePreco"].ToString()), Double.Parse(campo["Preco"].ToString()), desconto,
-                    Double.Parse(campo["Minimo"].ToString()), Double.Parse(campo["TotalEstoque"].ToString()), string.Format("{0:C}", campo["valorfidelidade_DB"]), string.Format(campo["pro_descricaocategoria_VC"].ToString()), campo["mar_descricao_VC"].ToString(),
+                    Double.Parse(campo["Minimo"].ToString()), Double.Parse(campo["TotalEstoque"].ToString()), string.Format("{0:C}", campo["valorfidelidade_DB"]), campo["pro_descricaocategoria_VC"].ToString(), campo["mar_descricao_VC"].ToString(),
                     Double.Parse(campo["Peso"].ToString()), Double.Parse(campo["Altura"].ToString()), Double.Parse(campo["Largura"].ToString()), Double.Parse(campo["Comprimento"].ToString()), campo["Razao_Fantasia"].ToString(),
                     Int32.Parse(campo["VTEX_ID_VC"].ToString()), Int32.Parse(campo["PossuiVariosSkus"].ToString()), Double.Parse(campo["LarguraReal"].ToString()), Double.Parse(campo["AlturaReal"].ToString()), Double.Parse(campo["ComprimentoReal"].ToString()), Double.Parse(campo["PesoReal"].ToString()), Double.Parse(campo["Preco"].ToString()), campo["Imagem"].ToString());
 
@@ -410,11 +413,12 @@ namespace BrasaTec.Forms.Principal
                 if (intIDDesejado > 0)
                     LocalizaRegistro(intIDDesejado);
             }
-            catch (Exception)
+            catch (Exception objErro)
             {
-                // Failures are swallowed; only the flag and the cursor are restored.
+                // Failures are reported after the flag and the cursor are restored.
                 _CarregandoDados = false;
                 this.Cursor = Cursors.Default;
+                MessageBox.Show(objErro.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
