@@ -26,6 +26,8 @@ namespace BrasaTec.Forms.Principal
             {
                 // Each call replaces the shared icon fields. The formatting handlers of all three
                 // grids read these fields when cells paint.
+                LiberarImagens(bolaamarela, bolaazul, bolavermelha, bolaverde, bolacinza, quadradoazul, quadradoamarela,
+                    quadradovermelha, triangulooazul, triangulovermelha, trianguloamarelo);
                 bolaamarela = new Bitmap(Properties.Resources.bolaamarela);
                 bolaazul = new Bitmap(Properties.Resources.bolaazul);
                 bolavermelha = new Bitmap(Properties.Resources.bolavermelha);
@@ -164,7 +166,8 @@ namespace BrasaTec.Forms.Principal
             GridPedidos.Columns[31].Width = 130;
             GridPedidos.Columns[32].Width = 200;
 
-            // Only the check box column is made editable. Columns 22 to 32 are not set here.
+            // Only the check box column is made editable. Columns 22 to 32 are set in the loop below.
+            for (int i = 22; i <= 32; i++) GridPedidos.Columns[i].ReadOnly = true;
             GridPedidos.Columns[0].ReadOnly = false;
             GridPedidos.Columns[1].ReadOnly = true;
             GridPedidos.Columns[2].ReadOnly = true;
@@ -204,6 +207,7 @@ namespace BrasaTec.Forms.Principal
             GridPedidos.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             // CellFormatting is raised when cells are painted, so rows loaded before this line are
             // still formatted.
+            GridPedidos.CellFormatting -= new DataGridViewCellFormattingEventHandler(Grid_CellFormatting);
             GridPedidos.CellFormatting += new DataGridViewCellFormattingEventHandler(Grid_CellFormatting);
         }
 
@@ -216,6 +220,7 @@ namespace BrasaTec.Forms.Principal
             GridPedidoXEstoque.Columns.Clear();
             try
             {
+                LiberarImagens(bolaamarela, bolaazul, bolavermelha, bolaverde, bolacinza);
                 bolaamarela = new Bitmap(Properties.Resources.bolaamarela);
                 bolaazul = new Bitmap(Properties.Resources.bolaazul);
                 bolavermelha = new Bitmap(Properties.Resources.bolavermelha);
@@ -318,6 +323,7 @@ namespace BrasaTec.Forms.Principal
             GridPedidoXEstoque.AllowUserToAddRows = false;
             GridPedidoXEstoque.AllowUserToDeleteRows = false;
             GridPedidoXEstoque.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            GridPedidoXEstoque.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridPedidoXProduto_CellFormatting);
             GridPedidoXEstoque.CellFormatting += new DataGridViewCellFormattingEventHandler(GridPedidoXProduto_CellFormatting);
         }
 
@@ -351,6 +357,12 @@ namespace BrasaTec.Forms.Principal
             }
         }
 
+        private static void LiberarImagens(params IDisposable[] imagens)
+        {
+            foreach (IDisposable imagem in imagens)
+                if (imagem != null) imagem.Dispose();
+        }
+
         #region Grid A Produzir
         /// <summary>
         /// Builds the to-produce grid. Any exception while creating columns or loading rows,
@@ -364,6 +376,7 @@ namespace BrasaTec.Forms.Principal
             {
                 try
                 {
+                    LiberarImagens(bolaamarela, bolaazul, bolavermelha, bolaverde, bolacinza);
                     bolaamarela = new Bitmap(Properties.Resources.bolaamarela);
                     bolaazul = new Bitmap(Properties.Resources.bolaazul);
                     bolavermelha = new Bitmap(Properties.Resources.bolavermelha);
@@ -420,6 +433,7 @@ namespace BrasaTec.Forms.Principal
                 GridProdutoXEstoque.AllowUserToAddRows = false;
                 GridProdutoXEstoque.AllowUserToDeleteRows = false;
                 GridProdutoXEstoque.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                GridProdutoXEstoque.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridProdutoXEstoque_CellFormatting);
                 GridProdutoXEstoque.CellFormatting += new DataGridViewCellFormattingEventHandler(GridProdutoXEstoque_CellFormatting);
             }
             catch (Exception ex)
