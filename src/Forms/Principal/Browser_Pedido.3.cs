@@ -123,8 +123,8 @@ namespace BrasaTec.Forms.Principal
                     catch
                     {
                         // The second attempt asks the service for a fresh address before
-                        // downloading again. If it also fails, the error is dropped without any
-                        // message.
+                        // downloading again. If it also fails, the error message is shown to the
+                        // user.
                         try
                         {
                             Application.DoEvents();
@@ -136,8 +136,14 @@ namespace BrasaTec.Forms.Principal
                             Application.DoEvents();
 
                         }
-                        catch
-                        { }
+                        catch (Exception exDownload)
+                        {
+                            MessageBox.Show(exDownload.Message);
+                        }
+                    }
+                    finally
+                    {
+                        cliente.Dispose();
                     }
                 }
                 else
