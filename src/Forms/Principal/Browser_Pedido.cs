@@ -347,6 +347,7 @@ namespace BrasaTec.Forms.Principal
                     frmPedido.Codigo = int.Parse(GridPedidos.CurrentRow.Cells["Código"].Value.ToString());
                     frmPedido.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Alterar;
                     frmPedido.ShowDialog();
+                    frmPedido.Dispose();
 
                     // The dialog is modal, so the grid refreshes only after the edit is closed.
                     btAtualizar_Click(sender, e);
@@ -426,6 +427,7 @@ namespace BrasaTec.Forms.Principal
                     frmPedido.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Excluir;
                     // The dialog is modal, so the refresh runs only after the delete form closes.
                     frmPedido.ShowDialog();
+                    frmPedido.Dispose();
 
                     btAtualizar_Click(sender, e);
                 }
@@ -687,7 +689,11 @@ namespace BrasaTec.Forms.Principal
                 // still opens.
                 CarregaInformacaoNFE();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                this.Close();
+            }
         }
     }
 }
