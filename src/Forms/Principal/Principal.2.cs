@@ -84,8 +84,8 @@ namespace BrasaTec.Forms.Principal
         /// </summary>
         private void btPedidos_Click(object sender, EventArgs e)
         {
-            // Exceptions are swallowed without resetting the cursor, so a failure after it is set
-            // leaves the wait cursor showing.
+            // Exceptions reset the cursor and are otherwise swallowed, so a failure after it is set
+            // does not leave the wait cursor showing.
             try
             {
                 if (new AcessoADados.Usuario().VerificaPermissao("PEDIDO_PRODUCAO", "ACESSO"))
@@ -107,6 +107,7 @@ namespace BrasaTec.Forms.Principal
             }
             catch
             {
+                Cursor = Cursors.Default;
             }
         }
 
@@ -130,6 +131,7 @@ namespace BrasaTec.Forms.Principal
             }
             catch
             {
+                Cursor = Cursors.Default;
             }
         }
 
@@ -502,16 +504,19 @@ namespace BrasaTec.Forms.Principal
         }
 
         /// <summary>
-        /// Opens e-commerce orders without any permission check.
+        /// Opens e-commerce orders, guarded by the PEDIDO_PRODUCAO permission.
         /// </summary>
         private void mnuPedidosVtex_Click(object sender, EventArgs e)
         {
             try
             {
-                Cursor = Cursors.WaitCursor;
-                var g = new VTex_Browser_Pedido();
-                g.Show();
-                Cursor = Cursors.Default;
+                if (new AcessoADados.Usuario().VerificaPermissao("PEDIDO_PRODUCAO", "ACESSO"))
+                {
+                    Cursor = Cursors.WaitCursor;
+                    var g = new VTex_Browser_Pedido();
+                    g.Show();
+                    Cursor = Cursors.Default;
+                }
             }
             catch
             {
