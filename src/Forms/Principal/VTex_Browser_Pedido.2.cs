@@ -127,6 +127,7 @@ namespace BrasaTec.Forms.Principal
                     // A download URL is fetched for the key before each attempt. The retry below
                     // fetches a new one rather than reusing this one.
                     strUrl = arquivoDownload.DownloadXML_NFE_NFCe_CFe_PDF_IMPRIME("nfe", chaveEletronica);
+                    bool impresso = false;
 
                     Application.DoEvents();
 
@@ -137,6 +138,7 @@ namespace BrasaTec.Forms.Principal
                         webCli.DownloadFile(strUrl, arquivo);
 
                         Util.UtilGeral.ImprimirPDF(arquivo, strCodigoImpressora, "");
+                        impresso = true;
 
                         
                        new AcessoADados.Pedido().AlterarStatusParaImpresso(codPedido);
@@ -145,6 +147,8 @@ namespace BrasaTec.Forms.Principal
                     }
                     catch
                     {
+                        if (impresso)
+                            throw;
                         try
                         {
                             Application.DoEvents();
@@ -163,8 +167,9 @@ namespace BrasaTec.Forms.Principal
                             Application.DoEvents();
                             return true;
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBox.Show(ex.Message);
                             return false;
                         }                     
                         
@@ -186,6 +191,10 @@ namespace BrasaTec.Forms.Principal
             {
                 MessageBox.Show(erro.Message);
                 return false;
+            }
+            finally
+            {
+                webCli.Dispose();
             }
         }
 
@@ -337,6 +346,7 @@ namespace BrasaTec.Forms.Principal
                     else
                     {
                         MessageBox.Show("Erro ao gerar o código de rastreamento.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        return false;
                     }
 
 
@@ -409,8 +419,9 @@ namespace BrasaTec.Forms.Principal
                 btAtualizar_Click(sender, e);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
