@@ -22,15 +22,15 @@ namespace BrasaTec.Forms.Principal
                     try
                     {
                         // The icons go into form fields rather than locals, and CriarGrid_Receitas
-                        // reloads the same fields. If loading fails with ArgumentException, only a
-                        // message is shown and the grid is still built, with the fields left as
-                        // they were.
-                        bolaVermelha = new Bitmap(Properties.Resources.bolavermelha);
-                        bolaazul = new Bitmap(Properties.Resources.bolaazul);
-                        aberto = new Bitmap(Properties.Resources.tituloaberto);
-                        baixado = new Bitmap(Properties.Resources.titulobaixado);
-                        vencido = new Bitmap(Properties.Resources.triangulovermelho);
-                        noprazo = new Bitmap(Properties.Resources.trianguloverde);
+                        // loads the same fields, each only while it is still unset. If loading fails
+                        // with ArgumentException, only a message is shown and the grid is still
+                        // built, with the fields left as they were.
+                        bolaVermelha = bolaVermelha ?? new Bitmap(Properties.Resources.bolavermelha);
+                        bolaazul = bolaazul ?? new Bitmap(Properties.Resources.bolaazul);
+                        aberto = aberto ?? new Bitmap(Properties.Resources.tituloaberto);
+                        baixado = baixado ?? new Bitmap(Properties.Resources.titulobaixado);
+                        vencido = vencido ?? new Bitmap(Properties.Resources.triangulovermelho);
+                        noprazo = noprazo ?? new Bitmap(Properties.Resources.trianguloverde);
                     }
                     catch (ArgumentException)
                     {
@@ -97,6 +97,7 @@ namespace BrasaTec.Forms.Principal
                     GridFluxoCaixa.AllowUserToAddRows = false;
                     GridFluxoCaixa.AllowUserToDeleteRows = false;
                     GridFluxoCaixa.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+                    GridFluxoCaixa.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridFluxoCaixa_CellFormatting);
                     GridFluxoCaixa.CellFormatting += new DataGridViewCellFormattingEventHandler(GridFluxoCaixa_CellFormatting);
                 }
                 catch (Exception e)
@@ -120,13 +121,13 @@ namespace BrasaTec.Forms.Principal
         try
         {
             // These fields are shared with the cash flow grid. The grey ball is loaded only here.
-            bolaVermelha = new Bitmap(Properties.Resources.bolavermelha);
-            bolaazul = new Bitmap(Properties.Resources.bolaazul);
-            bolaCinza = new Bitmap(Properties.Resources.bolacinza);
-            aberto = new Bitmap(Properties.Resources.tituloaberto);
-            baixado = new Bitmap(Properties.Resources.titulobaixado);
-            vencido = new Bitmap(Properties.Resources.triangulovermelho);
-            noprazo = new Bitmap(Properties.Resources.trianguloverde);
+            bolaVermelha = bolaVermelha ?? new Bitmap(Properties.Resources.bolavermelha);
+            bolaazul = bolaazul ?? new Bitmap(Properties.Resources.bolaazul);
+            bolaCinza = bolaCinza ?? new Bitmap(Properties.Resources.bolacinza);
+            aberto = aberto ?? new Bitmap(Properties.Resources.tituloaberto);
+            baixado = baixado ?? new Bitmap(Properties.Resources.titulobaixado);
+            vencido = vencido ?? new Bitmap(Properties.Resources.triangulovermelho);
+            noprazo = noprazo ?? new Bitmap(Properties.Resources.trianguloverde);
         }
         catch (ArgumentException)
         {
@@ -350,6 +351,7 @@ try
         GridReceita.AllowUserToAddRows = false;
         GridReceita.AllowUserToDeleteRows = false;
         GridReceita.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+        GridReceita.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridReceita_CellFormatting);
         GridReceita.CellFormatting += new DataGridViewCellFormattingEventHandler(GridReceita_CellFormatting);
         
         //oculta as colunas que contem dados de manipulação a pesquisa
