@@ -506,8 +506,7 @@ namespace BrasaTec.Forms.Principal
         }
 
         /// <summary>
-        /// Reverses the current instalment. Unlike delete, errors here are swallowed without any
-        /// message.
+        /// Reverses the current instalment. As with delete, errors end in a message box.
         /// </summary>
         private void btEstornar_Click(object sender, EventArgs e)
         {
@@ -678,9 +677,9 @@ namespace BrasaTec.Forms.Principal
                    }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "",MessageBoxButtons.OK,MessageBoxIcon.Information);
             }
         }
 
