@@ -540,8 +540,11 @@ namespace BrasaTec.Forms.Principal
                         }
                     }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                btAtualizar_Click(sender, e);
+            }
 
         }
 
@@ -660,8 +663,10 @@ namespace BrasaTec.Forms.Principal
                         this.Cursor = Cursors.Default;
                     }
             }
-            catch
+            catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>
