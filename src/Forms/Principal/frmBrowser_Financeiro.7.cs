@@ -20,7 +20,7 @@ namespace BrasaTec.Forms.Principal
         private void btConsultarCliente_Click(object sender, EventArgs e)
         {
               // Any exception in this handler, such as no current row or a non-numeric code, ends
-              // it with no message.
+              // it with an error message.
               try
               {
                   if (tabPrincipal.SelectedTab == tabReceitas)
@@ -152,8 +152,9 @@ namespace BrasaTec.Forms.Principal
                       }
                   }
               }
-              catch
+              catch (Exception ex)
               {
+                  MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
               }
         }
         
@@ -348,9 +349,10 @@ namespace BrasaTec.Forms.Principal
                     MessageBox.Show("Só é possível excluir transferências.", "Excluir", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 new BrasaTec.AcessoADados.FluxoCaixaParcelas().CancelarTransacao();
+                MessageBox.Show(ex.Message, "Erro ao excluir fluxo de caixa", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // The cash flow is reloaded after a delete, a "No" answer, a non-transfer row or an
             // exception alike.
