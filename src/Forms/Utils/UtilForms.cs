@@ -149,11 +149,14 @@ namespace BrasaTec.Forms.Utils
             else
             {
                 // Here the placeholder row is added whenever the count is not one, including zero,
-                // whatever pAdicionarSelecione says.
-                DataRow row = dt.NewRow();
-                row["tam_codigo_IN"] = "0";
-                row["tam_abreviatura_VC"] = "";
-                dt.Rows.InsertAt(row, 0);
+                // when pAdicionarSelecione is true.
+                if (pAdicionarSelecione)
+                {
+                    DataRow row = dt.NewRow();
+                    row["tam_codigo_IN"] = "0";
+                    row["tam_abreviatura_VC"] = "";
+                    dt.Rows.InsertAt(row, 0);
+                }
             }
 
             pCombo.ValueMember = "tam_codigo_IN";
