@@ -79,6 +79,7 @@ namespace BrasaTec.Forms.VendaRapida
                     if (EntradaTipoRegistro.Confirmou)
                     {
                         _DTRegistros = EntradaTipoRegistro.DTRegistros;
+                        EntradaTipoRegistro.Dispose();
 
                         // Each returned serial fills the first grid line with the same sku and an
                         // empty serial. The break stops one serial from filling several lines. A
@@ -104,15 +105,17 @@ namespace BrasaTec.Forms.VendaRapida
                     {
                         // If the dialog is not confirmed, the method returns false and no serial
                         // is written to the grid.
+                        EntradaTipoRegistro.Dispose();
                         return false;
                     }
                 }
                 else
                     return true;
             }
-            catch
+            catch (Exception Erro)
             {
-                // Any exception here, such as a null cell value, ends in false with no message.
+                // Any exception here, such as a null cell value, shows its message and ends in false.
+                MessageBox.Show(Erro.Message);
                 return false;
             }
         }
@@ -136,6 +139,17 @@ namespace BrasaTec.Forms.VendaRapida
                                                                                                                   Convert.ToInt32(Linha.Cells["codigocor"].Value.ToString()),
                                                                                                                   Convert.ToInt32(Linha.Cells["codigotamanho"].Value.ToString()),
                                                                                                                   Convert.ToInt32(cmbArmazemNovo.Value.ToString()));
+
+                    // Earlier lines of the same product, colour and size consume part of the balance.
+                    foreach (DataGridViewRow LinhaAnterior in GridProdutos.Rows)
+                    {
+                        if (LinhaAnterior.Index >= Linha.Index)
+                            break;
+                        if (LinhaAnterior.Cells["codigoproduto"].Value.ToString() == Linha.Cells["codigoproduto"].Value.ToString() &&
+                            LinhaAnterior.Cells["codigocor"].Value.ToString() == Linha.Cells["codigocor"].Value.ToString() &&
+                            LinhaAnterior.Cells["codigotamanho"].Value.ToString() == Linha.Cells["codigotamanho"].Value.ToString())
+                            dQuantidadeDisponivel -= Convert.ToDouble(LinhaAnterior.Cells["Qtd."].Value.ToString());
+                    }
 
                     // Only the shortfall is booked. For example, Qtd. 5 against 2 available in the
                     // chosen warehouse gives an entry of 3. With 2 or more available, nothing is
