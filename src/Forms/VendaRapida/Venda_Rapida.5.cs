@@ -13,6 +13,7 @@ namespace BrasaTec.Forms.VendaRapida
         /// </summary>
         private void btSalvar_Click(object sender, EventArgs e)
         {
+            bool blnTransacaoAberta = false;
             try
             {
                 Boolean blnProdutoContemVariosSku = false;
@@ -344,6 +345,7 @@ namespace BrasaTec.Forms.VendaRapida
                 // Save is disabled before the transaction starts so a second click cannot start
                 // another. The catch block re-enables it on failure.
                 btSalvar.Enabled = false;
+                blnTransacaoAberta = true;
                 _VendaBalcao.IniciarTransacao();
 
                 // The quote flag is applied only after validation, so the stock checks above ran
@@ -393,6 +395,7 @@ namespace BrasaTec.Forms.VendaRapida
                     if (strRetorno != "")
                     {
                         _VendaBalcao.CancelarTransacao();
+                        btSalvar.Enabled = true;
                         MessageBox.Show("Algo deu errado, informe ao suporte. " + Environment.NewLine + Environment.NewLine + strRetorno, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
@@ -443,8 +446,8 @@ namespace BrasaTec.Forms.VendaRapida
                 {
                     // Quotes never moved stock, so only real sales get stock returned. On success
                     // the action becomes GravarVenda, so the finance and stock block below posts
-                    // the edited sale afresh. On failure the error is shown and the save still
-                    // goes on.
+                    // the edited sale afresh. On failure the error is shown and the save is
+                    // rolled back.
                     if (!_EhOrcamento) //Quando nãoi for orçamento, mos estorno o estoque.
                     {
                         if (EstornarMovimentacaoEstoque(false))
@@ -460,7 +463,11 @@ namespace BrasaTec.Forms.VendaRapida
                         }
                         else
                         {
+                            _VendaBalcao.CancelarTransacao();
+                            blnTransacaoAberta = false;
+                            btSalvar.Enabled = true;
                             MessageBox.Show("Erro ao estornar.", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
                         }
                     }
 
@@ -543,6 +550,7 @@ namespace BrasaTec.Forms.VendaRapida
                 // Commit happens only after header, items, serial numbers, finance and stock all
                 // succeed. The dialogs and printing below run after the commit.
                 _VendaBalcao.ConfirmarTransacao();
+                blnTransacaoAberta = false;
 
                 if ((_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Estornar) || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_GravarVenda)
                 {
@@ -622,9 +630,13 @@ namespace BrasaTec.Forms.VendaRapida
             }
             catch (Exception ex)
             {
-                // Rolls back whatever was written and re-enables Save so the user can retry.
-                _VendaBalcao.CancelarTransacao();
-                btSalvar.Enabled = true;
+                // When a transaction is open, rolls back whatever was written and re-enables Save
+                // so the user can retry.
+                if (blnTransacaoAberta)
+                {
+                    _VendaBalcao.CancelarTransacao();
+                    btSalvar.Enabled = true;
+                }
                 btEstornar.Enabled = false;
                 btImprimir.Enabled = false;
                 MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
