@@ -12,6 +12,8 @@ namespace BrasaTec.Forms.VendaRapida
 {
     public partial class Venda_Rapida : Form
     {
+        private bool _blnCancelamentoConcluido;
+
         private void btExcluir_Click(object sender, EventArgs e)
         {
             try
@@ -157,6 +159,7 @@ namespace BrasaTec.Forms.VendaRapida
                         }
                         catch
                         {
+                            throw;
 
                         }
 
@@ -170,6 +173,8 @@ namespace BrasaTec.Forms.VendaRapida
                             if (resp == DialogResult.Yes)
                             {
                                 CancelarVendaBalcao();
+                                if (!_blnCancelamentoConcluido)
+                                    return;
                                 try {
                                     new BrasaTec.AcessoADados.Cliente().AtualizarTotaisPorCliente(int.Parse(txtBuscarCliente.Tag.ToString()));
                                 } catch {
@@ -214,9 +219,11 @@ namespace BrasaTec.Forms.VendaRapida
         {
             try
             {
+                _blnCancelamentoConcluido = false;
                 if (_strChaveEletronicaNFCe != "")
                 {
-                    JustificativaCancelamento f = new JustificativaCancelamento();
+                    using (JustificativaCancelamento f = new JustificativaCancelamento())
+                    {
                     f.ShowDialog();
 
                     if (f.Confirmou)
@@ -226,6 +233,7 @@ namespace BrasaTec.Forms.VendaRapida
                         if (EstornarMovimentacaoEstoque(true))
                         {
                             _VendaBalcao.Excluir(int.Parse(txtNumeroVenda.Text), int.Parse(cmbArmazemNovo.Value.ToString()));
+                            _blnCancelamentoConcluido = true;
                         }
                         else
                         {
@@ -249,10 +257,12 @@ namespace BrasaTec.Forms.VendaRapida
                                                                     "cnpj=" + NFCe.CNPJ + "\r\n" +
                                                                     "chavenota=" + _strChaveEletronicaNFCe + "\r\n" +
                                                                     "url=1");
-                                System.Net.WebClient wc = new System.Net.WebClient();
+                                using (System.Net.WebClient wc = new System.Net.WebClient())
+                                {
 
 
                                 wc.DownloadFile(response, @"C:\Torvelia\Sefaz\NFCe\ENVIO_" + _strChaveEletronicaNFCe + ".pdf");
+                                }
                                 pattern = @"C:\Torvelia\Sefaz\NFCe\ENVIO_" + _strChaveEletronicaNFCe + ".pdf";
                             }
 
@@ -318,12 +328,14 @@ namespace BrasaTec.Forms.VendaRapida
                         }
                     }
 
+                    }
                 }
                 else
                 {
                     if (EstornarMovimentacaoEstoque(true))
                     {
                         _VendaBalcao.Excluir(int.Parse(txtNumeroVenda.Text), int.Parse(cmbArmazemNovo.Value.ToString()));
+                        _blnCancelamentoConcluido = true;
                         MessageBox.Show("Cancelamento realizado com sucesso.", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                     else
@@ -350,7 +362,7 @@ namespace BrasaTec.Forms.VendaRapida
             //Numero válido
             try
             {
-                if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != ',' && e.KeyChar != '.' && e.KeyChar != '\r' && e.KeyChar != 8))
+                if ((e.KeyChar < '0' || e.KeyChar > '9') && (e.KeyChar != '\r' && e.KeyChar != 8))
                 {
                     e.KeyChar = '\0';
                 }
@@ -620,12 +632,15 @@ namespace BrasaTec.Forms.VendaRapida
         {
             try
             {
-                System.IO.FileStream stream = new System.IO.FileStream(@"C:\Torvelia\Relatorios\semimagemvendabalcao.jpg", System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                pctImagem.Width = 227;
-                pctImagem.Height = 248;
-                pctImagem.SizeMode = PictureBoxSizeMode.StretchImage;
-                pctImagem.Image = System.Drawing.Image.FromStream(stream);
-                stream.Close();
+                using (System.IO.FileStream stream = new System.IO.FileStream(@"C:\Torvelia\Relatorios\semimagemvendabalcao.jpg", System.IO.FileMode.Open, System.IO.FileAccess.Read))
+                {
+                    pctImagem.Width = 227;
+                    pctImagem.Height = 248;
+                    pctImagem.SizeMode = PictureBoxSizeMode.StretchImage;
+                    using (System.Drawing.Image imagem = System.Drawing.Image.FromStream(stream))
+                        pctImagem.Image = new System.Drawing.Bitmap(imagem);
+                    stream.Close();
+                }
             }
             catch
             {
@@ -786,7 +801,10 @@ namespace BrasaTec.Forms.VendaRapida
             try
             {
                 if (txtValorDinheiro.Text == "")
+                {
                     txtValorDinheiro.Text = "0";
+                    txtValorDinheiro.SelectionStart = txtValorDinheiro.Text.Length;
+                }
 
                 CalcularTotalPago();
             }
@@ -801,7 +819,10 @@ namespace BrasaTec.Forms.VendaRapida
             try
             {
                 if (txtValorCartao.Text == "")
+                {
                     txtValorCartao.Text = "0";
+                    txtValorCartao.SelectionStart = txtValorCartao.Text.Length;
+                }
 
                 CalcularTotalPago();
             }
@@ -813,7 +834,10 @@ namespace BrasaTec.Forms.VendaRapida
         private void txtValorCheque_TextChanged(object sender, EventArgs e)
         {
             if (txtValorCheque.Text == "")
+            {
                 txtValorCheque.Text = "0";
+                txtValorCheque.SelectionStart = txtValorCheque.Text.Length;
+            }
             CalcularTotalPago();
         }
 
