@@ -322,6 +322,7 @@ namespace BrasaTec.Forms.VendaRapida {
             if(txtValorDesconto.Text == "")
             {
                 txtValorDesconto.Text = "0";
+                txtValorDesconto.SelectionStart = txtValorDesconto.Text.Length;
             }
 
             if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != ',' && e.KeyChar != '.' && e.KeyChar != (char)13 && e.KeyChar != 8)
@@ -357,7 +358,7 @@ namespace BrasaTec.Forms.VendaRapida {
 
         private void txtValorDesconto_Validated(object sender, EventArgs e)
         {            
-            if (txtValorDesconto.Text == "" || txtValorDesconto.Text == "R$ 0,00")
+            if (txtValorDesconto.Text == "" || txtValorDesconto.Text == "0" || txtValorDesconto.Text == "R$ 0,00")
             {
                 txtValorDesconto.Text = "R$ 0,00";
             }
@@ -411,7 +412,10 @@ namespace BrasaTec.Forms.VendaRapida {
         private void txtValorAcrescimo_TextChanged(object sender, EventArgs e)
         {
             if(txtValorAcrescimo.Text == "")
+            {
                 txtValorAcrescimo.Text = "0";
+                txtValorAcrescimo.SelectionStart = txtValorAcrescimo.Text.Length;
+            }
 
             CalcularTotalPago();
         }
@@ -451,6 +455,7 @@ namespace BrasaTec.Forms.VendaRapida {
             {
                 // An empty volume starts at "01".
                 txtVolume.Text = "01";
+                txtVolume.SelectAll();
             }
             if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != ',' && e.KeyChar != '.' && e.KeyChar != (char)13 && e.KeyChar != 8)
             {
@@ -510,6 +515,7 @@ namespace BrasaTec.Forms.VendaRapida {
             if (txtDescontoPerTotal.Text == "")
             {
                 txtDescontoPerTotal.Text = "0%";
+                txtDescontoPerTotal.SelectionStart = txtDescontoPerTotal.Text.Length - 1;
             }
             if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != ',' && e.KeyChar != '.' && e.KeyChar != (char)13 && e.KeyChar != 8)
             {
