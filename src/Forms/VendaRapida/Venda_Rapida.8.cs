@@ -267,9 +267,10 @@ namespace BrasaTec.Forms.VendaRapida
                         }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                
+                _blnCodigoDeBarras = false;
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -570,8 +571,11 @@ namespace BrasaTec.Forms.VendaRapida
                 }
 
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                CalcularTotalPago();
+            }
         }
 
         #endregion
