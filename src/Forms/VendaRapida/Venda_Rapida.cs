@@ -834,6 +834,7 @@ namespace BrasaTec.Forms.VendaRapida
                 if (txtQtd.Text == "")
                 {
                     txtQtd.Text = "1";
+                    txtQtd.SelectAll();
                 }
                 // Only digits, comma, Enter and Backspace (8) get through. Any other key is
                 // replaced by '\0', which the TextBox ignores.
@@ -843,7 +844,7 @@ namespace BrasaTec.Forms.VendaRapida
                 }
                 else
                 {
-                    if (e.KeyChar == '.')
+                    if (e.KeyChar == '.' || e.KeyChar == ',')
                     {
                         if (!txtQtd.Text.Contains(','))
                         {
@@ -897,6 +898,7 @@ namespace BrasaTec.Forms.VendaRapida
                 if (txtPrecoVenda.Text == "")
                 {
                     txtPrecoVenda.Text = "0";
+                    txtPrecoVenda.SelectAll();
                 }
                 // When price editing is off, every key except Enter is swallowed, so Enter can
                 // still confirm the loaded price.
