@@ -14,6 +14,7 @@ namespace BrasaTec
                 CadastroCliente fr = new CadastroCliente();
                 fr.Acao = Util_Ambiente.Enu_AcaoForm.Acao_Novo;
                 fr.ShowDialog();
+                fr.Dispose();
                 // ShowDialog blocks until the registration form closes, so the refill here picks
                 // up a customer added there.
                 new UtilForms().PreencherComboCliente(ref cmbClientes, 0, false);
