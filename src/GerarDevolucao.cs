@@ -171,8 +171,8 @@ namespace BrasaTec
                 //
                 if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo)
                 {
-                    // Runs inside the transaction opened on _Pedido. Any exception in the steps
-                    // below reaches the outer catch, which cancels the whole transaction, so the
+                    // Runs inside the transaction opened on _Pedido. Any failure in the steps
+                    // below cancels the whole transaction, so the
                     // header, items, stock, credit and payable records are kept or dropped
                     // together.
                     _Devolucao_Troca.Incluir(int.Parse(txtCliente.Text), double.Parse(txtTotalProdutos.Text.Replace("R$", "")),
@@ -193,9 +193,17 @@ namespace BrasaTec
                     // Credit and payable are created after the items and stock movement, and each
                     // links its new record back to the return through _intCodigoDevolucao, so that
                     // code must already be set.
-                    GerarCreditoCliente();
+                    if (!GerarCreditoCliente())
+                    {
+                        _Pedido.CancelarTransacao();
+                        return;
+                    }
 
-                    GerarContasAPagar();
+                    if (!GerarContasAPagar())
+                    {
+                        _Pedido.CancelarTransacao();
+                        return;
+                    }
 
                     // Passes both codes. Only one of them is non-zero, depending on the selected
                     // sale type.
@@ -441,9 +449,9 @@ namespace BrasaTec
                 }
 
             }
-            catch (Exception Ex)
+            catch (Exception)
             {
-                MessageBox.Show(Ex.Message);
+                throw;
             }
         }
 
@@ -666,6 +674,9 @@ namespace BrasaTec
             if (cmbTamanhoTroca.Text == "")
                 return;
 
+            if (_pCodigoProduto == 0 || cmbCorTroca.SelectedValue == null || cmbTamanhoTroca.SelectedValue == null)
+                return;
+
             if (int.Parse(cmbCorTroca.SelectedValue.ToString()) > 0 && int.Parse(cmbTamanhoTroca.SelectedValue.ToString()) > 0)
             {
 
@@ -679,6 +690,9 @@ namespace BrasaTec
         private void cmbTamanhoDevolucao_DropDownClosed(object sender, EventArgs e)
         {
             if (cmbTamanhoDevolucao.Text == "")
+                return;
+
+            if (_pCodigoProduto == 0 || cmbCorDevolucao.SelectedValue == null || cmbTamanhoDevolucao.SelectedValue == null)
                 return;
 
             if (int.Parse(cmbCorDevolucao.SelectedValue.ToString()) > 0 && int.Parse(cmbTamanhoDevolucao.SelectedValue.ToString()) > 0)
@@ -805,7 +819,7 @@ namespace BrasaTec
 
             if (e.KeyChar == ((char)Keys.Enter))
             {
-                if (double.Parse(txtQtdDevolucao.Text) > 0)
+                if (txtQtdDevolucao.Text != "" && double.Parse(txtQtdDevolucao.Text) > 0)
                 {
                     txtTotalItemDevolucao.Text = (double.Parse(txtQtdDevolucao.Text) * double.Parse(txtPrecoDevolucao.Text.Replace("R$", "").Replace("R", "").Replace("$", ""))).ToString("C");
                     txtPrecoDevolucao.Focus();
