@@ -39,8 +39,10 @@ namespace BrasaTec
             // aberto/baixado keep whatever they held before.
             try
             {
-                aberto = new Bitmap(Properties.Resources.tituloaberto);
-                baixado = new Bitmap(Properties.Resources.titulobaixado);
+                if (aberto == null)
+                    aberto = new Bitmap(Properties.Resources.tituloaberto);
+                if (baixado == null)
+                    baixado = new Bitmap(Properties.Resources.titulobaixado);
             }
             catch (ArgumentException)
             {
@@ -146,8 +148,8 @@ namespace BrasaTec
             Grid.AutoGenerateColumns = false;
             Grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
-            // Subscribed on every rebuild, so each CriarGrid call adds one more subscription of
-            // the same handler.
+            // Removed before subscribing, so a rebuild keeps a single subscription of the handler.
+            Grid.CellFormatting -= new DataGridViewCellFormattingEventHandler(Grid_CellFormatting);
             Grid.CellFormatting += new DataGridViewCellFormattingEventHandler(Grid_CellFormatting);
         }
 
@@ -161,8 +163,10 @@ namespace BrasaTec
 
             try
             {
-                aberto = new Bitmap(Properties.Resources.tituloaberto);
-                baixado = new Bitmap(Properties.Resources.titulobaixado);
+                if (aberto == null)
+                    aberto = new Bitmap(Properties.Resources.tituloaberto);
+                if (baixado == null)
+                    baixado = new Bitmap(Properties.Resources.titulobaixado);
             }
             catch (ArgumentException)
             {
@@ -191,9 +195,8 @@ namespace BrasaTec
 
 
 
-            // "d" shows only the short date part of the stored value, even though the header reads
-            // date and time.
-            GridLog.Columns["Data - Hora"].DefaultCellStyle.Format = "d";
+            // "g" shows the short date and time of the stored value, matching the header.
+            GridLog.Columns["Data - Hora"].DefaultCellStyle.Format = "g";
             GridLog.Columns["Data - Hora"].DefaultCellStyle.BackColor = Color.Aquamarine;
 
             GridLog.ReadOnly = true;
