@@ -438,8 +438,8 @@ namespace BrasaTec
                 // Se existir plano de pagamento no NFe
                 if (this.GridParcelas.RowCount > 0)
                 {
-                    // Installments are replaced only when the grid has rows. With an empty grid,
-                    // whatever installments are already stored stay unchanged. This block also
+                    // Installments are replaced when the grid has rows. With an empty grid, an
+                    // edit removes the stored installments. This block also
                     // runs on delete, before ExcluirNotaFiscalSaida.
                     _NotaFiscalSaida.ExcluirParcelasNotaFiscalSaida(_CodigoNFe);
                     // Para cada parcela
@@ -447,6 +447,8 @@ namespace BrasaTec
                         _NotaFiscalSaida.IncluirParcelaPedidoVenda(_CodigoNFe, 1, txtSerie.Text, int.Parse(row.Cells["Parcela"].Value.ToString()), DateTime.Parse(row.Cells["Vencimento"].Value.ToString()),
                             double.Parse(row.Cells["Valor Parcela"].Value.ToString().Replace("R$", "").Replace("R", "").Replace("$", "")));
                 }
+                else if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
+                    _NotaFiscalSaida.ExcluirParcelasNotaFiscalSaida(_CodigoNFe);
                 // Se for o caso de exclusão excluímos a NOta fiscal
                 if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
                     _NotaFiscalSaida.ExcluirNotaFiscalSaida(_CodigoNFe, int.Parse(txtNFe.Text));
