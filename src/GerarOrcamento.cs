@@ -156,13 +156,14 @@ namespace BrasaTec
                         }
                     }
                 }
-                // On finalize, txtTotalOrcamento holds the approved total built in
-                // CalculaTotalOrcamento (approved quantity times price, plus taxes and charges,
-                // minus discount). Zero here is reported as missing approved quantities in column
-                // Apr.
+                // On finalize, the approved quantities in column Apr. are summed over the grid.
+                // A zero sum is reported as missing approved quantities in column Apr.
                 if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarOrcamento)
                 {
-                    if (double.Parse(txtTotalOrcamento.Text.Replace("R$", "")) == 0)
+                    var dblTotalAprovado = 0.0;
+                    foreach (DataGridViewRow drAprovado in GridProduto.Rows)
+                        dblTotalAprovado += double.Parse(drAprovado.Cells["Apr."].Value.ToString());
+                    if (dblTotalAprovado == 0)
                     {
                         MessageBox.Show("Informe a quantidade Aprovada desse orçamento. Coluna => Apr.", "Cirius ERP", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
