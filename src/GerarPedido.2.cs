@@ -267,9 +267,9 @@ namespace BrasaTec
 
                 txtPesoBruto.Text = dblPesoTotal.ToString("N2");
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "Erro em calcular peso do pedido.", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
