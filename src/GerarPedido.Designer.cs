@@ -615,6 +615,8 @@ namespace BrasaTec
                 
                         if (strMessageIncluir != "")
                         {
+                            _Pedido.CancelarTransacao();
+                            Cursor = Cursors.Default;
                             MessageBox.Show("Algo está errado, informe ao suporte. " + Environment.NewLine + Environment.NewLine + strMessageIncluir, Text,
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
@@ -1040,7 +1042,14 @@ namespace BrasaTec
                     Cursor = Cursors.Default;
                     _Pedido.ConfirmarTransacao();
                 }
-                catch { }
+                catch
+                {
+                    if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar || (Int32)_EnuAcao == (Int32)Util_Ambiente.Enu_AcaoForm.Acao_Novo ||
+                        _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Em_Producao ||
+                        _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Concluido ||
+                        _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_GerarPedidoSugestaoProducao)
+                        throw;
+                }
 
                 InformarLotes();
 
