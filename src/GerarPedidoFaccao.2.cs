@@ -186,6 +186,7 @@ namespace BrasaTec
             GridProduto.AllowUserToAddRows = false;
             GridProduto.AllowUserToDeleteRows = false;
             GridProduto.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            GridProduto.CellFormatting -= new DataGridViewCellFormattingEventHandler(this.GridProduto_MateriaPrima_CellFormatting);
             GridProduto.CellFormatting += new DataGridViewCellFormattingEventHandler(this.GridProduto_MateriaPrima_CellFormatting);
         }
 
@@ -289,6 +290,7 @@ namespace BrasaTec
             DialogResult result = MessageBox.Show("Tem Certeza que deseja excluir esse item?", this.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
             if (result == DialogResult.Yes)
             {
+                if (GridProduto.CurrentRow == null) return;
                 GridProduto.Rows.Remove(GridProduto.CurrentRow);
                 CalculaTotalPedido();
                 // The supplier fields are unlocked again only when no row is selected after the
@@ -573,7 +575,7 @@ namespace BrasaTec
                 txtTotalSegEscolha.Text = 0.ToString("C");
                 txtTotalPriEscolha.Text = 0.ToString("C");
                 txtTotalPedido.Text = 0.ToString("C");
-                txtTotalPriEscolha.Text = 0.ToString("C");
+                txtQtdItens.Text = "0";
                 txtTotalPendente.Text = 0.ToString("C");
                 txtTotalEntregue.Text = 0.ToString("C");
                 txtQtdEntregue.Text = "0";
