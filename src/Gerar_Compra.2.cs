@@ -264,7 +264,7 @@ namespace BrasaTec
             {
                 // Totals and the freight split are recomputed right after the removal, so the
                 // footer never counts the removed row.
-                GridProduto_MateriaPrima.Rows.Remove(GridProduto_MateriaPrima.CurrentRow);
+                if (GridProduto_MateriaPrima.CurrentRow != null) GridProduto_MateriaPrima.Rows.Remove(GridProduto_MateriaPrima.CurrentRow);
                 CalculaTotalPedido();
                 // The supplier fields reopen only when no row is left selected.
                 if (GridProduto_MateriaPrima.SelectedRows.Count == 0)
