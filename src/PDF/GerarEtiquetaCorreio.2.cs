@@ -16,7 +16,7 @@ namespace BrasaTec.PDF
             {
                 iTextSharp.text.Image Logo;
                 string PastaOriginal = @"C:\Torvelia\Relatorios\";
-                string PastaTemp = new DirectoryInfo(Environment.CurrentDirectory).Parent.Parent.FullName;
+                string PastaTemp = Path.GetFullPath(Path.Combine(Environment.CurrentDirectory, @"..\.."));
                 // Next(9999) gives a number from 0 to 9998. The same number can come up again, and
                 // FileMode.Create below then overwrites an earlier report that has the same name.
                 string PastaTemplate = PastaOriginal + "PC_" + new Random().Next(9999).ToString() + ".PDF";
@@ -294,8 +294,8 @@ namespace BrasaTec.PDF
                             tabelaItens.AddCell(celProdutoPreco);
                             tabelaItens.AddCell(celProdutoTotal);
 
-                            Int32 quantidadeTotal = 0;
-                            Int32 quantidadeTotalEntregue = 0;
+                            Double quantidadeTotal = 0;
+                            Double quantidadeTotalEntregue = 0;
                             Double precoSemIpi = 0;
 
                             System.Data.DataTable pTabela = null;
@@ -367,12 +367,12 @@ namespace BrasaTec.PDF
                                 celProdetoTotal.HorizontalAlignment = iTextSharp.text.pdf.PdfPCell.ALIGN_RIGHT;
                                 tabelaItens.AddCell(celProdetoTotal);
 
-                                // The quantity columns must hold whole-number text. A value such
-                                // as "2.5" makes Int32.Parse throw, and the report is not
-                                // produced. The totals are summed from the same rows that are
-                                // printed, so they always agree with the table.
-                                quantidadeTotal += Int32.Parse(pLinha["quantidade_DB"].ToString());
-                                quantidadeTotalEntregue += Int32.Parse(pLinha["qtdentregue"].ToString());
+                                // The quantity columns are parsed as doubles, so fractional
+                                // quantities such as "2.5" are summed as they are. The totals are
+                                // summed from the same rows that are printed, so they always agree
+                                // with the table.
+                                quantidadeTotal += Double.Parse(pLinha["quantidade_DB"].ToString());
+                                quantidadeTotalEntregue += Double.Parse(pLinha["qtdentregue"].ToString());
                                 // The subtotal is the sum of the totalcompra_DB values of the
                                 // printed rows, not price times quantity. For example, two rows
                                 // with totals 10.00 and 15.50 give a subtotal of 25.50.
