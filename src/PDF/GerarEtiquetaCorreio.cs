@@ -56,9 +56,9 @@ namespace BrasaTec.PDF
         /// <param name="strInformacoes">Informações a serem inseridas abaixo do código de barra.((String))</param>
         public void GerarEtiquetaControleCaixas(string strBarras, string strInformacoes, ref string strArquivo)
         {
-            // The program runs from a working folder at least two levels deep; Parent.Parent is
-            // null on a shallower path and FullName would throw. The value is not used below.
-            string DocumentsPath = new DirectoryInfo(Environment.CurrentDirectory).Parent.Parent.FullName;
+            // The folder two levels above the working folder, or the drive root on a shallower
+            // path. The value is not used below.
+            string DocumentsPath = Path.GetFullPath(Path.Combine(Environment.CurrentDirectory, @"..\.."));
             try
             {
                 Font FonteFiscal = FontFactory.GetFont("Verdana", 12);
@@ -68,10 +68,9 @@ namespace BrasaTec.PDF
                 Font FonteOperacao = FontFactory.GetFont("Verdana", 10);
                 Font FonteSerie = FontFactory.GetFont("Times-Bold", 25);
                 Rectangle recPageSize = new Rectangle(400f, 220f);
-                // The file name takes a random number from 0 to 9998, so two labels can get the
-                // same name; FileMode.Create then overwrites the earlier file. The folder must
+                // The file name takes a new GUID, so each label gets its own file. The folder must
                 // already exist or an IOException is raised.
-                strArquivo = @"C:\Torvelia\Relatorios\ETI_" + new Random().Next(9999).ToString() + ".PDF";
+                strArquivo = @"C:\Torvelia\Relatorios\ETI_" + Guid.NewGuid().ToString("N") + ".PDF";
                 using (FileStream fs = new FileStream(strArquivo, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
                     using (Document doc = new Document(recPageSize, 30f, 0f, 0f, 0f))
@@ -131,14 +130,14 @@ namespace BrasaTec.PDF
         /// </summary>
         public void GerarVoucher(string strBarCodPLP, DataTable pDT)
         {
-            string DocumentsPath = new DirectoryInfo(Environment.CurrentDirectory).Parent.Parent.FullName;
+            string DocumentsPath = Path.GetFullPath(Path.Combine(Environment.CurrentDirectory, @"..\.."));
             try
             {
                 Font FonteTitulo_g = FontFactory.GetFont("Arial", 7);
                 Font FonteTitulo_p = FontFactory.GetFont("Arial", 9);
                 Font FonteTitulo_C = FontFactory.GetFont("Arial", 12);
-                // Same random naming rule as the label: a repeated number overwrites an earlier
-                // receipt.
+                // The file name takes a random number from 0 to 9998: a repeated number overwrites
+                // an earlier receipt.
                 string strArquivo = @"C:\Torvelia\Relatorios\REL_" + new Random().Next(9999).ToString() + ".PDF";
                 // The logo must exist at this fixed path; Image.GetInstance fails for the first
                 // copy before anything is drawn.
