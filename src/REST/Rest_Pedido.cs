@@ -88,8 +88,8 @@ namespace BrasaTec.REST
             }
         }
         /// <summary>
-        /// Always returns true: the response is not inspected, and the local order is set to
-        /// "ready-for-handling" even when the POST failed.
+        /// Returns false without changing the local order when the POST fails; otherwise sets the
+        /// local order to "ready-for-handling" and returns true.
         /// </summary>
         public bool LancarSituacao_PreparandoEntrega(string pNumeroSequencia)
         {
@@ -117,6 +117,11 @@ namespace BrasaTec.REST
 
             // Get Response Content
             string content = response.Content;
+            if (response.ResponseStatus != RestSharp.ResponseStatus.Completed
+                || (int)response.StatusCode < 200 || (int)response.StatusCode > 299)
+            {
+                return false;
+            }
             // Runs after the remote call, so a database failure here throws out of the method
             // after the store already received the request.
             new BrasaTec.AcessoADados.Pedido().AtaulizarStatusPedido(pNumeroSequencia, "ready-for-handling", "Preparando Entrega");
