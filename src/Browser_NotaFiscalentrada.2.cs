@@ -139,6 +139,7 @@ namespace BrasaTec
                         // "CHAVE:" prefix is removed before the key is used in the duplicate
                         // lookup.
                         var Elemento = doc.GetElementsByTagName("infProt");
+                        chaveNFE = "";
                         for (int i = 0; i < Elemento.Count; i++)
                         {
                             chaveNFE = Elemento[i]["chNFe"].InnerText.Replace("CHAVE:", "");
@@ -174,12 +175,11 @@ namespace BrasaTec
 
 
                             // A document without an nfeProc root goes to NovaImportacaoXML_300 for
-                            // this single file, and the method then ends without reading later
-                            // files.
+                            // this single file, and the method goes on with the next file.
                             if (lstEntrada.nfeProc == null)
                             {
                                 NovaImportacaoXML_300(fileName);
-                                return;
+                                continue;
                             }
 
 
@@ -596,26 +596,26 @@ namespace BrasaTec
 
 
                                     cadastro.IncluirItemNotaFiscalEntrada(codigo, cProd.Replace("'", ""), xProd.Replace("'", ""), cEAN.Replace("'", ""), nCM.Replace("'", ""), CFOP, uCom, qCom, vUnCom, vProdItem, CEST, CodigoPedidoCompra, orig, CST, modBC,
-                                        double.Parse(pRedBC.Replace(".", ",")),
-                                        double.Parse(vBC_CST.Replace(".", ",")),
-                                        double.Parse(pICMS.Replace(".", ",")),
-                                        double.Parse(vICMS_IT.Replace(".", ",")),
-                                        double.Parse(pMVAST.Replace(".", ",")),
-                                        double.Parse(pRedBCST.Replace(".", ",")),
-                                        double.Parse(vBCST_IT.Replace(".", ",")),
-                                        double.Parse(pICMSST.Replace(".", ",")),
-                                        double.Parse(vICMSST.Replace(".", ",")),
-                                        double.Parse(vICMSSTRet.Replace(".", ",")),
-                                        double.Parse(vBCSTRet.Replace(".", ",")),
-                                        double.Parse(vICMSDif.Replace(".", ",")),
-                                        double.Parse(pDif.Replace(".", ",")),
-                                        double.Parse(vICMSOp.Replace(".", ",")),
+                                        double.Parse((pRedBC ?? "0").Replace(".", ",")),
+                                        double.Parse((vBC_CST ?? "0").Replace(".", ",")),
+                                        double.Parse((pICMS ?? "0").Replace(".", ",")),
+                                        double.Parse((vICMS_IT ?? "0").Replace(".", ",")),
+                                        double.Parse((pMVAST ?? "0").Replace(".", ",")),
+                                        double.Parse((pRedBCST ?? "0").Replace(".", ",")),
+                                        double.Parse((vBCST_IT ?? "0").Replace(".", ",")),
+                                        double.Parse((pICMSST ?? "0").Replace(".", ",")),
+                                        double.Parse((vICMSST ?? "0").Replace(".", ",")),
+                                        double.Parse((vICMSSTRet ?? "0").Replace(".", ",")),
+                                        double.Parse((vBCSTRet ?? "0").Replace(".", ",")),
+                                        double.Parse((vICMSDif ?? "0").Replace(".", ",")),
+                                        double.Parse((pDif ?? "0").Replace(".", ",")),
+                                        double.Parse((vICMSOp ?? "0").Replace(".", ",")),
                                         motDesICMSIT,
-                                        double.Parse(vICMSDesonIT.Replace(".", ",")),
+                                        double.Parse((vICMSDesonIT ?? "0").Replace(".", ",")),
                                         CST_IPI,
-                                        double.Parse(pIPI.Replace(".", ",")),
-                                        double.Parse(vIPI_IT.Replace(".", ",")),
-                                        double.Parse(vBC_IPI.Replace(".", ",")));
+                                        double.Parse((pIPI ?? "0").Replace(".", ",")),
+                                        double.Parse((vIPI_IT ?? "0").Replace(".", ",")),
+                                        double.Parse((vBC_IPI ?? "0").Replace(".", ",")));
                                 }
                             }
 
