@@ -92,6 +92,13 @@ namespace Erp.Tests
             int titulo = Titulo(DateTime.Today);
             var frm = Dialogo(Acao.Acao_Baixar, titulo, 1);
             Assert.Equal("Baixar Título", frm.Text);
+            // An amount in Outros with no payment form adds no row, however often it is clicked.
+            Tela.Campo<Infragistics.Win.UltraWinGrid.UltraCombo>(frm, "cmbFormaPagamento").Text = "";
+            Tela.Campo<TextBox>(frm, "txtOutros").Text = "30";
+            for (int vez = 0; vez < 2; vez++)
+                Assert.Contains("Informe a forma de pagamento.", Tela.Mensagens(() => Pagar(frm, "txtDinheiro", "50")));
+            Assert.Empty(Tela.Campo<DataGridView>(frm, "GridBaixas").Rows);
+            Tela.Campo<TextBox>(frm, "txtOutros").Text = "0";
             Pagar(frm, "txtDinheiro", "100");
             Assert.Contains("Baixa realizada com sucesso.", Salvar(frm));
             Assert.True(frm.Confirmou);

@@ -280,6 +280,13 @@ namespace Erp.Tests
 
             // The return to the supplier takes the items whose EAN names a SKU.
             Assert.Equal(1, C<DataGridView>(GerarDevolucaoDaNota(frm), "GridProdutosDevolucao").Rows.Count);
+
+            // An ICMS10 item without the optional MVA and base reduction comes in with the invoice's instalments.
+            ImportarNota(Xml(Det("C3", "", "<ICMS10><orig>0</orig><CST>10</CST><modBC>3</modBC><vBC>75.00</vBC><pICMS>18.00</pICMS><vICMS>13.50</vICMS>" +
+                "<modBCST>4</modBCST><vBCST>90.00</vBCST><pICMSST>18.00</pICMSST><vICMSST>2.70</vICMSST></ICMS10>", ""), "35261211222333000181550010000003461000003461"), 1);
+            Assert.Equal(2, D("SELECT COUNT(*) FROM notafiscalentrada"));
+            Assert.Equal(1, D("SELECT COUNT(*) FROM itemnotafiscalentrada WHERE nfi_codigoproduto_VC = 'C3'"));
+            Assert.Equal(310, D("SELECT SUM(fne_valor_DB) FROM faturanotafiscalentrada"));
         }
 
         [Fact]

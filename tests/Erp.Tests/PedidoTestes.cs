@@ -252,7 +252,10 @@ namespace Erp.Tests
             frm.Show();
             C<TextBox>(frm, "txtCodigo").Text = orcamento;
             Tela.Invocar(frm, "CarregarOrcamento", long.Parse(orcamento));
+            // Nothing approved is refused, even with a freight that makes the total more than zero.
+            C<TextBox>(frm, "txtTotalFrete").Text = "R$ 10,00";
             Assert.Contains("Informe a quantidade Aprovada desse orçamento. Coluna => Apr.", Tela.Mensagens(() => Tela.Invocar(frm, "SalvarComo", Acao.Acao_FinalizarOrcamento)));
+            C<TextBox>(frm, "txtTotalFrete").Text = "R$ 0,00";
             C<CheckBox>(frm, "chkAprovartodos").Checked = true;
             Assert.Contains(Tela.Mensagens(() => Tela.Invocar(frm, "SalvarComo", Acao.Acao_FinalizarOrcamento), null, t => DialogResult.No), m => m.StartsWith("Pedido: "));
             string pedido = V("SELECT orc_pedido_IN FROM orcamento WHERE orc_codigo_IN = " + orcamento);

@@ -185,6 +185,12 @@ namespace Erp.Tests
             C<TextBox>(frm, "txtComprimento").Text = "30";
             C<TextBox>(frm, "txtPesoCorTamanho").Text = "500";
             Assert.Contains("Ean já castrado em outro produto.", AdicionarSku(frm, 1, 2, "80,00", "150,00", "7890000000017"));
+            // A SKU without an EAN is added when "Não Utilizo EAN" is ticked, and refused when it is not.
+            Assert.Contains("Informe o Ean do Sku do produto.", AdicionarSku(frm, 9, 2, "80,00", "150,00", ""));
+            C<CheckBox>(frm, "chkNaoUtilizoEAN").Checked = true;
+            Assert.Empty(AdicionarSku(frm, 9, 2, "80,00", "150,00", ""));
+            Assert.Single(C<DataGridView>(frm, "GridCorTamanhoProduto").Rows);
+            C<CheckBox>(frm, "chkNaoUtilizoEAN").Checked = false;
             BancoDeTeste.Executar("UPDATE global SET glo_valor_VC = '0' WHERE glo_codigo_IN = 1018");
             AdicionarSku(frm, 1, 2, "80,00", "150,00", "7890000000024");
             Assert.Contains("Já existe um produto com essa Referência Cadastrada.", salvar());

@@ -192,6 +192,13 @@ namespace Erp.Tests
             Assert.Equal("2", Convert.ToString(BancoDeTeste.Valor("SELECT glo_valor_VC FROM global WHERE glo_codigo_IN = 1015")));
             // The DANFE as WebClient writes it (folders C:/Torvelia/Sefaz/NFCe under MONO_IOMAP).
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine("C:", "Torvelia", "Sefaz", "NFCe", "ENVIO_" + chave + ".pdf")));
+
+            // Cancelling it, with the justification closed unconfirmed, leaves the sale on the screen.
+            frm = Abrir(null, venda);
+            Tela.Mensagens(() => Tela.Clicar(frm, "btExcluir_Click"), null, t => DialogResult.Yes);
+            Assert.Equal(venda.ToString(), C<TextBox>(frm, "txtNumeroVenda").Text);
+            Assert.True(C<Button>(frm, "btExcluir").Enabled);
+            Assert.Equal(0, N("SELECT ved_excluido_BT FROM vendabalcao WHERE ved_codigo_IN = " + venda));
         }
 
         [Fact]
