@@ -209,7 +209,7 @@ CREATE TABLE produtocortamanho (
   pct_VTEX_sincronizado_BT TINYINT DEFAULT 0
 );
 
--- Issue 3
+-- Brands, natures of operation and financial titles
 CREATE TABLE marca (
   mar_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   mar_descricao_VC VARCHAR(100),
@@ -358,7 +358,7 @@ CREATE TABLE ncm_cest (
   ces_mva_DB DOUBLE DEFAULT 0
 );
 
--- Issue 4
+-- Countries, cities, price tables, payment forms, clients and suppliers; the orders, counter sales and invoices a client has
 CREATE TABLE pais (
   pai_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   pai_nome_VC VARCHAR(60),
@@ -531,7 +531,7 @@ CREATE TABLE notafiscalsaida (
   nfs_endereco_IN INT
 );
 
--- Issue 7: products, categories, stock
+-- Products, categories, stock
 CREATE TABLE categoria (
   cat_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   cat_descricao_VC VARCHAR(150),
@@ -669,7 +669,7 @@ CREATE TABLE movimentacaoestoque (
   mov_materiaprima_BT TINYINT DEFAULT 0
 );
 
--- Issue 8 (reports): what the order, counter-sale and purchase reports read
+-- Reports: what the order, counter-sale and purchase reports read
 ALTER TABLE pedido
   ADD COLUMN IF NOT EXISTS ped_operacao_IN INT DEFAULT 1,
   ADD COLUMN IF NOT EXISTS ped_ativo_BT TINYINT(1) DEFAULT 1,
@@ -819,7 +819,7 @@ CREATE TABLE logfinanceiro (
   lof_usuario_VC VARCHAR(50)
 );
 
--- Issue 10: the colours and sizes of raw materials, price tables per product
+-- The colours and sizes of raw materials, price tables per product
 CREATE TABLE materiaprimacortamanho (
   mct_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   mct_materiaprima_IN INT NOT NULL,
@@ -835,7 +835,7 @@ CREATE TABLE tabelaprecoproduto (
 );
 
 
--- Issue 15: workshop (facção) orders
+-- Workshop (facção) orders
 CREATE TABLE pedidofaccao (
   pfa_codigo_IN INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   pfa_empresa_IN INT DEFAULT 1,
@@ -911,10 +911,10 @@ CREATE TABLE entradaparcialfaccao (
 
 
 
--- pedidocompra and itenspedidocompra exist already (issue 8 reports): the columns the product history reads
+-- pedidocompra and itenspedidocompra exist already (reports): the columns the product history reads
 ALTER TABLE itenspedidocompra ADD COLUMN IF NOT EXISTS ipc_sku_IN INT, ADD COLUMN IF NOT EXISTS ipc_custototal_DB DOUBLE DEFAULT 0;
 
--- Issue 11: sales orders, their items, instalments and lots; quotes; client prices and credit; ES operations
+-- Sales orders, their items, instalments and lots; quotes; client prices and credit; ES operations
 ALTER TABLE pedido
   ADD COLUMN IF NOT EXISTS ped_qtditens_DB DOUBLE DEFAULT 0,
   ADD COLUMN IF NOT EXISTS ped_custo_DB DOUBLE DEFAULT 0,
@@ -1196,7 +1196,7 @@ ALTER TABLE notafiscalsaida
   ADD COLUMN IF NOT EXISTS nfs_impresso_BT TINYINT(1) DEFAULT 0;
 ALTER TABLE transportadora ADD COLUMN IF NOT EXISTS tra_razaosocial_VC VARCHAR(150);
 
--- Issue 12: outgoing invoices (NF-e), their items and instalments, correction letters,
+-- Outgoing invoices (NF-e), their items and instalments, correction letters,
 -- the carriers' and operations' fiscal data, returns and the complementary texts
 ALTER TABLE notafiscalsaida
   ADD COLUMN IF NOT EXISTS nfs_empresa_IN INT DEFAULT 1,
@@ -1402,7 +1402,7 @@ ALTER TABLE pedidocompra ADD COLUMN IF NOT EXISTS pcp_previsao_DT DATETIME NULL,
 ALTER TABLE itenspedidocompra ADD COLUMN IF NOT EXISTS ipc_status_IN INT DEFAULT 1, ADD COLUMN IF NOT EXISTS ipc_quantidadependente_DB DOUBLE DEFAULT 0, ADD COLUMN IF NOT EXISTS ipc_quantidadeexcedente_DB DOUBLE DEFAULT 0, ADD COLUMN IF NOT EXISTS ipc_valorentregue_DB DOUBLE DEFAULT 0, ADD COLUMN IF NOT EXISTS ipc_valortotal_DB DOUBLE DEFAULT 0, ADD COLUMN IF NOT EXISTS ipc_valorfreteimpostos_DB DOUBLE DEFAULT 0, ADD COLUMN IF NOT EXISTS ipc_atualizarcusto_BT TINYINT(1) DEFAULT 0, ADD COLUMN IF NOT EXISTS ipc_atualizaprecovenda_BT TINYINT(1) DEFAULT 0;
 ALTER TABLE transportadora ADD COLUMN IF NOT EXISTS tra_razaosocial_VC VARCHAR(150);
 
--- Issue 14: purchases, purchase limits and suggestions, entry invoices, returns and credits
+-- Purchases, purchase limits and suggestions, entry invoices, returns and credits
 ALTER TABLE pedidocompra ADD COLUMN IF NOT EXISTS pcp_pedidoorigem_IN INT DEFAULT 0;
 
 ALTER TABLE pedido ADD COLUMN IF NOT EXISTS ped_devolvido_BT TINYINT(1) DEFAULT 0;
@@ -1569,7 +1569,7 @@ CREATE TABLE devolucao_registro (
 );
 ALTER TABLE transportadora ADD COLUMN IF NOT EXISTS tra_razaosocial_VC VARCHAR(150);
 
--- Issue 16: e-commerce orders, the carriers' shipments and their log, postal contracts, the store's reservations
+-- E-commerce orders, the carriers' shipments and their log, postal contracts, the store's reservations
 ALTER TABLE empresa
   ADD COLUMN IF NOT EXISTS emp_VTEX_baseurl_VC VARCHAR(200),
   ADD COLUMN IF NOT EXISTS emp_VTEX_chave_VC VARCHAR(100),
@@ -1662,7 +1662,7 @@ CREATE TABLE itensreservaecommerce (
   ire_datareconhecimento_VC VARCHAR(50)
 );
 
--- Issue 13: the counter sale (Venda_Rapida): its header, items, card instalments and serial numbers; kits
+-- The counter sale (Venda_Rapida): its header, items, card instalments and serial numbers; kits
 ALTER TABLE vendabalcao
   ADD COLUMN IF NOT EXISTS ved_empresa_IN INT DEFAULT 1,
   ADD COLUMN IF NOT EXISTS ved_caixa_IN INT DEFAULT 0,

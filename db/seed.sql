@@ -247,7 +247,7 @@ INSERT INTO cor (cor_descricao_VC, cor_abreviatura_VC) VALUES ('PRETO', 'PT'), (
 
 INSERT INTO tamanho (tam_descricao_VC, tam_abreviatura_VC) VALUES ('PEQUENO', 'P'), ('MEDIO', 'M'), ('GRANDE', 'G');
 
--- Issue 3
+-- States, NCM and their ICMS rates, brands, natures of operation
 INSERT INTO uf (uf_codigo_IN, uf_abreviatura_CH, uf_descricao_VC, uf_codigoIBGE_VC) VALUES
   (11, 'RO', 'RONDONIA', '11'), (12, 'AC', 'ACRE', '12'), (13, 'AM', 'AMAZONAS', '13'),
   (14, 'RR', 'RORAIMA', '14'), (15, 'PA', 'PARA', '15'), (16, 'AP', 'AMAPA', '16'),
@@ -281,7 +281,7 @@ INSERT INTO ncm_mva_icms (enc_ncm_IN, enc_uf_IN, enc_icms1_DB, enc_icms2_DB, enc
   SELECT ncm_codigo_IN, uf_codigo_IN, iod_icms_DB, iod_icms_DB, IF(uf_abreviatura_CH = 'SP', iod_icms_DB, 0), iod_icms_DB, 0
   FROM ncm, icms_uf_origemdestino INNER JOIN uf ON uf_abreviatura_CH = iod_ufdestino_CH WHERE iod_uforigem_CH = 'SP';
 
--- Issue 4
+-- A country, cities, clients, suppliers, products and their sales
 INSERT INTO pais (pai_codigo_IN, pai_nome_VC, pai_codigoIBGE_CH) VALUES (1, 'Brasil', '1058');
 
 INSERT INTO cidade (cid_nome_VC, cid_descricao_VC, cid_codigoIBGE_CH, cid_uf_IN, cid_pais_IN) VALUES
@@ -324,18 +324,18 @@ INSERT INTO unidade (uni_referencia_CH, uni_descricao_VC) VALUES ('UN', 'Unidade
 INSERT INTO vtex_store (vst_nome_VC) VALUES ('Loja Virtual');
 INSERT INTO cor (cor_descricao_VC, cor_abreviatura_VC) VALUES ('*UN', '*UN');
 INSERT INTO tamanho (tam_descricao_VC, tam_abreviatura_VC) VALUES ('*UN', '*UN');
--- Issue 8: one bank (the till) and two payment conditions (day offsets separated by ';').
+-- One bank (the till) and two payment conditions (day offsets separated by ';').
 INSERT INTO banco (ban_nome_VC) VALUES ('CAIXA');
 INSERT INTO condicaopagamento (con_descricao_VC, con_dias_VC, con_parcelas_IN) VALUES ('À VISTA', '0', 1), ('30/60 DIAS', '30;60', 2);
 UPDATE parcelamovfinanceira SET par_valorliquido_DB = par_valor_DB, par_banco_IN = 1, par_formapagamento_IN = 1;
 UPDATE movimentacaofinanceira SET mof_banco_IN = 1, mof_formapagamento_IN = 1, mof_condicaopagamento_IN = 1, mof_usuarioinclusao_VC = 'adm';
 
--- Issue 10
+-- Stock settings
 INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
   (8, 1, 'Trabalha com Tabela de Preço 1 = SIM | 2 = NÃO', '1'),
   (1710, 1, 'Manutenção de Produtos: Exibir Detalhes de Variações e Imagem 1 = SIM | 2 = NÃO', '2');
 
--- Issue 11: ES operations, a carrier, the SKUs of the seed products with stock and a lot, the order-list parameters
+-- ES operations, a carrier, the SKUs of the seed products with stock and a lot, the order-list parameters
 INSERT INTO configuracaoes (oes_descricao_VC, oes_tipo_CH, oes_cfopdentro_IN, oes_cfopfora_IN, oes_cfopdentrost_IN, oes_cfopforast_IN, oes_gerafinanceiro_BT, oes_movimentaestoque_BT) VALUES
   ('VENDA DE MERCADORIA', 'S', 5102, 6102, 5405, 6404, 1, 1), ('REMESSA EM BONIFICAÇÃO', 'S', 5910, 6910, 5910, 6910, 0, 1);
 INSERT INTO transportadora (tra_nome_VC) VALUES ('TRANSPORTES RÁPIDO LTDA');
@@ -357,12 +357,12 @@ INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_V
   (16, 1, 'Exibe Custo e Lucro no Browser de Pedidos 1 = SIM', '1'),
   (1102, 1, 'Ocultar Cor e Tamanho nos Pedidos x Produtos 1 = SIM', '2');
 
--- Issue 9: the settlement dialog in use (1300 = 1).
+-- The settlement dialog in use (1300 = 1).
 INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES (1300, 1, 'Utiliza Nova Tela de Baixa Financeira 1 = SIM', '1');
 
 INSERT INTO transportadora (tra_razaosocial_VC) VALUES ('TRANSPORTES RÁPIDO LTDA');
 
--- Issue 12: the issuer's city and UF, the NF-e numbering and paths, the operations' and the
+-- The issuer's city and UF, the NF-e numbering and paths, the operations' and the
 -- carrier's fiscal data and the texts for invoices
 UPDATE empresa SET emp_uf_IN = 35, emp_cidade_IN = (SELECT cid_codigo_IN FROM cidade WHERE cid_codigoIBGE_CH = '3550308'),
   emp_grupotecnospeed_VC = 'torvelia', emp_servidortecnospeed_VC = 'localhost', emp_porta_VC = '0' WHERE emp_codigo_IN = 1;
@@ -391,7 +391,7 @@ UPDATE produto SET pro_ncm_VC = '61091000', pro_CSOSN_IN = 102, pro_origem_IN = 
 
 UPDATE produto SET pro_ncm_VC = '62034200', pro_CSOSN_IN = 102, pro_origem_IN = 0 WHERE pro_codigo_IN = 102;
 
--- Issue 16: the store and the carriers on the local service stand-in (stubs/servicos), a postal contract, labels through the carriers' integration
+-- The store and the carriers on the local service stand-in (stubs/servicos), a postal contract, labels through the carriers' integration
 UPDATE empresa SET emp_VTEX_baseurl_VC = 'http://127.0.0.1:8094/api', emp_VTEX_chave_VC = 'vtexappkey-torvelia', emp_VTEX_token_VC = 'TOKEN-LOJA',
   emp_VTEX_emailMapping_VC = '' WHERE emp_codigo_IN = 1;
 
@@ -410,7 +410,7 @@ INSERT INTO sigepcontrato (sig_descricao_VC, sig_cartaopostagem_VC, sig_ativo_BT
 
 INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES (2050, 1, 'Etiquetas pela integração da transportadora 1 = SIM', '1');
 
--- Issue 13: the sale's settings (SAT, pre-sale, price change, stock only), the next NFC-e number, the PDV warehouse; the seed sale finalized
+-- The sale's settings (SAT, pre-sale, price change, stock only), the next NFC-e number, the PDV warehouse; the seed sale finalized
 INSERT INTO global (glo_codigo_IN, glo_empresa_IN, glo_descricao_VC, glo_valor_VC) VALUES
   (1015, 1, 'Próximo Número NFC-e', '1'),
   (1041, 1, 'Utiliza SAT (CF-e) na Venda Balcão 1 = SIM | 2 = NÃO', '2'),

@@ -658,7 +658,7 @@ namespace BrasaTec
             CarregarPedido();
         }
 
-        #region Membros que faltavam (issue 15)
+        #region Estorno, filtros e listas
         /// <summary>Takes a finalized order back to the workshop: stock out again and its payable removed.</summary>
         private void btEstornar_Click(object sender, EventArgs e)
         {

@@ -871,7 +871,7 @@ namespace BrasaTec
             }
         }
 
-        #region Membros que faltavam (issue 15)
+        #region Abertura, cargas e parcelas
         /// <summary>
         /// Once per opening: fills the combos, builds both grids, loads the order when it has a
         /// code, and locks what the action does not change.

@@ -25,7 +25,7 @@ namespace BrasaTec.AcessoADados
             return int.Parse(dr["armazens"].ToString()) > 1;
         }
 
-        // Issue 16 (e-commerce)
+        // E-commerce
 
         /// <summary>The warehouse's ID in the store, "" when it has none.</summary>
         public string RetornaIDArmazem(int pCodigo)

@@ -247,7 +247,7 @@ namespace BrasaTec.AcessoADados
                 ") compras ORDER BY Data DESC", ref pDT, P("@cliente", pCliente), P("@produto", pProduto), P("@de", pDe), P("@ate", pAte));
         }
 
-        // Issue 8 (reports)
+        // Reports
 
         /// <summary>
         /// The delivery address of the client's order (end_* with the city as cid_nome_VC and
@@ -263,7 +263,7 @@ namespace BrasaTec.AcessoADados
                 "WHERE ped_codigo_IN = @pedido AND ped_cliente_IN = @cliente", ref pDR, P("@pedido", pPedido), P("@cliente", pCliente));
         }
 
-        // Issue 12 (NF-e)
+        // NF-e
 
         /// <summary>A delivery address with its city, UF and country, and the client's CNPJ or CPF.</summary>
         public void RetornaEnderecoClientePorCodigo(int pEndereco, ref DataRow pDR)
@@ -281,7 +281,7 @@ namespace BrasaTec.AcessoADados
                 P("@contribuinte", pContribuinte), P("@consumidor", pConsumidorFinal), P("@cliente", pCliente));
         }
 
-        // Issue 11 (orders)
+        // Orders
 
         /// <summary>The UF code of a delivery address; 0 when it has none.</summary>
         public int RetornaUFEndereco(int pEndereco)
@@ -322,7 +322,7 @@ namespace BrasaTec.AcessoADados
         {
             return Existe("SELECT cli_codigo_IN FROM cliente WHERE cli_codigo_IN = @cliente AND cli_ehvendabalcao_BT = 1", P("@cliente", pCliente));
         }
-        #region Venda balcão (issue 13)
+        #region Venda balcão
         public enum Enu_TipoDeBusca { TB_CODIGO, TB_NOME, TB_CNPJ_CPF }
 
         /// <summary>The active clients by code, by part of the name, or by the start of the CNPJ or CPF.</summary>

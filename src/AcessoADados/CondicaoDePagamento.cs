@@ -33,7 +33,7 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@parcelas", pDias.Split(';').Length));
         }
 
-        #region Venda balcão (issue 13)
+        #region Venda balcão
         /// <summary>The condition of pParcelas monthly instalments, created ("3X", "30;60;90") when missing.</summary>
         public int RetornaOuIncluiCondicaoPagamento(int pParcelas)
         {

@@ -22,7 +22,7 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT oes_codigo_IN, oes_descricao_VC FROM configuracaoes ORDER BY oes_descricao_VC", ref pDT);
         }
 
-        // Issue 12 (NF-e)
+        // NF-e
 
         /// <summary>The first entry operation (returns and reversals), 0 when there is none.</summary>
         public int RetornarOperacaoDeEntrada()

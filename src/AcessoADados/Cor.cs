@@ -38,7 +38,7 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("DELETE FROM cor WHERE cor_codigo_IN = @codigo", new MySqlParameter("@codigo", pCodigo));
         }
 
-        #region Pedido de facção (issue 15)
+        #region Pedido de facção
         public void RetornaCodigoCorPorAbreviatura(string pAbreviatura, ref DataRow pDR)
         {
             CN.ExecutarQuery("SELECT * FROM cor WHERE cor_abreviatura_VC = @abreviatura LIMIT 1", ref pDR, new MySqlParameter("@abreviatura", pAbreviatura));

@@ -33,7 +33,7 @@ namespace BrasaTec.AcessoADados
             return dr == null ? "" : dr["uf_abreviatura_CH"].ToString();
         }
 
-        // Issue 8 (reports)
+        // Reports
 
         /// <summary>The company's row with its UF abbreviation; null when there is none.</summary>
         public void RetornaEmpresaPorCodigo(int pCodigo, ref DataRow pDR)
@@ -43,7 +43,7 @@ namespace BrasaTec.AcessoADados
                 ref pDR, new MySqlParameter("@codigo", pCodigo));
         }
 
-        // Issue 12 (NF-e)
+        // NF-e
 
         private const string _DadosNFe = "SELECT empresa.*, IFNULL(uf_abreviatura_CH, '') AS uf_abreviatura_CH, IFNULL(uf_codigoIBGE_VC, '') AS uf_codigoIBGE_VC, " +
             "IFNULL(cid_codigoIBGE_CH, '') AS cid_codigoIBGE_CH, IFNULL(cid_nome_VC, emp_nomemunicipio_VC) AS cid_nome_VC, IFNULL(pai_codigoIBGE_CH, '1058') AS pai_codigoIBGE_CH " +
@@ -72,7 +72,7 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT emp_codigo_IN, CONCAT(emp_cnpj_VC, ' - ', emp_nomefantasia_VC) AS emp_cnpj_VC FROM empresa ORDER BY emp_codigo_IN", ref pDT);
         }
 
-        // Issue 11 (orders)
+        // Orders
 
         public int RetornaUFEmpresa(int pCodigo)
         {
@@ -80,7 +80,7 @@ namespace BrasaTec.AcessoADados
             return dr == null || dr["emp_uf_IN"].ToString() == "" ? 0 : int.Parse(dr["emp_uf_IN"].ToString());
         }
 
-        // Issue 16 (e-commerce)
+        // E-commerce
 
         /// <summary>The company's row, with the store's base URL and credentials.</summary>
         public void RetornaDadosDaEmpresa(int pCodigo, ref DataTable pDT)

@@ -33,7 +33,7 @@ namespace BrasaTec.AcessoADados
             return double.Parse(dr["saldo"].ToString());
         }
 
-        #region Movimentações, saldos e imagens (issue 10)
+        #region Movimentações, saldos e imagens
         /// <summary>
         /// The movements of products (mov_materiaprima_BT 0) and raw materials (1) with the
         /// columns Browser_Estoque reads; "produto" tells the kind, "Produto_mat" the item's code.
@@ -136,7 +136,7 @@ namespace BrasaTec.AcessoADados
         }
         #endregion
 
-        #region Pedido de facção (issue 15)
+        #region Pedido de facção
         /// <summary>
         /// A movement of the SKU of this product, colour and size: pQtdSaida leaves the warehouse,
         /// pQtdEntrada enters it (one of them above zero). The remaining arguments name the cost,
@@ -174,7 +174,7 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("DELETE FROM entradaparcialfaccao WHERE epf_pedidofaccao_IN = @pedido", new MySqlParameter("@pedido", pPedido));
         }
         #endregion
-        // Issue 11 (orders)
+        // Orders
 
         /// <summary>The balance of the product's colour and size in the warehouse.</summary>
         public double RetornarSaldoDisponivelEstoquePorProdutoCorTamanho_Novo(int pProduto, int pCor, int pTamanho, int pArmazem)
@@ -200,7 +200,7 @@ namespace BrasaTec.AcessoADados
             return double.Parse(dr["saldo"].ToString());
         }
 
-        #region Venda balcão (issue 13)
+        #region Venda balcão
 
         public double RetornarSaldoEstoqueProdutoCorTamanhoArmazem_NOVO(int pProduto, int pCor, int pTamanho, int pArmazem)
         {

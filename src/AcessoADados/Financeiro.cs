@@ -294,7 +294,7 @@ namespace BrasaTec.AcessoADados
             return Convert.ToInt32(dr["codigo"]);
         }
 
-        // Issue 11 (orders)
+        // Orders
 
         /// <summary>The order's payment status from its receivable instalments: 1 paid, 2 part paid, 3 open (no title: open).</summary>
         public void AtualizaStatusPagamentoPorPedido(long pPedido)

@@ -44,7 +44,7 @@ namespace BrasaTec.AcessoADados
                 ref pDT, new MySqlParameter("@pedido", pPedido), new MySqlParameter("@sku", pSku));
         }
 
-        // Issue 12 (NF-e)
+        // NF-e
 
         /// <summary>The total of an order's lines of one product, colour and size.</summary>
         public double RetornaValorTotalItemPedido(int pPedido, int pProduto, int pCor, int pTamanho)
@@ -56,7 +56,7 @@ namespace BrasaTec.AcessoADados
             return Convert.ToDouble(dr["total"]);
         }
 
-        // Issue 11: the order's items
+        // The order's items
 
         /// <summary>Writes one item of the order with its taxes; the e-commerce SKU is taken from the SKU, which takes its own code as that ID when it has none (as the cost update matches them).</summary>
         public void Incluir(long pPedido, int pSerie, int pProduto, double pQuantidade, double pPreco, double pTotal, int pArmazem, double pEstoque,
@@ -162,7 +162,7 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@nome", pNome), new MySqlParameter("@qtd", pQuantidade), new MySqlParameter("@preco", pPreco));
         }
 
-        // Issue 16 (e-commerce)
+        // E-commerce
 
         /// <summary>The order's items with their SKU's store code, description and EAN, for the carrier.</summary>
         public void RetornarTodosProdutosPorPedido(int pPedido, ref DataTable pDT, bool pSomenteNaoConferidos)

@@ -266,7 +266,7 @@ namespace BrasaTec.AcessoADados
                     r["ipc_custo_DB"], Convert.ToDouble(r["qtd"]) * Convert.ToDouble(r["ipc_custo_DB"]), r["ncm"], r["origem"] });
             return true;
         }
-        #region Venda balcão (issue 13)
+        #region Venda balcão
         /// <summary>
         /// An NF-e (model 55, series 1, not yet sent) of the counter sale with its client, totals and
         /// items (CFOP 5102, the products' NCM, CSOSN and origin); pCodigo gets the invoice's code and

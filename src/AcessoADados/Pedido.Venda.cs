@@ -5,7 +5,7 @@ using MySqlConnector;
 namespace BrasaTec.AcessoADados
 {
     /// <summary>
-    /// The sales order itself (issue 11): header, status (1 open, 2 in separation, 3 finalized,
+    /// The sales order itself: header, status (1 open, 2 in separation, 3 finalized,
     /// 4 deleted), instalments, copies and the pending remainder.
     /// </summary>
     partial class Pedido

@@ -279,7 +279,7 @@ namespace BrasaTec.AcessoADados
 
         }
 
-        // Issue 8 (reports)
+        // Reports
 
         public override void DefinirTabelaECampoPK()
         {

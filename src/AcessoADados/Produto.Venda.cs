@@ -2,7 +2,7 @@ using System.Data;
 
 namespace BrasaTec.AcessoADados
 {
-    /// <summary>What orders and quotes read of a product (issue 11): its CSOSN, its tax rates towards a client and the search by name.</summary>
+    /// <summary>What orders and quotes read of a product: its CSOSN, its tax rates towards a client and the search by name.</summary>
     partial class Produto
     {
         /// <summary>The CSOSN for a client that is no ICMS contributor; "102" when the product has none.</summary>

@@ -38,7 +38,7 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("SELECT pro_codigo_IN, pro_referencia_CH, pro_descricao_VC FROM produto ORDER BY pro_descricao_VC", ref pDT);
         }
 
-        #region Pedido de facção (issue 15)
+        #region Pedido de facção
         /// <summary>The product of this reference, of any supplier.</summary>
         public void RetornaroProdutoPorReferencia(string pReferencia, ref DataRow pDR)
         {
@@ -46,7 +46,7 @@ namespace BrasaTec.AcessoADados
         }
         #endregion
 
-        #region Cadastro de produto (issue 7)
+        #region Cadastro de produto
         /// <summary>Another product (not pCodigo) holds this reference.</summary>
         public bool ExisteReferenciaProduto(int pCodigo, string pReferencia)
         {
@@ -337,7 +337,7 @@ namespace BrasaTec.AcessoADados
         }
         #endregion
 
-        #region Busca, estoque e manutenção de produtos (issue 10)
+        #region Busca, estoque e manutenção de produtos
         /// <summary>The SQL condition of a product search by its kind (p: produto, s: produtocortamanho).</summary>
         private const string CondicaoBusca = "CASE @tipo WHEN 'Referência' THEN p.pro_referencia_CH = @texto WHEN 'Ean' THEN s.pct_codbarras_VC = @texto " +
             "WHEN 'Ref. Sku' THEN s.pct_referenciasku_VC = @texto WHEN 'Código Produto' THEN p.pro_codigo_IN = @texto WHEN 'Código SKU' THEN s.pct_codigo_IN = @texto " +
@@ -439,7 +439,7 @@ namespace BrasaTec.AcessoADados
                 P("@tabela", pTabela), P("@produto", pProduto), P("@preco", pPreco));
         }
         #endregion
-        // Issue 12 (NF-e)
+        // NF-e
 
         /// <summary>The NCM typed on an invoice item becomes the product's NCM.</summary>
         public void AtualizaNCMPorReferenciaSite(string pNCM, string pReferencia)

@@ -29,7 +29,7 @@ namespace BrasaTec.AcessoADados
                 ref pDT, new MySqlParameter("@produto", pProduto), new MySqlParameter("@cor", pCor));
         }
 
-        #region Pedido de facção (issue 15)
+        #region Pedido de facção
         public bool VerificaSeExixteProdutoCorTamanho(int pProduto, int pCor, int pTamanho)
         {
             DataRow dr = null;
@@ -39,7 +39,7 @@ namespace BrasaTec.AcessoADados
         }
         #endregion
 
-        #region Cadastro de SKUs (issue 7)
+        #region Cadastro de SKUs
         private const string CamposSku = "pct_ativo_BT = @ativo, pct_produto_IN = @produto, pct_tamanho_IN = @tamanho, pct_cor_IN = @cor, pct_estoqueminimo_IN = @minimo, pct_custo_DB = @custo, " +
             "pct_precode_DB = @de, pct_preco_DB = @preco, pct_codbarras_VC = @ean, pct_agrupartamanho_BT = @agrupar, pct_altura_DB = @altura, pct_largura_DB = @largura, " +
             "pct_comprimento_DB = @comprimento, pct_peso_DB = @peso, pct_referenciasku_VC = @refsku, pct_usuario_VC = @usuario, pct_descricaosku_VC = @descricao, pct_kit_BT = @kit, " +
@@ -167,7 +167,7 @@ namespace BrasaTec.AcessoADados
         }
         #endregion
 
-        // Issue 11 (orders)
+        // Orders
 
         /// <summary>The address of the SKU's first active image; "" when it has none.</summary>
         public string RetornaURLImagemProdutoPorSKU(int pSku)
@@ -219,7 +219,7 @@ namespace BrasaTec.AcessoADados
             CN.ExecutarQuery("UPDATE produtocortamanho SET pct_custo_DB = @custo, pct_preco_DB = IF(@preco = 1 AND pct_markup_DB > 0, ROUND(@custo * (1 + pct_markup_DB / 100), 2), pct_preco_DB) " +
                 "WHERE pct_codigo_IN = @sku", P("@custo", pCusto), P("@preco", pPrecoVenda), P("@sku", pSku));
         }
-        #region Venda balcão (issue 13)
+        #region Venda balcão
         /// <summary>The sale price of the product's colour and size; with colour and size 0 that of its first active SKU.</summary>
         public double RetornaPrecoVendaPorProdutoCorTamanho(int pProduto, int pCor, int pTamanho)
         {

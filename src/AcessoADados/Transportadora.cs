@@ -20,7 +20,7 @@ namespace BrasaTec.AcessoADados
                 ref pDR, P("@codigo", pCodigo));
         }
 
-        // Issue 16 (e-commerce)
+        // E-commerce
 
         public void RetornarTodastransportadorasAtivas(ref DataTable pDT)
         {

@@ -29,7 +29,7 @@ namespace BrasaTec.AcessoADados
                 "WHERE ved_codigo_IN = @codigo ORDER BY ive_codigo_IN", ref pDT, new MySqlParameter("@codigo", pCodigo));
         }
 
-        // Issue 12 (NF-e)
+        // NF-e
 
         /// <summary>The counter sale's buyer (Nome, CPF, CNPJ) and its items with the product's fiscal data.</summary>
         public void RetornarVendaParaNFCe(int pVenda, ref DataRow pDR, ref DataTable pItens)
@@ -57,7 +57,7 @@ namespace BrasaTec.AcessoADados
                 "WHERE mof_vendedor_IN > 0 AND par_baixado_BT = 0 AND ((@pedido > 0 AND mof_pedido_IN = @pedido) OR (@venda > 0 AND mof_vendabalcao_IN = @venda))",
                 new MySqlParameter("@pedido", pPedido), new MySqlParameter("@venda", pVendaBalcao));
         }
-        #region Venda balcão (issue 13)
+        #region Venda balcão
         private const string CamposVenda = "ved_caixa_IN = @caixa, ved_usuario_VC = @usuario, ved_cliente_IN = @cliente, ved_vendedor_IN = @vendedor, " +
             "ved_percentualdescontocliente_DB = @descontocliente, ved_percentualcomissaovendedor_DB = @comissao, ved_valorliquido_DB = @liquido, " +
             "ved_valordesconto_DB = @desconto, ved_valoracrescimo_DB = @acrescimo, ved_valordinheiro_DB = @dinheiro, ved_valorcheque_DB = @cheque, " +

@@ -86,7 +86,7 @@ namespace BrasaTec.AcessoADados
                 new MySqlParameter("@devolucao", pDevolucao), new MySqlParameter("@produto", pProduto), new MySqlParameter("@sku", pSku), new MySqlParameter("@numero", pNumero));
         }
 
-        #region Venda balcão (issue 13)
+        #region Venda balcão
 
         /// <summary>The products registered under the number.</summary>
         public void RetornarTodosRegistrosPorNumero(out DataTable pDT, string pNumero)

@@ -32,7 +32,7 @@ namespace BrasaTec.Properties
         internal static Bitmap confirma_pequeno { get { return Vazia(); } }
         internal static Bitmap exclamacao_menor { get { return Vazia(); } }
 
-        #region Pedido de facção (issue 15)
+        #region Pedido de facção
         internal static Bitmap bolaamarela { get { return Vazia(); } }
         internal static Bitmap quadradoverde { get { return Vazia(); } }
         #endregion

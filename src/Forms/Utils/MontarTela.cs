@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace BrasaTec.Forms.Utils
 {
-    /// <summary>Builds the plain controls the registry screens of issue 3 share.</summary>
+    /// <summary>Builds the plain controls the basic registry screens share.</summary>
     static class MontarTela
     {
         /// <summary>Size, place and colour of a plain registry window.</summary>

@@ -117,7 +117,7 @@ namespace BrasaTec.Forms.Utils
             return arquivo;
         }
 
-        #region Combos do cadastro de produto (issue 7)
+        #region Combos do cadastro de produto
         /// <summary>The brands; with pAdicionarSelecione a first empty row of code 0.</summary>
         public void PreencherComboMarca(ref ComboBox pCombo, bool pAdicionarSelecione)
         {
@@ -164,7 +164,7 @@ namespace BrasaTec.Forms.Utils
         }
         #endregion
 
-        #region Combos do estoque e da manutenção de produtos (issue 10)
+        #region Combos do estoque e da manutenção de produtos
         /// <summary>The product search kinds; with pNumeroRegistro also "Nº Registro", with pAdicionarSelecione a first empty item.</summary>
         public void PreencherComboTipoDeBusca_Produto(ref UltraCombo pCombo, bool pNumeroRegistro, bool pAdicionarSelecione)
         {
@@ -223,7 +223,7 @@ namespace BrasaTec.Forms.Utils
         }
         #endregion
 
-        #region Venda balcão (issue 13)
+        #region Venda balcão
         public void PreencherComboCorPorProdutoNovo(ref UltraCombo pCombo, int pProduto)
         {
             DataTable dt = new DataTable();

@@ -5,7 +5,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace BrasaTec.Forms.Utils
 {
-    /// <summary>The combos of the order screens (issue 11): carriers, order statuses, ES operations, and a product's colours and sizes.</summary>
+    /// <summary>The combos of the order screens: carriers, order statuses, ES operations, and a product's colours and sizes.</summary>
     partial class UtilForms
     {
         public void PreencherComboTransportadora(ref UltraCombo pCombo)
