@@ -317,7 +317,7 @@ namespace BrasaTec
                         String strMensagem = "";
 
                         //VALIDAÇÃO DE RESERVADO
-                        if((Int32)_EnuAcao == (Int32)Util_Ambiente.Enu_AcaoForm.Acao_Novo || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
+                        if(_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
                         {
                             if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido || chkVendaDireta.Checked)
                             {
@@ -361,7 +361,7 @@ namespace BrasaTec
                             return;
                         }
                         //CONFERÊNCIA DE ESTOQUE
-                        if ((Int32)_EnuAcao == (Int32)Util_Ambiente.Enu_AcaoForm.Acao_Novo || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido)
+                        if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido)
                         {
                             if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido || chkVendaDireta.Checked)
                             {
@@ -601,7 +601,7 @@ namespace BrasaTec
                 Cursor = Cursors.WaitCursor;
 
                 if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar ||
-                    (Int32)_EnuAcao == (Int32)Util_Ambiente.Enu_AcaoForm.Acao_Novo ||
+                    _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo ||
                     _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_FinalizarPedido ||   
                     _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Concluido ||
                     _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Em_Producao || 
@@ -773,7 +773,7 @@ namespace BrasaTec
                     }
                 }
 
-                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar || (Int32)_EnuAcao == (Int32)Util_Ambiente.Enu_AcaoForm.Acao_Novo)
+                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo)
                 {
                     if (chkVendaDireta.Checked)
                     {
@@ -795,7 +795,7 @@ namespace BrasaTec
                     }
                 }
 
-                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar || (Int32)_EnuAcao == (Int32)Util_Ambiente.Enu_AcaoForm.Acao_Novo)
+                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo)
                 { 
                     if (_pCodigoPedido != 0L)
                     {
@@ -1044,7 +1044,7 @@ namespace BrasaTec
                 }
                 catch
                 {
-                    if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar || (Int32)_EnuAcao == (Int32)Util_Ambiente.Enu_AcaoForm.Acao_Novo ||
+                    if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo ||
                         _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Em_Producao ||
                         _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Concluido ||
                         _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_GerarPedidoSugestaoProducao)
