@@ -120,8 +120,8 @@ namespace BrasaTec.Forms.CadastroNatureza
         {
             try
             {
-                // The name is required for the enum's zero value and for Acao_Alterar only.
-                if (_EnuAcao == 0
+                // The name is required for Acao_Novo and Acao_Alterar only.
+                if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Novo
                     || _EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Alterar)
                 {
 
