@@ -1,4 +1,4 @@
--- Schema of the ERP database at version 14.5.4, the newest that AtualizarBD.2.cs reaches.
+-- Schema of the ERP database at version 14.5.4, the newest that AtualizarBD.Versoes.cs reaches.
 -- Column suffixes give the types: _IN int, _VC varchar, _CH char, _DB double, _DT datetime,
 -- _BT tinyint (TINYINT(1) where the code reads it as True/False, TINYINT where it reads 1/0).
 

@@ -1,5 +1,5 @@
 /*
- * The rest of the product form's layout: InitializeComponent (CadastroDeProduto.7.cs) constructs
+ * The rest of the product form's layout: InitializeComponent (CadastroDeProduto.Controles.cs) constructs
  * every control and configures the first ones, then calls these parts in order. They place the
  * remaining controls on the eleven tabs of tabCadProduto, wire the handlers the other pieces
  * define, and resume the layout that InitializeComponent suspended.

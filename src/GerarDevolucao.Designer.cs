@@ -74,7 +74,7 @@ namespace BrasaTec
         private System.Windows.Forms.ToolStripStatusLabel tooUsuario;
         private System.Windows.Forms.ToolStripStatusLabel tooVersao;
 
-        /// <summary>The controls GerarDevolucao.cs and .2.cs use: origin and customer, refund options, return and exchange tabs, totals.</summary>
+        /// <summary>The controls GerarDevolucao.cs and GerarDevolucao.Eventos.cs use: origin and customer, refund options, return and exchange tabs, totals.</summary>
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

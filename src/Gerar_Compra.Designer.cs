@@ -103,7 +103,7 @@ namespace BrasaTec
             base.Dispose(disposing);
         }
 
-        /// <summary>The controls Gerar_Compra.cs and .2.cs use: supplier and order header, item entry and grid, finance, totals.</summary>
+        /// <summary>The controls Gerar_Compra.cs and Gerar_Compra.Itens.cs use: supplier and order header, item entry and grid, finance, totals.</summary>
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
