@@ -907,26 +907,32 @@ namespace BrasaTec.Forms.Principal
         private void CarregaTabelaPrecoProduto(int pProduto, double pCusto)
         {
             _CarregandoDados = true;
-            GridTabPreco.Columns.Clear();
-            GridTabPreco.AllowUserToAddRows = false;
-            GridTabPreco.AllowUserToDeleteRows = false;
-            GridTabPreco.Columns.Add("Código", "Código");
-            GridTabPreco.Columns.Add("Tabela", "Tabela");
-            GridTabPreco.Columns.Add("Preço", "Preço");
-            GridTabPreco.Columns.Add("Custo", "Custo");
-            GridTabPreco.Columns.Add("Margem L.", "Margem L.");
-            GridTabPreco.Columns["Código"].Visible = false;
-            GridTabPreco.Columns["Preço"].DefaultCellStyle.Format = "c";
-            GridTabPreco.Columns["Preço"].DefaultCellStyle.BackColor = Color.Yellow;
-            GridTabPreco.Columns["Custo"].DefaultCellStyle.Format = "c";
-            GridTabPreco.Columns["Margem L."].DefaultCellStyle.Format = "p";
-            foreach (DataGridViewColumn c in GridTabPreco.Columns) c.ReadOnly = c.Name != "Preço";
+            try
+            {
+                GridTabPreco.Columns.Clear();
+                GridTabPreco.AllowUserToAddRows = false;
+                GridTabPreco.AllowUserToDeleteRows = false;
+                GridTabPreco.Columns.Add("Código", "Código");
+                GridTabPreco.Columns.Add("Tabela", "Tabela");
+                GridTabPreco.Columns.Add("Preço", "Preço");
+                GridTabPreco.Columns.Add("Custo", "Custo");
+                GridTabPreco.Columns.Add("Margem L.", "Margem L.");
+                GridTabPreco.Columns["Código"].Visible = false;
+                GridTabPreco.Columns["Preço"].DefaultCellStyle.Format = "c";
+                GridTabPreco.Columns["Preço"].DefaultCellStyle.BackColor = Color.Yellow;
+                GridTabPreco.Columns["Custo"].DefaultCellStyle.Format = "c";
+                GridTabPreco.Columns["Margem L."].DefaultCellStyle.Format = "p";
+                foreach (DataGridViewColumn c in GridTabPreco.Columns) c.ReadOnly = c.Name != "Preço";
 
-            DataTable dt = new DataTable();
-            new AcessoADados.Produto().RetornaTabelasDePrecoPorProduto(pProduto, ref dt);
-            foreach (DataRow r in dt.Rows)
-                GridTabPreco.Rows.Add(int.Parse(r["tpr_codigo_IN"].ToString()), r["tpr_descricao_VC"].ToString(), double.Parse(r["preco"].ToString()), pCusto, 0d);
-            _CarregandoDados = false;
+                DataTable dt = new DataTable();
+                new AcessoADados.Produto().RetornaTabelasDePrecoPorProduto(pProduto, ref dt);
+                foreach (DataRow r in dt.Rows)
+                    GridTabPreco.Rows.Add(int.Parse(r["tpr_codigo_IN"].ToString()), r["tpr_descricao_VC"].ToString(), double.Parse(r["preco"].ToString()), pCusto, 0d);
+            }
+            finally
+            {
+                _CarregandoDados = false;
+            }
             CalcularPercentualGanhoTabPreco();
         }
 
