@@ -491,6 +491,7 @@ namespace BrasaTec
             GridProdutosEmFaccao.AllowUserToDeleteRows = false;
             GridProdutosEmFaccao.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
+            GridProdutosEmFaccao.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridProdutosEmFaccao_CellFormatting);
             GridProdutosEmFaccao.CellFormatting += new DataGridViewCellFormattingEventHandler(GridProdutosEmFaccao_CellFormatting);
         }
 
@@ -652,6 +653,7 @@ namespace BrasaTec
             GridPedidos.AllowUserToAddRows = false;
             GridPedidos.AllowUserToDeleteRows = false;
             GridPedidos.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            GridPedidos.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridPedidos_CellFormatting);
             GridPedidos.CellFormatting += new DataGridViewCellFormattingEventHandler(GridPedidos_CellFormatting);
             // Orders load last, once the columns, their styles and the formatting handler are all
             // in place.

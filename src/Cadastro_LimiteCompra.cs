@@ -245,6 +245,7 @@ namespace BrasaTec
             this.Grid.AllowUserToAddRows = false;
             this.Grid.AllowUserToDeleteRows = false;
             this.Grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            this.Grid.CellFormatting -= new DataGridViewCellFormattingEventHandler(this.Grid_CellFormatting);
             this.Grid.CellFormatting += new DataGridViewCellFormattingEventHandler(this.Grid_CellFormatting);
         }
 

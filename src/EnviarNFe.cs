@@ -326,6 +326,7 @@ namespace BrasaTec
 
             GRID.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
+            GRID.CellFormatting -= new DataGridViewCellFormattingEventHandler(GRID_CellFormatting);
             GRID.CellFormatting += new DataGridViewCellFormattingEventHandler(GRID_CellFormatting);
         }
 

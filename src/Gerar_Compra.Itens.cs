@@ -174,6 +174,7 @@ namespace BrasaTec
 
             // This is hooked after the columns exist, so the handler can rely on column 0 being
             // the status image column.
+            GridProduto_MateriaPrima.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridProduto_MateriaPrima_CellFormatting);
             GridProduto_MateriaPrima.CellFormatting += new DataGridViewCellFormattingEventHandler(GridProduto_MateriaPrima_CellFormatting);
         }
         private void GridProduto_MateriaPrima_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)

@@ -547,6 +547,7 @@ namespace BrasaTec.Forms.Principal
             GridMovimentacao.AllowUserToDeleteRows = false;
 
             GridMovimentacao.SelectionMode = DataGridViewSelectionMode.CellSelect;
+            GridMovimentacao.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridMovimentacao_CellFormatting);
             GridMovimentacao.CellFormatting += new DataGridViewCellFormattingEventHandler(GridMovimentacao_CellFormatting);
             this.Controls.Add(GridMovimentacao);
         }

@@ -24,15 +24,15 @@ namespace BrasaTec.Forms.Principal {
             GridDespesas.Columns.Clear();
 
             try {                
-                // If a resource fails to load, the ArgumentException skips the remaining
-                // assignments and those icon fields keep whatever they held before. Grid setup
-                // still continues.
-                bolaVermelha = new Bitmap(BrasaTec.Properties.Resources.bolavermelha);
-                bolaazul = new Bitmap(BrasaTec.Properties.Resources.bolaazul);
-                aberto = new Bitmap(BrasaTec.Properties.Resources.tituloaberto);
-                baixado = new Bitmap(BrasaTec.Properties.Resources.titulobaixado);
-                vencido = new Bitmap(BrasaTec.Properties.Resources.triangulovermelho);
-                noprazo = new Bitmap(BrasaTec.Properties.Resources.trianguloverde);
+                // Each icon is loaded only while its field is still unset. If a resource fails to
+                // load, the ArgumentException skips the remaining assignments and those icon
+                // fields keep whatever they held before. Grid setup still continues.
+                bolaVermelha = bolaVermelha ?? new Bitmap(BrasaTec.Properties.Resources.bolavermelha);
+                bolaazul = bolaazul ?? new Bitmap(BrasaTec.Properties.Resources.bolaazul);
+                aberto = aberto ?? new Bitmap(BrasaTec.Properties.Resources.tituloaberto);
+                baixado = baixado ?? new Bitmap(BrasaTec.Properties.Resources.titulobaixado);
+                vencido = vencido ?? new Bitmap(BrasaTec.Properties.Resources.triangulovermelho);
+                noprazo = noprazo ?? new Bitmap(BrasaTec.Properties.Resources.trianguloverde);
             } catch (ArgumentException) {
                 MessageBox.Show("Não foi possível carregar as imagens.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -243,8 +243,9 @@ namespace BrasaTec.Forms.Principal {
 
             GridDespesas.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
-            // The handler is added each time this method runs. It turns the status codes in
-            // columns 0 to 2 into icons.
+            // The handler is removed before it is added, so the designer's subscription and each
+            // rebuild leave a single one. It turns the status codes in columns 0 to 2 into icons.
+            GridDespesas.CellFormatting -= new DataGridViewCellFormattingEventHandler(GridDespesas_CellFormatting);
             GridDespesas.CellFormatting += new DataGridViewCellFormattingEventHandler(GridDespesas_CellFormatting);
             
             // These columns are hidden but keep their data. "SeqParcela" and the other code
