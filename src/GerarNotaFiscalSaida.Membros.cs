@@ -491,7 +491,8 @@ namespace BrasaTec
             {
                 if (txtClaveEletronica.Text == "") return;
                 string arquivo = @"C:\Torvelia\Sefaz\Notas\ENVIO_" + txtClaveEletronica.Text + ".pdf";
-                new WebClient().DownloadFile(new NFe_4_0().DownloadXML_NFE_NFCe_CFe_PDF_IMPRIME("nfe", txtClaveEletronica.Text), arquivo);
+                using (WebClient wc = new WebClient())
+                    wc.DownloadFile(new NFe_4_0().DownloadXML_NFE_NFCe_CFe_PDF_IMPRIME("nfe", txtClaveEletronica.Text), arquivo);
                 Process.Start("xdg-open", "\"" + arquivo + "\"");
             }
             catch (Exception ex)

@@ -362,7 +362,8 @@ namespace BrasaTec
                     new XDocument(new XElement("nfeProc", new XElement("NFe", infNFe),
                         new XElement("protNFe", new XElement("infProt", new XElement("chNFe", chave))))).Save(Path.Combine(pPasta, chave + "-nfe.xml"));
                     if (pComPDF)
-                        new WebClient().DownloadFile(DownloadXML_NFE_NFCe_CFe_PDF_IMPRIME(pTipo, chave), Path.Combine(pPasta, chave + ".pdf"));
+                        using (WebClient wc = new WebClient())
+                            wc.DownloadFile(DownloadXML_NFE_NFCe_CFe_PDF_IMPRIME(pTipo, chave), Path.Combine(pPasta, chave + ".pdf"));
                     total++;
                 }
                 return total == 0 ? "Nenhuma NFe autorizada no período." : "Ok";

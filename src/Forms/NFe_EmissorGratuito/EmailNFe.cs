@@ -60,7 +60,9 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                     return;
                 }
                 spdManagerClientX.spdNFeClientX nfe = new spdManagerClientX.spdNFeClientX { CNPJ = StrCNPJ, Grupo = StrGrupo, Login = StrLogin, Senha = StrSenha, Servidor = StrServidor, Porta = StrPorta };
-                byte[] danfe = new WebClient().DownloadData(nfe.Executar("IMPRIME", "grupo=" + StrGrupo + "\r\ncnpj=" + StrCNPJ + "\r\nchavenota=" + Chave + "\r\nurl=1"));
+                byte[] danfe;
+                using (WebClient wc = new WebClient())
+                    danfe = wc.DownloadData(nfe.Executar("IMPRIME", "grupo=" + StrGrupo + "\r\ncnpj=" + StrCNPJ + "\r\nchavenota=" + Chave + "\r\nurl=1"));
                 using (MailMessage mensagem = new MailMessage("nfe-" + StrCNPJ + "@nfe.local", txtEmail.Text.Trim()))
                 {
                     mensagem.Subject = "NF-e " + Chave;

@@ -250,7 +250,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 // Removes the PDF left by an earlier print of the same key before downloading
                 // again.
                 if (File.Exists(@"C:\Torvelia\Sefaz\Notas\CORRECAO_" + strChave + ".pdf")) File.Delete(@"C:\Torvelia\Sefaz\Notas\CORRECAO_" + strChave + ".pdf");
-                cWeb.DownloadFile(strURL, @"C:\Torvelia\Sefaz\Notas\CORRECAO_" + strChave + ".pdf");
+                using (cWeb)
+                    cWeb.DownloadFile(strURL, @"C:\Torvelia\Sefaz\Notas\CORRECAO_" + strChave + ".pdf");
 
                 string str = @"C:\Torvelia\Sefaz\Notas\CORRECAO_" + strChave + ".pdf";
                 Process.Start("xdg-open", "\"" + str + "\"");

@@ -94,7 +94,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                         continue;
                     string chave = dr.Cells["Chave Eletrônica"].Value.ToString();
                     string url = NFe.Executar("IMPRIME", "grupo=" + _strGrupo + "\r\ncnpj=" + _strCNPJ + "\r\nchavenota=" + chave + "\r\nurl=1");
-                    UtilGeral.GravarArquivo(Path.Combine(_strDiretorioNotas, "ENVIO_" + chave + ".pdf"), new WebClient().DownloadData(url));
+                    using (WebClient wc = new WebClient())
+                        UtilGeral.GravarArquivo(Path.Combine(_strDiretorioNotas, "ENVIO_" + chave + ".pdf"), wc.DownloadData(url));
                     new Pedido().AlterarStatusParaImpresso(int.Parse(dr.Cells["NFe"].Value.ToString()));
                     SetControlPropertyValue(pgbDownloadNFe, "Value", ++baixadas);
                 }

@@ -181,6 +181,7 @@ namespace BrasaTec.Forms.Principal
             frmPedido.Codigo = id;
             frmPedido.Acao = pAcao;
             frmPedido.ShowDialog();
+            frmPedido.Dispose();
             btAtualizar_Click(this, EventArgs.Empty);
             LocalizarPedido(id);
         }
