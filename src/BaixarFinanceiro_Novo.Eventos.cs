@@ -788,6 +788,8 @@ namespace BrasaTec
 
             int intCodigoPagamento = 0;
 
+            // "Outros" takes its payment-form code and name from the combo box, so a payment
+            // form must be selected before any row is added.
             if (double.Parse(txtOutros.Text.Replace("R$", "")) > 0 && cmbFormaPagamento.Text == "")
             {
                 MessageBox.Show("Informe a forma de pagamento.", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -866,17 +868,6 @@ namespace BrasaTec
 
             if (double.Parse(txtOutros.Text.Replace("R$", "")) > 0)
             {
-                // "Outros" takes its payment-form code and name from the combo box, so a payment
-                // form must be selected first.
-                if(cmbFormaPagamento.Text == "")
-                {
-                    MessageBox.Show("Informe a forma de pagamento.", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    cmbFormaPagamento.Focus();
-                    // The same check runs before any row is added, so no row for cash, credit,
-                    // cheque or card is in GridBaixas when this return is reached.
-                    return;
-                }
-
                 intCodigoPagamento = int.Parse(cmbFormaPagamento.Value.ToString());
                 nomePagamento = cmbFormaPagamento.Text;
                 GridBaixas.Rows.Add(new object[] { 0,
