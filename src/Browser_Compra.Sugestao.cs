@@ -136,9 +136,8 @@ namespace BrasaTec
                                                         int.Parse(item.Cells["Sku"].Value.ToString()));
                 }
             }
-            // Marks are recorded by codProduto before the refresh and reapplied after it. Because
-            // CheckCampos matches on codProduto alone, marking one colour/size row of a product
-            // re-marks every row of that product.
+            // Marks are recorded by Sku before the refresh and reapplied after it, so each
+            // colour/size row keeps its own mark.
             this.chkEmContacao.Checked = true;
             CapturaCheck();
             btAtualizar_Click(sender, e);
@@ -160,7 +159,7 @@ namespace BrasaTec
                     {
                         // Every row with a matching code is marked, so duplicate codes in
                         // _strPrdutosCheck have no extra effect.
-                        if (item.Cells["codProduto"].Value.ToString() == Linha.ToString())
+                        if (item.Cells["Sku"].Value.ToString() == Linha.ToString())
                         { item.Cells[1].Value = true; }
                     }
                 }
@@ -175,7 +174,7 @@ namespace BrasaTec
                 {
                     // This builds a comma list with no trailing comma, for example "12,40", and
                     // leaves it empty when nothing is marked.
-                    _strPrdutosCheck += (_strPrdutosCheck != "" ? "," : "") + item.Cells["codProduto"].Value.ToString();
+                    _strPrdutosCheck += (_strPrdutosCheck != "" ? "," : "") + item.Cells["Sku"].Value.ToString();
                 }
             }
         }
@@ -374,16 +373,15 @@ namespace BrasaTec
 
         private void chkFiltrarMarcados_CheckedChanged(object sender, EventArgs e)
         {
-            // The code list is cleared only when the filter is switched off. When it is switched
-            // on, codes are appended to the current contents.
-            if (!chkFiltrarMarcados.Checked)
-                _strCodProduto = "";
+            // The code list is rebuilt on every switch: switched on, it holds the marked
+            // products; switched off, it stays empty and the whole list is shown again.
+            _strCodProduto = "";
 
             try
             {
                 foreach (DataGridViewRow dr in GridSugestaoCompra.Rows)
                 {
-                    if (bool.Parse(dr.Cells[1].Value.ToString()))
+                    if (chkFiltrarMarcados.Checked && bool.Parse(dr.Cells[1].Value.ToString()))
                     {
                         // The list is appended to, then the trailing comma is trimmed. Marked 12
                         // and 40 give "12,40,", which becomes "12,40".

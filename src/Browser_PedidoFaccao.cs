@@ -185,12 +185,13 @@ namespace BrasaTec
                     MessageBox.Show("Nenhum registro selecionado", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                else if (int.Parse(GridPedidos.CurrentRow.Cells[0].Value.ToString()) == 2)
+                // The status is read from the grid of the tab that is showing, as the order number is.
+                else if (int.Parse((tabFaccao.SelectedIndex == 0 ? GridPedidos : GridProdutosEmFaccao).CurrentRow.Cells[0].Value.ToString()) == 2)
                 {
                     MessageBox.Show("Registro já encontra-se finalizado.", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                else if (int.Parse(GridPedidos.CurrentRow.Cells[0].Value.ToString()) == 3)
+                else if (int.Parse((tabFaccao.SelectedIndex == 0 ? GridPedidos : GridProdutosEmFaccao).CurrentRow.Cells[0].Value.ToString()) == 3)
                 {
                     MessageBox.Show("Registro já encontra-se excluído.", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;

@@ -225,15 +225,17 @@ namespace BrasaTec
                         return;
                     }
 
-                    // The code is read from the row before the row is removed. The re-add below
+                    // The code is read from the row before the row is re-added. The re-add below
                     // carries it into the new row, so the edited address keeps its stored
-                    // identity.
+                    // identity. The old row goes only once the re-add took place; otherwise the
+                    // edit stays open with the old row in the grid.
                     _intCodigoEndereco = int.Parse(GridEndereco.CurrentRow.Cells["CodigoEndereco"].Value.ToString());
 
-                    GridEndereco.Rows.Remove(GridEndereco.CurrentRow);
-
-
+                    DataGridViewRow linhaAlterada = GridEndereco.CurrentRow;
+                    int intLinhas = GridEndereco.Rows.Count;
                     btAdicionar_Click(sender, e);
+                    if (GridEndereco.Rows.Count == intLinhas) return;
+                    GridEndereco.Rows.Remove(linhaAlterada);
                     GridEndereco.Enabled = true;
                     btAdicionarEndereco.Enabled = true;
                     btAlterarEndereco.Text = "    Alterar";

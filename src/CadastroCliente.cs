@@ -508,6 +508,7 @@ namespace BrasaTec
                     }
                     else
                     {
+                        _cliente.CancelarTransacao();
                         MessageBox.Show("Não é possível excluir o cliente, pois o mesmo possui vínculo com o sistema.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
@@ -535,10 +536,10 @@ namespace BrasaTec
                 // open so the user can correct the input.
                 Close();
             }
-            catch (InvalidCastException ex)
+            catch (Exception ex)
             {
-                // An InvalidCastException raised during the save rolls back the whole transaction,
-                // including the customer and its addresses, and the message is shown to the user.
+                // An exception raised during the save rolls back the whole transaction, including
+                // the customer and its addresses, and the message is shown to the user.
                 _cliente.CancelarTransacao();
                 MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

@@ -771,9 +771,6 @@ namespace BrasaTec
                     // The label is updated for every image row, whatever its STATUS.
                     produtoCorTamanho.AtualizarInforImagegem(int.Parse(row["Codigo"].ToString()), row["Label Imagem"].ToString());
                 }
-                // The image table is dropped after processing. The form closes on success, so
-                // these rows are not written again.
-                _DTProdutoCorTamanhoImagem = null;
                 #endregion
 
                 // Cost is only recalculated here when the product does not use a grid.
@@ -831,6 +828,10 @@ namespace BrasaTec
                 if (_EnuAcao == Util_Ambiente.Enu_AcaoForm.Acao_Excluir)
                     _Produto.Excluir(_intCodigo);
                 _Produto.ConfirmarTransacao();
+                // The image table is dropped once the save is committed. The form closes on
+                // success, so these rows are not written again; a failed save keeps them for the
+                // next try.
+                _DTProdutoCorTamanhoImagem = null;
                 // The stock prompt appears only for new products not opened from an NF-e. It runs
                 // after the commit, so the stock form sees the stored product.
                 if (!ProdutoDeNFe)

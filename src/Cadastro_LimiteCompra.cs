@@ -571,10 +571,17 @@ namespace BrasaTec
         private void txtValorLimite_Leave(object sender, EventArgs e)
         {
             // The text is reformatted as currency only when its value is above zero, so "R$ 0,00"
-            // stays as typed.
-            if (double.Parse(this.txtValorLimite.Text.Replace("R$", "").Replace("R", "").Replace("$", "")) > 0.0)
+            // stays as typed. Text that does not parse, an empty box among it, is left unchanged,
+            // as in txtValorLimite_Validated.
+            try
             {
-                this.txtValorLimite.Text = Convert.ToDouble(this.txtValorLimite.Text.Replace("R$", "").Replace("R", "").Replace("$", "")).ToString("C");
+                if (double.Parse(this.txtValorLimite.Text.Replace("R$", "").Replace("R", "").Replace("$", "")) > 0.0)
+                {
+                    this.txtValorLimite.Text = Convert.ToDouble(this.txtValorLimite.Text.Replace("R$", "").Replace("R", "").Replace("$", "")).ToString("C");
+                }
+            }
+            catch
+            {
             }
         }
 

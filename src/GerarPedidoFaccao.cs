@@ -627,8 +627,7 @@ namespace BrasaTec
         }
 
         /// <summary>
-        /// Exceptions are shown and swallowed here, so the caller cannot tell whether the items
-        /// were saved.
+        /// Exceptions go on to the caller, whose catch cancels the transaction and shows them.
         /// </summary>
         private void IncluirAlterarItens()
         {
@@ -670,9 +669,9 @@ namespace BrasaTec
                 
 
             }
-            catch (Exception Erro)
+            catch (Exception)
             {
-                MessageBox.Show(Erro.Message);
+                throw;
 
             }
         }

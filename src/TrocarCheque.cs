@@ -481,6 +481,8 @@ namespace BrasaTec
 
                 // Refresh first so txtValorCheque matches the current grid before it is compared.
                 CalculaTotal();
+                // An empty cash box counts as zero, as it does in CalculaTotal.
+                if (txtValorDinheiro.Text.Replace("R$", "") == "") txtValorDinheiro.Text = "R$ 0,00";
 
                 #region Validação
 

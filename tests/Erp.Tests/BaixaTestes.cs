@@ -359,6 +359,13 @@ namespace Erp.Tests
             var tecla = new KeyPressEventArgs('a');
             Tela.Invocar(troca, "txtValorDinheiro_KeyPress", null, tecla);
             Assert.Equal((char)0, tecla.KeyChar);
+
+            // A cheque-only exchange saves with the cash box left empty.
+            Tela.Mensagens(() => Tela.Clicar(troca, "btAdiconar_Click"), f => NovoCheque(f, "4", "300"));
+            Tela.Campo<ComboBox>(troca, "cmbBanco").SelectedValue = 1;
+            Tela.Campo<TextBox>(troca, "txtValorDinheiro").Text = "";
+            Tela.Mensagens(() => Tela.Clicar(troca, "btSalvar_Click"));
+            Assert.True(troca.Confirmou);
         }
     }
 }

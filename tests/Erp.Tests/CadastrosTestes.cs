@@ -119,8 +119,14 @@ namespace Erp.Tests
         [Fact]
         public void NaturezaComFilhosOuTitulosNaoSeExclui()
         {
-            var cad = new CadastroNatureza { Acao = Acao.Acao_Excluir, Codigo = 1 };
-            cad.Show();
+            // Deleting starts from the selected nature of the list.
+            var browser = new Browser_Natureza();
+            browser.Show();
+            Tela.Invocar(browser, "Browser_Natureza_Activated", null, EventArgs.Empty);
+            var arvore = Tela.Campo<TreeView>(browser, "treeViewNatureza");
+            arvore.SelectedNode = arvore.Nodes[0];
+            Tela.Mensagens(() => Tela.Campo<Button>(browser, "btExcluir").PerformClick());
+            var cad = Tela.Abertas().OfType<CadastroNatureza>().Single();
             var msgs = Tela.Mensagens(() => Tela.Clicar(cad, "btSalvar_Click"));
             Assert.Contains(msgs, m => m.StartsWith("Não é possível excluir"));
             Assert.Equal(1, Contar("SELECT COUNT(*) FROM natureza WHERE nat_codigo_IN = 1"));
@@ -154,6 +160,15 @@ namespace Erp.Tests
             Assert.Contains("Operação realizada com sucesso.", msgs);
             Assert.Equal(4, Contar("SELECT COUNT(*) FROM ncm_mva_icms INNER JOIN ncm ON ncm_codigo_IN = enc_ncm_IN WHERE ncm_NCM_VC = '64029990' AND enc_calcula_ST = 0"));
             Assert.Equal(18, Convert.ToDouble(BancoDeTeste.Valor("SELECT enc_ST_icms_Interno_DB FROM ncm_mva_icms INNER JOIN uf ON uf_codigo_IN = enc_uf_IN INNER JOIN ncm ON ncm_codigo_IN = enc_ncm_IN WHERE ncm_NCM_VC = '64029990' AND uf_abreviatura_CH = 'SP'")));
+
+            // A save that fails is reported and leaves nothing behind.
+            cad = new CadastrarNCM { Acao = Acao.Acao_Novo };
+            cad.Show();
+            Tela.Campo<TextBox>(cad, "txtNCM").Text = "64039990";
+            Tela.Campo<TextBox>(cad, "txtDescricaodoNCM").Text = "BOTAS";
+            Tela.Campo<TextBox>(cad, "txtIPI").Text = "5,,0";
+            Assert.Single(Tela.Mensagens(() => Tela.Clicar(cad, "btSalvar_Click")));
+            Assert.Equal(0, Contar("SELECT COUNT(*) FROM ncm WHERE ncm_NCM_VC = '64039990'"));
         }
 
         [Fact]

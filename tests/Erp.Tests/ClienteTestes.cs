@@ -124,6 +124,13 @@ namespace Erp.Tests
             Tela.Sim(() => Tela.Clicar(frm, "btExcluirEndereco_Click"));
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal("1", BancoDeTeste.Valor("SELECT COUNT(*) FROM enderecoentrega WHERE end_cliente_IN = 1").ToString());
+
+            // A save that fails on a mistyped limit is reported and rolled back.
+            frm = Abrir(Util_Ambiente.Enu_AcaoForm.Acao_Alterar, 1);
+            C<TextBox>(frm, "txtNomeDoCliente").Text = "MARIA SOUZA";
+            C<TextBox>(frm, "txtLimiteCredito").Text = "R$ 1,,00";
+            Assert.Single(Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click")));
+            Assert.Equal("MARIA DA SILVA SOUZA", BancoDeTeste.Valor("SELECT cli_nome_VC FROM cliente WHERE cli_codigo_IN = 1"));
         }
 
         [Fact]

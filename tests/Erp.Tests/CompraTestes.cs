@@ -164,6 +164,10 @@ namespace Erp.Tests
             Tela.Mensagens(() => Tela.Clicar(limite, "btAdicionarCorTamanho_Click"));
             Assert.Equal(100, D("SELECT lmc_valor_DB FROM limitecompra"));
             Assert.Contains("Período de datas já incluído.", Tela.Mensagens(() => Tela.Clicar(limite, "btAdicionarCorTamanho_Click")));
+            // A limit box emptied and left stays as it is.
+            C<TextBox>(limite, "txtValorLimite").Text = "";
+            Tela.Invocar(limite, "txtValorLimite_Leave", null, EventArgs.Empty);
+            Assert.Equal("", C<TextBox>(limite, "txtValorLimite").Text);
 
             // A new order above what is left warns (Acao_Novo), and No stops the save.
             Gerar_Compra frm = Abrir(new Gerar_Compra { Acao = Acao.Acao_Novo, CompraProduto = true });
@@ -195,9 +199,21 @@ namespace Erp.Tests
             Assert.Equal(2, grid.Rows.Count);
             DataGridViewRow camiseta = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["codProduto"].Value.ToString() == "101");
             Assert.Equal(5.0, Convert.ToDouble(camiseta.Cells["Comprar"].Value));
-            camiseta.Cells[1].Value = true;
+            string sku = camiseta.Cells["Sku"].Value.ToString();
+            foreach (DataGridViewRow r in grid.Rows) r.Cells[1].Value = true;
             Tela.Mensagens(() => Tela.Clicar(lista, "btSalvarItensSugestao_Click"), null, t => DialogResult.No);
+            Assert.Equal(2, D("SELECT COUNT(*) FROM sugestaocompra"));
+
+            // Deleting one size leaves the other size of the product unmarked.
+            foreach (DataGridViewRow r in grid.Rows) r.Cells[1].Value = r.Cells["Sku"].Value.ToString() == sku;
+            Tela.Mensagens(() => Tela.Clicar(lista, "btCancelarCotacao_Click"), null, t => DialogResult.Yes);
             Assert.Equal(1, D("SELECT COUNT(*) FROM sugestaocompra"));
+            Assert.False((bool)grid.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
+
+            // The marked-only filter switched on, off and on again still lists the product.
+            CheckBox marcados = C<CheckBox>(lista, "chkFiltrarMarcados");
+            grid.Rows[0].Cells[1].Value = true;
+            Tela.Mensagens(() => { marcados.Checked = true; marcados.Checked = false; marcados.Checked = true; });
             Assert.Single(grid.Rows.Cast<DataGridViewRow>());
 
             grid.Rows[0].Cells[1].Value = true;

@@ -158,6 +158,14 @@ namespace Erp.Tests
             C<OpenFileDialog>(frm, "ofdLocalizarXML").FileName = arquivo;
             Assert.Contains("Atualização de Rastreamento, realizada com sucesso.", Tela.Mensagens(() => Tela.Clicar(frm, "btImportarPlanilhaRastreamento_Click")));
             Assert.Equal("BR123456785BR", V("SELECT ped_codigorastreamento_VC FROM pedido WHERE ped_codigo_IN = 2"));
+
+            // A workbook without the RASTREAMENTO sheet is reported, not passed over in silence.
+            using (ClosedXML.Excel.XLWorkbook pasta = new ClosedXML.Excel.XLWorkbook())
+            {
+                pasta.AddWorksheet("PLANILHA").Cell(1, 1).Value = "cep";
+                pasta.SaveAs(arquivo);
+            }
+            Assert.Single(Tela.Mensagens(() => Tela.Clicar(frm, "btImportarPlanilhaRastreamento_Click")));
         }
 
         [Fact]

@@ -149,6 +149,10 @@ namespace Erp.Tests
             C<TextBox>(browser, "txtFiltrarObs").Text = "";
             C<UltraCombo>(browser, "cmbBucarPor").Value = "Ref. Sku";
             Assert.Equal(new[] { 6d }, Buscar(browser, "CAM001-BR-M", 1).Rows.Cast<DataGridViewRow>().Select(r => (double)r.Cells["Entrada"].Value));
+            // A colour typed that is not on the list stops the load with a message and the usual cursor.
+            C<ComboBox>(browser, "cmbCor").Text = "ROSA";
+            Assert.Single(Tela.Mensagens(() => Tela.Clicar(browser, "btAtualizar_Click")));
+            Assert.Equal(Cursors.Default, browser.Cursor);
 
             // A raw material's stock moves on its own screen, apart from the product's SKU 1.
             BancoDeTeste.Executar("INSERT INTO materiaprima (mat_codigo_IN, mat_referencia_CH, mat_descricao_VC) VALUES (1, 'MP01', 'LINHA')");

@@ -184,6 +184,12 @@ namespace Erp.Tests
             Assert.Equal(5, Numero("SELECT SUM(mov_quantidade_DB) FROM movimentacaoestoque WHERE mov_tipo_CH = 'E' AND mov_sku_IN = 11"));
             Assert.Equal(2, Numero("SELECT SUM(mov_quantidade_DB) FROM movimentacaoestoque WHERE mov_tipo_CH = 'S' AND mov_sku_IN = 11"));
             Assert.Equal(3, Numero("SELECT SUM(epf_quantidade_DB) FROM entradaparcialfaccao WHERE epf_pedidofaccao_IN = " + pedido));
+
+            // A grade typed with a decimal fails the save, which keeps the order's items.
+            frm = Abrir(Acao.Acao_Alterar, pedido);
+            Tela.Campo<DataGridView>(frm, "GridProduto").Rows[0].Cells["Qtd. 1ª"].Value = "2,5";
+            Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"));
+            Assert.Equal(1, Numero("SELECT COUNT(*) FROM itempedidofaccao WHERE ipf_pedidofaccao_IN = " + pedido));
         }
 
         [Fact]
@@ -225,6 +231,12 @@ namespace Erp.Tests
             Tela.Mensagens(() => Tela.Clicar(browser, "btFinalizar_Click"), f => aberto = f as GerarPedidoFaccao);
             Assert.Equal(pedido, aberto.Codigo);
             Assert.Equal(1, aberto.PedidoParcialmenteFinalizado);
+
+            // Editing from the products tab is refused for that tab's finalized order.
+            BancoDeTeste.Executar("UPDATE pedidofaccao SET pfa_status_IN = 2 WHERE pfa_codigo_IN = " + pedido);
+            Tela.Clicar(browser, "btAtualizar_Click");
+            produtos.CurrentCell = produtos.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Pedido"].Value.ToString() == pedido.ToString()).Cells["Pedido"];
+            Assert.Contains("Registro já encontra-se finalizado.", Tela.Mensagens(() => Tela.Clicar(browser, "btAlterar_Click")));
         }
 
         [Fact]

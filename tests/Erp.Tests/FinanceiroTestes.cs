@@ -326,6 +326,11 @@ namespace Erp.Tests
             List<DataGridViewRow> despesas = Linhas(b, "GridDespesas");
             Assert.Equal(new[] { false, true }, despesas.Select(r => bool.Parse(r.Cells[3].Value.ToString())));
             Assert.Equal("Qtd.: 1 |  " + (100.0).ToString("C"), C<Label>(b, "lblDespesasSelecionadas").Text);
+
+            // With no current row the refresh still reloads the list.
+            C<DataGridView>(b, "GridDespesas").CurrentCell = null;
+            Titulo("PAG-3", false, 0, 1, 1, DateTime.Today.AddDays(5));
+            Assert.Equal(3, Linhas(b, "GridDespesas").Count);
         }
 
         [Fact]

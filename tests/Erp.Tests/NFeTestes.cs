@@ -300,14 +300,15 @@ namespace Erp.Tests
         [Fact]
         public void EstornoApos24HorasGeraNotaDeEntradaECancelaAOriginal()
         {
-            int nota = Nota(1);
-            DataTable dt = new DataTable();
-            dt.Columns.Add("Codigo", typeof(int));
-            dt.Rows.Add(nota);
-            Tela.Mensagens(() => new EnviarNFe { DTNotasFiscais = dt, CodigoEmpresa = 1 }.EnviarPedidoNFe());
+            int outra = Nota(9), nota = Nota(1);
+            GerarArquivoNFe lista = Autorizadas(nota);
             BancoDeTeste.Executar("UPDATE global SET glo_valor_VC = '2' WHERE glo_codigo_IN = 13");
-            GerarNotaFiscalSaida frm = new GerarNotaFiscalSaida { CodigoNFe = nota, Acao = Util_Ambiente.Enu_AcaoForm.Acao_EstornarApos24Hrs };
-            frm.Show();
+            // The checked note is reversed, whichever row is current.
+            DataGridView grid = Tela.Campo<DataGridView>(lista, "GridPedido");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells["Cod."].Value) == outra).Cells[2];
+            Assert.Empty(Tela.Mensagens(() => Tela.Clicar(lista, "btEstornoNFe_Click")));
+            GerarNotaFiscalSaida frm = Tela.Abertas().OfType<GerarNotaFiscalSaida>().Single();
+            Assert.Equal(nota, frm.CodigoNFe);
             Tela.Invocar(frm, "FinalizarNotaFiscalEntrada_Activated", null, EventArgs.Empty);
 
             Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"), null, t => DialogResult.Yes);

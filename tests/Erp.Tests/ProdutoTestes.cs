@@ -363,9 +363,12 @@ namespace Erp.Tests
 
             DataGridView lojas = C<DataGridView>(frm, "GridLojas");
             lojas.Rows[0].Cells["Vende"].Value = true;
-            lojas.Rows[0].Cells["% Acréscimo"].Value = "5";
+            lojas.Rows[0].Cells["% Acréscimo"].Value = "5,,0";
             C<ComboBox>(frm, "cmbMarca").SelectedValue = 1;
             frm.Controls.Find("txtVtex_MegaTag", true)[0].Text = "Chapéu de palha";
+            // A mistyped surcharge fails the save; once corrected, the next save goes through.
+            Assert.DoesNotContain("Alteração Realizado Com Sucesso.", Responder(() => Tela.Clicar(frm, "btSalvar_Click")));
+            lojas.Rows[0].Cells["% Acréscimo"].Value = "5";
             Assert.Contains("Alteração Realizado Com Sucesso.", Responder(() => Tela.Clicar(frm, "btSalvar_Click")));
 
             Assert.Equal("Material=Palha;Aba=Média", V("SELECT GROUP_CONCAT(CONCAT(vcp_campo_VC, '=', vcp_valor_VC) ORDER BY vcp_codigo_IN SEPARATOR ';') FROM vtex_valorcampoproduto WHERE vcp_produto_IN = " + codigo));

@@ -126,12 +126,13 @@ namespace BrasaTec.Forms.NCM
                 MessageBox.Show("Operação realizada com sucesso.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 Close();
             }
-            catch
+            catch (Exception ex)
             {
 
                 // The form stays open with its values, so the user can correct them and save
                 // again.
                 _objNCM.CancelarTransacao();
+                MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
 

@@ -620,6 +620,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 string strChave = "";
                 int intContar = 0;
                 bool blnVendaNFeAutorizada = false;
+                int intCodigoNFe = 0;
 
                 CapturaCheck();
 
@@ -641,11 +642,13 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
 
                 strChave = new AcessoADados.NotaFiscalSaida().RetornaChaveEletronicaPorCodigoNFe(int.Parse(GridPedido.CurrentRow.Cells["Cod."].Value.ToString()));
 
-                // Only the first checked row decides, and its status must be "2".
+                // Only the first checked row decides, and its status must be "2". Its note is the
+                // one reversed.
                 foreach (DataGridViewRow dr in GridPedido.Rows)
                 {
                     if (bool.Parse(dr.Cells[1].Value.ToString()))
                     {
+                        intCodigoNFe = int.Parse(dr.Cells["Cod."].Value.ToString());
                         if (dr.Cells[0].Value.ToString() == "2")
                         {
                             blnVendaNFeAutorizada = true;
@@ -670,8 +673,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 }
 
                 GerarNotaFiscalSaida frmGerarNotaFiscalSaida = new GerarNotaFiscalSaida();
-                // The code is taken from the current row, not from the checked one.
-                frmGerarNotaFiscalSaida.CodigoNFe = int.Parse(GridPedido.CurrentRow.Cells["Cod."].Value.ToString());
+                frmGerarNotaFiscalSaida.CodigoNFe = intCodigoNFe;
                 frmGerarNotaFiscalSaida.Acao = Util_Ambiente.Enu_AcaoForm.Acao_EstornarApos24Hrs;
                 frmGerarNotaFiscalSaida.IntEmpresa = dllConexao.Ambiente.ObterInstancia().Empresa;
                 frmGerarNotaFiscalSaida.StrCNPJ = dllConexao.Ambiente.ObterInstancia().CNPJ;

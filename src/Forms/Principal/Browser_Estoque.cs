@@ -220,8 +220,10 @@ namespace BrasaTec.Forms.Principal
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion

@@ -545,7 +545,7 @@ namespace BrasaTec.Forms.Principal {
             //
             // btExcluir
             //
-            this.btExcluir.Enabled = false;
+            this.btExcluir.Enabled = true;
             this.btExcluir.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btExcluir.Image = ((System.Drawing.Image)(resources.GetObject("btExcluir.Image")));
             this.btExcluir.ImageAlign = System.Drawing.ContentAlignment.TopLeft;

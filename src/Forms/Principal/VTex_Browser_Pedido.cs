@@ -530,8 +530,9 @@ namespace BrasaTec.Forms.Principal
                 MessageBox.Show("Atualização de Rastreamento, realizada com sucesso.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -39,8 +39,8 @@ namespace BrasaTec.Forms.Principal
 
 
                     // The selection table must be built before Close() so the caller can read it
-                    // once the form is gone. It always takes the checked rows of the receivables
-                    // grid, whichever tab was confirmed.
+                    // once the form is gone. It takes the checked rows of the confirmed tab's
+                    // grid.
                     TitulosSelecionados();
 
                     Close();

@@ -762,17 +762,17 @@ namespace BrasaTec.Forms.Principal
                 int lincode = 0;
                 if (tabPrincipal.SelectedTab == tabReceitas)
                 {
-                    if (GridReceita.Rows.Count > 0)
+                    if (GridReceita.CurrentRow != null)
                         lincode = int.Parse(GridReceita.CurrentRow.Cells["codigoparcela"].Value.ToString());
                 }
                 else if (tabPrincipal.SelectedTab == tabDespesas)
                 {
-                    if (GridDespesas.Rows.Count > 0)
+                    if (GridDespesas.CurrentRow != null)
                         lincode = int.Parse(GridDespesas.CurrentRow.Cells["codigoparcela"].Value.ToString());
                 }
                 else if (tabPrincipal.SelectedTab == tabFluxoCaixa)
                 {
-                    if (GridFluxoCaixa.Rows.Count > 0)
+                    if (GridFluxoCaixa.CurrentRow != null)
                         lincode = int.Parse(GridFluxoCaixa.CurrentRow.Cells["Código"].Value.ToString());
                 }
 
@@ -821,8 +821,11 @@ namespace BrasaTec.Forms.Principal
                 this.Cursor = Cursors.Default;
                 // The selected totals are summed again for the marks just restored.
                 SomarTitulosSelecionados();
-            }catch
-            { }
+            }catch (Exception ex)
+            {
+                this.Cursor = Cursors.Default;
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
         
         }
