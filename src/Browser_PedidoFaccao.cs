@@ -180,18 +180,19 @@ namespace BrasaTec
             Usuario vUsuario = new Usuario();
             if (vUsuario.VerificaPermissao("PEDIDOFACCAO", "ALTERAR", true))
             {
+                // The status is read from the grid of the tab that is showing, as the order number is.
+                DataGridView grid = tabFaccao.SelectedIndex == 0 ? GridPedidos : GridProdutosEmFaccao;
                 if (GridPedidos.SelectedCells.Count == 0)
                 {
                     MessageBox.Show("Nenhum registro selecionado", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                // The status is read from the grid of the tab that is showing, as the order number is.
-                else if (int.Parse((tabFaccao.SelectedIndex == 0 ? GridPedidos : GridProdutosEmFaccao).CurrentRow.Cells[0].Value.ToString()) == 2)
+                else if (int.Parse(grid.CurrentRow.Cells[0].Value.ToString()) == 2)
                 {
                     MessageBox.Show("Registro já encontra-se finalizado.", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                else if (int.Parse((tabFaccao.SelectedIndex == 0 ? GridPedidos : GridProdutosEmFaccao).CurrentRow.Cells[0].Value.ToString()) == 3)
+                else if (int.Parse(grid.CurrentRow.Cells[0].Value.ToString()) == 3)
                 {
                     MessageBox.Show("Registro já encontra-se excluído.", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
