@@ -222,15 +222,15 @@ namespace BrasaTec
 
                             }
 
-                            // vTotTrib is optional in the totals. A parse failure keeps the
-                            // previous value of valorTotalTributos instead of resetting it.
+                            // vTotTrib is optional in the totals. An invoice without it stores
+                            // 0, not the previous file's value.
                             try
                             {
                                 valorTotalTributos = double.Parse(lstEntrada.nfeProc.NFe.infNFe.total.ICMSTot.vTotTrib.Replace(".", ","));
                             }
                             catch
                             {
-
+                                valorTotalTributos = 0;
                             }
 
 

@@ -254,6 +254,11 @@ namespace BrasaTec
 
         private void btExcluirEndereco_Click(object sender, EventArgs e)
         {
+            if (GridEndereco.CurrentRow == null)
+            {
+                MessageBox.Show("Nenhum registro selecionado", "AVISO", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             DialogResult dialog = MessageBox.Show("Tem certeza que deseja excluir o endereço?", this.Text, MessageBoxButtons.YesNo,
                                                   MessageBoxIcon.Information); ;
 

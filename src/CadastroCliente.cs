@@ -390,7 +390,7 @@ namespace BrasaTec
                     // LimparCampos.
                     _cliente.Incluir(txtNomeDoCliente.Text.Trim().Replace("'", ""), txtRazaoSocialCliente.Text.Trim().Replace("'", ""), intTipoPessoa == 1 ? "" : txtCNPJ_CPF.Text, intTipoPessoa == 1 ? txtCNPJ_CPF.Text : "", txtDDD.Text.Replace("'",""), txtTelefone.Text, txtInscricaoEstadual.Text, txtSuframa.Text.Replace("'", ""), "", "", "", "", "", "", 0, "", "", "", intTipoPessoa, double.Parse(txtPercentualDesconto.Text.Replace("%", "")),
                                  chkRepresentante.Checked, txtEmail.Text.Replace("'", ""), txtSite.Text.Replace("'", ""), double.Parse(txtLimiteCredito.Text.Replace("R$", "").Replace("R", "").Replace("$", "")), ((cmbPraca).Text == "") ? 0 : int.Parse(cmbPraca.Value.ToString()), DtAniversario.Value, chkAniversario.Checked,
-                                 chkVendaBalcao.Checked, int.Parse(cmbTabPreco.SelectedValue.ToString()), ((cmbVendedor).Text != "") ? int.Parse(cmbVendedor.Value.ToString()) : 0, 0, 0, 0, chkBloqueado.Checked, txtObservacao.Text.Replace("'", ""),
+                                 chkVendaBalcao.Checked, (cmbTabPreco.SelectedValue == null) ? 0 : int.Parse(cmbTabPreco.SelectedValue.ToString()), ((cmbVendedor).Text != "") ? int.Parse(cmbVendedor.Value.ToString()) : 0, 0, 0, 0, chkBloqueado.Checked, txtObservacao.Text.Replace("'", ""),
                                  chkSomentePagamentoAvisa.Checked, txtSenha.Text, chkEhFactoring.Checked, txtReferenciaComercial.Text.Replace("'", ""), txtContato.Text.Replace("'", ""), chkEhContribuinteICMS.Checked,
                                  chkEhConsumidorFinal.Checked,txtCelular.Text.Trim().Replace("'", ""), ((cmbFormaDePagamento).Text == "") ? 0 : int.Parse(cmbFormaDePagamento.Value.ToString()), chkAtivo.Checked,txtRG.Text,txtCRO.Text, _CodigNatureza,txtDescricaoCategoria.Text);
 
@@ -431,7 +431,7 @@ namespace BrasaTec
                         double.Parse(txtLimiteCredito.Text.Replace("R$", "").Replace("R", "").Replace("$", "")),
                         ((cmbPraca).Text == "") ? 0 : int.Parse(cmbPraca.Value.ToString()), 
                         DtAniversario.Value, chkAniversario.Checked, chkVendaBalcao.Checked,  
-                        int.Parse(cmbTabPreco.SelectedValue.ToString()), 
+                        (cmbTabPreco.SelectedValue == null) ? 0 : int.Parse(cmbTabPreco.SelectedValue.ToString()), 
                         ((cmbVendedor).Text != "") ? int.Parse(cmbVendedor.Value.ToString()) : 0, 0, 0,
                         chkBloqueado.Checked, txtObservacao.Text.Replace("'", ""), chkSomentePagamentoAvisa.Checked, 
                         txtSenha.Text, chkEhFactoring.Checked, txtReferenciaComercial.Text.Replace("'", ""),

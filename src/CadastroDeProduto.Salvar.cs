@@ -309,11 +309,11 @@ namespace BrasaTec
                         DialogResult result = MessageBox.Show("O Produto Possui : " + txtEstoqueGeral.Text + " Itens Em Estoque. Tem Certeza Que Deseja Inativar o Produto?", "AVISO!!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (result == DialogResult.No)
                         {
-                            // Declining here does not stop the save. The box is checked again and
-                            // saving goes on with the product active, so a user's "No" turns an
-                            // inactivation into a normal save.
+                            // Declining checks the box again and stops this save, so the next
+                            // save runs the checks an active product needs.
                             chkAtivo.Checked = true;
                             MessageBox.Show("Produto Foi Marcado Como Ativo.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            return;
                         }
 
                     }

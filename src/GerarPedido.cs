@@ -327,11 +327,12 @@ namespace BrasaTec
                         DataTable dtbProduto = null;
                         _Produto.RetornaProdutoPorNomeLike(cmbProduto.Text, ref dtbProduto);
 
-                        // Exactly one match returns without adding anything. Zero matches do
-                        // nothing. More than one opens the price lookup, which needs a warehouse
-                        // first.
+                        // Exactly one match loads that product, as choosing it in the combo
+                        // does. Zero matches do nothing. More than one opens the price lookup,
+                        // which needs a warehouse first.
                         if (dtbProduto.Rows.Count == 1)
                         {
+                            CarregarProduto(int.Parse(dtbProduto.Rows[0]["pro_codigo_IN"].ToString()));
                             return; 
                         }
                         else if (dtbProduto.Rows.Count > 1)

@@ -256,7 +256,8 @@ namespace BrasaTec
         /// <summary>
         /// Moves stock for the delivered grades. It returns true without doing anything when
         /// chkMovimentaEstoque is unchecked. Entries are made on finalize and edit, and reversals
-        /// on Estornar.
+        /// on Estornar. Exceptions go on to the caller, whose catch cancels the transaction and
+        /// shows them.
         /// </summary>
         private bool MovimentaEstoqueProduto()
         {
@@ -387,10 +388,9 @@ namespace BrasaTec
                 }
                 return true;
             }
-            catch (Exception Erro)
+            catch (Exception)
             {
-                MessageBox.Show(Erro.Message);
-                return false;
+                throw;
             }
         }
 
@@ -494,10 +494,10 @@ namespace BrasaTec
                     double pValorTotal = double.Parse(txtTotalEntregue.Text.ToString().Replace("R$", ""));
                     if (!_PagaTerceiraEscolha)
                         pValorTotal -= double.Parse(txtTotalTerEscolha.Text.ToString().Replace("R$", ""));
-                    // Each installment is rounded to 2 decimals and the sum is rounded again. The
-                    // target is not rounded, so the comparison is exact. For example, 333.33 +
-                    // 333.33 + 333.34 matches 1000.00, while 333.33 three times does not.
-                    if (!(Math.Round(pTotParc, 2) == pValorTotal))
+                    // Each installment is rounded to 2 decimals and the sum is rounded again, as
+                    // is the target. For example, 333.33 + 333.33 + 333.34 matches 1000.00, while
+                    // 333.33 three times does not.
+                    if (!(Math.Round(pTotParc, 2) == Math.Round(pValorTotal, 2)))
                     {
                         MessageBox.Show("O total de parcelas não está igual ao total entregue.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -528,9 +528,8 @@ namespace BrasaTec
                         int.Parse(cmbBanco.SelectedValue.ToString()), int.Parse(cmbFormaPagamento.SelectedValue.ToString()), int.Parse(cmbCondicaoPagamento.SelectedValue.ToString()),
                          int.Parse(cmbArmazem.SelectedValue.ToString()), DateTime.Parse(dtDataCadastro.Value.ToString()), chkBuscouMercadoria.Checked);
                     IncluirAlterarItens();
-                    // MovimentaEstoqueProduto and IncluirAlterarItens catch their own exceptions.
-                    // A failure inside them shows a message but does not reach the catch below, so
-                    // the transaction still commits.
+                    // A failure inside MovimentaEstoqueProduto or IncluirAlterarItens reaches the
+                    // catch below, which rolls the whole transaction back.
                     MovimentaEstoqueProduto();
                     _Pedido.AtualizaTotaisQtdFaccao(_pCodigoPedido, double.Parse(txtTotalEntregue.Text.Replace("R$", "")),
                         double.Parse(txtQtdEntregue.Text));

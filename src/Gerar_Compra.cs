@@ -126,11 +126,11 @@ namespace BrasaTec
                             dblValorParcelasExcedidas = dblValorParcelasExcedidas + Math.Round(double.Parse(dr.Cells["Valor Parcela"].Value.ToString().Replace("R$", "")), 2);
                         }
 
-                        // Regular plus excess instalments, each rounded to 2 places, must exactly
-                        // equal total delivered minus discount. Example: delivered 1000,00 with
-                        // discount 50,00 needs instalments summing to 950,00, so three of 316,67
-                        // (950,01) are rejected.
-                        if ((Math.Round(_dblValorParcelas, 2) + Math.Round(dblValorParcelasExcedidas, 2)) != (double.Parse(txtTotalAtendido.Text.Replace("R$", "").Replace("R", "").Replace("$", "").ToString()) - double.Parse(txtDesconto.Text.Replace("R$", "").Replace("R", "").Replace("$", "").ToString())))
+                        // Regular plus excess instalments, each rounded to 2 places, must equal
+                        // total delivered minus discount, both sums rounded to the cent. Example:
+                        // delivered 1000,00 with discount 50,00 needs instalments summing to
+                        // 950,00, so three of 316,67 (950,01) are rejected.
+                        if (Math.Round(Math.Round(_dblValorParcelas, 2) + Math.Round(dblValorParcelasExcedidas, 2), 2) != Math.Round(double.Parse(txtTotalAtendido.Text.Replace("R$", "").Replace("R", "").Replace("$", "").ToString()) - double.Parse(txtDesconto.Text.Replace("R$", "").Replace("R", "").Replace("$", "").ToString()), 2))
                         {
                             MessageBox.Show("O total de parcelas não está igual ao total atendido.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;

@@ -494,9 +494,9 @@ namespace BrasaTec
                     return;
                 }
 
-                // This check and the next one together accept only an exact match between cash
-                // plus cheques and the target.
-                if (double.Parse(txtValorDinheiro.Text.Replace("R$", "")) + double.Parse(txtValorCheque.Text.Replace("R$", "")) < _dblValorTotalChequesTroca)
+                // This check and the next one together accept only a match to the cent between
+                // cash plus cheques and the target.
+                if (Math.Round(double.Parse(txtValorDinheiro.Text.Replace("R$", "")) + double.Parse(txtValorCheque.Text.Replace("R$", "")), 2) < Math.Round(_dblValorTotalChequesTroca, 2))
                 {
                     MessageBox.Show("Divergencia de valores. " +
                                     "Valor para troca: Valor troca: " + string.Format("{0:C}", _dblValorTotalChequesTroca) +
@@ -508,7 +508,7 @@ namespace BrasaTec
                     return;
                 }
 
-                if (double.Parse(txtValorDinheiro.Text.Replace("R$", "")) + double.Parse(txtValorCheque.Text.Replace("R$", "")) > _dblValorTotalChequesTroca)
+                if (Math.Round(double.Parse(txtValorDinheiro.Text.Replace("R$", "")) + double.Parse(txtValorCheque.Text.Replace("R$", "")), 2) > Math.Round(_dblValorTotalChequesTroca, 2))
                 {
                     MessageBox.Show("Divergencia de valores. " +
                                     "Valor para troca: Valor troca: " + string.Format("{0:C}", _dblValorTotalChequesTroca) +

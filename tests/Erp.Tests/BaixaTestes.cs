@@ -339,6 +339,13 @@ namespace Erp.Tests
             Assert.Equal(1, Numero("SELECT COUNT(*) FROM cheque WHERE che_numero_VC = '3' AND che_compensado_BT = 0 AND che_historicoinclusao_VC LIKE '%Banco: 341 Agência: 0001 Conta: 555 Número: 1 Valor: R$ 300,00%'"));
             Assert.Equal(150, Numero("SELECT par_totalbaixa_DB FROM parcelamovfinanceira INNER JOIN movimentacaofinanceira ON mof_codigo_IN = par_movimentacaofinanceira_IN " +
                 "WHERE mof_titulo_VC = 'TROCA-CHEQUE' AND par_baixado_BT = 1"));
+
+            // Cheques with cents swapped for their total in cash are no divergence.
+            var centavos = Troca(ListaMarcada(Cheque("5", 10.10), Cheque("6", 20.20)));
+            Tela.Campo<ComboBox>(centavos, "cmbBanco").SelectedValue = 1;
+            Tela.Campo<TextBox>(centavos, "txtValorDinheiro").Text = "30,30";
+            Assert.DoesNotContain(Tela.Mensagens(() => Tela.Clicar(centavos, "btSalvar_Click")), m => m.StartsWith("Divergencia"));
+            Assert.True(centavos.Confirmou);
         }
 
         [Fact]

@@ -69,6 +69,7 @@ namespace Erp.Tests
         public void RegistrarClienteComEnderecoPeloCEPEReabrirPeloBrowser()
         {
             CadastroCliente frm = Abrir(Util_Ambiente.Enu_AcaoForm.Acao_Novo);
+            Assert.Equal(new[] { "Nenhum registro selecionado" }, Tela.Sim(() => Tela.Clicar(frm, "btExcluirEndereco_Click")));
             C<TextBox>(frm, "txtNomeDoCliente").Text = "JOSÉ TESTE";
             frm.cmbTipoPessoa.Text = "Física";
             C<TextBox>(frm, "txtCNPJ_CPF").Text = "123.456.789-09";
@@ -95,6 +96,13 @@ namespace Erp.Tests
             Assert.Equal("JOSÉ TESTE", C<TextBox>(reaberto, "txtNomeDoCliente").Text);
             Assert.Equal("123.456.789-09", C<TextBox>(reaberto, "txtCNPJ_CPF").Text);
             Assert.Equal("Avenida Paulista", C<DataGridView>(reaberto, "GridEndereco").Rows[0].Cells["Logradouro"].Value);
+
+            // Without price tables a customer is saved with none.
+            BancoDeTeste.Executar("DELETE FROM tabelapreco");
+            frm = Abrir(Util_Ambiente.Enu_AcaoForm.Acao_Novo);
+            C<TextBox>(frm, "txtNomeDoCliente").Text = "ANA SEM TABELA";
+            Assert.Contains("Cadastro Realizado Com Sucesso.", Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click")));
+            Assert.Equal("0", BancoDeTeste.Valor("SELECT cli_tabelapreco_IN FROM cliente WHERE cli_nome_VC = 'ANA SEM TABELA'").ToString());
         }
 
         [Fact]

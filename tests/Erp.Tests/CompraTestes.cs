@@ -129,6 +129,19 @@ namespace Erp.Tests
             // The pending 4 go to a new open order, which the form now edits.
             Assert.Equal(4, D("SELECT ipc_quantidade_DB FROM itenspedidocompra INNER JOIN pedidocompra ON pcp_codigo_IN = ipc_pedidocompra_IN WHERE pcp_pedidoorigem_IN = " + pedido));
             Assert.Equal(Acao.Acao_Alterar, frm.Acao);
+
+            // 100,10 delivered less 0,20 of discount: the instalments of 99,90 are taken.
+            pedido = NovoPedido(10, "10,01");
+            frm = Abrir(new Gerar_Compra { Acao = Acao.Acao_FinalizarPedido, Codigo = pedido, CompraProduto = true });
+            grid = C<DataGridView>(frm, "GridProduto_MateriaPrima");
+            grid.Rows[0].Cells["Qtd. Entregue"].Value = 10;
+            C<TextBox>(frm, "txtDesconto").Text = "R$ 0,20";
+            C<ComboBox>(frm, "cmbBanco").SelectedValue = 1;
+            C<ComboBox>(frm, "cmbFormaPagamento").SelectedValue = 1;
+            C<ComboBox>(frm, "cmbCondicaoPagamento").SelectedValue = 2;
+            Tela.Mensagens(() => Tela.Invocar(frm, "GridProduto_MateriaPrima_CellEndEdit", grid, new DataGridViewCellEventArgs(11, 0)));
+            Assert.DoesNotContain("O total de parcelas não está igual ao total atendido.", Tela.Mensagens(() => Tela.Clicar(frm, "btSalvar_Click"), null, t => DialogResult.Yes));
+            Assert.Equal(2, D("SELECT pcp_status_IN FROM pedidocompra WHERE pcp_codigo_IN = " + pedido));
         }
 
         [Fact]
@@ -303,6 +316,16 @@ namespace Erp.Tests
             Assert.Equal(2, D("SELECT COUNT(*) FROM notafiscalentrada"));
             Assert.Equal(1, D("SELECT COUNT(*) FROM itemnotafiscalentrada WHERE nfi_codigoproduto_VC = 'C3'"));
             Assert.Equal(310, D("SELECT SUM(fne_valor_DB) FROM faturanotafiscalentrada"));
+
+            // Of two invoices in one folder, the one without vTotTrib stores no taxes of the other.
+            string pasta = Path.Combine(Path.GetTempPath(), "erp-xml-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            File.WriteAllText(Path.Combine(pasta, "a.XML"), Xml(Det("D4", "", "", "") + Det("D5", "", "", ""), "35261211222333000181550010000003471000003472"));
+            File.WriteAllText(Path.Combine(pasta, "b.XML"), Xml(Det("E6", "", "", "") + Det("E7", "", "", ""), "35261211222333000181550010000003481000003483").Replace("</vNF>", "</vNF><vTotTrib>30.00</vTotTrib>"));
+            Tela.Mensagens(() => Tela.Invocar(frm, "NovaImportacaoXML_01", pasta));
+            Directory.Delete(pasta, true);
+            Assert.Equal(4, D("SELECT COUNT(*) FROM notafiscalentrada"));
+            Assert.Equal(30, D("SELECT SUM(nfe_tributos_DB) FROM notafiscalentrada"));
         }
 
         [Fact]

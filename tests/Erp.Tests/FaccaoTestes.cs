@@ -126,6 +126,12 @@ namespace Erp.Tests
             dados.GerarpedidofaccaoNovaQuantidade(pedido, ref novo, "adm");
             Assert.Equal(1, Numero("SELECT ipf_quantidade_DB FROM itempedidofaccao WHERE ipf_pedidofaccao_IN = " + novo));
             Assert.Equal(12.5, Numero("SELECT pfa_total_DB FROM pedidofaccao WHERE pfa_codigo_IN = " + novo));
+
+            // At 12,51 a piece the same delivery, 87,57 in instalments, is taken to the cent.
+            pedido = NovoPedido();
+            BancoDeTeste.Executar("UPDATE itempedidofaccao SET ipf_preco_DB = 12.51 WHERE ipf_pedidofaccao_IN = " + pedido);
+            Finalizar(pedido, 7, 2);
+            Assert.Equal(87.57, Numero("SELECT mof_valor_DB FROM movimentacaofinanceira WHERE mof_titulo_VC = 'FAC:" + pedido + "'"), 2);
         }
 
         [Fact]

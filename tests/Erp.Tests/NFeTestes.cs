@@ -250,6 +250,30 @@ namespace Erp.Tests
         }
 
         [Fact]
+        public void LerXmlPoeAChaveSoNoPedidoDoEmailEValorDeCadaArquivo()
+        {
+            BancoDeTeste.Executar("INSERT INTO cliente (cli_codigo_IN, cli_nome_VC, cli_email_VC) VALUES (3, 'JOÃO', 'joao@exemplo.com.br');" +
+                "INSERT INTO pedido (ped_codigo_IN, ped_cliente_IN, ped_valor_DB) VALUES (2, 2, 89.8), (3, 3, 89.8);" +
+                "INSERT INTO itempedido (ite_pedido_IN, ite_produto_IN, ite_quantidade_DB, ite_preco_DB) VALUES (2, 101, 2, 44.9), (3, 101, 2, 44.9)");
+            string pasta = Path.Combine(Path.GetTempPath(), "erp-xml-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(pasta);
+            string xml = "<nfeProc><NFe><infNFe><ide><nNF>{0}</nNF><dhEmi>2026-12-01T10:00:00-03:00</dhEmi></ide><dest>{1}</dest><total><ICMSTot><vProd>89.80</vProd></ICMSTot></total>" +
+                "</infNFe></NFe><protNFe><infProt><chNFe>3526121122233300018155001000000{0}1000000{0}</chNFe></infProt></protNFe></nfeProc>";
+            File.WriteAllText(Path.Combine(pasta, "a.XML"), string.Format(xml, 7, "<CNPJ>44555666000131</CNPJ>"));
+            File.WriteAllText(Path.Combine(pasta, "b.XML"), string.Format(xml, 8, "<email>maria@exemplo.com.br</email>"));
+            File.WriteAllText(Path.Combine(pasta, "c.XML"), string.Format(xml, 9, "<email>joao@exemplo.com.br</email>"));
+            GerarArquivoNFe frm = Gerenciador();
+            Tela.Campo<FolderBrowserDialog>(frm, "fdDialogo").SelectedPath = pasta;
+
+            Tela.Mensagens(() => Tela.Clicar(frm, "btLerXML_Click"));
+
+            Directory.Delete(pasta, true);
+            Assert.Equal("3526121122233300018155001000000810000008", BancoDeTeste.Valor("SELECT ped_chaveeletronica_VC FROM pedido WHERE ped_codigo_IN = 1"));
+            Assert.Equal("3526121122233300018155001000000910000009", BancoDeTeste.Valor("SELECT ped_chaveeletronica_VC FROM pedido WHERE ped_codigo_IN = 3"));
+            Assert.Equal("", BancoDeTeste.Valor("SELECT IFNULL(ped_chaveeletronica_VC, '') FROM pedido WHERE ped_codigo_IN = 2"));
+        }
+
+        [Fact]
         public void EmailLevaODanfeDaChave()
         {
             int nota = Nota(1);

@@ -291,6 +291,14 @@ namespace Erp.Tests
             DataGridViewRow item = C<DataGridView>(frm, "GridProduto").Rows.Cast<DataGridViewRow>().Single();
             Assert.Equal("103|2|59,9", item.Cells["Código"].Value + "|" + item.Cells["Qtd."].Value + "|" + item.Cells["Preço"].Value);
             Assert.Equal("R$ 119,80", C<TextBox>(frm, "txtTotalPedido").Text);
+
+            // A name only one product holds loads that product, which is then added.
+            C<UltraCombo>(frm, "cmbProduto").Text = "GOLA";
+            Tela.Mensagens(() => Tela.Invocar(frm, "cmbProduto_KeyPress", null, new KeyPressEventArgs((char)13)));
+            Assert.Equal("103", C<TextBox>(frm, "txtCodigoProduto").Text);
+            C<TextBox>(frm, "txtQtd").Text = "1";
+            Tela.Mensagens(() => Tela.Clicar(frm, "btAdicionarItem_Click"));
+            Assert.Equal("R$ 179,70", C<TextBox>(frm, "txtTotalPedido").Text);
         }
 
         [Fact]

@@ -240,13 +240,20 @@ namespace Erp.Tests
             // A SKU with a stock movement can't be deleted: it is inactivated; one without is deleted.
             int sku = N("SELECT pct_codigo_IN FROM produtocortamanho WHERE pct_produto_IN = " + codigo + " AND pct_cor_IN = 1");
             BancoDeTeste.Executar("INSERT INTO movimentacaoestoque (mov_produto_IN, mov_sku_IN, mov_armazem_IN, mov_tipo_CH, mov_quantidade_DB) VALUES (" + codigo + ", " + sku + ", 1, 'E', 3)");
+            // Declining to inactivate the product in stock marks it active again and stops the save.
+            frm = Abrir(Acao.Acao_Alterar, codigo);
+            C<TextBox>(frm, "txtDescricao").Text = "BONÉ VERDE";
+            C<CheckBox>(frm, "chkAtivo").Checked = false;
+            var msgs = Responder(() => Tela.Clicar(frm, "btSalvar_Click"), t => t.Contains("Deseja Inativar") ? DialogResult.No : DialogResult.Yes);
+            Assert.Contains("Produto Foi Marcado Como Ativo.", msgs);
+            Assert.Equal("BONÉ AZUL", V("SELECT pro_descricao_VC FROM produto WHERE pro_codigo_IN = " + codigo));
             frm = Abrir(Acao.Acao_Alterar, codigo);
             skus = C<DataGridView>(frm, "GridCorTamanhoProduto");
             skus.CurrentCell = skus.Rows[1].Cells["Cor"];
             Responder(() => Tela.Clicar(frm, "btExcluirCorTamanho_Click"), t => DialogResult.Yes);
             Assert.Equal(1, N("SELECT COUNT(*) FROM produtocortamanho WHERE pct_produto_IN = " + codigo));
             skus.CurrentCell = skus.Rows[0].Cells["Cor"];
-            var msgs = Responder(() => Tela.Clicar(frm, "btExcluirCorTamanho_Click"), t => DialogResult.Yes);
+            msgs = Responder(() => Tela.Clicar(frm, "btExcluirCorTamanho_Click"), t => DialogResult.Yes);
             Assert.Contains(msgs, t => t.EndsWith("inativado com sucesso."));
             Responder(() => Tela.Clicar(frm, "btSalvar_Click"), t => DialogResult.Yes);
             Assert.Equal(0, N("SELECT pct_ativo_BT FROM produtocortamanho WHERE pct_codigo_IN = " + sku));

@@ -544,9 +544,9 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 return;
             }
             string[] arquivos = Directory.GetFiles(fdDialogo.SelectedPath, "*.XML");
-            // There is no try block here. A file that fails to load, or whose ide, dest, ICMSTot
-            // or infProt lacks nNF, dhEmi, email, vProd or chNFe, throws and stops the remaining
-            // files.
+            // There is no try block here. A file that fails to load, or whose ide, ICMSTot or
+            // infProt lacks nNF, dhEmi, vProd or chNFe, throws and stops the remaining files. The
+            // recipient's e-mail is optional: a file without it matches no order.
             foreach (string arq in arquivos)
             {
                 XmlDocument doc = new XmlDocument();
@@ -563,7 +563,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 XmlNodeList elemDest = doc.GetElementsByTagName("dest");
                 for (int i = 0; i < elemDest.Count; i++)
                 {
-                    strEmail = elemDest[i]["email"].InnerText;
+                    strEmail = elemDest[i]["email"] == null ? "" : elemDest[i]["email"].InnerText;
                 }
 
                 XmlNodeList elemICMSTot = doc.GetElementsByTagName("ICMSTot");
@@ -580,7 +580,7 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 }
 
                 new Pedido().SelecionarPedidoPorEmailCliente(strEmail, ref dtbPedido);
-                if (dtbPedido != null)
+                if (dtbPedido != null && strEmail != "")
                 {
                     foreach (DataRow dr in dtbPedido.Rows)
                     {
@@ -598,12 +598,13 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                 }
 
                 // Clears the values so a file lacking a tag does not reuse the previous file's
-                // data.
+                // data, and the orders so the next file's are not added to this file's.
                 strChaveEeletronica = "";
                 strdhEmi = "";
                 strNumeroNota = "";
                 strEmail = "";
                 strValorNota = "";
+                dtbPedido = null;
             }
         }
 
