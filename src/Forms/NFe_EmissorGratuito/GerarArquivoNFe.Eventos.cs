@@ -579,8 +579,8 @@ namespace BrasaTec.Forms.NFe_EmissorGratuito
                     strChaveEeletronica = elemInfProt[i]["chNFe"].InnerText;
                 }
 
-                new Pedido().SelecionarPedidoPorEmailCliente(strEmail, ref dtbPedido);
-                if (dtbPedido != null && strEmail != "")
+                if (strEmail != "") new Pedido().SelecionarPedidoPorEmailCliente(strEmail, ref dtbPedido);
+                if (dtbPedido != null)
                 {
                     foreach (DataRow dr in dtbPedido.Rows)
                     {
